@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public enum GuiMessages
+{
+	None = -1,
+	
+	MiniMapOpen = 0,
+
+	/// <summary>
+	/// Count sentinel: new messages go above it so existing values stay fixed.
+	/// </summary>
+	GuiMessageMax,
+};
+
+public interface ISpriteAggregator {
+	void Aggregate(PathFromGUIDDelegate guid2Path, LoadAssetDelegate load, GUIDFromPathDelegate path2Guid);
+	Texture2D[] SourceTextures { get; }
+	CSpriteFrame[] SpriteFrames { get; }
+	Material GetPackedMaterial (out string errString);
+	CSpriteFrame DefaultFrame { get; }
+	void SetUVs (Rect uvs);
+	GameObject gameObject { get; }
+    bool DoNotTrimImages { get; }
+}
