@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using	System.Globalization;
 using Mono.Data.Sqlite;
 using Mono.Data;
-using DbAccess;
 
 /// <summary>
 /// Singleton MonoBehaviour that forwards calls to static Java methods on LoginActivity and receives

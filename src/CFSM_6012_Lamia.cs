@@ -1,6 +1,5 @@
 #region USING
 
-using PacketDefine;
 using UnityEngine;
 
 #endregion

@@ -1,7 +1,6 @@
 #region USING
 
 using Nettention.Proud;
-using PacketDefine;
 using UnityEngine;
 
 #endregion

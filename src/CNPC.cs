@@ -295,7 +295,7 @@ public class CNPC : TNPC
     /// </summary>
     public override void Update()
     {
-        if (GameSceneManager.instance.GetCurrentStateMode() != GAME_STATE.GAME_STATE_GAME_1)
+        if (GameSceneManager.instance.GetCurrentStateMode() != GameSceneManager.eGameSceneMgrState.eGameSceneMgrState_None)
         {
             return;
         }

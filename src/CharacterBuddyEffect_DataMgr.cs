@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DbAccess;
 
 /// <summary>
 /// Companion limits per character level, keyed by int_CharLevelTID, with the same load, snapshot

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using Nettention.Proud;
-using UnityEngine.SceneManagement;
 
 public class CharacterBulletManager : MonoBehaviour
 {

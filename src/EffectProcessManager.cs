@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
 
-using Nettention.Proud.LitJson;
 using Nettention.Proud;
 
 public class EffectProcessManager : MonoBehaviour 

@@ -432,6 +432,10 @@ public enum STAGE_LIST_SORT_TYPE
     STAGE_LIST_SORT_BY_PASSWORD
 }
 
+// Another numbering of ITEM_TYPE, used by no caller; the code uses the global ITEM_TYPE in
+// CMacroDefine.cs (ITEM_TYPE_WEAPON and so on), so this one keeps its own namespace.
+namespace EnumDefineTypes
+{
 /// <summary>
 /// The values are fixed from 1 to 7, and 0 is not an item type.
 /// </summary>
@@ -444,6 +448,7 @@ public enum ITEM_TYPE
     COUPON = 5,
     MATERIAL = 6,
     MONEY = 7,
+}
 }
 
 public enum BUTTONSTATUS

@@ -356,9 +356,9 @@ public class GUIHUDChatWindow : MonoBehaviour
             {
                 MessageGenerator.instance.ReqCheat(text);
             }
-            else if ((byte)DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == (byte)eUSER_TYPE.USER_TYPE_GM)
+            else if ((byte)DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == (byte)USER_TYPE.GM)
             {
-                MessageGenerator.instance.ReqChat(text, (int)CHAT_SUB_TYPE.MY_CHAT_TYPE_GM);
+                MessageGenerator.instance.ReqChat(text, (int)CHAT_TYPE.GM);
             }
             else
             {
@@ -367,7 +367,7 @@ public class GUIHUDChatWindow : MonoBehaviour
                 text = BadChat_DataMgr.instance.Check_BadChat(text);
 
                 // The tab index maps onto the chat sub type by an offset of two, so reordering
-                // CHAT_TAB_TYPE or CHAT_SUB_TYPE silently changes which channel a message goes to.
+                // CHAT_TAB_TYPE or CHAT_TYPE silently changes which channel a message goes to.
                 int nSubType = CurrentSelectTab + 2;        //  세부 채팅 구별자. MY_CHAT_TYPE_NORMAL = 3 부터 시작이므로 2를 더함.
                 MessageGenerator.instance.ReqChat(text, nSubType);
             }

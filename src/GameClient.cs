@@ -1,10 +1,8 @@
 using UnityEngine;
 using System;
 
-using DbAccess;
 
 using Nettention.Proud;
-using Nettention.Proud.ViewerDb;
 
 using Client2Client;
 using System.Collections.Generic;
@@ -31,8 +29,8 @@ public class GameClient
 	public GameProxy c2sProxy = new GameProxy();		// 클라이언트 to 서버
 	public GameStub s2cStub = new GameStub();			// 서버 to 클라이언트
 
-	public Proxy c2cProxy = new Proxy();				// P2P 클라이언트 to 클라이언트
-	public Stub c2cStub = new Stub();					// P2P 서버 to 클라이언트
+	public Client2Client.Proxy c2cProxy = new Client2Client.Proxy();				// P2P 클라이언트 to 클라이언트
+	public Client2Client.Stub c2cStub = new Client2Client.Stub();					// P2P 서버 to 클라이언트
 
 	public bool m_DebugMessage = false;				// 디버그 메시지 출력 여부
     	

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol;
 
 /// <summary>
 /// Info window that shows at most one of several panels; bDeleteFlag is only raised here, by the

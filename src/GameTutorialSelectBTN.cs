@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Holds two indexes that stay -1 until set from outside; nothing here reads them.

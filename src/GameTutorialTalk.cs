@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Dialogue box that appears after a delay and steps through talk templates linked by

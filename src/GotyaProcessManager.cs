@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using StructTable;
 
 public class GotyaProcessManager : MonoBehaviour
 {	

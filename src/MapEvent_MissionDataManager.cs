@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
 using System.Data;
-using DbAccess;
 
 /// <summary>
 /// Holds mission rows keyed by int_MissionTID. They come either from the SQLite table

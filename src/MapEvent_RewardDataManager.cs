@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
 using System.Data;
-using DbAccess;
 
 /// <summary>
 /// Holds reward rows keyed by int_MapEventRewardGroupTID. Each row carries five slots, each made of

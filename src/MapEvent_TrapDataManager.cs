@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
 using System.Data;
-using DbAccess;
 
 /// <summary>
 /// Holds trap rows keyed by int_TrapGroupTID. Only one row per group ID survives loading.

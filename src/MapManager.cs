@@ -336,7 +336,7 @@ public class MapManager : MonoBehaviour
             m_fZoneClearCheckTime = Time.time;
             // dungeon, game ingame, party master 가 모두 만족되는지 확인하고 메세지 송신.
             if (instance.m_CurrentZoneData.m_TemplateData.int_ZoneType == Zone_BaseData.ZoneType.Dungeon
-                && GameSceneManager.instance.GetCurrentStateMode() == GameState.INGAME
+                && GameSceneManager.instance.GetCurrentStateMode() == GameSceneManager.eGameSceneMgrState.eGameSceneMgrState_None
                 && PartyMgr.instance.IsIamDungeonMaster() && ObjectMgr.instance.IsNoNpcInZoneClearCondition())
             {
                 MessageGenerator.instance.ReqForcedZoneClear();

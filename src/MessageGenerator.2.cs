@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using Nettention.Proud;
-using MainGameTable;
 
 //서버 패킷 호출
 public partial class MessageGenerator : MonoBehaviour

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Nettention.Proud;
 using UnityEngine;
-using BuddyData;
-using DBDataBaseAccess;
 
 public partial class MessageGenerator : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using System.Collections.Generic;
 using System.Data;
-using DbAccess;
 
 /// <summary>
 /// Holds message display rules keyed by int_MessageTID, loaded from "Message_Rule" or from a .gd

@@ -228,8 +228,7 @@ public class Mob_BaseData
 		int_MobLevel                    = -1              ;
 		text_MobRaceName             = "none"          ;
 		int_MobRaceTID                  = -1              ;
-		// The NONE members are the first in their enums, so their value is 0. The sentinel for
-		// enums is therefore 0, not -1 like the plain numeric fields.
+		// The NONE members (CMacroDefine.2.cs) are -1, the same sentinel as the plain numeric fields.
 		int_MobType                     = MOB_TYPE_DEF.MOB_TYPE_NONE   ;
         int_MobSubType                  = MOB_SUB_TYPE_DEF.MOB_SUB_TYPE_NONE;
 		int_MobKind                     = MOB_KIND_DEF.MOB_KIND_NONE   ;
@@ -720,6 +719,10 @@ public class Mob_BaseData
 
 }	
 
+// Another numbering of the mob enums, used by no caller; the code uses the global MOB_TYPE_DEF,
+// MOB_SUB_TYPE_DEF and MOB_KIND_DEF in CMacroDefine.2.cs, so these keep their own namespace.
+namespace MobBaseDataTypes
+{
 /// <summary>
 /// The Int32 value of each member is what gets stored in the template data, from NONE = 0 up to
 /// GUILD = 6. New members must be appended at the end to keep existing data meaning the same.
@@ -759,4 +762,5 @@ public enum MOB_KIND_DEF
 	MOB_KIND_NORMAL,//비선공
 	MOB_KIND_PEACE, //평화형
 	MOB_KIND_CALL,  //소환수
+}
 }

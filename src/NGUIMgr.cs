@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Ace;
-using Ace.Game;
-using DbAccess;
 
 public class NGUIMgr : MonoBehaviour
 {

@@ -1,11 +1,6 @@
 using System;
 using UnityEngine;
-using Resource_Table;
 using System.Collections.Generic;
-using DbAccess;
-using ClientProtocol;
-using HackingToolKit;
-using Anim_Table;
 
 /// <summary>
 /// Sets up one NPC from its template row: components chosen by mob type, mesh loaded now or

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
-using NPCINFO;
 
 public class ObjectMgr : MonoBehaviour {
 	
@@ -85,7 +84,7 @@ public class ObjectMgr : MonoBehaviour {
 
     public void StartObjectFSMManagerInZone(ObjectInfo info)
     {
-        if (GameSceneManager.instance.GetCurrentStateMode() == GameStateMode.StateMode_Play)
+        if (GameSceneManager.instance.GetCurrentStateMode() == GameSceneManager.eGameSceneMgrState.eGameSceneMgrState_None)
         {
             RuntimeObjectData data = info.runtimeObjectData;
             if (data != null)

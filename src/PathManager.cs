@@ -6,7 +6,6 @@ public enum PathVersion
 	VERSION_20121129,
 }
 
-public delegate string PathFromGUIDDelegate(string path);
 
 public class PathManager 
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DbAccess;
 
 /// <summary>
 /// One quick-slot entry in a list, showing either a learned skill or an inventory item with its

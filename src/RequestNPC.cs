@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DbAccess;
 
 /// <summary>
 /// Shows one dialogue entry per window and steps through the list on each click, closing after the

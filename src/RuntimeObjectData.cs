@@ -1,14 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Gravity on/off switch for a runtime object, stored in IsUseGravity.
-/// </summary>
-public enum USE_GRAVITY
-{
-    OFF = 0,
-    ON,
-};
-
 public enum DAMAGEFORCE_TYPE
 {
     NOT_USE = 0,

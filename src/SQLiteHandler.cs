@@ -64,7 +64,7 @@ public class SQLiteHandler : MonoBehaviour
 	// Opens the SqliteDatabase
 	// FilePath is local
 	// ConnectionPath is where the file reside in plus the filename itself
-    public void OpenDB(string table, bool IsExt)
+    public void OpenDB(string table, bool IsExt = false)
     {
         // IsExt means the name already has its extension; otherwise ".db" is appended.
         if (!IsExt)
@@ -81,9 +81,10 @@ public class SQLiteHandler : MonoBehaviour
         Util.DebugLog("connection : " + connection);
         
         db = DbConnector.Instance;
-        // This overwrites the directory with the export path, so a later OpenDB resolves
-        // GetConnectionPath from the export path, not the original directory.
-        DBDirectoryName = m_ExportPath;
+        // With an export path set (the convert tool), the file is opened from it rather than from
+        // the directory; a later OpenDB then resolves GetConnectionPath from the export path too.
+        if (m_ExportPath.Length > 0)
+            DBDirectoryName = m_ExportPath;
 
         DBFilePath = DBDirectoryName + "/" + table;
         Util.DebugLog("DBFilePath : " + DBFilePath);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ClientCommon;
 
 /// <summary>
 /// Holds every Sound_Base row by sound id and a second view of the same rows grouped by their load

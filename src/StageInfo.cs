@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityXLS;
 
 /// <summary>
 /// One world-map stage tile; every element is hidden before the locked or open state turns on its

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ClientCommon;
 
 /// <summary>
 /// Holds Stage_base rows by stage id and answers stage, theme, revival and world-map effect

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ClientCommon;
 
 /// <summary>
 /// Holds Stage_Difficulty rows by difficulty id. Rows are filled only by the private

@@ -1,9 +1,7 @@
 using UnityEngine;
-using StringKey;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using ProtocolIDs;
 /// <summary>
 /// One catalogue row that also carries a separate iOS real-money price and a check ID. It has 46
 /// fields: 26 ints and 20 strings. The ints and strings start at -1 and empty, and keep those

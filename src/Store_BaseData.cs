@@ -1,9 +1,7 @@
 using UnityEngine;
-using StringKey;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using ProtocolIDs;
 
 /// <summary>
 /// A catalogue row with a slot description and an image URL, but no separate iOS price or check ID.

@@ -1,9 +1,7 @@
 using UnityEngine;
-using StringKey;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using ProtocolIDs;
 /// <summary>
 /// A smaller store row with 29 fields: 19 ints and 10 strings. It has real-money and gem prices,
 /// but no gold, friend-point, reward-group or icon fields. Its -1 and empty defaults remain until

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SF_CLIENT;
 
 /// <summary>
 /// Base for every sub-state: it holds at most one START and one END timeline event, one pending

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SF_CLIENT;
 
 /// <summary>
 /// Dash sub-state that leaves the timeline, next-skill and pause state untouched on enter and

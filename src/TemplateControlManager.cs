@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using BounceCrushDataBase;
-using DbAccess;
 using Mono.Data.Sqlite;
 using System.Collections;
 using System.Diagnostics;

@@ -100,7 +100,7 @@ public class TemplateDataManager : MonoBehaviour
 
     public System.Data.IDataReader GetRowDataOfIndex(string TableName, string columName, string index)
     {
-        // The index is bound as a parameter, which is not the case for GetSingleDataOfIndex below.
+        // The index is bound as a parameter, as it is for GetSingleDataOfIndex below.
         return (SqliteHandler.RowSelectWhere(TableName, "*", columName, "=", index));
     }
     

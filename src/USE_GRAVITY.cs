@@ -1,3 +1,6 @@
+/// <summary>
+/// Gravity on/off switch for a runtime object, stored in IsUseGravity.
+/// </summary>
 public enum USE_GRAVITY : int
 {
 	/// <summary>

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
 using System.Data;
-using DbAccess;
 
-using PN;
 // DataManager
 //
 

@@ -4,6 +4,7 @@ namespace Client2Game
 {
 	using Nettention.Proud;
 	using WelreTec;
+	using Marshaler = WelreTec.Marshaler;
 	public partial class Stub : RmiStub
 	{
 		/// <summary>
@@ -1085,7 +1086,7 @@ namespace Client2Game
 					pc.sentFrom = pa.RemoteHostID;
 					pc.relayed = pa.IsRelayed;
 					pc.hostTag = hostTag;
-					WelreTec.TSyncMessage __TSync;
+					global::TSyncMessage __TSync;
 					WelreTec.Marshaler.Read(__msg, out __TSync );
 					core.PostCheckReadMessage(__msg, RmiName_ReqMovePos);
 					if (enableNotifyCallFromStub)
@@ -1360,7 +1361,7 @@ namespace Client2Game
 					pc.hostTag = hostTag;
 					System.Int32 __NpcSerial;
 					Marshaler.Read(__msg, out __NpcSerial );
-					WelreTec.TVector3 __Pos;
+					global::TVector3 __Pos;
 					WelreTec.Marshaler.Read(__msg, out __Pos );
 					core.PostCheckReadMessage(__msg, RmiName_ReqNpcDie);
 					if (enableNotifyCallFromStub)
@@ -1885,7 +1886,7 @@ namespace Client2Game
 					pc.sentFrom = pa.RemoteHostID;
 					pc.relayed = pa.IsRelayed;
 					pc.hostTag = hostTag;
-					WelreTec.TQuickSlot __QuickSlot;
+					global::TQuickSlot __QuickSlot;
 					WelreTec.Marshaler.Read(__msg, out __QuickSlot );
 					core.PostCheckReadMessage(__msg, RmiName_ReqQuickSlotUpdate);
 					if (enableNotifyCallFromStub)

@@ -1,0 +1,55 @@
+// The start: a console host that does the engine's part for the game in src/ and no more.
+// It loads the first scene (StartScene), runs the engine stand-in's frame loop, and whenever the code
+// loads a scene it puts that scene's objects in (Scenes.cs). It stops when the code quits, or after the
+// number of frames given on the command line.
+//
+//   Start.exe [FRAMES] [--data DIR] [--patch DIR]
+//     FRAMES   frames to run (0 or none: until the code quits)
+//     --data   folder for the Application paths and PlayerPrefs (default: ./appdata)
+//     --patch  folder served to the code as its patch server (default: the "patch" folder beside Start.exe)
+using System;
+using System.IO;
+using UnityEngine;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        int frames = 0;
+        string data = null;
+        string patch = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "patch");
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+            else if (args[i] == "--patch" && i + 1 < args.Length) patch = args[++i];
+            else if (!int.TryParse(args[i], out frames) || frames < 0)
+            {
+                Console.Error.WriteLine("usage: Start.exe [FRAMES] [--data DIR] [--patch DIR]");
+                return 2;
+            }
+        }
+        if (data != null) Engine.DataFolder = Path.GetFullPath(data);
+        Scenes.PatchServerUrl = new Uri(Path.GetFullPath(patch).TrimEnd('/', '\\') + "/").AbsoluteUri;
+
+        Engine.LevelLoadRequested += name =>
+        {
+            Console.WriteLine("[scene] " + name);
+            try { Scenes.Load(name); }
+            catch (Exception e) { Console.WriteLine("[start] scene " + name + " could not be built: " + e); }
+        };
+
+        Application.LoadLevel(Scenes.First);
+        int n = 0;
+        while (!Engine.QuitRequested && (frames == 0 || n < frames))
+        {
+            Engine.RunFrame();
+            n++;
+        }
+
+        bool quitByCode = Engine.QuitRequested;
+        // Closing the player: the scripts get OnApplicationQuit, as in the engine.
+        if (!quitByCode) Application.Quit();
+        Console.WriteLine("[start] " + (quitByCode ? "the code quit" : "stopped") + " after " + n + " frames, in scene " + Application.loadedLevelName);
+        return 0;
+    }
+}

@@ -1,0 +1,415 @@
+// Replacement for ProudNet (namespace Nettention.Proud): the client's connection to a server, over TCP.
+// Connect dials NetConnectionParam.serverIP:serverPort. Every message travels as a frame: an int byte
+// count of what follows (little-endian), an int HostID (on sending, the remote it is for; on
+// receiving, the host that sent it), then the message bytes. A reader thread queues what arrives;
+// FrameMove reports the join, gives each received message to the attached stubs in turn until one
+// takes it, and reports the leave when the server closes the connection. Disconnect closes the
+// connection without a leave report.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace Nettention.Proud
+{
+	public enum ErrorType
+	{
+		Ok = 0,
+		ErrorType_Ok = 0,
+		Unexpected,
+		TCPConnectFailure,
+		ConnectServerTimeout,
+		DisconnectFromRemote,
+		InvalidPacketFormat,
+	}
+
+	public class ErrorInfo
+	{
+		public ErrorType errorType;
+		public string comment;
+
+		public ErrorInfo(ErrorType errorType, string comment)
+		{
+			this.errorType = errorType;
+			this.comment = comment ?? "";
+		}
+
+		public override string ToString()
+		{
+			return comment.Length == 0 ? errorType.ToString() : errorType + ": " + comment;
+		}
+	}
+
+	public class NetConnectionParam
+	{
+		public Guid protocolVersion;
+		public string serverIP;
+		public ushort serverPort;
+	}
+
+	/// <summary>Traffic figures of a NetClient; the game only keeps one, unread.</summary>
+	public class NetClientStats
+	{
+	}
+
+	public delegate void JoinServerCompleteDelegate(ErrorInfo info, ByteArray replyFromServer);
+	public delegate void LeaveServerDelegate(ErrorInfo errorInfo);
+	public delegate void ErrorInfoDelegate(ErrorInfo errorInfo);
+	public delegate void ExceptionDelegate(HostID remote, Exception e);
+	public delegate void P2PMemberJoinDelegate(HostID memberHostID, HostID groupHostID, int memberCount, ByteArray customField);
+	public delegate void P2PMemberLeaveDelegate(HostID memberHostID, HostID groupHostID, int memberCount);
+
+	public class NetClient : IRmiHost
+	{
+		public JoinServerCompleteDelegate JoinServerCompleteHandler;
+		public LeaveServerDelegate LeaveServerHandler;
+		public ErrorInfoDelegate ErrorHandler;
+		public ErrorInfoDelegate WarningHandler;
+		public ErrorInfoDelegate InformationHandler;
+		public ExceptionDelegate ExceptionHandler;
+		/// <summary>P2P groups are made by the server; this transport carries no group events, so these are not called.</summary>
+		public P2PMemberJoinDelegate P2PMemberJoinHandler;
+		public P2PMemberLeaveDelegate P2PMemberLeaveHandler;
+
+		/// <summary>
+		/// False: every handler and stub runs inside FrameMove. True: they run on the reader thread
+		/// as soon as something arrives.
+		/// </summary>
+		public bool UseNetworkerThread = true;
+
+		/// <summary>The id the server gave this client; the server sends none over this transport.</summary>
+		public HostID LocalHostID { get { return HostID.HostID_None; } }
+
+		readonly List<RmiStub> m_stubs = new List<RmiStub>();
+		readonly object m_dispatchLock = new object();
+		readonly Queue<Event> m_events = new Queue<Event>();
+		int m_timeoutMs = 10000;
+		Connection m_conn;
+
+		enum EventKind { Joined, JoinFailed, Received, Left }
+
+		class Event
+		{
+			public Connection conn;
+			public EventKind kind;
+			public ErrorInfo error;
+			public HostID from;
+			public byte[] data;
+		}
+
+		class Connection
+		{
+			public TcpClient tcp;
+			public NetworkStream stream;
+			public bool joined;
+			public bool closed;
+			public DateTime started = DateTime.UtcNow;
+		}
+
+		public void AttachProxy(RmiProxy proxy)
+		{
+			proxy.owner = this;
+		}
+
+		public void AttachStub(RmiStub stub)
+		{
+			stub.core = this;
+			m_stubs.Add(stub);
+		}
+
+		/// <summary>How long a connection attempt may take before the join is reported as failed.</summary>
+		public void SetDefaultTimeoutTimeMs(int ms)
+		{
+			m_timeoutMs = ms;
+		}
+
+		/// <summary>
+		/// Starts connecting; the outcome comes to JoinServerCompleteHandler. False when the
+		/// address is missing or a connection is already open or being made.
+		/// </summary>
+		public bool Connect(NetConnectionParam param)
+		{
+			if (param == null || string.IsNullOrEmpty(param.serverIP) || m_conn != null)
+				return false;
+			Connection conn = new Connection();
+			conn.tcp = new TcpClient();
+			m_conn = conn;
+			try
+			{
+				conn.tcp.BeginConnect(param.serverIP, param.serverPort, ar => OnConnected(conn, ar), null);
+			}
+			catch (Exception e)
+			{
+				m_conn = null;
+				conn.tcp.Close();
+				Report(ErrorHandler, new ErrorInfo(ErrorType.TCPConnectFailure, e.Message));
+				return false;
+			}
+			return true;
+		}
+
+		void OnConnected(Connection conn, IAsyncResult ar)
+		{
+			try
+			{
+				conn.tcp.EndConnect(ar);
+				conn.tcp.NoDelay = true;
+				conn.stream = conn.tcp.GetStream();
+			}
+			catch (Exception e)
+			{
+				Post(new Event { conn = conn, kind = EventKind.JoinFailed, error = new ErrorInfo(ErrorType.TCPConnectFailure, e.Message) });
+				return;
+			}
+			Post(new Event { conn = conn, kind = EventKind.Joined });
+			Thread reader = new Thread(() => ReadLoop(conn));
+			reader.IsBackground = true;
+			reader.Start();
+		}
+
+		void ReadLoop(Connection conn)
+		{
+			try
+			{
+				byte[] head = new byte[8];
+				while (true)
+				{
+					if (!ReadFully(conn.stream, head, 8))
+						break;
+					int length = GetInt(head, 0);
+					if (length < 4)
+						throw new InvalidDataException("bad frame length " + length);
+					HostID from = (HostID)GetInt(head, 4);
+					byte[] body = new byte[length - 4];
+					if (!ReadFully(conn.stream, body, body.Length))
+						break;
+					Post(new Event { conn = conn, kind = EventKind.Received, from = from, data = body });
+				}
+				Post(new Event { conn = conn, kind = EventKind.Left, error = new ErrorInfo(ErrorType.DisconnectFromRemote, "the server closed the connection") });
+			}
+			catch (Exception e)
+			{
+				Post(new Event { conn = conn, kind = EventKind.Left, error = new ErrorInfo(ErrorType.DisconnectFromRemote, e.Message) });
+			}
+		}
+
+		static int GetInt(byte[] b, int at)
+		{
+			return b[at] | b[at + 1] << 8 | b[at + 2] << 16 | b[at + 3] << 24;
+		}
+
+		static void PutInt(byte[] b, int at, int value)
+		{
+			for (int i = 0; i < 4; i++)
+				b[at + i] = (byte)(value >> (8 * i));
+		}
+
+		static bool ReadFully(Stream stream, byte[] buffer, int count)
+		{
+			int got = 0;
+			while (got < count)
+			{
+				int n = stream.Read(buffer, got, count - got);
+				if (n <= 0)
+					return false;
+				got += n;
+			}
+			return true;
+		}
+
+		void Post(Event e)
+		{
+			lock (m_events)
+				m_events.Enqueue(e);
+			if (UseNetworkerThread)
+				FrameMove();
+		}
+
+		/// <summary>Sends one framed message to the server, for the given remote.</summary>
+		internal bool Send(HostID remote, Message msg)
+		{
+			Connection conn = m_conn;
+			if (conn == null || !conn.joined || conn.closed)
+				return false;
+			byte[] body = msg.ToArray();
+			byte[] frame = new byte[8 + body.Length];
+			PutInt(frame, 0, 4 + body.Length);
+			PutInt(frame, 4, (int)remote);
+			body.CopyTo(frame, 8);
+			try
+			{
+				lock (conn)
+					conn.stream.Write(frame, 0, frame.Length);
+				return true;
+			}
+			catch (Exception e)
+			{
+				Post(new Event { conn = conn, kind = EventKind.Left, error = new ErrorInfo(ErrorType.DisconnectFromRemote, e.Message) });
+				return false;
+			}
+		}
+
+		/// <summary>Runs the queued events: the join result, received messages, the leave.</summary>
+		public void FrameMove()
+		{
+			lock (m_dispatchLock)
+			{
+				Connection pending = m_conn;
+				if (pending != null && !pending.joined && !pending.closed
+					&& (DateTime.UtcNow - pending.started).TotalMilliseconds > m_timeoutMs)
+				{
+					Close(pending);
+					Report(JoinServerCompleteHandler, new ErrorInfo(ErrorType.ConnectServerTimeout, "no answer from the server"));
+				}
+				while (true)
+				{
+					Event e;
+					lock (m_events)
+					{
+						if (m_events.Count == 0)
+							return;
+						e = m_events.Dequeue();
+					}
+					if (e.conn != m_conn || e.conn.closed)
+						continue;
+					Dispatch(e);
+				}
+			}
+		}
+
+		void Dispatch(Event e)
+		{
+			switch (e.kind)
+			{
+			case EventKind.Joined:
+				e.conn.joined = true;
+				Report(JoinServerCompleteHandler, new ErrorInfo(ErrorType.Ok, ""));
+				break;
+			case EventKind.JoinFailed:
+				Close(e.conn);
+				Report(JoinServerCompleteHandler, e.error);
+				break;
+			case EventKind.Left:
+				Close(e.conn);
+				Report(LeaveServerHandler, e.error);
+				break;
+			case EventKind.Received:
+				Deliver(e.from, new Message(e.data));
+				break;
+			}
+		}
+
+		void Deliver(HostID from, Message msg)
+		{
+			ReceivedMessage received = new ReceivedMessage();
+			received.RemoteHostID = from;
+			received.IsRelayed = from != HostID.HostID_Server;
+			received.ReadOnlyMessage = msg;
+			foreach (RmiStub stub in m_stubs.ToArray())
+			{
+				try
+				{
+					if (stub.ProcessReceivedMessage(received, null))
+						return;
+				}
+				catch (Exception ex)
+				{
+					if (ExceptionHandler == null)
+						throw;
+					ExceptionHandler(from, ex);
+					return;
+				}
+			}
+			RmiID rmiID;
+			msg.ReadOffset = 0;
+			msg.Read(out rmiID);
+			Report(WarningHandler, new ErrorInfo(ErrorType.Unexpected, "no stub takes RMI " + (ushort)rmiID + " from host " + (int)from));
+		}
+
+		void Report(JoinServerCompleteDelegate handler, ErrorInfo info)
+		{
+			if (handler != null)
+				Guard(() => handler(info, new ByteArray()));
+		}
+
+		void Report(LeaveServerDelegate handler, ErrorInfo info)
+		{
+			if (handler != null)
+				Guard(() => handler(info));
+		}
+
+		void Report(ErrorInfoDelegate handler, ErrorInfo info)
+		{
+			if (handler != null)
+				Guard(() => handler(info));
+		}
+
+		void Guard(Action action)
+		{
+			if (ExceptionHandler == null)
+			{
+				action();
+				return;
+			}
+			try
+			{
+				action();
+			}
+			catch (Exception ex)
+			{
+				ExceptionHandler(HostID.HostID_None, ex);
+			}
+		}
+
+		void Close(Connection conn)
+		{
+			conn.closed = true;
+			if (m_conn == conn)
+				m_conn = null;
+			try
+			{
+				conn.tcp.Close();
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		/// <summary>Closes the connection. Nothing queued from it is delivered afterwards, and no leave is reported.</summary>
+		public void Disconnect()
+		{
+			Connection conn = m_conn;
+			if (conn != null)
+				Close(conn);
+		}
+
+		/// <summary>Closes the connection as Disconnect() does; the server gets no comment over this transport.</summary>
+		public void Disconnect(int gracefulDisconnectTimeoutMs, byte[] comment)
+		{
+			Disconnect();
+		}
+
+		/// <summary>The last measured ping to the remote in milliseconds, or -1: this transport measures none.</summary>
+		public int GetLastPingMs(HostID remote)
+		{
+			return -1;
+		}
+
+		void IRmiHost.PostCheckReadMessage(Message msg, string rmiName)
+		{
+			if (msg.ReadOffset != msg.Length)
+				Report(WarningHandler, new ErrorInfo(ErrorType.InvalidPacketFormat, rmiName + ": " + (msg.Length - msg.ReadOffset) + " bytes left unread"));
+		}
+
+		void IRmiHost.ShowNotImplementedRmiWarning(string rmiName)
+		{
+			Report(WarningHandler, new ErrorInfo(ErrorType.Unexpected, rmiName + " is not handled"));
+		}
+
+		void IRmiHost.ShowUnknownHostIDWarning(HostID remote)
+		{
+			Report(WarningHandler, new ErrorInfo(ErrorType.Unexpected, "message from unknown host " + (int)remote));
+		}
+	}
+}
