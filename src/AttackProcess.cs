@@ -1252,7 +1252,7 @@ public class AttackProcess : MonoBehaviour
 		if (Attacker.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR)
 		{
 			//! 무기 가져옴
-			CItem item = ItemProcessManager.instance.FindEquipItemByIndex(RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN, (int)WEAR_EQUIP_POS.RWeapon);
+			CItem item = ItemProcessManager.instance.FindEquipItemByIndex(RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN, (int)EQUIP_SLOT_ID.EQUIP_SLOT_WEAPON);
 			
 			//! 무기가 없음
 			if (item == null) return PropertiesType.eNoting;

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 
 public class AutoAttack : MonoBehaviour
 {
+	// Auto_Attack_Falg: -1 off, 1 attacking, 2 held after player input until the stick rests.
+	public enum AUTO_ATTACK_FLAG { FIRST_LOAD = 1, LEVELDAMY = 2 }
+
 	public RuntimeObjectData	Runtime;
 	public float		Ing_Time;
 	public int			Auto_Attack_Falg = -1;

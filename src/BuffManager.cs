@@ -902,7 +902,7 @@ public class BuffManager : MonoBehaviour
 
 	public bool CheckEnableFsmCommand(RuntimeObjectData data, ClientFsmMessage msg)
 	{
-		if (data.tObject.type == (byte)OBJECT_TYPE.PLAYER) {
+		if (data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR) {
 			return CheckEnablePlayerFsmCommand(data, msg);
 		}
 		else {

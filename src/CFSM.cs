@@ -91,7 +91,7 @@ public abstract class CFSM
 
         foreach (CFSMMsg FSMMsg in m_List_FSMMsg)
         {
-            FSM_STATE nNextStateID = FSM_STATE.FSM_STATE_ID_UNKNOWN;
+            FSM_STATE nNextStateID;
             if (Transition(FSMMsg, out nNextStateID))
             {
                 CState NextState = GetState(nNextStateID);

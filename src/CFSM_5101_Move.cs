@@ -219,9 +219,9 @@ public class CState_Die_Disappear : CState_Die
 
 	public override void OnEnter()
 	{
-        // Only objects whose kind is not OBJECT_KIND_NPC send the disappear request to the server
+        // Only objects whose mob type is not NPC send the disappear request to the server
         // and are erased locally.
-        if (ownerFSM.ownerNPC.GetKind() != (int)OBJECT_KIND.OBJECT_KIND_NPC)
+        if (ownerFSM.ownerNPC.GetMobType() != MOB_TYPE_DEF.MOB_TYPE_NPC)
         {
 			NetworkMng.instance.GameCon.c2sProxy.ReqNpcDisappear(HostID.HostID_Server, RmiContext.ReliableSend, ownerFSM.ownerNPC.id);
 

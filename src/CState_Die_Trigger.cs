@@ -7,13 +7,13 @@ public class CState_Die_Trigger : CState_Die
 	}
 	
 	/// <summary>
-	/// The child is spawned even for traps; only non-traps are erased and reported to the server.
+	/// The child is spawned even for traps (prop mobs); only non-props are erased and reported to the server.
 	/// </summary>
 	public override void OnEnd ()
 	{
 		GenHideChildObject (0);
 		
-		if (ownerFSM.ownerNPC.GetKind () != (short)KIND.KIND_TRAP)
+		if (ownerFSM.ownerNPC.GetMobType () != MOB_TYPE_DEF.MOB_TYPE_PROP)
 		{
 			EraseObject(ownerFSM.ownerNPC.id);
 			// Reliable send to the server so the disappearance is not lost.

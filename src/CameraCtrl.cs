@@ -5,6 +5,13 @@ using UnityEngine;
 /// </summary>
 public class CameraCtrl : MonoBehaviour
 {
+	// Scroll axes, used as indexes of CameraScrolling's two blocked flags.
+	public enum DIRECTION
+	{
+		NORTH_SOUTH = 0,
+		EAST_WEST = 1,
+	}
+
 	public GameObject m_SoundObject;
 
 	[SerializeField]

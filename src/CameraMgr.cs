@@ -79,7 +79,7 @@ public class CameraMgr : MonoBehaviour
 	/// </summary>
 	public void Set_Shake(Character_SkillData template)
 	{
-		if (!this.EarthQuake && template.int_UseShakeCamera > -1)
+		if (!this.EarthQuake && template.int_UseShakeCamera > USE_SHAKE_CAMERA.NOT_USE)
 		{
 			this.EarthQuake = true;
 			this.EarthQuake_Max = template.vec_ShakeCamera;

@@ -337,7 +337,7 @@ public class CharacterCtrl : MonoBehaviour
 
 		// Only NPCs and remote players get a step. For other object types TargetDirection stays
 		// zero, the threshold below ends the mode, and they do not move here.
-		if (m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_NPC || m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_REMOTE_PLAYER)
+		if (m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_NPC || (m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR && !m_ObjectInfo.runtimeObjectData.tObject.IsMe()))
 		{
             vLook = (TargetPoint - thisPoss).normalized;
             // The step is built from the unscaled direction; the z factor only changes the facing

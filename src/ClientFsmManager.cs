@@ -148,7 +148,7 @@ public class ClientFsmManager : MonoBehaviour
     public void Init(RuntimeObjectData data)
     {
         ClientFsmMessage msg = null;
-        if (data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_PLAYER)
+        if (data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR)
         {
             msg = new ClientFsmMessage();
             msg.m_MoveType = MOVE_TYPE.Dash;

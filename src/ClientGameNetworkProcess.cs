@@ -24,6 +24,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckLogin"); }
 		if (CheckErrorCode(eErrorCode) == false) return false;
+		// Logged on to the game server: NetworkMng.Update may now drop the gateway connection.
+		NetworkMng.instance.m_bLogonToMasterServer = true;
 		return true;
 	}
 
@@ -158,7 +160,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckEquipItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckEquipItem");
+		// Equips the bag item; whatever held its slot goes back to the bag.
+		ItemProcessManager.instance.MoveItem(snSelectCharacter, llBagItem, 0);
 		return true;
 	}
 
@@ -695,7 +698,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckReleaseItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckReleaseItem");
+		// Takes the equipped item off into the bag.
+		ItemProcessManager.instance.MoveItem(snSelectCharacter, 0, llReleaseItem);
 		return true;
 	}
 

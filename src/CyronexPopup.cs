@@ -148,7 +148,7 @@ public class CyronexPopup : MonoBehaviour
 		gameObject.SetActiveRecursively(true);
 		
 		// With two buttons, the left button keeps whatever position it already has.
-		if(ePopupStatus == POPUP_BUTTON.POPUP_BUTTON_ONE) // 버튼이 하나 일때
+		if(ePopupStatus == POPUP_BUTTON.ONE_BUTTON) // 버튼이 하나 일때
 		{
 			// X = 150 is where the single button sits as centred; y and z come from the right
 			// button, keeping it on the same row.

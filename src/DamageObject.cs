@@ -38,6 +38,13 @@ public class DamageObject : MonoBehaviour
         Critical
     }
 
+    // Pool kinds for EffectPrefabMgr.PopDamageUI: 1 normal damage, 2 critical damage.
+    public enum DAMAGE_EFFECT_TYPE
+    {
+        UI_MOB_DAMAGE = 1,
+        UI_MOB_CRITICAL = 2,
+    }
+
     private eDAMAGETYPE m_DamageType;
     private eDAMAGELAYER m_DamageLayer = eDAMAGELAYER.Mob;
 

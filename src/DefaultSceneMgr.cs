@@ -14,15 +14,13 @@ public class DefaultSceneMgr : MonoBehaviour
 		TemplateControlManager.instance.LoadAllTemplate();
     }
     /// <summary>
-    /// Creates the character prefab through PrefabMgr. OnCreateCharacter receives the object along
+    /// Creates the character prefab through CharacterPrefabMgr. OnCreateCharacter receives the object along
     /// with createArgInfoList.
     /// </summary>
     public void AddCharacter(CAvatar charData)
     {
 		CharacterBaseTemplateData charBaseData = 
-			TemplateDataManager.instance.GetCharacterBaseTemplateData( charData.SkinColor );
-
-		Debug.Log(ConfigManager.instance.SIZE_OF_FILEHEADER_INFO);
+			CharacterBaseTemplateManager.instance.GetTemplateData( charData.templateID );
 
 		// OnCreateCharacter reads index 0 as CAvatar and index 1 as the template data, so the
 		// order of adding matters.
@@ -31,22 +29,16 @@ public class DefaultSceneMgr : MonoBehaviour
 		createArgInfoList.Add( charData );
 		createArgInfoList.Add( charBaseData );
 		
-		PrefabInfo prefabInfo = PrefabMgr.instance.GetPrefabInfo( charBaseData.GetFilePath() );
-		if ( prefabInfo == null ) {
-			Debug.Log("prefabInfo == null");
-			return;
-		}
-		
-		PrefabMgr.instance.CreatePrefab( charBaseData.GetFilePath(), 
-		                                 charData.GetPosition(), 
-		                                 new Vector3( 0.0f, 0.0f, 0.0f), 
-		                                 new Vector3( 1.0f, 1.0f, 1.0f),
-		                                 prefabInfo.FileType, 
-		                                 gameObject, 
-		                                 createArgInfoList, "OnCreateCharacter" );
+		PrefabInfo prefabInfo = new PrefabInfo();
+		prefabInfo.shapeName = charBaseData.text_CharPrefabName;
+		prefabInfo.position = charData.currPos;
+		prefabInfo.parent = gameObject;
+		prefabInfo.addData = createArgInfoList;
+		prefabInfo.callback = OnCreateCharacter;
+		CharacterPrefabMgr.instance.CreateObject( prefabInfo );
     }
 	/// <summary>
-	/// Called back by name from PrefabMgr.CreatePrefab.
+	/// Called back by CharacterPrefabMgr when the prefab is created.
 	/// </summary>
 	private void OnCreateCharacter( GameObject obj, ArrayList addData ) {
 		if ( obj == null ) {
@@ -71,7 +63,7 @@ public class DefaultSceneMgr : MonoBehaviour
 		// The component is added by name, so it is resolved at runtime.
 		obj.AddComponent("PlayerCtrl");
 		RuntimeObjectData objState = objInfo.runtimeObjectData;
-		objState.lookDirection = (LookDirections)charData.Direction;
+		objState.lookDirection = (LookDirections)charData.ay;
 		CharacterBase charBase = (CharacterBase)obj.GetComponentInChildren( typeof( CharacterBase ) );
 		if ( charBase == null ) {
 			return;

@@ -261,7 +261,7 @@ public class EffectProcessManager : MonoBehaviour
     /// The returned ID can be passed to DeleteSound. The player object is only created once the
     /// delay has passed in PlaySound(CActiveSoundData).
     /// </summary>
-    public int PlaySound(int SoundID, float DelayTime, GameObject pParentObject, bool bIsLoop, float fLoopTime)
+    public int PlaySound(int SoundID, float DelayTime, GameObject pParentObject, bool bIsLoop = false, float fLoopTime = 0.0f)
     {
         Sound_BaseData FindSoundData = Sound_BaseDataManager.instance.FindSoundData(SoundID);
         if (FindSoundData == null)

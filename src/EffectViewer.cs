@@ -23,7 +23,7 @@ public class EffectViewer : MonoBehaviour {
     public ObjectType m_ObjectType = ObjectType.Player;
 	
 	// 스킬에 따른 무기 종류를 구분하자.
-	public SELECT_WEAPON_TYPE m_WeaponType = SELECT_WEAPON_TYPE.ONEHAND_SWORD;
+	public SELECT_WEAPON_TYPE m_WeaponType = SELECT_WEAPON_TYPE.SECOND;
 
     public GameObject EffectSystemPrefab;
     public GameObject PlayerPrefab;
@@ -352,7 +352,7 @@ public class EffectViewer : MonoBehaviour {
 					if(JobInWeapon == 0)
 						skillWeapon = (SELECT_WEAPON_TYPE)pData.int_SubWeaponType;
 					else
-						skillWeapon = (SELECT_WEAPON_TYPE)(pData.int_SubWeaponType % JobInWeapon); 	
+						skillWeapon = (SELECT_WEAPON_TYPE)((int)pData.int_SubWeaponType % JobInWeapon); 	
 
 					// A sound ID of -1 means no sound; real IDs are queued both for loading and as
 					// skill sounds.

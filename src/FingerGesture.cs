@@ -21,6 +21,7 @@ public enum FingerTarget
     StartFinger,
     CurrentFinger,
     OrderedFinger,
+    Max,
 }
 
 /// <summary>

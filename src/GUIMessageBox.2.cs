@@ -25,6 +25,7 @@ public class GUIMessageBox : MonoBehaviour
 		PARTY_NONE_BTN			= (1 << 9),		//사용중 (취소)
 		PARTY_TWO_BTN			= (1 << 10),	//사용중
 		GUESTMessage_TWO_BTN	= (1 << 11),	
+		OK						= NORMAL_ONE_BUTTON,	// the one-button (확인) box, GUIMessageBoxElement's default type
 	}
 
 	bool m_ConnectWidget = false;
@@ -427,10 +428,10 @@ public class GUIMessageBox : MonoBehaviour
 
 		if(AndroidManager.instance.m_AppMeAndFriendContainer.ContainsKey(strNick))
 		{
-			BUDDY_STATUS status = (BUDDY_STATUS)AndroidManager.instance.m_AppMeAndFriendContainer[strNick].m_cStatus;
+			SOCIAL_TYPE status = (SOCIAL_TYPE)AndroidManager.instance.m_AppMeAndFriendContainer[strNick].m_cStatus;
 			// Friends receive a cooldown-reduction present and everyone else receives a heart. A
 			// sender missing from the container has already returned above, so the box stays open.
-			if(status == BUDDY_STATUS.FRIEND)
+			if(status == SOCIAL_TYPE.SOCIAL_TYPE_CONFIRMED)
 				MessageGenerator.instance.ReqSendHeart(strNick,PRESENT_TYPE.REDUCE_COOLTIME);
 			else
 				MessageGenerator.instance.ReqSendHeart(strNick,PRESENT_TYPE.HEART);

@@ -1729,7 +1729,7 @@ public class GUIStore : MonoBehaviour
 			return;
 		}
 		// gift
-		if( nSlotNum == (int)STORE_SLOT_TYPE.GIFT )
+		if( nSlotNum == (int)STORE_SLOT_TYPE.GEMPRESENT )
 		{
 			m_PopupGemSprite.transform.parent.parent.gameObject.SetActiveRecursively(false);
 			m_PopupHeartSprite.transform.parent.parent.gameObject.SetActiveRecursively(false);
@@ -2206,7 +2206,7 @@ public class GUIStore : MonoBehaviour
 			if( itemData.int_ItemType != ITEM_TYPE.ITEM_TYPE_BUFF )
 				continue;
 			
-			if( itemData.int_ItemSubType != ((int)ITEM_SUB_TYPE_BUFF.COUPON) )
+			if( itemData.int_ItemSubType != ((int)ITEM_SUB_TYPE_BUFF.GACHA_COUPON) )
 				continue;
 			
 			if( itemData.int_UseJobID != 0 && RegistrationCharacterManager.instance.m_CurSelectCharData.GetJobID() != itemData.int_UseJobID )
@@ -2387,13 +2387,13 @@ public class GUIStore : MonoBehaviour
 			titleMessageId = 117019;
 		}
 		else if( itemTemplateData.int_ItemType == ITEM_TYPE.ITEM_TYPE_GOLD ) {
-			if( itemTemplateData.int_ItemSubType == ((int)REWARD_GOLD.GOLD) ) {
+			if( itemTemplateData.int_ItemSubType == ((int)ITEM_SUB_TYPE_GOLD.GOLD) ) {
 				titleMessageId = 117009;
 			}
-			else if( itemTemplateData.int_ItemSubType == ((int)REWARD_GOLD.GEM) ) {
+			else if( itemTemplateData.int_ItemSubType == ((int)ITEM_SUB_TYPE_GOLD.GEM) ) {
 				titleMessageId = 117008;
 			}
-			else if( itemTemplateData.int_ItemSubType == ((int)REWARD_GOLD.HEART) ) {
+			else if( itemTemplateData.int_ItemSubType == ((int)ITEM_SUB_TYPE_GOLD.HEART) ) {
 				titleMessageId = 117010;
 			}
 			else {
@@ -2581,16 +2581,16 @@ public class GUIStore : MonoBehaviour
 			return ;
 		
 		if( data.int_ItemType == ITEM_TYPE.ITEM_TYPE_GOLD ) {
-			if( data.int_ItemSubType == ((int)REWARD_GOLD.GOLD) ) {
+			if( data.int_ItemSubType == ((int)ITEM_SUB_TYPE_GOLD.GOLD) ) {
 				m_TargetTrans = m_PopupGoldSprite.transform;
 			}
-			else if( data.int_ItemSubType == ((int)REWARD_GOLD.GEM) ) {
+			else if( data.int_ItemSubType == ((int)ITEM_SUB_TYPE_GOLD.GEM) ) {
 				m_TargetTrans = m_PopupGemSprite.transform;
 			}
-			else if( data.int_ItemSubType == ((int)REWARD_GOLD.HEART) ){
+			else if( data.int_ItemSubType == ((int)ITEM_SUB_TYPE_GOLD.HEART) ){
 				m_TargetTrans = m_PopupHeartSprite.transform;
 			}
-			else if( data.int_ItemSubType == ((int)REWARD_GOLD.FRIEND_POINT_MESSAGE) ){
+			else if( data.int_ItemSubType == ((int)ITEM_SUB_TYPE_GOLD.FRIEND_POINT) ){
 				m_TargetTrans = m_PopupBagSprite.transform;
 			}
 		}

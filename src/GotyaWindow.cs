@@ -102,7 +102,7 @@ public class GotyaWindow : MonoBehaviour
             if (this.pUpgradeItemSlot == null)
                 return;
 
-            GUIItemUpgrade Upgrade = NGUIMgr.instance.FindUIComponent<GUIItemUpgrade>("GUIItemUpgrade");
+            GUIItemUpgrade Upgrade = NGUIMgr.instance.FindUIComponent("GUIItemUpgrade") as GUIItemUpgrade;
             if ( Upgrade == null )
                 return;
 
@@ -127,7 +127,7 @@ public class GotyaWindow : MonoBehaviour
 
 			// For GOTYA, a missing GUIStore also returns before SceneClose, leaving the scene
 			// open.
-			GUIStore StorePop = NGUIMgr.instance.FindUIComponent<GUIStore>("GUIStore");
+			GUIStore StorePop = NGUIMgr.instance.FindUIComponent("GUIStore") as GUIStore;
             if (StorePop == null)
             {
                 Debug.LogError("GUIStore == null");
@@ -260,7 +260,7 @@ public class GotyaWindow : MonoBehaviour
                 Sound_BaseData Data = Sound_BaseDataManager.instance.FindSoundData(1144);
 
                 if (Data != null)
-                    SoundMgr.instance.Play2D(Data.PlaySoundName);
+                    SoundMgr.instance.Play2D(Data.PlaySoundName, Vector3.zero, true, false);
 
                 if (this.ActiveFCEffect_02 != null)
                 {
@@ -462,7 +462,7 @@ public class GotyaWindow : MonoBehaviour
         // BGM stays paused while this window lives; OnDestroy resumes it.
         SoundMgr.instance.PauseBGM();
 
-        GameObject EffectObject =  EffectPrefabMgr.instance.FindEffectFromName( this.FCEffectName01 );
+        GameObject EffectObject =  EffectPrefabMgr.instance.FindEffectFromName( this.FCEffectName01, false );
         if ( EffectObject != null )
         {
             EffectPackage Package = EffectObject.GetComponent<EffectPackage>();
@@ -474,7 +474,7 @@ public class GotyaWindow : MonoBehaviour
             }
         }
 
-        EffectObject =  EffectPrefabMgr.instance.FindEffectFromName( this.FCEffectName02 );
+        EffectObject =  EffectPrefabMgr.instance.FindEffectFromName( this.FCEffectName02, false );
         if ( EffectObject != null )
         {
             EffectPackage Package = EffectObject.GetComponent<EffectPackage>();

@@ -171,7 +171,7 @@ public class HUDHotKeySlot : MonoBehaviour
 
             tempSlot = new TQuickSlot();
 
-            tempSlot.m_cType = (int)SLOT_ITEM_TYPE.SLOT_TYPE_ATTACK_STEP;
+            tempSlot.m_cType = (int)SLOT_ITEM_TYPE.SLOT_TYPE_AVOID;
             tempSlot.m_llValue = -1;
 
             sSlot.SetCurSlotData(tempSlot);

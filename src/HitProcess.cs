@@ -243,7 +243,7 @@ public class HitProcess : MonoBehaviour
 		}
 
 
-		if (objectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE.PC)
+		if (objectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR)
 		{
 			Data.layer = DamageObject.eDAMAGELAYER.Player;
 		}

@@ -66,9 +66,9 @@ public class ItemCardManager : MonoBehaviour
 			break;
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_WEAPON:
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_ARMOR:
-			// Costume items compare their sub type against a weapon sub type value, while
-			// GetItemPhyData compares against costume armor head and body values.
-			if( Item.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_WEAPON.ITEM_SUB_TYPE_ATK )
+			// Costume items compare their sub type against the costume attack value, as
+			// GetItemPhyData compares against the attack and defence values.
+			if( Item.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ATTACK )
 			{
 				Temp = Item.pItemTemplateData.int_PhyAtk;
 			}
@@ -150,11 +150,11 @@ public class ItemCardManager : MonoBehaviour
 			break;
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_WEAPON:
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_ARMOR:
-			if( cItemData.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ITEM_SUB_TYPE_HEAD )
+			if( cItemData.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ATTACK )
 			{
 				Temp = cItemData.pItemTemplateData.int_PhyAtk + GetGradeBonus(cItemData);
 				spriteName = MessageStringManager.instance.FindMessageText(199053);
-			}else if( cItemData.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ITEM_SUB_TYPE_BODY )
+			}else if( cItemData.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.DEFENCE )
 			{
 				Temp = cItemData.pItemTemplateData.int_PhyDef + GetGradeBonus(cItemData);
 				spriteName = MessageStringManager.instance.FindMessageText(199054);
@@ -490,11 +490,11 @@ public class ItemCardManager : MonoBehaviour
 			break;
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_WEAPON:
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_ARMOR:
-			if( cItem.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ITEM_SUB_TYPE_HEAD )
+			if( cItem.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ATTACK )
 			{
 				tempData = MessageStringManager.instance.FindMessageStringData(104012);
 				TempData = tempData.text_String;
-			}else if( cItem.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ITEM_SUB_TYPE_BODY )
+			}else if( cItem.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.DEFENCE )
 			{
 				tempData = MessageStringManager.instance.FindMessageStringData(104013);
 				TempData = tempData.text_String;

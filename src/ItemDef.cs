@@ -40,6 +40,8 @@ public enum ITEM_SUB_TYPE_ARMOR
     REGS = 6,
     FOOT = 7,
     FACE = 8,
+    HP = 9,// armor that raises max HP (ItemCardManager)
+    MP = 10,// armor that raises max MP
 }
 
 public enum ITEM_SUB_TYPE_ACCESSORY

@@ -566,7 +566,7 @@ public class ItemProcessManager : MonoBehaviour {
 						} else {
 							TQuickSlot pCurrentSlot = new TQuickSlot();
 							pCurrentSlot.m_llValue = item.m_llItemUUID;
-							pCurrentSlot.m_cType = (SByte)eICON_TYPE.ICON_TPYE_ITEM;
+							pCurrentSlot.m_cType = (SByte)SLOT_ITEM_TYPE.SLOT_TYPE_ITEM;
 							pCurrentSlot.m_cIndex = (SByte)qKs.m_nSlotNumber;
 							qKs.ClearSkillData();
 							qKs.SetCurSlotData(pCurrentSlot);
@@ -820,12 +820,12 @@ public class ItemProcessManager : MonoBehaviour {
 			
 			if(tempData.int_ItemSubType == (int)eType) {
 				if(InventoryItemContainer[i].m_bEnableCoolTime) {
-					if(curAvata.GetJobID() == (int)JOB.JOB_TEMPLATE_SWORDMAN) {
-						MessageStringManager.instance.FindMessageTemplate((int)eMESSAGE_STRING.COMMON_COOLTIME_ITEM_1);
-					} else if(curAvata.GetJobID() == (int)JOB.JOB_TEMPLATE_ARCHER){
-						MessageStringManager.instance.FindMessageTemplate((int)eMESSAGE_STRING.COMMON_COOLTIME_ITEM_2);
-					} else if(curAvata.GetJobID() == (int)JOB.JOB_TEMPLATE_MAGE){
-						MessageStringManager.instance.FindMessageTemplate((int)eMESSAGE_STRING.COMMON_COOLTIME_ITEM_3);
+					if(curAvata.GetJobID() == (int)JOB_ID.BERSERKER) {
+						MessageStringManager.instance.FindMessageTemplate((int)eMsgTID.MSG_TYPE_SLOT_COOLTIME);
+					} else if(curAvata.GetJobID() == (int)JOB_ID.STEAMSHOOTER){
+						MessageStringManager.instance.FindMessageTemplate((int)eMsgTID.MSG_TYPE_SLOT_COOLTIME);
+					} else if(curAvata.GetJobID() == (int)JOB_ID.BATTLESISTER){
+						MessageStringManager.instance.FindMessageTemplate((int)eMsgTID.MSG_TYPE_SLOT_COOLTIME);
 					}
 					
 					return false;
@@ -953,23 +953,23 @@ public class ItemProcessManager : MonoBehaviour {
 		
 		bool bResult = false;
 
-		if (tempItem.pItemTemplateData.int_ItemType == (int)ITEM_TYPE.ITEM_TYPE_CONSUMPTION) {
+		if (tempItem.pItemTemplateData.int_ItemType == ITEM_TYPE.ITEM_TYPE_CONSUMPTION) {
 			List<TQuickSlot> tempContainer = QuickSlotMgr.instance.FindQuickSlotContainer(RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN);
 			foreach(TQuickSlot item in tempContainer) {
 				if(item.m_cIndex == (int)eSLOT_NUMBER.QUICKSLOT_11 ||
 				   item.m_cIndex == (int)eSLOT_NUMBER.QUICKSLOT_12) {
 					if(tempItem.llItemUUID == item.m_llValue) {//인벤토리 아이템 하나씩 돌면서 HotKey에 셋돼있는 아이템인지 체크
 						if(!Flag) {
-							MessageStringData pTempStingData = MessageStringManager.instance.FindMessageTemplate((int)eMESSAGE_STRING.COMMON_QUICKSOLT_SET_ITEM);
+							MessageStringData pTempStingData = MessageStringManager.instance.FindMessageTemplate((int)eMsgTID.MSG_TYPE_ALREADY_REGIST_ITEM);
 							if(pTempStingData == null) {
-								Debug.LogError("MessageStringData is null : ID ==> " + (int)eMESSAGE_STRING.COMMON_QUICKSOLT_SET_ITEM);
+								Debug.LogError("MessageStringData is null : ID ==> " + (int)eMsgTID.MSG_TYPE_ALREADY_REGIST_ITEM);
 								return false;
 							}
 							
 							GUIMessageBoxElementAddMessageString pBoxElement = new GUIMessageBoxElementAddMessageString();
 							pBoxElement.m_Type = GUIMessageBox.eBOXTYPE.NORMAL_ONE_BUTTON;
 							pBoxElement.m_DelayTime = 0.0f;
-							pBoxElement.m_TitleMessageID = (int)eMESSAGE_STRING.COMMON_MSGBOX_TITLE;
+							pBoxElement.m_TitleMessageID = (int)eMsgTID.MSG_TYPE_MESSAGEBOX_ANNONCE;
 							pBoxElement.m_LeftFuncName = "OnNormal_CANCEL";
 							pBoxElement.m_MessageString = pTempStingData.text_String;
 							pBoxElement.m_DataObject = gameObject;
@@ -987,14 +987,14 @@ public class ItemProcessManager : MonoBehaviour {
 			//최초에 추가중에는 한번만 여기 들어옴
 			if(tempItem.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_CONSUME.POTION_HP) {
 				TQuickSlot pCurrentSlot 		= new TQuickSlot();
-				pCurrentSlot.m_cType	= (SByte)eICON_TYPE.ICON_TPYE_ITEM;
+				pCurrentSlot.m_cType	= (SByte)SLOT_ITEM_TYPE.SLOT_TYPE_ITEM;
 				pCurrentSlot.m_llValue	= tempItem.m_llItemUUID;
 				pCurrentSlot.m_cIndex 	= (SByte)eSLOT_NUMBER.QUICKSLOT_11;
 				
 				MessageGenerator.instance.ReqQuickSlot(pCurrentSlot);
 			} else if (tempItem.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_CONSUME.POTION_MP) {
 				TQuickSlot pCurrentSlot 		= new TQuickSlot();
-				pCurrentSlot.m_cType 	= (SByte)eICON_TYPE.ICON_TPYE_ITEM;
+				pCurrentSlot.m_cType 	= (SByte)SLOT_ITEM_TYPE.SLOT_TYPE_ITEM;
 				pCurrentSlot.m_llValue 	= tempItem.m_llItemUUID;
 				pCurrentSlot.m_cIndex 	= (SByte)eSLOT_NUMBER.QUICKSLOT_12;
 				
@@ -1042,7 +1042,7 @@ public class ItemProcessManager : MonoBehaviour {
 			return;
 		}
 		
-		hudMessage.AddMessage(resultStr,(int)HUDMessage.eOVERLAP.DESTROY_PROGRESS, 
-			(int)HUDMessage.eHUD_SORT.SECOND, "-1", -1.0f);
+		// Default display time (-1), replacing the notice on screen (rule 3).
+		hudMessage.AddMessage(resultStr, -1, 3, "-1", -1.0f);
 	}
 };

@@ -37,7 +37,7 @@ public class LoadingBanner : MonoBehaviour
         // 배너 카테고리만 추려낸다.
         foreach (TNoticeBase temp in NoticeList)
         {
-            if (temp.m_cNoticeType == (byte)eNoticeType.Banner)
+            if (temp.m_cNoticeType == (byte)NOTICE_TYPE.INTRO_BANNDER)
             {
                 m_NoticeList.Add(temp);
             }

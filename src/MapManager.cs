@@ -329,7 +329,7 @@ public class MapManager : MonoBehaviour
     private void CheckZoneClear()
     {
         // 존 클리어 처리 메세지를 받아야 하는 시점이 되면 체크한다.
-        if (m_CurrentZoneData != null && m_CurrentZoneData.m_State == ZoneState.NotClear && Time.time - m_fZoneClearCheckTime > 5.0f)
+        if (m_CurrentZoneData != null && m_CurrentZoneData.m_State == ZoneState.NoneClear && Time.time - m_fZoneClearCheckTime > 5.0f)
         {
             // Stamped as soon as the 5 second window passes, even when the conditions below fail,
             // so the request is sent at most once per 5 seconds.
@@ -378,8 +378,8 @@ public class MapManager : MonoBehaviour
         bool bWin = true;
         // Only DieMonster and TimeAttack zones show the result screen; other conditions just force
         // the minimap open, except in the stage tutorial.
-        if (m_CurrentZoneData.m_TemplateData.int_ZoneClearCondition != (int)Zone_BaseData.ZoneClearCondition.DieMonster && 
-            m_CurrentZoneData.m_TemplateData.int_ZoneClearCondition != (int)Zone_BaseData.ZoneClearCondition.TimeAttack)
+        if (m_CurrentZoneData.m_TemplateData.int_ZoneClearCondition != (int)ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_MOB && 
+            m_CurrentZoneData.m_TemplateData.int_ZoneClearCondition != (int)ZONE_CLEAR_TYPE.ZONE_TYPE_TIME_ATTACK)
         {
             bWin = false;
         }

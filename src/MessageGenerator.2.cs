@@ -266,20 +266,20 @@ public partial class MessageGenerator : MonoBehaviour
 
 		// nResultMoney is the balance after the purchase, not the price. For example, 500 gold
 		// minus a 120 price arrives as 380 and is stored as it is.
-		if(cBuyType == (sbyte)STORE_PURCHASE_TYPE.ITEM_PURCHASE_TYPE_GOLD)  	// 구매 방식이 골드 일 경우 
+		if(cBuyType == (sbyte)ITEM_BUY_TYPE.GOLD)  	// 구매 방식이 골드 일 경우 
 		{
 			DataMgr.instance.m_MyInfo.SetGold(nResultMoney);//구매한 후 가지고 있는 전체 골드 표시
 		}
-		else if(cBuyType == (sbyte)STORE_PURCHASE_TYPE.ITEM_PURCHASE_TYPE_HOSTCASH) 
+		else if(cBuyType == (sbyte)ITEM_BUY_TYPE.GEM) 
 		{
 			DataMgr.instance.m_MyInfo.SetGem(nResultMoney);	// 구매 방식이 보석 일 경우			
 		}
-		else if(cBuyType == (sbyte)STORE_PURCHASE_TYPE.ITEM_PURCHASE_TYPE_HEART)
+		else if(cBuyType == (sbyte)ITEM_BUY_TYPE.HEART)
 		{
 			// Hearts and friend points are narrowed to short, so values above 32767 wrap.
 			DataMgr.instance.m_MyInfo.SetHeart((short)nResultMoney);  // 구매 방식이 하트일 경우 
 		}
-		else if(cBuyType == (sbyte)STORE_PURCHASE_TYPE.ITEM_PURCHASE_TYPE_FRIEND_POINT)
+		else if(cBuyType == (sbyte)ITEM_BUY_TYPE.FRIEND_POINT)
 		{
 			DataMgr.instance.m_MyInfo.SetFriendPoint((short)nResultMoney);
 		}

@@ -139,11 +139,11 @@ public partial class MessageGenerator : MonoBehaviour
         // is ignored.
         if (itemTempData.int_ItemType == ITEM_TYPE.ITEM_TYPE_GOLD)
         {
-            if (itemTempData.int_ItemSubType == (int)ItemSubType.ITEM_SUB_TYPE_RUBY)
+            if (itemTempData.int_ItemSubType == (int)ITEM_SUB_TYPE_GOLD.GOLD)
                 DataMgr.instance.m_MyInfo.SetGold(DataMgr.instance.m_MyInfo.GetGold() + RewardItem.m_sItemCount);
-            else if (itemTempData.int_ItemSubType == (int)ItemSubType.ITEM_SUB_TYPE_SAPPHIRE)
+            else if (itemTempData.int_ItemSubType == (int)ITEM_SUB_TYPE_GOLD.GEM)
                 DataMgr.instance.m_MyInfo.SetGem(DataMgr.instance.m_MyInfo.GetGem() + RewardItem.m_sItemCount);
-            else if (itemTempData.int_ItemSubType == (int)ItemSubType.ITEM_SUB_TYPE_HEART)
+            else if (itemTempData.int_ItemSubType == (int)ITEM_SUB_TYPE_GOLD.HEART)
             {
                 // The sum is cast to sbyte, so it keeps its value only while it stays between -128
                 // and 127.
@@ -427,10 +427,10 @@ public partial class MessageGenerator : MonoBehaviour
 				// A friend who is also in the user-ID container keeps a row, with status reset to
 				// STATUS_NULL, instead of being removed.
 				if(AndroidManager.instance.m_AppFriendContainer.ContainsKey(strNickName))
-					AndroidManager.instance.m_AppFriendContainer[strNickName].m_cStatus = (sbyte)FRIENDSROW_STATUS.STATUS_NULL; 
+					AndroidManager.instance.m_AppFriendContainer[strNickName].m_cStatus = (sbyte)SOCIAL_TYPE.SOCIAL_TYPE_AVAILABLE; 
 	
 				if(AndroidManager.instance.m_AppMeAndFriendContainer.ContainsKey(strNickName))
-					AndroidManager.instance.m_AppMeAndFriendContainer[strNickName].m_cStatus = (sbyte)FRIENDSROW_STATUS.STATUS_NULL; 
+					AndroidManager.instance.m_AppMeAndFriendContainer[strNickName].m_cStatus = (sbyte)SOCIAL_TYPE.SOCIAL_TYPE_AVAILABLE; 
 				break;
 			}
 		}
@@ -732,10 +732,10 @@ public partial class MessageGenerator : MonoBehaviour
 			{
 				bParticFriend = true;
 				if(AndroidManager.instance.m_AppFriendContainer.ContainsKey(strDeleteFriendName))
-					AndroidManager.instance.m_AppFriendContainer[strDeleteFriendName].m_cStatus = (sbyte)FRIENDSROW_STATUS.STATUS_NULL; 
+					AndroidManager.instance.m_AppFriendContainer[strDeleteFriendName].m_cStatus = (sbyte)SOCIAL_TYPE.SOCIAL_TYPE_AVAILABLE; 
 	
 				if(AndroidManager.instance.m_AppMeAndFriendContainer.ContainsKey(strDeleteFriendName))
-					AndroidManager.instance.m_AppMeAndFriendContainer[strDeleteFriendName].m_cStatus = (sbyte)FRIENDSROW_STATUS.STATUS_NULL; 
+					AndroidManager.instance.m_AppMeAndFriendContainer[strDeleteFriendName].m_cStatus = (sbyte)SOCIAL_TYPE.SOCIAL_TYPE_AVAILABLE; 
 				break;
 			}
 		}

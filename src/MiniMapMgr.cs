@@ -302,7 +302,7 @@ public class MiniMapMgr : MonoBehaviour
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalLeft].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
-                if (TempZoneState.m_State == ZoneState.None)
+                if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
                     TempZoneState.SetZoneButtonState(ZoneState.NextOpen);
                 }
@@ -312,7 +312,7 @@ public class MiniMapMgr : MonoBehaviour
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalRight].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
-                if (TempZoneState.m_State == ZoneState.None)
+                if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
                     TempZoneState.SetZoneButtonState(ZoneState.NextOpen);
                 }
@@ -322,7 +322,7 @@ public class MiniMapMgr : MonoBehaviour
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalUP].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
-                if (TempZoneState.m_State == ZoneState.None)
+                if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
                     TempZoneState.SetZoneButtonState(ZoneState.NextOpen);
                 }
@@ -332,7 +332,7 @@ public class MiniMapMgr : MonoBehaviour
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalDown].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
-                if (TempZoneState.m_State == ZoneState.None)
+                if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
                     TempZoneState.SetZoneButtonState(ZoneState.NextOpen);
                 }

@@ -266,7 +266,7 @@ public class FriendAlarm : MonoBehaviour
         {
             // No relation yet: send a friend request and show a one-button notice at once, without
             // waiting for the reply.
-            case (sbyte)TFRIEND_RELATION_STATE.NONE:
+            case (sbyte)SOCIAL_TYPE.SOCIAL_TYPE_AVAILABLE:
                 {
                     GUIMessageBoxElementAddMessageString msg = new GUIMessageBoxElementAddMessageString ();
 
@@ -286,7 +286,7 @@ public class FriendAlarm : MonoBehaviour
 
             // Pending request: ask for confirmation; accepting goes through OnAcceptWaitFriend on
             // this object.
-            case (sbyte)TFRIEND_RELATION_STATE.WAIT:
+            case (sbyte)SOCIAL_TYPE.SOCIAL_TYPE_REQUESTED:
                 {
                     GUIMessageBoxElementAddMessageString msg = new GUIMessageBoxElementAddMessageString();
 
@@ -619,7 +619,7 @@ public class FriendAlarmInfo : MonoBehaviour
         // the disabled button.
         switch (m_InfoData.m_cStatus)
         {
-            case (int)TFRIEND_RELATION_STATE.NONE:
+            case (int)SOCIAL_TYPE.SOCIAL_TYPE_AVAILABLE:
                 {
                     m_FriendBtn_D.enabled = false;
                     m_FriendBtn.enabled = true;
@@ -629,7 +629,7 @@ public class FriendAlarmInfo : MonoBehaviour
                 }
                 break;
 
-            case (int)TFRIEND_RELATION_STATE.WAIT:
+            case (int)SOCIAL_TYPE.SOCIAL_TYPE_REQUESTED:
                 {
                     m_FriendBtn_D.enabled = false;
                     m_FriendBtn.enabled = true;
@@ -650,9 +650,9 @@ public class FriendAlarmInfo : MonoBehaviour
         // Unknown job IDs leave the previous portrait sprite, which can remain from a reused row.
         switch( m_InfoData.m_cJobID )
         {
-            case (int)eCHAR_TYPE.BERSERKER:    m_FaceImg.spriteName = "Alarm_Berserker";    m_FaceImg.MakePixelPerfect();    break;
-            case (int)eCHAR_TYPE.ACE:		   m_FaceImg.spriteName = "Alarm_Steam"; m_FaceImg.MakePixelPerfect();    break;
-            case (int)eCHAR_TYPE.DUALIST:	   m_FaceImg.spriteName = "Alarm_Battle";       m_FaceImg.MakePixelPerfect();    break;            
+            case (int)JOB_ID.BERSERKER:    m_FaceImg.spriteName = "Alarm_Berserker";    m_FaceImg.MakePixelPerfect();    break;
+            case (int)JOB_ID.STEAMSHOOTER:		   m_FaceImg.spriteName = "Alarm_Steam"; m_FaceImg.MakePixelPerfect();    break;
+            case (int)JOB_ID.BATTLESISTER:	   m_FaceImg.spriteName = "Alarm_Battle";       m_FaceImg.MakePixelPerfect();    break;            
         }
     }
 }

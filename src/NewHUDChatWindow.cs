@@ -249,7 +249,7 @@ public class NewHUDChatWindow : MonoBehaviour {
 	{
 		CurrentKeybardActiveMode = KeybardActiveMode.KeybardActiveMode_Chat;
 		ActiveKeyboard(CurrentKeybardActiveMode);
-		SoundMgr.instance.UISoundPlay((int)CommonSoundFXName.eControl_KeyBoard_OpenSound);
+		SoundMgr.instance.UISoundPlay((int)eSoundTID.SOUND_TYPE_UI_BUTTON);
 	}
 	
 	public void GetInputText(string text)
@@ -493,7 +493,7 @@ public class NewHUDChatWindow : MonoBehaviour {
 		TabLabelColor(pPartyChatTabTxt, false);
 		CurrentSelectTab = 1;
 		ReflashChatList();
-		SoundMgr.instance.UISoundPlay((int)CommonSoundFXName.eControl_KeyBoard_OpenSound);
+		SoundMgr.instance.UISoundPlay((int)eSoundTID.SOUND_TYPE_UI_BUTTON);
 		Util.DebugLog("ClickWorldChatTab");
 	}
 	void ClickFriendChatTab()
@@ -507,7 +507,7 @@ public class NewHUDChatWindow : MonoBehaviour {
 		TabLabelColor(pPartyChatTabTxt, false);
 		CurrentSelectTab = 2;
 		ReflashChatList();
-		SoundMgr.instance.UISoundPlay((int)CommonSoundFXName.eControl_KeyBoard_OpenSound);
+		SoundMgr.instance.UISoundPlay((int)eSoundTID.SOUND_TYPE_UI_BUTTON);
 		Util.DebugLog("ClickFriendChatTab");
 	}
 	void ClickPartyChatTab()
@@ -521,7 +521,7 @@ public class NewHUDChatWindow : MonoBehaviour {
 		TabLabelColor(pPartyChatTabTxt, true);
 		CurrentSelectTab = 3;
 		ReflashChatList();
-		SoundMgr.instance.UISoundPlay((int)CommonSoundFXName.eControl_KeyBoard_OpenSound);
+		SoundMgr.instance.UISoundPlay((int)eSoundTID.SOUND_TYPE_UI_BUTTON);
 		Util.DebugLog("ClickPartyChatTab");
 	}
 	
@@ -529,7 +529,7 @@ public class NewHUDChatWindow : MonoBehaviour {
 	{
 		CurrentKeybardActiveMode = KeybardActiveMode.KeybardActiveMode_Channel;
 		ActiveKeyboard(CurrentKeybardActiveMode);
-		SoundMgr.instance.UISoundPlay((int)CommonSoundFXName.eControl_KeyBoard_OpenSound);
+		SoundMgr.instance.UISoundPlay((int)eSoundTID.SOUND_TYPE_UI_BUTTON);
 		Util.DebugLog("ClickChangeChannel");
 	}
 	
@@ -591,13 +591,13 @@ public class NewHUDChatWindow : MonoBehaviour {
 			}
 		}
 		ObjectMgr.instance.HideCloneAvater(true);
-		SoundMgr.instance.UISoundPlay( (int)CommonSoundFXName.eControl_KeyBoard_CloseSound );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_CLOSE );
 	}
 	
 	void ClickOpenChattingWindow()
 	{
 		MainChatWindow.SetActiveRecursively(true);
-		SoundMgr.instance.UISoundPlay( (int)CommonSoundFXName.eControl_ButtonClickSound );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_TOUCH );
 		
 		// During these tutorial modes the window is shown, but the preview stays up and the open
 		// flag stays false. Update therefore keeps running the preview branch.

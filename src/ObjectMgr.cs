@@ -246,11 +246,11 @@ public class ObjectMgr : MonoBehaviour {
                                 ++nNumNpc;
                             break;
                         case ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_BOSS:
-                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_RESOURCES_TYPE_BOSS)
+                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_KIND_BOSS)
                                 ++nNumNpc;
                             break;
                         case ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_NAMED:
-                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_RESOURCES_TYPE_NAMED)
+                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_KIND_NAMED)
                                 ++nNumNpc;
                             break;
                     }
@@ -273,7 +273,7 @@ public class ObjectMgr : MonoBehaviour {
             {
                 if ((runtimeData.tObject != null) && (MapManager.instance.m_CurrentZoneData != null))
                 {
-                    NETWORK_INFO.ZoneData serverZoneData = MapManager.instance.m_CurrentZoneData;
+                    ZoneData serverZoneData = MapManager.instance.m_CurrentZoneData;
                     switch ((ZONE_CLEAR_TYPE)serverZoneData.m_TemplateData.int_ZoneClearCondition)
                     {
                         case ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_MOB:
@@ -281,11 +281,11 @@ public class ObjectMgr : MonoBehaviour {
                                 return false;
                             break;
                         case ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_BOSS:
-                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_RESOURCES_TYPE_BOSS)
+                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_KIND_BOSS)
                                 return false;
                             break;
                         case ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_NAMED:
-                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_RESOURCES_TYPE_NAMED)
+                            if ((int)runtimeData.tObject.GetKind() == (int)MOB_KIND_DEF.MOB_KIND_NAMED)
                                 return false;
                             break;
                     }
@@ -822,22 +822,22 @@ public class ObjectMgr : MonoBehaviour {
 		
 
 		// Every slot starts at 0. A 0 entry is dropped when vecAppearance is rebuilt below.
-		int[] nEquipmentID = new int[(int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM];
+		int[] nEquipmentID = new int[(int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT];
 		
-		for(int i = 0; i < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM; i++)
+		for(int i = 0; i < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT; i++)
 		{
 			//DataTable Default
 			nEquipmentID[i] = 0;
 
 
-			if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Hair)	nEquipmentID[i] = pBasicEquipData.int_HairItemID;
-			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Cape)	nEquipmentID[i] = pBasicEquipData.int_shoulderID;
-			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Armor)	nEquipmentID[i] = pBasicEquipData.int_ChestID;
-			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Sleeve)	nEquipmentID[i] = pBasicEquipData.int_armsID;
-			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Pelvis1)	nEquipmentID[i] = pBasicEquipData.int_legsID;
-			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Boots)	nEquipmentID[i] = pBasicEquipData.int_footID;
-			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Weapon)	nEquipmentID[i] = pBasicEquipData.int_WeaponID;
-			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_Face)	nEquipmentID[i] = pBasicEquipData.int_FaceID;
+			if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_HAIR)	nEquipmentID[i] = pBasicEquipData.int_HairItemID;
+			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_SHOULDER)	nEquipmentID[i] = pBasicEquipData.int_shoulderID;
+			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_JACKET)	nEquipmentID[i] = pBasicEquipData.int_ChestID;
+			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_HAND)	nEquipmentID[i] = pBasicEquipData.int_armsID;
+			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PANTS)	nEquipmentID[i] = pBasicEquipData.int_legsID;
+			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_SHOES)	nEquipmentID[i] = pBasicEquipData.int_footID;
+			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_MAINWEAPON)	nEquipmentID[i] = pBasicEquipData.int_WeaponID;
+			else if(i == (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_FACE)	nEquipmentID[i] = pBasicEquipData.int_FaceID;
 
 			
 
@@ -858,10 +858,10 @@ public class ObjectMgr : MonoBehaviour {
 				if(tItemData != null)
 				{
 					// EquipSlotID is 1-based, so slot id 1 maps to index 0. Ids outside
-					// 1..eCHARSLOTTYPE_NUM are ignored.
+					// 1..eCHARSLOTTYPE_PARTCOUNT are ignored.
 					int nPartIndex = tItemData.int_EquipSlotID - 1; // 파츠는 0번부터 시작!
 					
-					if(0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM)
+					if(0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT)
 						nEquipmentID[nPartIndex] = ItemID;
 				}
 				
@@ -870,7 +870,7 @@ public class ObjectMgr : MonoBehaviour {
 
 		// Character Appearance Data에 Default Equip 설정에 따른 Appearance Data 재 설정
 		tCharData.vecAppearance.Clear();
-		for(int i = 0; i < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM; ++i)
+		for(int i = 0; i < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT; ++i)
 		{
 			if(nEquipmentID[i] == 0)
 				continue;
@@ -903,7 +903,7 @@ public class ObjectMgr : MonoBehaviour {
 			{
 				int nPartIndex = tItemData.int_EquipSlotID - 1; // 파츠는 0번부터 시작!
 				
-				if(0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM)
+				if(0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT)
 				{
                     // The previous item is read before the set, so the matching entry in the
                     // registered character list can be swapped from the old id to the new one.
@@ -1488,7 +1488,7 @@ public class ObjectMgr : MonoBehaviour {
                         {
                             int nPartIndex = tItemData.int_EquipSlotID - 1; // 파츠는 0번부터 시작!
 
-                            if (0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM)
+                            if (0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT)
                             {
                                 pCharacterBase.SetAppearanceInfo(pObj.runtimeObjectData, nPartIndex, ItemID, ResultData.templateID);
                             }
@@ -1552,7 +1552,7 @@ public class ObjectMgr : MonoBehaviour {
                         {
                             int nPartIndex = tItemData.int_EquipSlotID - 1; // 파츠는 0번부터 시작!
 
-                            if (0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM)
+                            if (0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT)
                             {
                                 pCharacterBase.SetAppearanceInfo(pObj.runtimeObjectData, nPartIndex, ItemID, ResultData.templateID);
                             }
@@ -1594,7 +1594,7 @@ public class ObjectMgr : MonoBehaviour {
                         {
                             int nPartIndex = tItemData.int_EquipSlotID - 1; // 파츠는 0번부터 시작!
 
-                            if (0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_NUM)
+                            if (0 <= nPartIndex && nPartIndex < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT)
                             {
                                 // The parts are applied using the source avatar's runtime data,
                                 // not the clone's.

@@ -163,7 +163,7 @@ public class QuickRegisterList : MonoBehaviour
 				TQuickSlot que = new TQuickSlot();
 				// Skill rows store the skill key as m_llValue, while item rows store the item
 				// UUID; m_cType tells the two kinds apart.
-				que.m_cType = (char)eQUICKSLOT_TYPE.QST_SKILL;
+				que.m_cType = (sbyte)SLOT_ITEM_TYPE.SLOT_TYPE_SKILL;
 				que.m_llValue = item.Key;
 				m_ListData.Add(que);
 			}
@@ -177,7 +177,7 @@ public class QuickRegisterList : MonoBehaviour
 				// Only consumables can go into the quick slot.
 				if( item.pItemTemplateData.int_ItemType !=  ITEM_TYPE.ITEM_TYPE_CONSUMPTION )continue;
 				TQuickSlot que = new TQuickSlot();
-				que.m_cType = (char)eQUICKSLOT_TYPE.QST_ITEM;
+				que.m_cType = (sbyte)SLOT_ITEM_TYPE.SLOT_TYPE_ITEM;
 				que.m_llValue = item.llItemUUID;
 				m_ListData.Add(que);
 			}	

@@ -500,7 +500,7 @@ public class RankList : MonoBehaviour
 	// 라이프 버튼
 	void ClickFriendPointBtn( GameObject go )
 	{
-		SoundMgr.instance.UISoundPlay( (int)eSOUNDUI.BUTTONTOUCH );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_TOUCH );
 		
 		// 튜토리얼 중일때 클릭할 수 없다
 		if( true == GameTutorialManager.ActiveSingleton() )
@@ -527,7 +527,7 @@ public class RankList : MonoBehaviour
 
 	void ClickKatokInviteFriend( GameObject go )
 	{
-		SoundMgr.instance.UISoundPlay( (int)eSOUNDUI.TITLE );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_BUTTON );
 		
 		if( AndroidManager.instance.m_Guest == true )
 		{
@@ -551,7 +551,7 @@ public class RankList : MonoBehaviour
 	
 	void ClickInGameInviteFriend( GameObject go )
 	{
-		SoundMgr.instance.UISoundPlay( (int)eSOUNDUI.TITLE );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_BUTTON );
 		
 		if( AndroidManager.instance.m_Guest == true )
 		{
@@ -575,7 +575,7 @@ public class RankList : MonoBehaviour
 
 	void ClickPrevRank( GameObject go )
 	{
-		SoundMgr.instance.UISoundPlay( (int)eSOUNDUI.TITLE );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_BUTTON );
 		
 		MessageGenerator.instance.ReqPrevWeekScore();
 	}
@@ -593,7 +593,7 @@ public class RankList : MonoBehaviour
 				return;
 		}
 		
-		SoundMgr.instance.UISoundPlay( (int)eSOUNDUI.BUTTONTOUCH );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_TOUCH );
 		
 		HUDMyMiniInfo hudMyInfo = NGUIMgr.instance.FindUIComponent( "HUDMyMiniInfo" ) as HUDMyMiniInfo;
 		if( hudMyInfo != null )
@@ -607,7 +607,7 @@ public class RankList : MonoBehaviour
 	void ClickHeartButton( GameObject obj )
 	{
 		/////// 라이프 클릭 사운드
-		SoundMgr.instance.UISoundPlay( (int)eSOUNDUI.BUTTONTOUCH );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_TOUCH );
 		
 		// The clicked button is a child of the row, so the RankInfo is read from its parent.
 		RankInfo info = obj.transform.parent.GetComponent<RankInfo>();
@@ -703,7 +703,7 @@ public class RankList : MonoBehaviour
 	
 	void Click_Info_Btn( GameObject go )
 	{
-		SoundMgr.instance.UISoundPlay( (int)eSOUNDUI.BUTTONTOUCH );
+		SoundMgr.instance.UISoundPlay( (int)eSoundTID.SOUND_TYPE_UI_TOUCH );
 		
 		// 노트 창일 경우 
 		Note note = NGUIMgr.instance.FindUIComponent( "Note" ) as Note;

@@ -91,9 +91,9 @@ public class RegistrationCharacterManager : MonoBehaviour
             pCharacter.SetNickName( pCharacterData.text_CharPrefabName ) ;
             pCharacter.templateID   = pCharacterData.int_CharTID ;
             pCharacter.level        = 1 ;
-            pCharacter.ay           = (sbyte)( angleType.no ) ;
+            pCharacter.ay           = (sbyte)( AngleType.eNone ) ;
             pCharacter.state        = (short)( objectState.normal ) ;
-            pCharacter.mode         = (sbyte)( moveType.stand ) ;
+            pCharacter.mode         = (sbyte)( MOVE_TYPE.None ) ;
 
             // Job and class ids are narrowed to sbyte, so template values outside -128..127 would
             // wrap.

@@ -78,7 +78,7 @@ public class RequestNPC : MonoBehaviour {
 		if(m_RequestData[m_WindowCount].text_RequestNPCName.Equals("-1"))
 		{
 			TalkerName.text = DataMgr.instance.m_MyInfo.GetUserName();
-			if(RegistrationCharacterManager.instance.m_CurSelectCharData.GetJobID() == PlayerBasicInfo.JOB.BERSERKER)
+			if(RegistrationCharacterManager.instance.m_CurSelectCharData.GetJobID() == (int)JOB_ID.BERSERKER)
 				m_NPCImage.spriteName = "Request_Berserker";
 			else
 				m_NPCImage.spriteName = "Request_Steamsueter";

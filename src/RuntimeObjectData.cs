@@ -168,7 +168,7 @@ public class RuntimeObjectData : MonoBehaviour
         set 
         {
             // Stopping also clears the move angle so Update writes no angle into tObject.
-            if( value == MOVE_METHOD.Stop )
+            if( value == MOVE_METHOD.eNone )
                 directionType = AngleType.eNone;
 
             TargetMode = value; 
@@ -397,21 +397,21 @@ public class RuntimeObjectData : MonoBehaviour
                 GameTutorialManager.instance.GetCurrentTutorialMode() == GameTutorialManager.eGameTutorialMode.eGameTutorialMode_None )
             {
                 HUDHotKeyPotionSlot POTION_UI = NGUIMgr.instance.FindUIComponent( "HUDHotKeyPotionSlot" ) as HUDHotKeyPotionSlot ;
-                // First pass: tries to equip one normal and one super HP potion with the true
+                // First pass: tries to equip one HP and one MP potion (the two potion hot keys) with the true
                 // flag, stopping per kind after a success.
                 foreach( CItem iter in ItemProcessManager.instance.InventoryItemContainer ) 
                 {
                     if( iter.pItemTemplateData.int_ItemType != ITEM_TYPE.ITEM_TYPE_CONSUMPTION )
                         continue ;
 
-                    if( PotionState_Normal == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_CONSUMPTION_TYPE.NORMAL_HP_REGEN )
+                    if( PotionState_Normal == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_CONSUME.POTION_HP )
                     {
                         PotionState_Normal = ItemProcessManager.instance.SetConsumptionItem( iter, true ) ;
                         if( PotionState_Normal == true && POTION_UI != null )
                             POTION_UI.Init() ;
                     }
 
-                    if( PotionState_Super == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_CONSUMPTION_TYPE.SUPER_HP_REGEN )
+                    if( PotionState_Super == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_CONSUME.POTION_MP )
                     {
                         PotionState_Super = ItemProcessManager.instance.SetConsumptionItem( iter, true ) ;
                         if( PotionState_Super == true && POTION_UI != null )
@@ -426,7 +426,7 @@ public class RuntimeObjectData : MonoBehaviour
                     if( iter.pItemTemplateData.int_ItemType != ITEM_TYPE.ITEM_TYPE_CONSUMPTION )
                         continue ;
 
-                    if( PotionState_Normal == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_CONSUMPTION_TYPE.NORMAL_HP_REGEN )
+                    if( PotionState_Normal == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_CONSUME.POTION_HP )
                     {
                         ItemProcessManager.instance.SetConsumptionItem( iter, false ) ;
                         PotionState_Normal = true ;
@@ -434,7 +434,7 @@ public class RuntimeObjectData : MonoBehaviour
                             POTION_UI.Init() ;
                     }
 
-                    if( PotionState_Super == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_CONSUMPTION_TYPE.SUPER_HP_REGEN )
+                    if( PotionState_Super == false && iter.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_CONSUME.POTION_MP )
                     {
                         ItemProcessManager.instance.SetConsumptionItem( iter, false ) ;
                         PotionState_Super = true ;

@@ -143,7 +143,7 @@ public class SkillDataMgr : MonoBehaviour
         }
 
         TAppearenceData pAppearData = pMyCharacter.FIndAppearence(
-            (int)AVATAR_APPEARENCE.EQUIP_WEAPON_RIGHT);
+            (int)EQUIP_SLOT_ID.EQUIP_SLOT_WEAPON);
         if (pAppearData == null)
         {
             Util.DebugLog("don't have MAINWEAPON's TAppearenceData");
@@ -558,17 +558,17 @@ public class SkillDataMgr : MonoBehaviour
         if(pSkill.m_bEnableCoolTime == true)
         {
             if (objectInfo.runtimeObjectData.tObject.GetJobID()
-                              == (int)AVATAR_JOB.KNIGHT_SWORDMAN)
+                              == (int)JOB_ID.BERSERKER)
             {
                 MessageStringManager.instance.FindMessageTemplate(210005);
             }
             else if (objectInfo.runtimeObjectData.tObject.GetJobID()
-                              == (int)AVATAR_JOB.WARRIOR_LANCEKNIGHT)
+                              == (int)JOB_ID.STEAMSHOOTER)
             {
                 MessageStringManager.instance.FindMessageTemplate(210009);
             }
             else if (objectInfo.runtimeObjectData.tObject.GetJobID()
-                              == (int)AVATAR_JOB.SCOUT_ASSASSIN)
+                              == (int)JOB_ID.BATTLESISTER)
             {
                 MessageStringManager.instance.FindMessageTemplate(210013);
             }
@@ -592,17 +592,17 @@ public class SkillDataMgr : MonoBehaviour
         if (pSkill.m_SkillTemplate.int_NeedMP > objectInfo.runtimeObjectData.tObject.mp)
         {
             if (objectInfo.runtimeObjectData.tObject.GetJobID()
-                == (int)AVATAR_JOB.KNIGHT_SWORDMAN)
+                == (int)JOB_ID.BERSERKER)
             {
                 MessageStringManager.instance.FindMessageTemplate(210007);
             }
             else if (objectInfo.runtimeObjectData.tObject.GetJobID()
-                == (int)AVATAR_JOB.WARRIOR_LANCEKNIGHT)
+                == (int)JOB_ID.STEAMSHOOTER)
             {
                 MessageStringManager.instance.FindMessageTemplate(210011);
             }
             else if (objectInfo.runtimeObjectData.tObject.GetJobID()
-                == (int)AVATAR_JOB.SCOUT_ASSASSIN)
+                == (int)JOB_ID.BATTLESISTER)
             {
                 MessageStringManager.instance.FindMessageTemplate(210003);
             }

@@ -408,7 +408,7 @@ public class Skill_Window_Ui : MonoBehaviour
                 }
                 if(Chk_Skill == false) {                
                     TQuickSlot NewSlot = new TQuickSlot();
-                    NewSlot.m_cType = (sbyte)TQuickSlot.TYPE.SKILL;
+                    NewSlot.m_cType = (sbyte)SLOT_ITEM_TYPE.SLOT_TYPE_SKILL;
                     NewSlot.m_llValue = tempSkill.m_nKeyID;
                     NewSlot.m_cIndex = (sbyte)(i + 1);
                 }                
@@ -508,7 +508,7 @@ public class Skill_Window_Ui : MonoBehaviour
                 }
                 if(TempView > -1) {
                     TQuickSlot NewSlot = new TQuickSlot();
-                    NewSlot.m_cType = (sbyte)TQuickSlot.TYPE.SKILL;
+                    NewSlot.m_cType = (sbyte)SLOT_ITEM_TYPE.SLOT_TYPE_SKILL;
                     NewSlot.m_llValue = m_SkillList[TempView].int_KeyTID;
                     NewSlot.m_cIndex = (sbyte)m_Select_Slot;                    
                     // Only sends the request. The local container is not changed here.
@@ -597,7 +597,7 @@ public class Skill_Window_Ui : MonoBehaviour
         List<TQuickSlot> tempQuickSlot =  QuickSlotMgr.instance.FindQuickSlotContainer( RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN );
         foreach( TQuickSlot p in tempQuickSlot )
         {
-            if(p.m_cIndex == (int)TQuickSlot.INDEX.SUborException_HpPotion)
+            if(p.m_cIndex == (int)eSLOT_NUMBER.QUICKSLOT_11)
             {
                 CItem tempItem = ItemProcessManager.instance.FindItem( p.m_llValue );
                 if( tempItem != null ) {
@@ -615,7 +615,7 @@ public class Skill_Window_Ui : MonoBehaviour
         List<TQuickSlot> tempQuickSlot =  QuickSlotMgr.instance.FindQuickSlotContainer( RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN );
         foreach( TQuickSlot p in tempQuickSlot )
         {
-            if(p.m_cIndex == (int)TQuickSlot.INDEX.SUborException_MpPotion)
+            if(p.m_cIndex == (int)eSLOT_NUMBER.QUICKSLOT_12)
             {
                 CItem tempItem = ItemProcessManager.instance.FindItem( p.m_llValue );
                 if( tempItem != null ) {
@@ -890,7 +890,7 @@ public class Skill_Window_Ui : MonoBehaviour
                     }
                     if(Chk_Slted) {                        
                         TQuickSlot NewSlot = new TQuickSlot();
-                        NewSlot.m_cType = (sbyte)TQuickSlot.TYPE.SKILL;
+                        NewSlot.m_cType = (sbyte)SLOT_ITEM_TYPE.SLOT_TYPE_SKILL;
                         NewSlot.m_llValue = tempSkill.m_nKeyID;
                         NewSlot.m_cIndex = (sbyte)(i + 1);                    
                         MessageGenerator.instance.ReqQuickSlot( NewSlot );

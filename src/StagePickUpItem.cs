@@ -277,6 +277,6 @@ public class StagePickUpItem : MonoBehaviour {
 			return;
 		}
 		
-		hudMessage.AddMessage(messageStr, (int)HUDMessage.MessageEvent.ItemSell, (int)HUDMessage.MessageType.Normal, "-1", -1.0f);
+		hudMessage.AddMessage(messageStr, -1, 0, "-1", -1.0f);
 	}
 }

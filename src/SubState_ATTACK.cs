@@ -399,7 +399,7 @@ public class SubState_ATTACK : SubState_BASE
 	{
 		// attack 명령으로 들어 오지 않을 수도 있음.
 		// 습격, Forced 등에 의해 강제 Attack Type 명령을 요구할 수 있기 때문이다.
-		if (msg.m_ForceState > ENUM_FORCE_STATE.NOT_USE)
+		if (msg.m_ForceState > SUB_STATE_TYPE.Not_Use)
 		{
 			// Forced states use the given TID directly and bypass first-attack and combo rules.
 			SetCurrentSkillData(data, msg, msg.m_SkillTID);

@@ -271,7 +271,7 @@ public abstract class SubState_BASE : MonoBehaviour
 
                 if (tempData.int_StartEvent_ChangeCollisionFlags != COLLISIONFLAG_TYPE.NOT_USE)
                 {
-                    data.collisionFlag = tempData.int_StartEvent_ChangeCollisionFlags;
+                    data.collisionFlag = (CollisionFlags)tempData.int_StartEvent_ChangeCollisionFlags;
                 }
             }
             else
@@ -346,7 +346,7 @@ public abstract class SubState_BASE : MonoBehaviour
 
                 if (tempData.short_StartEvent_ChangeCollisionFlags != COLLISIONFLAG_TYPE.NOT_USE)
                 {
-                    data.collisionFlag = tempData.short_StartEvent_ChangeCollisionFlags;
+                    data.collisionFlag = (CollisionFlags)tempData.short_StartEvent_ChangeCollisionFlags;
                 }
             }
             else
@@ -655,7 +655,7 @@ public abstract class SubState_BASE : MonoBehaviour
         
         if (msg.m_CollisionflagType != COLLISIONFLAG_TYPE.NOT_USE)
         {
-            data.collisionFlag = msg.m_CollisionflagType;
+            data.collisionFlag = (CollisionFlags)msg.m_CollisionflagType;
         }
         
         if (msg.m_Direction != AngleType.eNone)

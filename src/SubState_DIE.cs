@@ -56,7 +56,7 @@ public class SubState_DIE : SubState_BASE
         m_MaxAniCount = 0;
         m_CurrentAniIndex = 0;
         m_TotalAniPlayTime = 0;
-        if( data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_AVATAR )
+        if( data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR )
         {
             nDieAniTID = ((CAvatar)data.tObject).avatarTemplate.int_Die;
         }
@@ -160,7 +160,7 @@ public class SubState_DIE : SubState_BASE
             // sound and a time-scale effect are played on death.
             if( data.tObject.GetKind() == 4 || (data.tObject.GetKind() == 3 && MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneClearCondition == 3) )
             {
-                SoundMgr.instance.Play2D( "Hit_DeathImpact01Re1", Vector3.zero, true );
+                SoundMgr.instance.Play2D( "Hit_DeathImpact01Re1", Vector3.zero, true, false );
 
                 PrefabInfo info = new PrefabInfo();
                 info.shapeName = "fx_BossDieTimeScaleEffect";
@@ -209,7 +209,7 @@ public class SubState_DIE : SubState_BASE
         }
 
         // Every step shakes the character again, so a two-animation death shakes twice.
-        data.m_CharacterShake.ShakeItExOfData( m_ShakePos, 0.2f );
+        data.m_CharacterShake.ShakeItExOfData( m_ShakePos, 0.2f, true );
 
         // PlayHitEffect must run before the index is advanced because it reads the speed of the
         // animation that just started.
@@ -255,7 +255,7 @@ public class SubState_DIE : SubState_BASE
     /// </summary>
     protected override void SetStateMessage( RuntimeObjectData data, ClientFsmMessage msg )
     {
-        if( data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_AVATAR )
+        if( data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR )
         {
             if( data.Posture == POSTURE_TYPE.Stand )
             {
@@ -290,7 +290,7 @@ public class SubState_DIE : SubState_BASE
         if( data.Posture == POSTURE_TYPE.Fly )
         {
             // 지면에 닿았다면 Stand로 바꾼다.
-            if( (data.collisionFlag & CharacterControllerCollisionFlags.Below) == CharacterControllerCollisionFlags.None )
+            if( (data.collisionFlag & CollisionFlags.Below) == CollisionFlags.None )
             {
                 return;
             }
@@ -368,7 +368,7 @@ public class SubState_DIE : SubState_BASE
             // revivals used. With a maximum of 3 and 1 used, the popup offers 2 more.
             int revival         = DataMgr.instance.Get_CurrentRevivalCount();
 
-            if( revivalUse == (int)CHECK_TYPE.CHECK_USE )
+            if( revivalUse == (int)REVIVAL_TYPE.HEART )
             {
                 heartGemMsg = " [FF0000]" + MessageStringManager.instance.FindMessageText( 131005 ) + "[-] "; // 하트
 
@@ -402,7 +402,7 @@ public class SubState_DIE : SubState_BASE
                 }
 
             }
-            else if( revivalUse == (int)CHECK_TYPE.GEM_USE )
+            else if( revivalUse == (int)REVIVAL_TYPE.GEM )
             {
                 heartGemMsg = " [FF0000]" + MessageStringManager.instance.FindMessageText( 131006 ) + "[-] "; // 젬
 

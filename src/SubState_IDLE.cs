@@ -28,7 +28,7 @@ public class SubState_IDLE : SubState_BASE
         }
 
         int _IdleAniTID = -1;
-        if (data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_AVATAR)
+        if (data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR)
         {
             _IdleAniTID = ((CAvatar)(data.tObject)).avatarTemplate.int_Idle;
         }

@@ -41,7 +41,7 @@ public class SubState_MOVE : SubState_BASE
             Util.DebugLog("Enter_SubState_MOVE");
         }
 
-        if (data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_AVATAR)
+        if (data.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR)
         {
             m_AniGroupKeyTID = ((CAvatar)(data.tObject)).avatarTemplate.int_Move;
         }
@@ -280,7 +280,7 @@ public class SubState_MOVE : SubState_BASE
     /// </summary>
     private bool ProecssInput(RuntimeObjectData data, ClientFsmManager manager, ClientFsmMessage msg)
     {
-        if (msg.m_ForceState > FORCE_STATE.eNone)
+        if (msg.m_ForceState > SUB_STATE_TYPE.None)
         {
             SetCurrentSkillData(data, msg, msg.m_SkillTID);
         }

@@ -184,14 +184,14 @@ public class SubState_SKILL : SubState_BASE
             // state. It is skipped when a new linked bullet was just created.
             if (m_CurrentBulletID != -1 && play_linked_bullet_flag == false)
             {
-                if (CharacterBulletManager.instance.GetBulletType(m_CurrentBulletID) == CharacterBulletManager.PLAY_BULLET_TYPE.ePotion)
+                if (CharacterBulletManager.instance.GetBulletType(m_CurrentBulletID) == (int)BulletCreatedType.eRunTimeCreated)
                 {
-                    CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, CharacterBulletManager.PLAY_BULLET_TYPE.ePotion);
+                    CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, (int)BulletCreatedType.eRunTimeCreated);
                 }
 
-                if (CharacterBulletManager.instance.GetBulletType(m_CurrentBulletID) == CharacterBulletManager.PLAY_BULLET_TYPE.eDir)
+                if (CharacterBulletManager.instance.GetBulletType(m_CurrentBulletID) == (int)BulletCreatedType.eLifeTimeCreated)
                 {
-                    CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, CharacterBulletManager.PLAY_BULLET_TYPE.eDir);
+                    CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, (int)BulletCreatedType.eLifeTimeCreated);
                 }
 
             }
@@ -217,8 +217,8 @@ public class SubState_SKILL : SubState_BASE
         // The bullet type is not tracked, so both potion and directional deletes are tried.
         if (m_CurrentBulletID != -1)
         {
-            CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, CharacterBulletManager.PLAY_BULLET_TYPE.ePotion);
-            CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, CharacterBulletManager.PLAY_BULLET_TYPE.eDir);
+            CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, (int)BulletCreatedType.eRunTimeCreated);
+            CharacterBulletManager.instance.DeleteBulletFromType(m_CurrentBulletID, (int)BulletCreatedType.eLifeTimeCreated);
         }
 
         if(m_CurrentSkillData != null)

@@ -74,7 +74,7 @@ public class ValvotoOption : MonoBehaviour
 		if (outText.CompareTo("KILL") == 0)
 		{
 			Util.DebugLog("All Die~~~ ");
-			MapManager.instance.KillAllNPC((int)Character_BaseData.CharacterKind.NormalMonster);
+			MapManager.instance.KillAllNPC((sbyte)DEF_TEAM_ID.TEAM_ID_TWO);
 
 			bDestroyWindow = true;
 		}
