@@ -20,6 +20,29 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 			UnityEngine.Debug.LogWarning("[ClientGameNetworkProcess] " + name + " is not handled by this client");
 	}
 
+	/// <summary>
+	/// The stage the server puts the player in (at login, on a stage move, at a dungeon start):
+	/// its data is loaded first (AckLoadStage), then the player moves in (AckMoveInStage).
+	/// </summary>
+	private void EnterStage(int nStageUID)
+	{
+		NetworkMng.instance.GameCon.c2sProxy.ReqLoadStage_s(nStageUID);
+	}
+
+	/// <summary>
+	/// Covers the screen with the zone loading page; when its fade-in ends the page calls
+	/// MessageGenerator.AckMoveOutZone, which loads the zone. With no page (no loading data or
+	/// prefab) the move goes on at once. A page already up carries its own move on.
+	/// </summary>
+	private void MoveToZone(int nZoneTID)
+	{
+		if (ZoneLoadingPageManager.instance.CurpZoneLoadingPage != null)
+			return;
+		ZoneLoadingPageManager.instance.CreateUI(nZoneTID, 1);
+		if (ZoneLoadingPageManager.instance.CurpZoneLoadingPage == null)
+			MessageGenerator.instance.AckMoveOutZone(nZoneTID);
+	}
+
 	public bool NetworkProcess_Recv_AckLogin(HostID remote, RmiContext rmiContext, int eErrorCode)
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckLogin"); }
@@ -64,7 +87,9 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckLoadClientInfo"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckLoadClientInfo");
+		// Registers the account's characters, bag and quick slots, then GUILoading goes on to the
+		// showcase scene and asks for the stage info.
+		DataMgr.instance.SetTClientData(ClientInfo);
 		return true;
 	}
 
@@ -72,7 +97,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckStageInfo"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckStageInfo");
+		EnterStage(nStageUID);
 		return true;
 	}
 
@@ -100,7 +125,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckLoadStage"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckLoadStage");
+		MapManager.instance.m_StageData.m_StageInfo = Stage;
+		MessageGenerator.instance.ReqMoveInStage(Stage.m_nStageUID);
 		return true;
 	}
 
@@ -108,7 +134,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckMoveOutStage"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckMoveOutStage");
+		EnterStage(nStageUID);
 		return true;
 	}
 
@@ -116,14 +142,27 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckMoveInStage"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckMoveInStage");
+		// The player's object in this stage; Add_CHAR_Object knows the player's own character by it.
+		CAvatar me = RegistrationCharacterManager.instance.m_CurSelectCharData;
+		if (me != null)
+			me.id = nObjectID;
+		MapManager.instance.m_StageData.m_uTime = uiTime;
+		if (HitProcess.instance.m_ComboHitCalculator != null)
+			HitProcess.instance.m_ComboHitCalculator.SetTotalMobHP(nTotalMobHP);
+		MoveToZone(nZoneTID);
 		return true;
 	}
 
 	public bool NetworkProcess_Recv_Add_CHAR_Object(HostID remote, RmiContext rmiContext, TCharacterDataEx Char)
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_Add_CHAR_Object"); }
-		MessageGenerator.instance.AddCharacterObject(new CAvatar(), Char);
+		// The player's own character (the object AckMoveInStage named) is built on the selected
+		// avatar, so ObjectMgr makes it the player's object.
+		CAvatar me = RegistrationCharacterManager.instance.m_CurSelectCharData;
+		if (me != null && me.id == Char.m_ObjectData.m_nID)
+			MessageGenerator.instance.AddCharacterObject(me, Char);
+		else
+			MessageGenerator.instance.AddCharacterObject(new CAvatar(), Char);
 		return true;
 	}
 
@@ -200,7 +239,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckMoveOutZone"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckMoveOutZone");
+		MoveToZone(nZoneTID);
 		return true;
 	}
 
@@ -208,7 +247,16 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckLoadZone"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		ObjectMgr.instance.AddNpc(vecNpc);
+		// The zone MessageGenerator.AckMoveOutZone asked for: GameSceneManager loads it and creates
+		// its NPCs once it exists (its LoadNPC step), as ObjectMgr places NPCs in the current zone.
+		// The game is played in the ShowCase2 scene, whose load GameSceneManager also waits for.
+		GameSceneManager.instance.SetLoadWorldID(nZoneTID);
+		if (vecNpc != null)
+		{
+			foreach (TNpcDataEx npc in vecNpc)
+				GameSceneManager.instance.AddNPC(npc);
+		}
+		GameSceneManager.instance.StartLoadingScene(GameSceneManager.instance.LoadDataSceneName, "ShowCase2");
 		return true;
 	}
 
@@ -225,6 +273,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckCreateWaitRoom"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
 		PartyMgr.instance.SetWaitRoomInfo(Stage);
+		PartyMgr.instance.SetJoinedWaitRoom(true);
 		return true;
 	}
 
@@ -232,7 +281,9 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckUpdateWaitRoom"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckUpdateWaitRoom");
+		if (PartyMgr.instance.m_MyRoomInfo == null) return false;
+		PartyMgr.instance.m_MyRoomInfo.m_Option = StageOption;
+		PartyMgr.instance.m_MyRoomInfo.m_nStageTID = nStagetTID;
 		return true;
 	}
 
@@ -250,6 +301,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		if (CheckErrorCode(nErrorCode) == false) return false;
 		PartyMgr.instance.SetWaitRoomInfo(Stage);
 		PartyMgr.instance.SetRoomMemberInfoList(vecJoinerInfo);
+		PartyMgr.instance.SetJoinedWaitRoom(true);
 		return true;
 	}
 
@@ -264,7 +316,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckStartDungeon"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckStartDungeon");
+		EnterStage(nStageUID);
 		return true;
 	}
 
@@ -280,7 +332,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckLeaveWaitRoom"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckLeaveWaitRoom");
+		PartyMgr.instance.LeaveWaitRoom(strLeaveUserID);
+		CharacterSlot charSlot = NGUIMgr.instance.FindUIComponent("CharacterSlot") as CharacterSlot;
+		if (charSlot != null)
+			charSlot.ClearSlot(strLeaveUserID);
 		return true;
 	}
 
@@ -368,7 +423,11 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckCharResurrection"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckCharResurrection");
+		// The revivals the player has used in this stage, which the die popup compares with the
+		// stage's limit.
+		CAvatar me = RegistrationCharacterManager.instance.m_CurSelectCharData;
+		if (me != null && me.id == nObjectID)
+			DataMgr.instance.Set_CurrentRevivalCount(cRevivalNum);
 		return true;
 	}
 
@@ -513,7 +572,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckChannelNum"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		NotHandled("AckChannelNum");
+		if (GUIMgr.instance.pNewHUDChatWindow != null)
+			GUIMgr.instance.pNewHUDChatWindow.SetChannelNumber(nChannel);
 		return true;
 	}
 
@@ -722,7 +782,9 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	public bool NetworkProcess_Recv_AckRemainTimeInitWeekScore(HostID remote, RmiContext rmiContext, int nRemainSecond)
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckRemainTimeInitWeekScore"); }
-		NotHandled("AckRemainTimeInitWeekScore");
+		RankList rankList = NGUIMgr.instance.FindUIComponent("RankList") as RankList;
+		if (rankList != null)
+			rankList.SetRankRefreshTime(nRemainSecond);
 		return true;
 	}
 
@@ -917,7 +979,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckCancleBuddy"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// The request was sent without waiting for this reply; only a failure is reported.
+		MessageGenerator.instance.AckCancleBuddy();
 		return true;
 	}
 
@@ -1011,7 +1073,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckAddPartyWait"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// The request was sent without waiting for this reply; only a failure is reported.
+		MessageGenerator.instance.AckAddPartyWiat();
 		return true;
 	}
 
@@ -1034,7 +1096,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	public bool NetworkProcess_Recv_NtcGacha(HostID remote, RmiContext rmiContext, int nGachaItemTID, List<TItem> vecGachaResult)
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_NtcGacha"); }
-		NotHandled("NtcGacha");
+		GotyaProcessManager.instance.OpenGotyaWindow(nGachaItemTID, vecGachaResult);
 		return true;
 	}
 
@@ -1100,7 +1162,9 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	public bool NetworkProcess_Recv_NtcDelQuest(HostID remote, RmiContext rmiContext, List<int> vecQuest)
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_NtcDelQuest"); }
-		NotHandled("NtcDelQuest");
+		// Quests past their end date.
+		foreach (int nQuestTID in vecQuest)
+			Quest_BaseDataManager.instance.Delete_QuestData(nQuestTID);
 		return true;
 	}
 

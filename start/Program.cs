@@ -1,14 +1,17 @@
 // The start: a console host that does the engine's part for the game in src/ and no more.
 // It loads the first scene (StartScene), runs the engine stand-in's frame loop, and whenever the code
 // loads a scene it puts that scene's objects in (Scenes.cs). It stops when the code quits, or after the
-// number of frames given on the command line.
+// number of frames given on the command line. Frames are paced to Engine.FrameTime of real time, as the
+// engine paces them, so answers from outside (files, sockets) come in the frame they would in a player.
 //
 //   Start.exe [FRAMES] [--data DIR] [--patch DIR]
 //     FRAMES   frames to run (0 or none: until the code quits)
-//     --data   folder for the Application paths and PlayerPrefs (default: ./appdata)
+//     --data   folder for the Application paths and PlayerPrefs (default: the "appdata" folder beside Start.exe)
 //     --patch  folder served to the code as its patch server (default: the "patch" folder beside Start.exe)
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 
 static class Program
@@ -16,7 +19,7 @@ static class Program
     static int Main(string[] args)
     {
         int frames = 0;
-        string data = null;
+        string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "appdata");
         string patch = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "patch");
         for (int i = 0; i < args.Length; i++)
         {
@@ -28,7 +31,7 @@ static class Program
                 return 2;
             }
         }
-        if (data != null) Engine.DataFolder = Path.GetFullPath(data);
+        Engine.DataFolder = Path.GetFullPath(data);
         Scenes.PatchServerUrl = new Uri(Path.GetFullPath(patch).TrimEnd('/', '\\') + "/").AbsoluteUri;
 
         Engine.LevelLoadRequested += name =>
@@ -40,10 +43,13 @@ static class Program
 
         Application.LoadLevel(Scenes.First);
         int n = 0;
+        Stopwatch clock = Stopwatch.StartNew();
         while (!Engine.QuitRequested && (frames == 0 || n < frames))
         {
             Engine.RunFrame();
             n++;
+            int wait = (int)(n * Engine.FrameTime * 1000 - clock.ElapsedMilliseconds);
+            if (wait > 0) Thread.Sleep(wait);
         }
 
         bool quitByCode = Engine.QuitRequested;

@@ -22,9 +22,9 @@ static class Scenes
         List<GameObject> roots = new List<GameObject>();
         switch (name)
         {
-            case "StartScene": StartScene(roots); break;
-            case "PatchProcess": PatchProcess(roots); break;
-            case "LogInGame": LogInGame(roots); break;
+            case "StartScene": StartSceneObjects(roots); break;
+            case "PatchProcess": PatchProcessObjects(roots); break;
+            case "LogInGame": LogInGameObjects(roots); break;
             default:
                 Console.WriteLine("[start] scene " + name + ": no objects of its own known from the code");
                 break;
@@ -33,7 +33,7 @@ static class Scenes
     }
 
     // ---- StartScene: src/StartScene.cs with its LoadingPrefab; the managers kept from here on ----
-    static void StartScene(List<GameObject> roots)
+    static void StartSceneObjects(List<GameObject> roots)
     {
         // A prefab is no scene object: the template sits under an inactive holder, so it gets no
         // messages and is not found, while Instantiate copies it as an active tree.
@@ -115,13 +115,13 @@ static class Scenes
     }
 
     // ---- PatchProcess: src/PatchProcess.cs (its NextScene is "LogInGame") ----
-    static void PatchProcess(List<GameObject> roots)
+    static void PatchProcessObjects(List<GameObject> roots)
     {
         Root(roots, "PatchProcess").AddComponent<PatchProcess>();
     }
 
     // ---- LogInGame: the login form and the terms panel, both found through NGUIMgr ----
-    static void LogInGame(List<GameObject> roots)
+    static void LogInGameObjects(List<GameObject> roots)
     {
         Root(roots, "NGUIMgr").AddComponent<NGUIMgr>();
         GameObject uiRoot = Root(roots, "UI Root (Login)");

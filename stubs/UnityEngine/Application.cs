@@ -39,7 +39,7 @@ namespace UnityEngine
         internal static string s_pendingLevel;
         static string s_loadedLevelName = "";
         static int s_loadedLevel;
-        static readonly List<string> s_levels = new List<string>();
+        static readonly Dictionary<string, int> s_levelIndex = new Dictionary<string, int>();
         static readonly List<AsyncOperation> s_loads = new List<AsyncOperation>();
         static readonly List<LogCallback> s_logCallbacks = new List<LogCallback>();
 
@@ -88,16 +88,27 @@ namespace UnityEngine
         // ---- levels ----
         public static string loadedLevelName { get { return s_loadedLevelName; } }
         public static int loadedLevel { get { return s_loadedLevel; } }
-        public static int levelCount { get { return s_levels.Count; } }
+        public static int levelCount { get { return s_levelIndex.Count; } }
         public static bool isLoadingLevel { get { return s_pendingLevel != null; } }
 
+        // Scenes get build indexes in the order they are first loaded (the build list is not here);
+        // a level loaded by index keeps that index.
         static int LevelIndex(string name)
         {
-            int i = s_levels.IndexOf(name);
-            if (i < 0) { s_levels.Add(name); i = s_levels.Count - 1; }
-            return i;
+            int i;
+            if (s_levelIndex.TryGetValue(name, out i)) return i;
+            i = 0;
+            foreach (int v in s_levelIndex.Values) i = Math.Max(i, v + 1);
+            return s_levelIndex[name] = i;
         }
-        static string LevelName(int index) { return index >= 0 && index < s_levels.Count ? s_levels[index] : index.ToString(); }
+        static string LevelName(int index)
+        {
+            foreach (KeyValuePair<string, int> kv in s_levelIndex)
+                if (kv.Value == index) return kv.Key;
+            string name = index.ToString();
+            s_levelIndex[name] = index;
+            return name;
+        }
 
         /// <summary>At the end of this frame the scene's objects (all but DontDestroyOnLoad ones) are
         /// destroyed and the host is told to put in the scene of that name.</summary>
@@ -186,15 +197,15 @@ namespace UnityEngine
         /// <summary>In the editor this pauses play; here it is only noted on the console.</summary>
         public static void Break() { Console.WriteLine("Debug.Break"); }
 
-        // Nothing is drawn.
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration, bool depthTest) { }
+        // Nothing is drawn: a debug line is only noted on the console.
+        public static void DrawLine(Vector3 start, Vector3 end) { DrawLine(start, end, Color.white); }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color) { Console.WriteLine("Debug.DrawLine " + start + " -> " + end + " " + color); }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { DrawLine(start, end, color); }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { DrawLine(start, end, color); }
+        public static void DrawRay(Vector3 start, Vector3 dir) { DrawLine(start, start + dir, Color.white); }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { DrawLine(start, start + dir, color); }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { DrawLine(start, start + dir, color); }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration, bool depthTest) { DrawLine(start, start + dir, color); }
     }
 
     public struct Resolution

@@ -204,10 +204,8 @@ namespace UnityEngine
             {
                 if (part.Length == 0) continue;
                 Transform next = null;
-                if (part == "..") next = cur.m_parent;
-                else
-                    foreach (Transform c in cur.m_children)
-                        if (c.name == part) { next = c; break; }
+                foreach (Transform c in cur.m_children)
+                    if (c.name == part) { next = c; break; }
                 if (next == null) return null;
                 cur = next;
             }

@@ -234,7 +234,7 @@ namespace UnityEngine
                     Collect(g, type, false, true, list);
         }
 
-        internal static Component[] ToArray<T>(Type type, List<Component> list)
+        internal static Component[] ToArray(Type type, List<Component> list)
         {
             Type el = typeof(Component).IsAssignableFrom(type) ? type : typeof(Component);
             Array a = Array.CreateInstance(el, list.Count);
@@ -383,7 +383,7 @@ namespace UnityEngine
         }
 
         // ---------------- Instantiate ----------------
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject;
@@ -398,9 +398,7 @@ namespace UnityEngine
             root.transform.localRotation = rotation ?? srcGo.transform.rotation;
             foreach (KeyValuePair<Component, Component> p in pairs) CopyFields(p.Key, p.Value, map);
             List<GameObject> tree = Tree(root);
-            bool[] before = new bool[tree.Count];
-            if (parent != null) root.transform.SetParent(parent, true);
-            ApplyActivation(tree, before);
+            ApplyActivation(tree, new bool[tree.Count]);
             return original is GameObject ? root : map[original];
         }
 

@@ -108,7 +108,7 @@ namespace UnityEngine
         {
             List<Component> list = new List<Component>();
             Runtime.Collect(this, type, false, false, list);
-            return Runtime.ToArray<Component>(type, list);
+            return Runtime.ToArray(type, list);
         }
         public T[] GetComponents<T>() where T : Component { return (T[])GetComponents(typeof(T)); }
         public void GetComponents<T>(List<T> results) where T : Component
@@ -134,7 +134,7 @@ namespace UnityEngine
         {
             List<Component> list = new List<Component>();
             Runtime.Collect(this, type, true, includeInactive, list);
-            return Runtime.ToArray<Component>(type, list);
+            return Runtime.ToArray(type, list);
         }
         public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
@@ -165,7 +165,7 @@ namespace UnityEngine
             for (Transform t = m_transform; t != null; t = t.m_parent)
                 if (includeInactive || t.m_gameObject.activeInHierarchy)
                     Runtime.Collect(t.m_gameObject, type, false, true, list);
-            return Runtime.ToArray<Component>(type, list);
+            return Runtime.ToArray(type, list);
         }
         public T[] GetComponentsInParent<T>() where T : Component { return (T[])GetComponentsInParent(typeof(T), false); }
         public T[] GetComponentsInParent<T>(bool includeInactive) where T : Component

@@ -16,6 +16,7 @@ namespace UnityEngine
         static int s_nextId;
         // Objects that are neither GameObjects nor components (materials, textures, clips ...), held weakly.
         internal static readonly List<WeakReference> s_assets = new List<WeakReference>();
+        static int s_purgeAt = 4096;
 
         internal int m_id;
         internal bool m_destroyed;
@@ -29,7 +30,15 @@ namespace UnityEngine
 
         static void Register(Object o)
         {
-            lock (s_assets) s_assets.Add(new WeakReference(o));
+            lock (s_assets)
+            {
+                if (s_assets.Count >= s_purgeAt)
+                {
+                    s_assets.RemoveAll(w => !w.IsAlive);
+                    s_purgeAt = Math.Max(4096, s_assets.Count * 2);
+                }
+                s_assets.Add(new WeakReference(o));
+            }
         }
 
         /// <summary>Instantiate of an asset (not a GameObject): a new object with the same values.</summary>
@@ -77,10 +86,10 @@ namespace UnityEngine
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         // ---- creation and destruction ----
-        public static Object Instantiate(Object original) { return Runtime.Clone(original, null, null, null); }
+        public static Object Instantiate(Object original) { return Runtime.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Runtime.Clone(original, position, rotation, null);
+            return Runtime.Clone(original, position, rotation);
         }
 
         public static void Destroy(Object obj) { Runtime.DestroyLater(obj, 0f); }

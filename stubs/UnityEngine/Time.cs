@@ -21,7 +21,8 @@ namespace UnityEngine
         public static float timeSinceLevelLoad { get { return s_time - s_levelStart; } }
         public static int frameCount { get { return s_frameCount; } }
         public static int renderedFrameCount { get { return s_frameCount; } }
-        public static float maximumDeltaTime { get; set; }
+        public static float maximumDeltaTime { get { return s_maxDelta; } set { s_maxDelta = value; } }
+        static float s_maxDelta = 1f / 3f;
         public static int captureFramerate { get; set; }
 
         public static float timeScale
