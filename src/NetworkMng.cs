@@ -32,7 +32,7 @@ public class NetworkMng : MonoBehaviour
 	private float m_fDebugTime = 0.0f;
 
 	
-	public string m_strGateServerIP   = "127.0.0.1";
+	public string m_strGateServerIP   = "172.20.3.18";
 	public int    m_nGateServerPort   = 31031;
 	public long m_i64LoginKey = -1;
 	public string m_strUserNickName;

@@ -1088,7 +1088,7 @@ public class Util
         {
             rootDir += path;
 
-            if (!Directory.Exists(rootDir))
+            if (rootDir.Length > 0 && !Directory.Exists(rootDir))
             {
                 Directory.CreateDirectory(rootDir);
             }

@@ -1,0 +1,41 @@
+// Set-up shared by the tests that run the game's scripts on the engine stand-in: a clean engine and a
+// temporary data folder for each test. Every such test class is in the "engine" collection, so they
+// run one at a time (the engine and the game's singletons are static).
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[CollectionDefinition("engine")]
+public class EngineCollection
+{
+}
+
+public abstract class EngineTest : IDisposable
+{
+    protected readonly string DataDir;
+
+    protected EngineTest()
+    {
+        Engine.Reset();
+        DataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(DataDir);
+        Engine.DataFolder = DataDir;
+    }
+
+    public virtual void Dispose()
+    {
+        Engine.Reset();
+        Galvedor.DbAccess.Instance.CloseDB();
+        try { Directory.Delete(DataDir, true); }
+        catch (IOException) { }
+        catch (UnauthorizedAccessException) { }
+    }
+
+    protected static GameObject Child(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go;
+    }
+}
