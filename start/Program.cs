@@ -4,10 +4,11 @@
 // number of frames given on the command line. Frames are paced to Engine.FrameTime of real time, as the
 // engine paces them, so answers from outside (files, sockets) come in the frame they would in a player.
 //
-//   Start.exe [FRAMES] [--data DIR] [--patch DIR]
+//   Start.exe [FRAMES] [--data DIR] [--patch DIR] [--user NAME]
 //     FRAMES   frames to run (0 or none: until the code quits)
 //     --data   folder for the Application paths and PlayerPrefs (default: the "appdata" folder beside Start.exe)
 //     --patch  folder served to the code as its patch server (default: the "patch" folder beside Start.exe)
+//     --user   the phone's signed-in user (id and nickname) for the sign-in stand-in
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -25,6 +26,7 @@ static class Program
         {
             if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
             else if (args[i] == "--patch" && i + 1 < args.Length) patch = args[++i];
+            else if (args[i] == "--user" && i + 1 < args.Length) Phone.UserName = args[++i];
             else if (!int.TryParse(args[i], out frames) || frames < 0)
             {
                 Console.Error.WriteLine("usage: Start.exe [FRAMES] [--data DIR] [--patch DIR]");
@@ -41,6 +43,7 @@ static class Program
             catch (Exception e) { Console.WriteLine("[start] scene " + name + " could not be built: " + e); }
         };
 
+        Engine.AssetLoadRequested = Scenes.Asset;
         Application.LoadLevel(Scenes.First);
         int n = 0;
         Stopwatch clock = Stopwatch.StartNew();

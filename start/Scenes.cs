@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-static class Scenes
+static partial class Scenes
 {
     public const string First = "StartScene";
 
@@ -26,7 +26,10 @@ static class Scenes
             case "PatchProcess": PatchProcessObjects(roots); break;
             case "LogInGame": LogInGameObjects(roots); break;
             default:
-                Console.WriteLine("[start] scene " + name + ": no objects of its own known from the code");
+                bool built = false;
+                WorldScene(name, roots, ref built);
+                if (!built) DevScene(name, roots, ref built);
+                if (!built) Console.WriteLine("[start] scene " + name + ": no objects of its own known from the code");
                 break;
         }
         foreach (GameObject root in roots) root.SetActive(true);
@@ -140,6 +143,28 @@ static class Scenes
         Terms terms = termsPanel.AddComponent<Terms>();
         terms.m_ValvotoBox = CheckBox(termsPanel, "ValvotoBox", "OnActivateValvoto");
         terms.m_PrivateBox = CheckBox(termsPanel, "PrivateBox", "OnActivatePrivate");
+        LogInGamePhoneObjects(uiRoot, login);
+    }
+
+    // ---- the parts kept in their own files ----
+    /// <summary>The game's scenes past login (ShowCase2): World.cs.</summary>
+    static partial void WorldScene(string name, List<GameObject> roots, ref bool built);
+    /// <summary>The developer scenes started with --scene: DevScenes.cs.</summary>
+    static partial void DevScene(string name, List<GameObject> roots, ref bool built);
+    /// <summary>LogInGame's sign-in, nickname and referral panels: Login.cs.</summary>
+    static partial void LogInGamePhoneObjects(GameObject uiRoot, GUILogin login);
+    /// <summary>Zone, character, monster, drop and effect prefabs from asset bundles: World.cs.</summary>
+    static partial void WorldAsset(string bundle, string name, Type type, ref UnityEngine.Object asset);
+    /// <summary>Screen prefabs (lobby, HUD, popups, grid items) from asset bundles: Screens.cs.</summary>
+    static partial void ScreenAsset(string bundle, string name, Type type, ref UnityEngine.Object asset);
+
+    /// <summary>What an asset bundle holds under that name: the start builds it (Engine.AssetLoadRequested).</summary>
+    public static UnityEngine.Object Asset(string bundle, string name, Type type)
+    {
+        UnityEngine.Object asset = null;
+        WorldAsset(bundle, name, type, ref asset);
+        if (asset == null) ScreenAsset(bundle, name, type, ref asset);
+        return asset;
     }
 
     static CustomUICheckBox CheckBox(GameObject receiver, string name, string handler)

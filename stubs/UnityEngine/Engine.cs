@@ -73,6 +73,16 @@ namespace UnityEngine
             Runtime.LoadPendingLevel();
         }
 
+        /// <summary>Asks the host for what an asset bundle holds: (bundle file name, asset name, type) to
+        /// the object, or null. As with LevelLoadRequested, the host builds the engine's content.</summary>
+        public static Func<string, string, Type, Object> AssetLoadRequested;
+
+        internal static Object LoadAsset(string bundle, string name, Type type)
+        {
+            Func<string, string, Type, Object> h = AssetLoadRequested;
+            return h == null ? null : h(bundle, name, type);
+        }
+
         internal static void RaiseLevelLoad(string name)
         {
             Action<string> h = LevelLoadRequested;

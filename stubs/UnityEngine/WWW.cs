@@ -253,9 +253,9 @@ namespace UnityEngine
     {
         public Object mainAsset { get { return null; } }
         public bool Contains(string name) { return false; }
-        public Object Load(string name) { return null; }
-        public Object Load(string name, Type type) { return null; }
-        public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { m_done = true }; }
+        public Object Load(string name) { return Load(name, typeof(Object)); }
+        public Object Load(string name, Type type) { return Engine.LoadAsset(this.name, name, type); }
+        public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { m_asset = Load(name, type), m_done = true }; }
         public Object[] LoadAll() { return new Object[0]; }
         public Object[] LoadAll(Type type)
         {
@@ -279,7 +279,8 @@ namespace UnityEngine
 
     public sealed class AssetBundleRequest : AsyncOperation
     {
-        public Object asset { get { return null; } }
+        internal Object m_asset;
+        public Object asset { get { return m_asset; } }
     }
 
     public static class Caching
