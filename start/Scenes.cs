@@ -29,6 +29,7 @@ static partial class Scenes
                 bool built = false;
                 WorldScene(name, roots, ref built);
                 if (!built) DevScene(name, roots, ref built);
+                if (!built) ConverterScene(name, roots, ref built);
                 if (!built) Console.WriteLine("[start] scene " + name + ": no objects of its own known from the code");
                 break;
         }
@@ -151,6 +152,10 @@ static partial class Scenes
     static partial void WorldScene(string name, List<GameObject> roots, ref bool built);
     /// <summary>The developer scenes started with --scene: DevScenes.cs.</summary>
     static partial void DevScene(string name, List<GameObject> roots, ref bool built);
+    /// <summary>The template converter scene (TemplateConvertTool): Converter.cs.</summary>
+    static partial void ConverterScene(string name, List<GameObject> roots, ref bool built);
+    /// <summary>GUIMgr's screen list (m_LoadingUIInfoList) and link anchors (m_LinkUIPosition): Screens.cs.</summary>
+    static partial void ScreenList(GUIMgr guiMgr);
     /// <summary>LogInGame's sign-in, nickname and referral panels: Login.cs.</summary>
     static partial void LogInGamePhoneObjects(GameObject uiRoot, GUILogin login);
     /// <summary>Zone, character, monster, drop and effect prefabs from asset bundles: World.cs.</summary>
