@@ -88,7 +88,7 @@ public class Combo_BaseDataManager : MonoBehaviour
 
         TemplateDataManager.instance.SQLITEHANDLER.SetDir("Design");
 
-        TemplateDataManager.instance.SQLITEHANDLER.OpenDB("Combo_Base", false);
+        TemplateDataManager.instance.SQLITEHANDLER.OpenDB("Combo_base", false);
 
         return true;
     }
@@ -145,9 +145,8 @@ public class Combo_BaseDataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The table and file name here are "Combo_base", while OpenDB opens "Combo_Base". Both
-    /// spellings must resolve to the same file. If OpenDB fails, the cache is still written and
-    /// true is returned.
+    /// The table and file name here are "Combo_base", the name OpenDB opens. If OpenDB fails, the
+    /// cache is still written and true is returned.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {

@@ -98,7 +98,7 @@ public class Zone_BaseDataManager : MonoBehaviour
 		}
 
 		TemplateDataManager.instance.SQLITEHANDLER.SetDir("Design");
-		TemplateDataManager.instance.SQLITEHANDLER.OpenDB("Zone_base", false);
+		TemplateDataManager.instance.SQLITEHANDLER.OpenDB("Zone_Base", false);
 		
 		return true;
 	}
