@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine): the immediate-mode GUI (GUI, GUILayout), GUISkin,
-// GUIStyle, GUIContent, Event, GUIText and GUITexture. Nothing is drawn and nobody clicks: buttons
-// return false, fields return what they were given.
+// GUIStyle, GUIContent, Event, GUIText and GUITexture. Nothing is drawn: what OnGUI draws in a frame
+// (labels, boxes, buttons, fields) is kept as text for the host (GUIHost), and a button returns true
+// only when the host has pressed the button of that text; fields return what they were given.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -189,31 +191,31 @@ namespace UnityEngine
             matrix = Matrix4x4.identity; tooltip = "";
         }
 
-        public static void Label(Rect position, string text) { }
+        public static void Label(Rect position, string text) { GUIHost.Draw("label", text); }
         public static void Label(Rect position, Texture image) { }
-        public static void Label(Rect position, GUIContent content) { }
-        public static void Label(Rect position, string text, GUIStyle style) { }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { }
-        public static void Box(Rect position, string text) { }
+        public static void Label(Rect position, GUIContent content) { GUIHost.Draw("label", content.text); }
+        public static void Label(Rect position, string text, GUIStyle style) { GUIHost.Draw("label", text); }
+        public static void Label(Rect position, GUIContent content, GUIStyle style) { GUIHost.Draw("label", content.text); }
+        public static void Box(Rect position, string text) { GUIHost.Draw("box", text); }
         public static void Box(Rect position, Texture image) { }
-        public static void Box(Rect position, GUIContent content) { }
-        public static void Box(Rect position, string text, GUIStyle style) { }
+        public static void Box(Rect position, GUIContent content) { GUIHost.Draw("box", content.text); }
+        public static void Box(Rect position, string text, GUIStyle style) { GUIHost.Draw("box", text); }
         public static void DrawTexture(Rect position, Texture image) { }
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { }
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
         public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords) { }
-        public static bool Button(Rect position, string text) { return false; }
+        public static bool Button(Rect position, string text) { return GUIHost.Button(text); }
         public static bool Button(Rect position, Texture image) { return false; }
-        public static bool Button(Rect position, GUIContent content) { return false; }
-        public static bool Button(Rect position, string text, GUIStyle style) { return false; }
+        public static bool Button(Rect position, GUIContent content) { return GUIHost.Button(content.text); }
+        public static bool Button(Rect position, string text, GUIStyle style) { return GUIHost.Button(text); }
         public static bool Button(Rect position, Texture image, GUIStyle style) { return false; }
-        public static bool Button(Rect position, GUIContent content, GUIStyle style) { return false; }
-        public static bool RepeatButton(Rect position, string text) { return false; }
-        public static string TextField(Rect position, string text) { return text; }
-        public static string TextField(Rect position, string text, int maxLength) { return text; }
-        public static string TextField(Rect position, string text, GUIStyle style) { return text; }
-        public static string TextArea(Rect position, string text) { return text; }
+        public static bool Button(Rect position, GUIContent content, GUIStyle style) { return GUIHost.Button(content.text); }
+        public static bool RepeatButton(Rect position, string text) { return GUIHost.Button(text); }
+        public static string TextField(Rect position, string text) { GUIHost.Draw("field", text); return text; }
+        public static string TextField(Rect position, string text, int maxLength) { GUIHost.Draw("field", text); return text; }
+        public static string TextField(Rect position, string text, GUIStyle style) { GUIHost.Draw("field", text); return text; }
+        public static string TextArea(Rect position, string text) { GUIHost.Draw("field", text); return text; }
         public static string PasswordField(Rect position, string password, char maskChar) { return password; }
         public static bool Toggle(Rect position, bool value, string text) { return value; }
         public static bool Toggle(Rect position, bool value, GUIContent content) { return value; }
@@ -240,6 +242,37 @@ namespace UnityEngine
         public static string GetNameOfFocusedControl() { return ""; }
     }
 
+    /// <summary>The host's side of the immediate-mode GUI (not an engine type): what OnGUI drew in the
+    /// last frame, and the button the host presses (the next one drawn with that text returns true).</summary>
+    public static class GUIHost
+    {
+        static readonly List<string> s_drawn = new List<string>();
+        static int s_frame = -1;
+
+        /// <summary>The text of the button to press; null again once a button of that text was drawn.</summary>
+        public static string Press;
+
+        /// <summary>What OnGUI drew in the last frame, one line each, e.g. button "Quit".</summary>
+        public static IList<string> Drawn
+        {
+            get { return s_frame == Time.frameCount ? s_drawn.AsReadOnly() : new List<string>().AsReadOnly(); }
+        }
+
+        internal static void Draw(string kind, string text)
+        {
+            if (s_frame != Time.frameCount) { s_frame = Time.frameCount; s_drawn.Clear(); }
+            s_drawn.Add(kind + " \"" + (text ?? "").Replace("\n", "\\n") + "\"");
+        }
+
+        internal static bool Button(string text)
+        {
+            Draw("button", text);
+            if (Press == null || Press != text) return false;
+            Press = null;
+            return true;
+        }
+    }
+
     public sealed class GUILayoutOption
     {
         internal GUILayoutOption() { }
@@ -256,20 +289,20 @@ namespace UnityEngine
         public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption(); }
         public static GUILayoutOption ExpandHeight(bool expand) { return new GUILayoutOption(); }
 
-        public static void Label(string text, params GUILayoutOption[] options) { }
+        public static void Label(string text, params GUILayoutOption[] options) { GUIHost.Draw("label", text); }
         public static void Label(Texture image, params GUILayoutOption[] options) { }
-        public static void Label(GUIContent content, params GUILayoutOption[] options) { }
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
-        public static void Box(string text, params GUILayoutOption[] options) { }
-        public static void Box(GUIContent content, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+        public static void Label(GUIContent content, params GUILayoutOption[] options) { GUIHost.Draw("label", content.text); }
+        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { GUIHost.Draw("label", text); }
+        public static void Box(string text, params GUILayoutOption[] options) { GUIHost.Draw("box", text); }
+        public static void Box(GUIContent content, params GUILayoutOption[] options) { GUIHost.Draw("box", content.text); }
+        public static bool Button(string text, params GUILayoutOption[] options) { return GUIHost.Button(text); }
         public static bool Button(Texture image, params GUILayoutOption[] options) { return false; }
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) { return false; }
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return false; }
-        public static bool RepeatButton(string text, params GUILayoutOption[] options) { return false; }
-        public static string TextField(string text, params GUILayoutOption[] options) { return text; }
-        public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return text; }
-        public static string TextArea(string text, params GUILayoutOption[] options) { return text; }
+        public static bool Button(GUIContent content, params GUILayoutOption[] options) { return GUIHost.Button(content.text); }
+        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return GUIHost.Button(text); }
+        public static bool RepeatButton(string text, params GUILayoutOption[] options) { return GUIHost.Button(text); }
+        public static string TextField(string text, params GUILayoutOption[] options) { GUIHost.Draw("field", text); return text; }
+        public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { GUIHost.Draw("field", text); return text; }
+        public static string TextArea(string text, params GUILayoutOption[] options) { GUIHost.Draw("field", text); return text; }
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return value; }
         public static int Toolbar(int selected, string[] texts, params GUILayoutOption[] options) { return selected; }
         public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }
