@@ -106,11 +106,13 @@ static partial class Scenes
         progress.pProgressBar = Child(progress.pConnectProgress, "ProgressBar").AddComponent<UISlicedSprite>();
         progress.pProgressBar_Base = Child(progress.pConnectProgress, "ProgressBar_Base").AddComponent<UISprite>();
 
-        Child(uiRoot, "CyronexAlarm").AddComponent<CyronexAlarm>();
+        GateServicePopup(Child(uiRoot, "CyronexAlarm").AddComponent<CyronexAlarm>(), holder);
 
-        // Every address points at this machine: the patch server is a local folder.
+        // A released player's settings (the gate service, then the real patch branch), with every
+        // address pointing at this machine: the patch server and the gate service are a local folder.
         AssetBundlePatchManager patch = Child(prefab, "AssetBundlePatchManager").AddComponent<AssetBundlePatchManager>();
-        patch.ServerSelect = AssetBundlePatchManager.ePatchServerType.TestServer;
+        patch.ServerSelect = AssetBundlePatchManager.ePatchServerType.RealServer;
+        patch.AndroidMainServerPatchFile = "Android_PatchServerPath.txt";
         patch.TestServerURL = PatchServerUrl;
         patch.MainServerURL = PatchServerUrl;
         patch.TestCyronexGateDomain = PatchServerUrl;

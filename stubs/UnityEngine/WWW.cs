@@ -34,7 +34,8 @@ namespace UnityEngine
                 ThreadPool.QueueUserWorkItem(_ => Download(postData, headers));
                 return;
             }
-            string path = lower.StartsWith("file://") ? Uri.UnescapeDataString(m_url.Substring(7)) : m_url;
+            // A file:// address is read as a static web server reads it: without its query string.
+            string path = lower.StartsWith("file://") ? Uri.UnescapeDataString(m_url.Substring(7).Split('?')[0]) : m_url;
             if (lower.Contains("://") && !lower.StartsWith("file://")) m_error = "Unsupported URL";
             else
             {
