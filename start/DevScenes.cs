@@ -132,9 +132,11 @@ static partial class Scenes
         batch.m_Spawner.AddComponent<Spawner>();
         batch.m_SpawnerMark = Prefab("SpawnerMark");
         batch.m_SpawnerMark.AddComponent<SpawnerMark>();
-        DrawSpawnerBatchGrid grid = Root(roots, "DrawSpawnerBatchGrid").AddComponent<DrawSpawnerBatchGrid>();
-        grid.GroundCollider = Child(grid.gameObject, "GroundCollider");
-        grid.ViewMesh = Child(grid.gameObject, "ViewMesh");
+        // The grid finds the zone's ground itself (tag MapCollision) and draws on its own mesh.
+        GameObject grid = Root(roots, "DrawSpawnerBatchGrid");
+        grid.AddComponent<MeshFilter>();
+        grid.AddComponent<MeshRenderer>();
+        grid.AddComponent<DrawSpawnerBatchGrid>();
     }
 
     // ---- guibutton: one OnGUI button per sprite-animation prefab, each making a copy ----
