@@ -897,6 +897,13 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		return true;
 	}
 
+	public bool NetworkProcess_Recv_NtcMissionInfo(HostID remote, RmiContext rmiContext, int nMissionTID)
+	{
+		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_NtcMissionInfo"); }
+		MapEventManager.instance.CreateMapEvent(nMissionTID);
+		return true;
+	}
+
 	public bool NetworkProcess_Recv_NtcMissionResult(HostID remote, RmiContext rmiContext, int nMissionTID, int nResult)
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_NtcMissionResult"); }

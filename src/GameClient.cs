@@ -266,6 +266,7 @@ public class GameClient
 		
 		
 		s2cStub.AckNpcDie				= NetworkMng.instance.m_GNProcess.NetworkProcess_Recv_AckNpcDie;
+		s2cStub.NtcReSpawnNpc			= NetworkMng.instance.m_GNProcess.Recv_P2PNpcRegen;
 		s2cStub.NtcCharLevelUp			= NetworkMng.instance.m_GNProcess.NetworkProcess_Recv_NtcCharLevelUp;
 
 		s2cStub.AckPortal				= NetworkMng.instance.m_GNProcess.NetworkProcess_Recv_AckPortal;
@@ -376,6 +377,7 @@ public class GameClient
         //***********************************************
         // 미션
         //***********************************************
+        s2cStub.NtcMissionInfo								= NetworkMng.instance.m_GNProcess.NetworkProcess_Recv_NtcMissionInfo;
         s2cStub.NtcMissionPlayTime							= NetworkMng.instance.m_GNProcess.NetworkProcess_Recv_NtcMissionPlayTime;
         s2cStub.NtcMissionResult							= NetworkMng.instance.m_GNProcess.NetworkProcess_Recv_NtcMissionResult;
         // 파티 가입시 게임 중에 기존 파티원의 클라이언트에서 캐릭터를 생성하도록 한다.

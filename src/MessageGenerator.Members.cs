@@ -128,9 +128,10 @@ public partial class MessageGenerator : MonoBehaviour
 
 	/// <summary>
 	/// Runs once the screen is covered for an agreed zone move (the zone loading page or the
-	/// screen fade calls it): the zone being left goes away with its objects, the new zone's
-	/// stage is set up when the zone belongs to another stage, and the zone is asked for. Its
-	/// reply, AckLoadZone, has GameSceneManager load it, which then sends ReqMoveInZone.
+	/// screen fade calls it): the monster AI stops until the next zone is ready to run, the zone
+	/// being left goes away with its objects, the new zone's stage is set up when the zone belongs
+	/// to another stage, and the zone is asked for. Its reply, AckLoadZone, has GameSceneManager
+	/// load it, which then sends ReqMoveInZone.
 	/// </summary>
 	public void AckMoveOutZone(int nZoneTID)
 	{
@@ -144,6 +145,7 @@ public partial class MessageGenerator : MonoBehaviour
 			return;
 		}
 
+		CAIEventManager.instance.SetAIRunState(false);
 		MapManager.instance.DestroyZone();
 		if (MapManager.instance.GetZoneData(nZoneTID) == null)
 		{

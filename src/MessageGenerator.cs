@@ -739,6 +739,8 @@ public partial class MessageGenerator : MonoBehaviour {
             GameObject gameObj = NGUIMgr.instance.FindUIObject("HUDControlStick");
             if (gameObj != null)
                 gameObj.SetActiveRecursively( true );
+            // A character kept from the town has its control off; it is set up again here.
+            data.GetComponent<PlayerCtrl>().Invoke("Start", 0.0f);
             HUDMyState hudmystate = NGUIMgr.instance.FindUIComponent("HUDMyStateBar") as HUDMyState;
             if (hudmystate != null)
                 hudmystate.Open(true);
@@ -906,6 +908,7 @@ public partial class MessageGenerator : MonoBehaviour {
         }
 
             PartyMgr.instance.SetZoneReadyToRun(true);
+            CAIEventManager.instance.SetAIRunState(true);
             // The time for the first auto attack delay is recorded at the same moment that play is
             // enabled for all objects.
             PartyMgr.instance.SetDelayForFirstAutoAttackTime(Time.time);         //먼저 선제공격 준비
