@@ -1,5 +1,5 @@
 // The start's input: a tap through NGUI's path reaches the code's handlers, an OnGUI button is pressed
-// by its text, and `show` prints what the screen holds.
+// by its text, a drag moves the control stick, and `show` prints what the screen holds.
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -20,7 +20,7 @@ public class InputTests : EngineTest
         terms.m_ValvotoBox = Box(panel, "ValvotoBox", "OnActivateValvoto");
         terms.m_PrivateBox = Box(panel, "PrivateBox", "OnActivatePrivate");
 
-        string output = Play("wait 1\nshow\nclick ValvotoBox\nclick Terms/PrivateBox\nshow\nclick Nowhere\nfly away\n", 6);
+        string output = Play("wait 1\nshow\nclick ValvotoBox\nclick Terms/PrivateBox\nshow\nclick Nowhere\nfly away\n", 6).ToString();
 
         Assert.Equal(1, terms.m_IsAgree);
         Assert.Contains("UI Root (Login)\n  Title \"Terms of service\"\n  Terms\n    ValvotoBox [ ] [tap]\n", output);
@@ -33,22 +33,50 @@ public class InputTests : EngineTest
     {
         new GameObject("GalvedorDbTest").AddComponent<GalvedorDbTest>();
 
-        string output = Play("button Check DB file\nbutton Fly\nshow\n", 3);
+        string output = Play("button Check DB file\nbutton Fly\nshow\n", 3).ToString();
 
         Assert.Contains("OnGUI label \"\\nDatabase file not found!\"\n", output);
         Assert.Contains("[input] no button \"Fly\" was drawn\n", output);
     }
 
-    static string Play(string commands, int frames)
+    [Fact]
+    public void DragMovesTheControlStickBallAndLiftingReturnsIt()
+    {
+        GameObject camera = new GameObject("Camera");
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+        GameObject stick = new GameObject("ControlStick");
+        stick.SetActive(false);
+        ControlStickBall control = stick.AddComponent<ControlStickBall>();
+        control.m_MaxClickDistance = new Vector2(0.5f, 0.5f);
+        control.m_RenderMaxDistance = new Vector2(100f, 100f);
+        GameObject ball = Child(stick, "Ball");
+        ball.tag = "ControlStickBall";
+        ball.transform.localPosition = new Vector3(0f, 5f, 0f);
+        stick.SetActive(true);
+
+        // Down, three moves, then the lift: the ball follows the finger, then goes back to its centre.
+        DeviceInput input = new DeviceInput(new StringReader("wait 1\ndrag 10 10 40 0 3\n"), new StringWriter(), false);
+        Frames(input, 5);
+        Assert.Equal(new Vector3(40f, 0f, 0f), ball.transform.localPosition);
+        Frames(input, 1);
+        Assert.Equal(new Vector3(0f, 5f, 0f), ball.transform.localPosition);
+    }
+
+    static StringWriter Play(string commands, int frames)
     {
         StringWriter output = new StringWriter { NewLine = "\n" };
-        DeviceInput input = new DeviceInput(new StringReader(commands), output, false);
+        Frames(new DeviceInput(new StringReader(commands), output, false), frames);
+        return output;
+    }
+
+    static void Frames(DeviceInput input, int frames)
+    {
         for (int i = 0; i < frames; i++)
         {
             input.BeforeFrame();
             Engine.RunFrame();
         }
-        return output.ToString();
     }
 
     static CustomUICheckBox Box(GameObject receiver, string name, string handler)
