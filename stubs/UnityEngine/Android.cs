@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine): the Android Java bridge. There is no Java side here:
-// calls do nothing and calls that return a value give that type's default (null, 0, false).
+// Stand-in for the Unity engine (UnityEngine): the Android Java bridge. Static calls go to the phone
+// stand-in (Phone.cs), which answers by the method's name; other calls do nothing and calls that
+// return a value give that type's default (null, 0, false).
 using System;
 
 namespace UnityEngine
@@ -13,8 +14,12 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { }
         public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
-        public void CallStatic(string methodName, params object[] args) { }
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+        public void CallStatic(string methodName, params object[] args) { Phone.CallStatic(methodName, args); }
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+        {
+            object value = Phone.CallStatic(methodName, args);
+            return value == null ? default(ReturnType) : (ReturnType)value;
+        }
         public FieldType Get<FieldType>(string fieldName) { return default(FieldType); }
         public void Set<FieldType>(string fieldName, FieldType val) { }
         public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }

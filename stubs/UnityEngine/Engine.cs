@@ -41,6 +41,7 @@ namespace UnityEngine
         public static void RunFrame()
         {
             Time.Advance(FrameTime);
+            Phone.Deliver(); // answers from the phone side (Phone.cs), as UnitySendMessage
 
             foreach (MonoBehaviour b in Runtime.s_behaviours.ToArray())
                 if (!b.m_destroyed && b.m_awoken && !b.m_started && b.m_enabled && b.gameObject.activeInHierarchy)
@@ -103,6 +104,7 @@ namespace UnityEngine
             s_quit = false;
             s_touches.Clear();
             Input.ResetState();
+            Phone.Reset();
         }
     }
 
