@@ -1,10 +1,11 @@
 // Replacement for ProudNet (namespace Nettention.Proud): the client's connection to a server, over TCP.
-// Connect dials NetConnectionParam.serverIP:serverPort. Every message travels as a frame: an int byte
-// count of what follows (little-endian), an int HostID (on sending, the remote it is for; on
-// receiving, the host that sent it), then the message bytes. A reader thread queues what arrives;
-// FrameMove reports the join, gives each received message to the attached stubs in turn until one
-// takes it, and reports the leave when the server closes the connection. Disconnect closes the
-// connection without a leave report.
+// Connect dials NetConnectionParam.serverIP:serverPort; messages travel in frames (Frame.cs). A reader
+// thread queues what arrives; FrameMove reports the join, gives each received message to the attached
+// stubs in turn until one takes it (a message a peer sent, relayed by the server, comes from that
+// peer's HostID), takes the server's notices (this client's HostID, P2P group members joining and
+// leaving, reported to the P2P handlers), and reports the leave when the server closes the connection.
+// A send to a peer or a P2P group goes to the server, which relays it. Disconnect closes the connection
+// without a leave report.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,7 +61,7 @@ namespace Nettention.Proud
 	public delegate void P2PMemberJoinDelegate(HostID memberHostID, HostID groupHostID, int memberCount, ByteArray customField);
 	public delegate void P2PMemberLeaveDelegate(HostID memberHostID, HostID groupHostID, int memberCount);
 
-	public class NetClient : IRmiHost
+	public class NetClient : IRmiHost, IMessageSender
 	{
 		public JoinServerCompleteDelegate JoinServerCompleteHandler;
 		public LeaveServerDelegate LeaveServerHandler;
@@ -68,7 +69,7 @@ namespace Nettention.Proud
 		public ErrorInfoDelegate WarningHandler;
 		public ErrorInfoDelegate InformationHandler;
 		public ExceptionDelegate ExceptionHandler;
-		/// <summary>P2P groups are made by the server; this transport carries no group events, so these are not called.</summary>
+		/// <summary>Called as the server adds members to a P2P group this client is in (this client too).</summary>
 		public P2PMemberJoinDelegate P2PMemberJoinHandler;
 		public P2PMemberLeaveDelegate P2PMemberLeaveHandler;
 
@@ -78,14 +79,15 @@ namespace Nettention.Proud
 		/// </summary>
 		public bool UseNetworkerThread = true;
 
-		/// <summary>The id the server gave this client; the server sends none over this transport.</summary>
-		public HostID LocalHostID { get { return HostID.HostID_None; } }
+		/// <summary>The id the server gave this client; HostID_None until its welcome arrives.</summary>
+		public HostID LocalHostID { get { return m_localHostID; } }
 
 		readonly List<RmiStub> m_stubs = new List<RmiStub>();
 		readonly object m_dispatchLock = new object();
 		readonly Queue<Event> m_events = new Queue<Event>();
 		int m_timeoutMs = 10000;
 		Connection m_conn;
+		HostID m_localHostID = HostID.HostID_None;
 
 		enum EventKind { Joined, JoinFailed, Received, Left }
 
@@ -135,6 +137,7 @@ namespace Nettention.Proud
 			Connection conn = new Connection();
 			conn.tcp = new TcpClient();
 			m_conn = conn;
+			m_localHostID = HostID.HostID_None;
 			try
 			{
 				conn.tcp.BeginConnect(param.serverIP, param.serverPort, ar => OnConnected(conn, ar), null);
@@ -172,50 +175,16 @@ namespace Nettention.Proud
 		{
 			try
 			{
-				byte[] head = new byte[8];
-				while (true)
-				{
-					if (!ReadFully(conn.stream, head, 8))
-						break;
-					int length = GetInt(head, 0);
-					if (length < 4)
-						throw new InvalidDataException("bad frame length " + length);
-					HostID from = (HostID)GetInt(head, 4);
-					byte[] body = new byte[length - 4];
-					if (!ReadFully(conn.stream, body, body.Length))
-						break;
+				HostID from;
+				byte[] body;
+				while (Frame.Read(conn.stream, out from, out body))
 					Post(new Event { conn = conn, kind = EventKind.Received, from = from, data = body });
-				}
 				Post(new Event { conn = conn, kind = EventKind.Left, error = new ErrorInfo(ErrorType.DisconnectFromRemote, "the server closed the connection") });
 			}
 			catch (Exception e)
 			{
 				Post(new Event { conn = conn, kind = EventKind.Left, error = new ErrorInfo(ErrorType.DisconnectFromRemote, e.Message) });
 			}
-		}
-
-		static int GetInt(byte[] b, int at)
-		{
-			return b[at] | b[at + 1] << 8 | b[at + 2] << 16 | b[at + 3] << 24;
-		}
-
-		static void PutInt(byte[] b, int at, int value)
-		{
-			for (int i = 0; i < 4; i++)
-				b[at + i] = (byte)(value >> (8 * i));
-		}
-
-		static bool ReadFully(Stream stream, byte[] buffer, int count)
-		{
-			int got = 0;
-			while (got < count)
-			{
-				int n = stream.Read(buffer, got, count - got);
-				if (n <= 0)
-					return false;
-				got += n;
-			}
-			return true;
 		}
 
 		void Post(Event e)
@@ -227,20 +196,15 @@ namespace Nettention.Proud
 		}
 
 		/// <summary>Sends one framed message to the server, for the given remote.</summary>
-		internal bool Send(HostID remote, Message msg)
+		bool IMessageSender.Send(HostID remote, Message msg)
 		{
 			Connection conn = m_conn;
 			if (conn == null || !conn.joined || conn.closed)
 				return false;
-			byte[] body = msg.ToArray();
-			byte[] frame = new byte[8 + body.Length];
-			PutInt(frame, 0, 4 + body.Length);
-			PutInt(frame, 4, (int)remote);
-			body.CopyTo(frame, 8);
 			try
 			{
 				lock (conn)
-					conn.stream.Write(frame, 0, frame.Length);
+					Frame.Write(conn.stream, remote, msg.ToArray());
 				return true;
 			}
 			catch (Exception e)
@@ -295,9 +259,35 @@ namespace Nettention.Proud
 				Report(LeaveServerHandler, e.error);
 				break;
 			case EventKind.Received:
-				Deliver(e.from, new Message(e.data));
+				if (e.from == HostID.HostID_None)
+					Notice(new Message(e.data));
+				else
+					Deliver(e.from, new Message(e.data));
 				break;
 			}
+		}
+
+		/// <summary>The server's own notices: this client's HostID, P2P members joining and leaving.</summary>
+		void Notice(Message msg)
+		{
+			int kind, member, group, count;
+			msg.Read(out kind);
+			if (kind == Frame.Welcome)
+			{
+				msg.Read(out member);
+				m_localHostID = (HostID)member;
+				return;
+			}
+			msg.Read(out member);
+			msg.Read(out group);
+			msg.Read(out count);
+			if (kind == Frame.P2PMemberJoin && P2PMemberJoinHandler != null)
+			{
+				ByteArray field = new ByteArray(Frame.ReadBytes(msg));
+				Guard(() => P2PMemberJoinHandler((HostID)member, (HostID)group, count, field));
+			}
+			else if (kind == Frame.P2PMemberLeave && P2PMemberLeaveHandler != null)
+				Guard(() => P2PMemberLeaveHandler((HostID)member, (HostID)group, count));
 		}
 
 		void Deliver(HostID from, Message msg)

@@ -1,7 +1,7 @@
 // Replacement for ProudNet (namespace Nettention.Proud): the bases of the generated RMI classes.
-// A proxy (RmiProxy) turns a call into a Message and hands it to the NetClient it is attached to; a
-// stub (RmiStub) is given each received message by its NetClient and, in the generated
-// ProcessReceivedMessage, reads the RmiID and the arguments and calls the handler.
+// A proxy (RmiProxy) turns a call into a Message and hands it to the NetClient or NetServer it is
+// attached to; a stub (RmiStub) is given each received message by its NetClient or NetServer and, in
+// the generated ProcessReceivedMessage, reads the RmiID and the arguments and calls the handler.
 
 namespace Nettention.Proud
 {
@@ -44,7 +44,7 @@ namespace Nettention.Proud
 		public uint elapsedTime;
 	}
 
-	/// <summary>What a stub reports to: the NetClient it is attached to.</summary>
+	/// <summary>What a stub reports to: the NetClient or NetServer it is attached to.</summary>
 	public interface IRmiHost
 	{
 		/// <summary>Warns when a message was not read to its end by the stub that took it.</summary>
@@ -56,14 +56,14 @@ namespace Nettention.Proud
 
 	public abstract class RmiProxy
 	{
-		internal NetClient owner;
+		internal IMessageSender owner;
 
 		public abstract RmiID[] GetRmiIDList { get; }
 		public abstract int GetRmiIDListCount { get; }
 
 		/// <summary>
-		/// Sends the message to each remote through the attached NetClient. False when the proxy is
-		/// not attached, the client is not connected, or the send fails.
+		/// Sends the message to each remote through the attached NetClient or NetServer. False when
+		/// the proxy is not attached, the remote is not connected, or the send fails.
 		/// </summary>
 		protected bool RmiSend(HostID[] remotes, RmiContext rmiContext, Message msg, string rmiName, RmiID rmiID)
 		{
