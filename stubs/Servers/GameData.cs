@@ -11,11 +11,13 @@ using UnityEngine;
 
 class GameData
 {
+    readonly GameObject m_managers = new GameObject("GameData");
     readonly string m_zoneFolder;
     readonly Dictionary<int, List<Zone_SpawnerData>> m_spawners = new Dictionary<int, List<Zone_SpawnerData>>();
 
     public GameData(string dataFolder)
     {
+        UnityEngine.Object.DontDestroyOnLoad(m_managers);
         string design = Path.Combine(Path.Combine(Path.Combine(dataFolder, "local"), "Android"), "Design") + "/";
         m_zoneFolder = Path.Combine(Path.Combine(Path.Combine(dataFolder, "local"), "Android"), "Zone");
         Manager<CharacterBaseTemplateManager>().LoadTemplate(design + "Character_Base.gd");
@@ -27,11 +29,11 @@ class GameData
         Manager<Mob_BaseDataManager>().LoadTemplate(design + "Mob_base.gd");
     }
 
-    /// <summary>The scene's manager of that type, made when there is none (as a scene would hold it).</summary>
-    static T Manager<T>() where T : MonoBehaviour
+    /// <summary>The manager of that type, made when there is none, kept as the scenes keep theirs.</summary>
+    T Manager<T>() where T : MonoBehaviour
     {
         T manager = UnityEngine.Object.FindObjectOfType(typeof(T)) as T;
-        return manager != null ? manager : new GameObject(typeof(T).Name).AddComponent<T>();
+        return manager != null ? manager : m_managers.AddComponent<T>();
     }
 
     /// <summary>The character a new account starts with: the first row of Character_Base.</summary>
