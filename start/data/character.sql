@@ -73,7 +73,7 @@ CREATE TABLE Character_BuddyEffect (
 INSERT INTO Character_BuddyEffect (int_CharLevelTID, int_MaxBuddyCount, int_MaxPlusWeight) VALUES (1, 3, 10), (2, 3, 10);
 
 -- Animation keys: for each key the animation group played (_01 the first weapon / standing, _02 and _03 the
--- others). Keys 1001-2000 are the character's (Character_Base), 5001-5004 the monster's (Mob_base).
+-- others). Keys 1001-2000 are the character's (Character_Base), 5001-5003 the monster's (Mob_base).
 CREATE TABLE Animation_Group (
   int_KeyTID int DEFAULT -1, int_AniGroupTID_01 int DEFAULT -1, int_AniGroupTID_02 int DEFAULT -1,
   int_AniGroupTID_03 int DEFAULT -1, int_AniGroupTID_04 int DEFAULT -1, int_AniGroupTID_05 int DEFAULT -1,
@@ -302,7 +302,7 @@ INSERT INTO SubState_Interaction (short_SubStateType,
 
 -- The reaction to a hit, found by (KeyTID, SequenceTID): KeyTID is the job id for the character (1) and
 -- Mob_base.int_SubStateHitTID for the monster (20001); SequenceTID = posture * 1000000 + damage force * 10000
--- + 1000 + side, here standing (1), force 1, left (1) or right (2). Hit animation type 4: stand.
+-- + 1000 + side, here standing (1), force 1, left (1) or right (2). Hit animation type 2: stiff.
 CREATE TABLE SubState_Hit (
   int_HitTID int DEFAULT -1, int_SequenceTID int DEFAULT -1, short_TargetType int DEFAULT -1,
   int_KeyTID int DEFAULT -1, short_CheckPosture int DEFAULT -1, short_CheckMoveType int DEFAULT -1,
