@@ -116,11 +116,11 @@ INSERT INTO Animation_Base (int_AnimationTID, int_KeyTID, int_AniGroupTID, float
   (8, 1, 2003, 1, 1, 1, 1, 1, 1, 0, 0, 0.8, 'Berserker@attack03.fbx', 'Animation/Berserker', 'Ani_Berserker', 1),
   (9, 1, 3001, 1, 1, 1, 1, 1, 1, 0, 0, 1.0, 'Berserker@skill01.fbx', 'Animation/Berserker', 'Ani_Berserker', 1),
   (10, 1, 3011, 1, 1, 1, 1, 1, 1, 0, 0, 0.5, 'Berserker@avoid.fbx', 'Animation/Berserker', 'Ani_Berserker', 1),
-  (101, 20001, 5001, 1, 1, 1, 1, 1, 2, 0, 0, 1.0, 'Goblin@idle.fbx', 'Animation/Goblin', 'Ani_Goblin', 1),
-  (102, 20001, 5002, 1, 1, 1, 1, 1, 2, 0, 0, 0.8, 'Goblin@run.fbx', 'Animation/Goblin', 'Ani_Goblin', 1),
-  (103, 20001, 5003, 1, 1, 1, 1, 1, 1, 0, 0, 1.2, 'Goblin@die.fbx', 'Animation/Goblin', 'Ani_Goblin', 1),
-  (104, 20001, 5004, 1, 1, 1, 1, 1, 1, 0, 0, 0.5, 'Goblin@hit.fbx', 'Animation/Goblin', 'Ani_Goblin', 1),
-  (105, 20001, 5005, 1, 1, 1, 1, 1, 1, 0, 0, 1.0, 'Goblin@attack01.fbx', 'Animation/Goblin', 'Ani_Goblin', 1);
+  (101, 20001, 5001, 1, 1, 1, 1, 1, 2, 0, 0, 1.0, 'Ogre@idle.fbx', 'Animation/Ogre', 'Ani_Ogre', 1),
+  (102, 20001, 5002, 1, 1, 1, 1, 1, 2, 0, 0, 0.8, 'Ogre@run.fbx', 'Animation/Ogre', 'Ani_Ogre', 1),
+  (103, 20001, 5003, 1, 1, 1, 1, 1, 1, 0, 0, 1.2, 'Ogre@die.fbx', 'Animation/Ogre', 'Ani_Ogre', 1),
+  (104, 20001, 5004, 1, 1, 1, 1, 1, 1, 0, 0, 0.5, 'Ogre@hit.fbx', 'Animation/Ogre', 'Ani_Ogre', 1),
+  (105, 20001, 5005, 1, 1, 1, 1, 1, 1, 0, 0, 1.0, 'Ogre@attack01.fbx', 'Animation/Ogre', 'Ani_Ogre', 1);
 
 -- Combo window and the HUD effect shown at each combo count, for job 1.
 CREATE TABLE Combo_base (

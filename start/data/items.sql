@@ -4,7 +4,7 @@
 -- their DEFAULT (-1 where the code reads -1 as "none").
 
 -- 10101-10117: job 1's starting parts and weapon (Character_EquipBase); 10213 a better weapon (the gacha's
--- prize); 20001 the HP potion (status 1); 30001 the upgrade stone; 30002 the goblin's drop; 40001 the
+-- prize); 20001 the HP potion (status 1); 30001 the upgrade stone; 30002 the ogre's drop; 40001 the
 -- weapon box the gacha sells (reward group 1); 90001-90003 gold, gems and hearts as store goods.
 -- Item types: 1 weapon, 2 armor, 4 consumable, 5 material, 10 box, 99 money. EquipSlotID is the part slot.
 CREATE TABLE Item_Base (
@@ -53,7 +53,7 @@ INSERT INTO Item_Base (int_ItemTID, text_ItemName, text_Description, int_ItemLev
   (10213, 'Steel Greatsword', 'A keen two-handed sword.', 1, 2, 'Advanced', 1, 500, 50, 'ItemAtlas', 'item_10213', 1, 1, 1, 1, 13, 1, 'Weapon02', 25, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 40, 1, -1, 'Weapon', 'Greatsword'),
   (20001, 'HP Potion', 'Restores 100 HP.', 1, 1, 'Normal', 1, 50, 5, 'ItemAtlas', 'item_20001', 4, 4, 0, 0, 0, 99, '', 0, 0, 0, 1, 5, '', '', 0, 0, 0, 0, -1, 'Consumable', 'HP Potion'),
   (30001, 'Upgrade Stone', 'Feeds an item''s upgrade.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_30001', 5, 1, 0, 0, 0, 99, '', 0, 0, 0, -1, 0, '', '', 0, 0, 50, 0, -1, 'Material', 'Stone'),
-  (30002, 'Goblin Fang', 'A fang a goblin dropped.', 1, 1, 'Normal', 1, 20, 2, 'ItemAtlas', 'item_30002', 5, 2, 0, 0, 0, 99, 'DropItem', 0, 0, 0, -1, 0, '', '', 0, 0, 20, 0, -1, 'Material', 'Drop'),
+  (30002, 'Ogre Fang', 'A fang a ogre dropped.', 1, 1, 'Normal', 1, 20, 2, 'ItemAtlas', 'item_30002', 5, 2, 0, 0, 0, 99, 'DropItem', 0, 0, 0, -1, 0, '', '', 0, 0, 20, 0, -1, 'Material', 'Drop'),
   (40001, 'Weapon Box', 'Holds a weapon.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'item_40001', 10, 1, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, 1, 'Box', 'Weapon Box'),
   (90001, 'Gold', 'Gold.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'gold', 99, 1, 0, 0, 0, 1, 'DropGold', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Gold'),
   (90002, 'Gem', 'Gems.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'gem', 99, 2, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Gem'),
@@ -160,7 +160,7 @@ INSERT INTO Store_AosCash (int_StoreBaseTID, int_StoreTID, int_StoreTapID, text_
   (701, 1001, 1, 'Item', 7, 'Gem', 90002, -1, '10 gems.', 0, 0, 99, 0, 0, 10, -1, -1, 1000, 1000, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'gem', 'gem_10'),
   (702, 1001, 1, 'Item', 7, 'Gem', 90002, -1, '60 gems.', 0, 0, 99, 0, 0, 60, -1, -1, 5000, 5000, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'gem', 'gem_60');
 
--- Reward groups: 1 the weapon box's prize, 2 the goblin's drop (Mob_base.int_DropTID).
+-- Reward groups: 1 the weapon box's prize, 2 the ogre's drop (Mob_base.int_DropTID).
 CREATE TABLE Reward_Base (
   int_RewardGroupTID int DEFAULT -1, text_RewardGroupName text DEFAULT '', int_RewardLink int DEFAULT -1,
   int_DefaultRewardTID int DEFAULT -1, int_Reward01 int DEFAULT -1, int_RewardProbability01 int DEFAULT -1,
@@ -179,9 +179,9 @@ CREATE TABLE Reward_Base (
   int_Reward20 int DEFAULT -1, int_RewardProbability20 int DEFAULT -1);
 INSERT INTO Reward_Base (int_RewardGroupTID, text_RewardGroupName, int_RewardLink, int_DefaultRewardTID, int_Reward01, int_RewardProbability01) VALUES
   (1, 'Weapon Box', -1, 1, 1, 100),
-  (2, 'Goblin Drop', -1, 2, 2, 100);
+  (2, 'Ogre Drop', -1, 2, 2, 100);
 
--- The items a reward gives: 1 the steel greatsword (grade 2), 2 the goblin fang or a potion.
+-- The items a reward gives: 1 the steel greatsword (grade 2), 2 the ogre fang or a potion.
 CREATE TABLE Reward_Item (
   int_RewardTID int DEFAULT -1, text_RewardGroupName text DEFAULT '', int_NormalProbability int DEFAULT -1,
   int_EliteProbability int DEFAULT -1, int_RareProbability int DEFAULT -1,
@@ -219,7 +219,7 @@ CREATE TABLE Reward_Item (
 INSERT INTO Reward_Item (int_RewardTID, text_RewardGroupName, int_NormalProbability, int_EliteProbability, int_RareProbability,
   int_DefaultRewardItem, int_ItemTID01, int_ItemRewardProbability01, int_ItemTID02, int_ItemRewardProbability02) VALUES
   (1, 'Weapon Box', 0, 100, 0, 10213, 10213, 100, -1, -1),
-  (2, 'Goblin Drop', 100, 0, 0, 30002, 30002, 70, 20001, 30);
+  (2, 'Ogre Drop', 100, 0, 0, 30002, 30002, 70, 20001, 30);
 
 -- The box-opening scene by (reward group, item grade); group -1 is the upgrade's scene at grades 1-3.
 CREATE TABLE Animation_Gotya (
@@ -252,10 +252,10 @@ INSERT INTO Quest_Base (int_QuestTID, int_QuestUIType, int_QuestKind, int_NextQu
   text_QuestTitle, int_QuestType, int_ItemGrade, int_MobKind, int_QuestStageTID, int_StageGroupTID, int_TaskTID, int_TaskCount,
   int_RewardItemTID, int_RewardItemTIDCount, int_RewardEXPCount, text_QuestIconAtlas, text_SubIconAtlas, text_SuccessIconAtlas,
   text_QuestGiveAtlas, text_QuestRewardAtlas, int_RequestTID) VALUES
-  (1, 1, 1, -1, -1, -1, 'Defeat a goblin today', 0, -1, 1, -1, -1, 20001, 1, 90001, 100, 10, 'AchieveAtlas', 'quest_daily', 'quest_done', 'quest_give', 'quest_reward', -1),
+  (1, 1, 1, -1, -1, -1, 'Defeat a ogre today', 0, -1, 1, -1, -1, 20001, 1, 90001, 100, 10, 'AchieveAtlas', 'quest_daily', 'quest_done', 'quest_give', 'quest_reward', -1),
   (2, 2, 0, -1, -1, -1, 'Clear the Forest Path', 1, -1, -1, 1, 1, 1, 1, 90001, 200, 20, 'AchieveAtlas', 'quest_stage', 'quest_done', 'quest_give', 'quest_reward', -1),
-  (3, 3, 0, -1, -1, -1, 'Defeat 3 goblins', 0, -1, 1, -1, -1, 20001, 3, 30001, 1, 20, 'AchieveAtlas', 'quest_monster', 'quest_done', 'quest_give', 'quest_reward', -1),
-  (4, 4, 0, -1, -1, -1, 'Collect a goblin fang', 2, -1, -1, -1, -1, 30002, 1, 20001, 1, 10, 'AchieveAtlas', 'quest_item', 'quest_done', 'quest_give', 'quest_reward', -1),
+  (3, 3, 0, -1, -1, -1, 'Defeat 3 ogres', 0, -1, 1, -1, -1, 20001, 3, 30001, 1, 20, 'AchieveAtlas', 'quest_monster', 'quest_done', 'quest_give', 'quest_reward', -1),
+  (4, 4, 0, -1, -1, -1, 'Collect a ogre fang', 2, -1, -1, -1, -1, 30002, 1, 20001, 1, 10, 'AchieveAtlas', 'quest_item', 'quest_done', 'quest_give', 'quest_reward', -1),
   (5, 5, 0, -1, -1, -1, 'Upgrade an item', 3, -1, -1, -1, -1, -1, 1, 90002, 5, 10, 'AchieveAtlas', 'quest_challenge', 'quest_done', 'quest_give', 'quest_reward', -1),
   (6, 6, 0, -1, -1, -1, 'Send a heart to a friend', 14, -1, -1, -1, -1, -1, 1, 90003, 1, 10, 'AchieveAtlas', 'quest_social', 'quest_done', 'quest_give', 'quest_reward', -1);
 

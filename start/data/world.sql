@@ -27,12 +27,12 @@ INSERT INTO Stage_base (int_ThemeTID, text_ThemeName, int_StageTID, int_StageGro
   text_InfoTextureName, text_InfoAtlasName, text_StageInfo, text_StageExplain, int_RevivalUse, int_UseCount, int_RevivalCount) VALUES
   (0, 'Town', 1000, 0, 1001, 0, -1, 1, 'Town', 'Town', 1, 99, 0, 0, 0, -1, -1, 0, 0, '', '', '', '', 0, 0, '', '', '', '', 0, 0, 0),
   (1, 'Green Forest', 1, 1, 2001, 2, -1, 2, 'Forest Path', 'Forest Path', 1, 99, 0, 600, 0, 1, -1, 50, 100,
-   'theme_1', 'StageAtlas', 'stage_1', 'StageAtlas', 100, 100, 'info_1', 'StageAtlas', 'A goblin waits on the forest path.', 'Defeat the goblin.', 1, 0, 3),
+   'theme_1', 'StageAtlas', 'stage_1', 'StageAtlas', 100, 100, 'info_1', 'StageAtlas', 'A ogre waits on the forest path.', 'Defeat the ogre.', 1, 0, 3),
   (1, 'Green Forest', 2, 2, 0, 3, 1, 2, 'Old Bridge', 'Old Bridge', 2, 99, 0, 600, 0, -1, -1, 0, 0,
    'theme_1', 'StageAtlas', 'stage_2', 'StageAtlas', 200, 100, 'info_2', 'StageAtlas', '', '', 1, 0, 3),
   (1, 'Green Forest', 3, 3, 0, 4, 2, 2, 'Dark Grove', 'Dark Grove', 3, 99, 0, 600, 0, -1, -1, 0, 0,
    'theme_1', 'StageAtlas', 'stage_3', 'StageAtlas', 300, 100, 'info_3', 'StageAtlas', '', '', 1, 0, 3),
-  (1, 'Green Forest', 4, 4, 0, 0, 3, 2, 'Goblin Camp', 'Goblin Camp', 4, 99, 0, 600, 0, -1, -1, 0, 0,
+  (1, 'Green Forest', 4, 4, 0, 0, 3, 2, 'Ogre Camp', 'Ogre Camp', 4, 99, 0, 600, 0, -1, -1, 0, 0,
    'theme_1', 'StageAtlas', 'stage_4', 'StageAtlas', 400, 100, 'info_4', 'StageAtlas', '', '', 1, 0, 3);
 
 -- The map's stage signs: group N holds stage N (open type 1, one difficulty).
@@ -71,7 +71,7 @@ CREATE TABLE Stage_Reward (
 INSERT INTO Stage_Reward (int_StageRewardTID, int_StageTID, int_IndexTID_01, int_ItemTID_01, int_ItemCount_01, int_ItemProbability_01,
   text_RewardName_01, text_RewardImgName_01, int_IndexTID_02, int_ItemTID_02, int_ItemCount_02, int_ItemProbability_02,
   text_RewardName_02, text_RewardImgName_02) VALUES
-  (1, 1, 1, 30002, 1, 70, 'Goblin Fang', 'item_30002', 2, 20001, 1, 30, 'HP Potion', 'item_20001');
+  (1, 1, 1, 30002, 1, 70, 'Ogre Fang', 'item_30002', 2, 20001, 1, 30, 'HP Potion', 'item_20001');
 
 -- Zone 1001: the town (type 1). Zone 2001: the dungeon room of stage 1 (type 2), cleared by killing its
 -- monsters (condition 1), its next zone the town. StartSpawnerTID is the player's spawner in z_<zone>; the portals (minimap
@@ -169,15 +169,15 @@ INSERT INTO Mob_base (int_MobTID, text_MobPrefabName, text_MobFaceAtlasName, tex
   float_MobAggroRange_Z, float_MobMaxChaseDistance, short_Behavior_01, short_Behavior_02, short_Behavior_Probability,
   short_Patrol_Probability, short_Chase_Probability, short_SkillGroupTID_01, short_GroupProbability_01, short_SkillGroupTID_02,
   short_GroupProbability_02, float_DelayTime, float_StandDelayTime) VALUES
-  (20001, 'Goblin', 'goblin_face', 'none', 'none', 1,
-   'Goblin', 1, 1, 11, 1, 'Goblin', 1, 60, 50, 2,
+  (20001, 'Ogre', 'ogre_face', 'none', 'none', 1,
+   'Ogre', 1, 1, 11, 1, 'Ogre', 1, 60, 50, 2,
    0.5, 0, 2, 0.5, 12, 5, 5, 5, 200, 0,
    3, 1, 1, 90, 0.05, 0, 0,
    0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
    -1, 20001, 1001, -1, 5001, 5003, 5002, 5004,
    45, 0.3, 0.08, 0, 1, 0, 0,
    0.5, 2, 0.5, 1, 1,
-   1, 0, 0, 0, 0, 'Goblin', 'Monster/Goblin', 'Mob_Goblin',
+   1, 0, 0, 0, 0, 'Ogre', 'Monster/Ogre', 'Mob_Ogre',
    1, 3, 3, 10, 10, 10,
    10, 20, 2, 2, 100,
    50, 100, 1, 100, -1,
@@ -193,7 +193,7 @@ CREATE TABLE z_1001 (
   int_ParentTID int, int_SummonType int, float_SummonType_X float, float_SummonType_Z float, int_SummonRatio int);
 INSERT INTO z_1001 VALUES (1, 'none', 'none', 1, 1001, 0, -1, -1, -1, 1, 0, 0, '', 0, 0, 0, 2, 0, -1, -1, -1, -1, -1, -1, -1);
 
--- The dungeon room: spawner 1 the player's start, spawner 2 the goblin (MobTID 20001, team 2), once.
+-- The dungeon room: spawner 1 the player's start, spawner 2 the ogre (MobTID 20001, team 2), once.
 CREATE TABLE z_2001 (
   int_SpawnerTID int, text_MotherSpawnerPrefabName text, text_SpawnerPrefabName text, int_TeamID int, int_ZoneTID int,
   int_TargetTID int, int_RandSPTID int, int_GroupType int, int_ZoneDirectionType int, int_ZoneSpawnCount int,
