@@ -146,6 +146,8 @@ static partial class Scenes
         Terms terms = termsPanel.AddComponent<Terms>();
         terms.m_ValvotoBox = CheckBox(termsPanel, "ValvotoBox", "OnActivateValvoto");
         terms.m_PrivateBox = CheckBox(termsPanel, "PrivateBox", "OnActivatePrivate");
+        terms.m_Valvoto_Mobile = Child(termsPanel, "ValvotoMobile").AddComponent<UILabel>();
+        terms.m_Private_Info = Child(termsPanel, "PrivateInfo").AddComponent<UILabel>();
         LogInGamePhoneObjects(uiRoot, login);
     }
 
