@@ -81,6 +81,7 @@ class GateServer
         Account account = m_accounts.FindByGUID(info.m_llGUID);
         if (account == null)
             return m_proxy.AckLoadNickname(remote, RmiContext.SecureReliableSend, (int)PK_RESULT.LOGIN_ERROR_INVALID_ACCOUNT, info, "");
+        System.Console.WriteLine("[gate] " + account.UserID + "'s nickname: " + (account.Nickname.Length > 0 ? account.Nickname : "none yet"));
         return m_proxy.AckLoadNickname(remote, RmiContext.SecureReliableSend, 0, info, account.Nickname);
     }
 
