@@ -8,7 +8,6 @@
 // without a leave report.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 
