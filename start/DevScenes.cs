@@ -3,6 +3,7 @@
 // tools draw with OnGUI (pressed with the input's `button`) or NGUI buttons (`click`). Art the code
 // only instantiates or plays (models, effects, clips) is a blank placeholder. TemplateConvertTool is
 // built in Converter.cs.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -32,6 +33,40 @@ static partial class Scenes
         GameObject holder = new GameObject("(prefabs)");
         holder.SetActive(false);
         return Child(holder, name);
+    }
+
+    /// <summary>For a scene whose objects read template rows when they wake: the start plays the part of
+    /// the scenes before it. The device holds the tables where the patch leaves them (PatchedTables), the
+    /// kept TemplateDataManager object has them loaded by the code's own TemplateControlManager, and only
+    /// then does the scene's objects wake (TablesLoaded).</summary>
+    static void AfterTables(List<GameObject> roots, bool selected = false)
+    {
+        PatchedTables();
+        GameObject data = new GameObject("TemplateDataManager");
+        data.SetActive(false);
+        data.AddComponent<SQLiteHandler>();
+        data.AddComponent<TemplateDataManager>();
+        data.AddComponent<TemplateControlManager>();
+        foreach (Type t in TemplateManagers) data.AddComponent(t);
+        TablesLoaded loaded = data.AddComponent<TablesLoaded>();
+        loaded.Scene = new List<GameObject>(roots);
+        loaded.Selected = selected;
+        roots.Clear();
+        roots.Add(data);
+    }
+
+    /// <summary>The Design tables and zone spawner databases of the patch folder, in the data folder where
+    /// the patch puts them, as on a device patched before.</summary>
+    static void PatchedTables()
+    {
+        string android = Path.Combine(Path.Combine(new Uri(PatchServerUrl).LocalPath, "local"), "Android");
+        foreach (string folder in new[] { "Design", "Zone" })
+        {
+            string to = Path.Combine(Application.persistentDataPath, folder);
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(Path.Combine(android, folder)))
+                if (!File.Exists(Path.Combine(to, Path.GetFileName(file)))) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        }
     }
 
     // ---- GalvedorDbTest: check file, query, insert and truncate on the device's dbfile.db ----
@@ -125,7 +160,9 @@ static partial class Scenes
     {
         TestSpanwerLoad load = Root(roots, "TestSpanwerLoad").AddComponent<TestSpanwerLoad>();
         load.m_CreateStageTID = 1;
-        load.m_CreateZoneTID = 1;
+        load.m_CreateZoneTID = 2001;
+        MapManager map = Root(roots, "MapManager").AddComponent<MapManager>();
+        map.m_StageData = Child(map.gameObject, "StageData").AddComponent<StageData>();
 
         SpawnerBatch batch = Root(roots, "SpawnerBatch").AddComponent<SpawnerBatch>();
         batch.m_Spawner = Prefab("Spawner");
@@ -137,6 +174,7 @@ static partial class Scenes
         grid.AddComponent<MeshFilter>();
         grid.AddComponent<MeshRenderer>();
         grid.AddComponent<DrawSpawnerBatchGrid>();
+        AfterTables(roots, true);
     }
 
     // ---- guibutton: one OnGUI button per sprite-animation prefab, each making a copy ----
@@ -163,6 +201,7 @@ static partial class Scenes
         main.m_CharacterView = Child(main.gameObject, "CharacterView").AddComponent<UISprite>();
         SendOnClick(Child(main.gameObject, "ArrowL"), main.gameObject, "ClickArrowL");
         SendOnClick(Child(main.gameObject, "ArrowR"), main.gameObject, "ClickArrowR");
+        AfterTables(roots);
     }
 
     static void SendOnClick(GameObject button, GameObject target, string function)
@@ -170,5 +209,31 @@ static partial class Scenes
         UIButtonMessage message = button.AddComponent<UIButtonMessage>();
         message.target = target;
         message.functionName = function;
+    }
+}
+
+/// <summary>Loads the template tables through TemplateControlManager, then wakes the scene's objects;
+/// with Selected, the local play's character of the first job is chosen first, as the character select
+/// scene (CharacterSelectMgr) does before it.</summary>
+class TablesLoaded : MonoBehaviour
+{
+    public List<GameObject> Scene;
+    public bool Selected;
+
+    void Start()
+    {
+        TemplateControlManager.instance.LoadAllTemplate();
+    }
+
+    void Update()
+    {
+        if (!TemplateControlManager.instance.GetIsLoadTemplate()) return;
+        if (Selected)
+        {
+            RegistrationCharacterManager.instance.SetLocalPlayData();
+            RegistrationCharacterManager.instance.SelectRegCharacterOfJob((int)JOB_ID.BERSERKER);
+        }
+        foreach (GameObject go in Scene) go.SetActive(true);
+        Destroy(this);
     }
 }

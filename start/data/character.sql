@@ -40,6 +40,17 @@ VALUES (1, 1, 1, 'Berserker', 'Warrior', 'Berserker',
   0, 0.5, 2,
   1, 1, 1, 0.5,
   112, 111, 113, 100, 1);
+-- The same job under CharTID 101001: the local play without a server (RegistrationCharacterManager.SetLocalPlayData,
+-- which the developer scenes use) registers CharTIDs 101001, 404001 and 505001; only the first is held here.
+INSERT INTO Character_Base SELECT 101001, int_JobID, int_ClassID, text_CharPrefabName, text_CharClassName, text_JobName,
+  float_AtkDistance, float_Atkheight_S, float_Atkheight_E, float_AtkRange, float_CriRate, float_MoveSpd,
+  float_CounterAddDmgRate, int_BackAtkAddCri, float_AtkSpd, float_CastSpd,
+  int_Appear, int_Idle, int_Die, int_Move, int_Gesture, int_ItemGet, int_Dialog, int_Jump,
+  int_Attack, int_JumpAttack, int_DashAttack, int_JumpAttackSkill, int_DashAttackSkill,
+  float_SlopeLimit, float_StepOffset, float_SkinWidth, float_Collider_X, float_Collider_Y, float_Collider_Z,
+  float_Collider_Down, float_ColliderRadius, float_ColliderHeight,
+  float_CharCtrlScaleFactor_X, float_CharCtrlScaleFactor_Y, float_CharCtrlScaleFactor_Z, float_StandDelayTime,
+  int_Avoid_Up, int_Avoid_Down, int_Avoid_Front, int_Weight, int_Resurrection FROM Character_Base WHERE int_CharTID = 1;
 
 -- int_LevelTID = class * 100000 + job * 1000 + level: levels 1 and 2 of job 1, class 1.
 CREATE TABLE Character_LevelUp (
@@ -59,13 +70,15 @@ INSERT INTO Character_LevelUp (int_LevelTID, int_JobID, int_ClassID, int_CharLev
   (101001, 1, 1, 1, 10, 10, 10, 10, 10, 20, 10, 5, 5, 90, 500, 100, 100, 1, 1, 0.5, 1, 1, 1, 100),
   (101002, 1, 1, 2, 12, 11, 12, 11, 10, 24, 12, 5, 5, 90, 600, 110, 300, 1, 1, 0.5, 1, 1, 1, 100);
 
--- The parts a character of CharTID 1 shows and starts with (Item_Base rows 10101-10117).
+-- The parts a character of CharTID 1 (and 101001) shows and starts with (Item_Base rows 10101-10117).
 CREATE TABLE Character_EquipBase (
   int_CharTID int DEFAULT 0, int_HairItemID int DEFAULT 0, int_shoulderID int DEFAULT 0,
   int_ChestID int DEFAULT 0, int_armsID int DEFAULT 0, int_legsID int DEFAULT 0, int_footID int DEFAULT 0,
   int_WeaponID int DEFAULT 0, int_FaceID int DEFAULT 0);
 INSERT INTO Character_EquipBase (int_CharTID, int_HairItemID, int_shoulderID, int_ChestID, int_armsID, int_legsID, int_footID, int_WeaponID, int_FaceID)
 VALUES (1, 10101, 10102, 10103, 10104, 10106, 10107, 10113, 10117);
+INSERT INTO Character_EquipBase SELECT 101001, int_HairItemID, int_shoulderID, int_ChestID, int_armsID, int_legsID, int_footID,
+  int_WeaponID, int_FaceID FROM Character_EquipBase WHERE int_CharTID = 1;
 
 -- Party buddy bonus by character level.
 CREATE TABLE Character_BuddyEffect (
