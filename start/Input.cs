@@ -9,7 +9,6 @@
 //   touch X Y FRAMES         hold a finger at screen pixels (X, Y) for FRAMES frames, then lift it
 //   drag X1 Y1 X2 Y2 FRAMES  put a finger down at (X1, Y1), move it to (X2, Y2) over FRAMES frames, lift it
 //   key NAME FRAMES          hold the key (a KeyCode name) for FRAMES frames, then release it
-//   hold KEY                 hold the key (a KeyCode name) through the next command, e.g. Shift during a touch
 //   button TEXT              the next OnGUI button drawn with that text is pressed
 //   show                     print the screen as text (ScreenText)
 //   find NAME                print each active object of that name: its path, position and playing clips
@@ -28,8 +27,6 @@ public class DeviceInput
     readonly TextWriter m_out;
     IEnumerator<bool> m_command;
     readonly List<KeyCode> m_held = new List<KeyCode>();
-    readonly List<KeyCode> m_holdNext = new List<KeyCode>();
-    List<KeyCode> m_holding = new List<KeyCode>();
     string m_typed = "";
 
     /// <summary>The input asked to close the player.</summary>
@@ -58,21 +55,14 @@ public class DeviceInput
         while (!Quit)
         {
             if (m_command != null && m_command.MoveNext()) break;
-            if (m_command != null) m_holding.Clear();
             m_command = null;
             string line;
             if (!m_lines.TryTake(out line)) break;
             line = line.Trim();
             if (line.Length == 0 || line.StartsWith("#")) continue;
             m_out.WriteLine("[input] " + line);
-            if (!line.StartsWith("hold "))
-            {
-                m_holding = new List<KeyCode>(m_holdNext);
-                m_holdNext.Clear();
-            }
             m_command = Run(line);
         }
-        m_held.AddRange(m_holding);
         InputDevice.SetFrame(m_held, m_typed);
     }
 
@@ -153,13 +143,6 @@ public class DeviceInput
                 yield return true;
                 yield break;
             }
-            case "hold":
-            {
-                KeyCode key;
-                if (!Enum.TryParse(rest, true, out key) || !Enum.IsDefined(typeof(KeyCode), key)) { m_out.WriteLine("[input] no key " + rest); yield break; }
-                m_holdNext.Add(key);
-                yield break;
-            }
             case "button":
                 GUIHost.Press = Unquote(rest);
                 yield return true;
@@ -198,9 +181,7 @@ public class DeviceInput
         string path = go.name;
         for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
         Vector3 p = go.transform.position;
-        string text = path + " at (" + p.x.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ", "
-            + p.y.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ", "
-            + p.z.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ")";
+        string text = path + string.Format(System.Globalization.CultureInfo.InvariantCulture, " at ({0:0.##}, {1:0.##}, {2:0.##})", p.x, p.y, p.z);
         foreach (Animation animation in go.GetComponentsInChildren<Animation>())
             foreach (AnimationState state in animation)
                 if (animation.IsPlaying(state.name)) text += " playing " + state.name;
