@@ -8,6 +8,9 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
+// The tests build the developer scenes as the start does.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Game.Tests")]
+
 static partial class Scenes
 {
     static partial void DevScene(string name, List<GameObject> roots, ref bool built)

@@ -1,0 +1,129 @@
+// The developer scenes as the start builds them (--scene NAME, start/DevScenes.cs), each driven as its
+// run file drives it: the database test, the patch test, the prize animation tester, the drop item
+// scene, the sprite-effect buttons and the character select.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class DevSceneTests : EngineTest
+{
+    static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+
+    public DevSceneTests()
+    {
+        Scenes.PatchServerUrl = new Uri(Path.Combine(Repo, "start/patch") + "/").AbsoluteUri;
+    }
+
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++) Engine.RunFrame();
+    }
+
+    /// <summary>Presses an OnGUI button as the input's `button` does.</summary>
+    static void Button(string text)
+    {
+        GUIHost.Press = text;
+        Engine.RunFrame();
+        Assert.Null(GUIHost.Press);
+    }
+
+    [Fact]
+    public void DbTestInsertsARowAndQueriesItBack()
+    {
+        Scenes.Load("GalvedorDbTest");
+        Frames(1);
+        Button("Db insert");
+        Button("Basic query");
+        Frames(1);
+
+        Assert.Contains(GUIHost.Drawn, line => line.Contains("| 0 | sampleText | System.Byte[] | 3.141593 |\\nInsert succesfully!"));
+    }
+
+    [Fact]
+    public void TestPatchDownloadsTheDesignTables()
+    {
+        Scenes.Load("TestPatch");
+        string design = Path.Combine(Application.persistentDataPath, "Design");
+        int shipped = Directory.GetFiles(Path.Combine(Repo, "start/patch/local/Android/Design")).Length;
+        for (int i = 0; i < 300 && !(Directory.Exists(design) && Directory.GetFiles(design).Length == shipped); i++) Engine.RunFrame();
+
+        Assert.Equal(shipped, Directory.GetFiles(design).Length);
+    }
+
+    [Fact]
+    public void GotyaTesterPlaysBothClipsThenClearsTheModel()
+    {
+        Scenes.Load("GotyaAnimationTester");
+        Frames(1);
+        UICamera.Click(GameObject.Find("PlayAnimation"));
+        Frames(2);
+        Animation model = GameObject.Find("LinkMesh/GotyaMesh(Clone)").animation;
+        Assert.True(model.IsPlaying("Gotya_Open"));
+        Assert.NotNull(GameObject.Find("LinkMesh/GotyaEffect01(Clone)"));
+
+        Frames(31);
+        Assert.True(model.IsPlaying("Gotya_Idle"));
+        Assert.NotNull(GameObject.Find("LinkMesh/GotyaEffect02(Clone)"));
+        Frames(31);
+        Assert.Null(GameObject.Find("GotyaMesh(Clone)"));
+        Assert.Null(GameObject.Find("GotyaEffect01(Clone)"));
+    }
+
+    [Fact]
+    public void DropItemFliesAnArcToTheGround()
+    {
+        Scenes.Load("DropItemScene");
+        Frames(1);
+        Button("Drop Item");
+        Transform item = GameObject.Find("ItemShape(Clone)").transform;
+        float top = 0f;
+        for (int i = 0; i < 40; i++)
+        {
+            Engine.RunFrame();
+            top = Mathf.Max(top, item.position.y);
+        }
+
+        Assert.InRange(top, 2.5f, 3f);
+        Assert.Equal(0f, item.position.y, 3);
+        Assert.NotEqual(Vector3.zero, item.position);
+    }
+
+    [Fact]
+    public void GuiButtonCopiesThePressedPrefab()
+    {
+        Scenes.Load("guibutton");
+        Frames(1);
+        Button("SpriteEffect02");
+        Button("SpriteEffect02");
+
+        Assert.Equal(2, Array.FindAll(UnityEngine.Object.FindObjectsOfType<SpriteManager>(), s => s.name == "SpriteEffect02(Clone)").Length);
+        Assert.Null(GameObject.Find("SpriteEffect01(Clone)"));
+    }
+
+    [Fact]
+    public void CharacterSelectFirstSlotPicksTheBerserkerAndLoadsTheGame()
+    {
+        List<string> loaded = new List<string>();
+        Action<string> onLoad = loaded.Add;
+        Engine.LevelLoadRequested += onLoad;
+        try
+        {
+            Scenes.Load("CharacterSelectMgr");
+            // The scene wakes once the tables are loaded, one a frame.
+            for (int i = 0; i < 100 && GameObject.Find("Select_01") == null; i++) Engine.RunFrame();
+            Engine.RunFrame();
+            UICamera.Click(GameObject.Find("Select_01"));
+            Engine.RunFrame();
+
+            Assert.Equal(new[] { "ShowCase2" }, loaded);
+            Assert.Equal((int)JOB_ID.BERSERKER, RegistrationCharacterManager.instance.m_CurSelectCharData.GetJobID());
+        }
+        finally
+        {
+            Engine.LevelLoadRequested -= onLoad;
+        }
+    }
+}
