@@ -13,12 +13,14 @@ class GameData
 {
     readonly GameObject m_managers = new GameObject("GameData");
     readonly string m_zoneFolder;
+    /// <summary>The data folder's Design folder, where the .gd tables are (ends in a slash).</summary>
+    public readonly string Design;
     readonly Dictionary<int, List<Zone_SpawnerData>> m_spawners = new Dictionary<int, List<Zone_SpawnerData>>();
 
     public GameData(string dataFolder)
     {
         UnityEngine.Object.DontDestroyOnLoad(m_managers);
-        string design = Path.Combine(Path.Combine(Path.Combine(dataFolder, "local"), "Android"), "Design") + "/";
+        string design = Design = Path.Combine(Path.Combine(Path.Combine(dataFolder, "local"), "Android"), "Design") + "/";
         m_zoneFolder = Path.Combine(Path.Combine(Path.Combine(dataFolder, "local"), "Android"), "Zone");
         Manager<CharacterBaseTemplateManager>().LoadTemplate(design + "Character_Base.gd");
         Manager<CharacterLevelTemplateManager>().LoadTemplate(design + "Character_LevelUp.gd");
@@ -30,7 +32,7 @@ class GameData
     }
 
     /// <summary>The manager of that type, made when there is none, kept as the scenes keep theirs.</summary>
-    T Manager<T>() where T : MonoBehaviour
+    public T Manager<T>() where T : MonoBehaviour
     {
         T manager = UnityEngine.Object.FindObjectOfType(typeof(T)) as T;
         return manager != null ? manager : m_managers.AddComponent<T>();

@@ -55,6 +55,7 @@ partial class GameServer
         m_stub.ReqMoveInStage = ReqMoveInStage;
         m_stub.ReqLoadZone = ReqLoadZone;
         m_stub.ReqMoveInZone = ReqMoveInZone;
+        RegisterMenus();
         m_net.ClientLeaveHandler = OnLeave;
         Program.Log(m_net, "game");
         m_net.AttachStub(m_stub);
@@ -72,6 +73,7 @@ partial class GameServer
     public void FrameMove()
     {
         m_net.FrameMove();
+        MenusFrameMove();
     }
 
     public void Stop()
@@ -115,6 +117,7 @@ partial class GameServer
             account.Game = new GameAccount(account, platformCode, m_data);
         account.Game.Client.m_ClientData.m_strNickname = account.Nickname;
         m_players[remote] = new Player { Host = remote, Account = account };
+        MenusLogin(account);
         Console.WriteLine("[game] " + userID + " logged in as " + account.Nickname + " with " + account.Game.Client.m_vecCharacter.Count + " character(s)");
         m_proxy.AckLogin(remote, RmiContext.SecureReliableSend, 0);
         return m_proxy.AckLoadClientInfo(remote, RmiContext.SecureReliableSend, 0, account.Game.Client);
