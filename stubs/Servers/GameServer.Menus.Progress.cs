@@ -210,16 +210,16 @@ partial class GameServer
         state.Week = week;
     }
 
-    /// <summary>Last week's scores of the players named (user ids) that play here.</summary>
-    bool ReqPrevWeekScore(HostID remote, RmiContext ctx, List<string> userIDs)
+    /// <summary>Last week's scores of the players named (the client sends its friends' nicknames) that play here.</summary>
+    bool ReqPrevWeekScore(HostID remote, RmiContext ctx, List<string> nicknames)
     {
         List<TFriendScore> scores = new List<TFriendScore>();
         if (Menu(remote) == null)
             return m_proxy.AckPrevWeekScore(remote, RmiContext.ReliableSend, (int)PK_RESULT.CLIENT_NOT_LOGINED, scores);
-        foreach (string userID in userIDs)
+        foreach (string nickname in nicknames)
         {
-            Account account = m_accounts.Find(userID);
-            if (account == null || account.Game == null)
+            Account account = Gamer(nickname);
+            if (account == null)
                 continue;
             RollWeek(account);
             scores.Add(new TFriendScore { m_strNickname = account.Nickname, m_nPoint = Menus(account).PrevWeekScore });
