@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): physics types. Nothing is simulated: raycasts and
-// overlap tests hit nothing, colliders and rigidbodies hold their values, and CharacterController.Move
-// moves the transform by the motion given with no collision. Nothing is drawn.
+// overlap tests hit nothing, colliders and rigidbodies hold their values; CharacterController.Move
+// stands on and is stopped by box colliders and enters triggers. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 
@@ -216,9 +216,14 @@ namespace UnityEngine
         public bool smoothSphereCollisions { get; set; }
     }
 
+    /// <summary>Moves on the solid box colliders of the scene: a move down stops on the top of a box
+    /// under the controller (isGrounded), a move into a box taller than a step is stopped at the side,
+    /// and the trigger colliders the controller comes into get OnTriggerEnter (and OnTriggerExit when
+    /// it leaves), as both objects do in the engine.</summary>
     public class CharacterController : Collider
     {
         Vector3 m_velocity;
+        readonly List<Collider> m_inside = new List<Collider>();
         public float radius { get; set; }
         public float height { get; set; }
         public Vector3 center { get; set; }
@@ -228,21 +233,68 @@ namespace UnityEngine
         public bool isGrounded { get; private set; }
         public Vector3 velocity { get { return m_velocity; } }
         public CollisionFlags collisionFlags { get; private set; }
+        public override Bounds bounds
+        {
+            get { return new Bounds(transform.position + center, new Vector3(radius * 2f, height, radius * 2f)); }
+        }
 
         public CharacterController() { radius = 0.5f; height = 2f; slopeLimit = 45f; stepOffset = 0.3f; detectCollisions = true; }
 
-        /// <summary>Moves by the motion given; there is nothing to collide with.</summary>
         public CollisionFlags Move(Vector3 motion)
         {
-            transform.position += motion;
-            m_velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
-            collisionFlags = CollisionFlags.None;
-            return CollisionFlags.None;
+            Vector3 from = transform.position;
+            Vector3 to = from + motion;
+            float foot = center.y - height * 0.5f;
+            CollisionFlags flags = CollisionFlags.None;
+            foreach (Collider c in (Collider[])Runtime.FindObjects(typeof(Collider), false))
+            {
+                if (c.isTrigger || !c.enabled || !(c is BoxCollider) || c.transform.IsChildOf(transform)) continue;
+                Bounds b = c.bounds;
+                if (to.x < b.min.x || to.x > b.max.x || to.z < b.min.z || to.z > b.max.z) continue;
+                float top = b.max.y;
+                if (from.y + foot >= top - stepOffset && to.y + foot <= top + 0.001f)
+                {
+                    to.y = top - foot;
+                    flags |= CollisionFlags.Below;
+                }
+                else if (top > to.y + foot + stepOffset && b.min.y < to.y + foot + height)
+                {
+                    to.x = from.x;
+                    to.z = from.z;
+                    flags |= CollisionFlags.Sides;
+                }
+            }
+            transform.position = to;
+            m_velocity = Time.deltaTime > 0f ? (to - from) / Time.deltaTime : Vector3.zero;
+            collisionFlags = flags;
+            isGrounded = (flags & CollisionFlags.Below) != 0;
+            Triggers();
+            return flags;
         }
         public bool SimpleMove(Vector3 speed)
         {
-            Move(new Vector3(speed.x, 0f, speed.z) * Time.deltaTime);
+            Move(new Vector3(speed.x, 0f, speed.z) * Time.deltaTime + Physics.gravity * Time.deltaTime);
             return isGrounded;
+        }
+
+        void Triggers()
+        {
+            Bounds mine = bounds;
+            List<Collider> now = new List<Collider>();
+            foreach (Collider c in (Collider[])Runtime.FindObjects(typeof(Collider), false))
+                if (c != this && c.isTrigger && c.enabled && mine.Intersects(c.bounds)) now.Add(c);
+            foreach (Collider c in m_inside)
+                if (c && !now.Contains(c)) Touch("OnTriggerExit", c);
+            foreach (Collider c in now)
+                if (!m_inside.Contains(c)) Touch("OnTriggerEnter", c);
+            m_inside.Clear();
+            m_inside.AddRange(now);
+        }
+
+        void Touch(string message, Collider trigger)
+        {
+            trigger.gameObject.SendMessage(message, this, SendMessageOptions.DontRequireReceiver);
+            if (this) gameObject.SendMessage(message, trigger, SendMessageOptions.DontRequireReceiver);
         }
     }
 

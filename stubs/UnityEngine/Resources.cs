@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): Resources. The game's Resources folder is not here:
-// Load gives null, except for art types (textures, materials, audio clips, fonts, animation clips,
-// meshes, shaders), for which it gives a blank placeholder of that name. Nothing is drawn or played.
+// Load asks the host for what the folder holds at that path (Engine.AssetLoadRequested, with no
+// bundle), as AssetBundle.Load does; what the host does not build is null, except for art types
+// (textures, materials, audio clips, fonts, animation clips, meshes, shaders), for which it gives a
+// blank placeholder of that name. Nothing is drawn or played.
 using System;
 using System.IO;
 
@@ -41,8 +43,11 @@ namespace UnityEngine
             return o;
         }
 
-        public static Object Load(string path) { return null; }
-        public static Object Load(string path, Type systemTypeInstance) { return Placeholder(path, systemTypeInstance); }
+        public static Object Load(string path) { return Engine.LoadAsset(null, path, typeof(Object)); }
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            return Engine.LoadAsset(null, path, systemTypeInstance) ?? Placeholder(path, systemTypeInstance);
+        }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
         public static Object[] LoadAll(string path) { return new Object[0]; }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): WWW (file:// and local paths read from disk, http and
-// https through System.Net to the URL the code gives, errors in .error), WWWForm, AssetBundle (a
-// bundle here holds nothing: Load gives null) and Caching. Nothing is drawn.
+// https through System.Net to the URL the code gives, errors in .error), WWWForm, AssetBundle (what
+// a bundle holds is built by the host) and Caching. Nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -248,20 +248,35 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>An asset bundle; the game's bundles are not here, so one holds nothing.</summary>
+    /// <summary>An asset bundle: what it holds under a name is built by the host (Engine.AssetLoadRequested),
+    /// once per bundle and name, as a bundle gives the same asset on each Load.</summary>
     public sealed class AssetBundle : Object
     {
+        readonly Dictionary<string, Object> m_loaded = new Dictionary<string, Object>();
+
         public Object mainAsset { get { return null; } }
-        public bool Contains(string name) { return false; }
+        public bool Contains(string name) { return Load(name) != null; }
         public Object Load(string name) { return Load(name, typeof(Object)); }
-        public Object Load(string name, Type type) { return Engine.LoadAsset(this.name, name, type); }
+        public Object Load(string name, Type type)
+        {
+            Object asset;
+            if (!m_loaded.TryGetValue(name, out asset) || !asset) m_loaded[name] = asset = Engine.LoadAsset(this.name, name, type);
+            return asset;
+        }
         public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { m_asset = Load(name, type), m_done = true }; }
         public Object[] LoadAll() { return new Object[0]; }
         public Object[] LoadAll(Type type)
         {
             return (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), 0);
         }
-        public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
+        /// <summary>With true, the assets loaded from it are destroyed too.</summary>
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects)
+                foreach (Object asset in m_loaded.Values) Object.DestroyImmediate(asset, true);
+            m_loaded.Clear();
+            m_destroyed = true;
+        }
 
         public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
         {
