@@ -72,8 +72,6 @@ static partial class Scenes
         scrolling.m_BackGroundCamera = mapCamera;
         scrolling.m_FrontCamera = defaultCamera;
 
-        // ObjectMgr takes the "Main" camera when it starts, after the cameras have registered.
-        Root(roots, "ObjectMgr").AddComponent<ObjectMgr>();
         Root(roots, "EffectProcessManager").AddComponent<EffectProcessManager>();
         Root(roots, "EffectPrefabMgr").AddComponent<EffectPrefabMgr>().m_Shapes = new List<GameObject>();
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
