@@ -8,9 +8,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
-// The tests build the developer scenes as the start does.
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Game.Tests")]
-
 static partial class Scenes
 {
     static partial void DevScene(string name, List<GameObject> roots, ref bool built)
@@ -44,18 +41,24 @@ static partial class Scenes
     /// then does the scene's objects wake (TablesLoaded).</summary>
     static void AfterTables(List<GameObject> roots, bool selected = false)
     {
+        List<GameObject> scene = new List<GameObject>(roots);
+        roots.Clear();
+        TablesLoaded loaded = Tables(roots).AddComponent<TablesLoaded>();
+        loaded.Scene = scene;
+        loaded.Selected = selected;
+    }
+
+    /// <summary>The tables where the patch leaves them, and the kept TemplateDataManager object with the
+    /// managers that load them, as StartScene has it.</summary>
+    static GameObject Tables(List<GameObject> roots)
+    {
         PatchedTables();
-        GameObject data = new GameObject("TemplateDataManager");
-        data.SetActive(false);
+        GameObject data = Root(roots, "TemplateDataManager");
         data.AddComponent<SQLiteHandler>();
         data.AddComponent<TemplateDataManager>();
         data.AddComponent<TemplateControlManager>();
         foreach (Type t in TemplateManagers) data.AddComponent(t);
-        TablesLoaded loaded = data.AddComponent<TablesLoaded>();
-        loaded.Scene = new List<GameObject>(roots);
-        loaded.Selected = selected;
-        roots.Clear();
-        roots.Add(data);
+        return data;
     }
 
     /// <summary>The Design tables and zone spawner databases of the patch folder, in the data folder where
@@ -63,7 +66,7 @@ static partial class Scenes
     static void PatchedTables()
     {
         string android = Path.Combine(Path.Combine(new Uri(PatchServerUrl).LocalPath, "local"), "Android");
-        foreach (string folder in new[] { "Design", "Zone" })
+        foreach (string folder in new[] { "Design", "Zone", "AssetBundle" })
         {
             string to = Path.Combine(Application.persistentDataPath, folder);
             Directory.CreateDirectory(to);
@@ -95,6 +98,22 @@ static partial class Scenes
         EffectViewer viewer = Root(roots, "EffectViewer").AddComponent<EffectViewer>();
         viewer.m_TemplateID = (int)JOB_ID.BERSERKER;
         viewer.EffectSystemPrefab = Prefab("EffectSystem");
+        // The character and monster prefabs as the world builds them (World.cs).
+        viewer.PlayerPrefab = Prefab("Berserker");
+        CharacterPrefab(viewer.PlayerPrefab);
+        viewer.NpcPrefab = Prefab("Ogre");
+        MonsterPrefab(viewer.NpcPrefab);
+        SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
+        sound.m_AudioClipInfos = new AudioClipInfo[0];
+        GameObject camera = Root(roots, "Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        // The floor the viewed object stands on (its controller's foot is 1 below its position).
+        GameObject ground = Root(roots, "Ground");
+        ground.layer = LayerMask.NameToLayer("Ground");
+        ground.transform.position = new Vector3(0f, -1.5f, -8f);
+        ground.AddComponent<BoxCollider>().size = new Vector3(20f, 1f, 20f);
+        AfterTables(roots);
     }
 
     // ---- GotyaAnimationTester: a prize model plays its two clips in turn under the link mesh ----

@@ -1,6 +1,6 @@
 // The developer scenes as the start builds them (--scene NAME, start/DevScenes.cs), each driven as its
 // run file drives it: the database test, the patch test, the prize animation tester, the drop item
-// scene, the sprite-effect buttons and the character select.
+// scene, the sprite-effect buttons, the character select and the effect viewer.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -125,5 +125,18 @@ public class DevSceneTests : EngineTest
         {
             Engine.LevelLoadRequested -= onLoad;
         }
+    }
+
+    [Fact]
+    public void EffectViewerMakesTheLocalBerserkerWithItsStateMachine()
+    {
+        Scenes.Load("EffectViewer");
+        for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
+        Engine.RunFrame();
+
+        RuntimeObjectData viewed = GameObject.Find("Berserker(Clone)").GetComponent<RuntimeObjectData>();
+        Assert.Equal((int)JOB_ID.BERSERKER, viewed.tObject.GetJobID());
+        Assert.NotNull(viewed.GetComponent<SubState_SKILL>());
+        Assert.Equal(new Vector3(0f, 0f, -8f), viewed.transform.position);
     }
 }

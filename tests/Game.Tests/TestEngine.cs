@@ -26,6 +26,8 @@ public abstract class EngineTest : IDisposable
     public virtual void Dispose()
     {
         Engine.Reset();
+        // The touch filter a scene's FingerGestrueIntergration sets outlives the scene's objects.
+        FingerGestures.GlobalTouchFilter = null;
         Galvedor.DbAccess.Instance.CloseDB();
         try { Directory.Delete(DataDir, true); }
         catch (IOException) { }
