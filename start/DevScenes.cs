@@ -61,8 +61,8 @@ static partial class Scenes
         return data;
     }
 
-    /// <summary>The Design tables and zone spawner databases of the patch folder, in the data folder where
-    /// the patch puts them, as on a device patched before.</summary>
+    /// <summary>The patch folder's Design tables, zone spawner databases and asset bundles, in the data
+    /// folder where the patch puts them, as on a device patched before.</summary>
     static void PatchedTables()
     {
         string android = Path.Combine(Path.Combine(new Uri(PatchServerUrl).LocalPath, "local"), "Android");
@@ -178,6 +178,9 @@ static partial class Scenes
     }
 
     // ---- TestSpanwerLoad: builds a zone and its spawners offline, with the spawner tool ----
+    // The dungeon (stage 1, zone 2001); it is entered after the character select, which chose the local
+    // berserker. Its Start makes the stage's zone list only: nothing here makes the zone itself or reads
+    // the zone's spawner table, and the tool's picking needs raycasts the engine stand-in does not hit.
     static void TestSpanwerLoadScene(List<GameObject> roots)
     {
         TestSpanwerLoad load = Root(roots, "TestSpanwerLoad").AddComponent<TestSpanwerLoad>();
