@@ -245,24 +245,29 @@ namespace UnityEngine
             Vector3 from = transform.position;
             Vector3 to = from + motion;
             float foot = center.y - height * 0.5f;
+            float middle = Mathf.Max(from.y, to.y) + center.y + stepOffset;
             CollisionFlags flags = CollisionFlags.None;
+            float ground = float.NegativeInfinity;
             foreach (Collider c in (Collider[])Runtime.FindObjects(typeof(Collider), false))
             {
                 if (c.isTrigger || !c.enabled || !(c is BoxCollider) || c.transform.IsChildOf(transform)) continue;
                 Bounds b = c.bounds;
                 if (to.x < b.min.x || to.x > b.max.x || to.z < b.min.z || to.z > b.max.z) continue;
                 float top = b.max.y;
-                if (from.y + foot >= top - stepOffset && to.y + foot <= top + 0.001f)
-                {
-                    to.y = top - foot;
-                    flags |= CollisionFlags.Below;
-                }
-                else if (top > to.y + foot + stepOffset && b.min.y < to.y + foot + height)
+                // A top between the controller's bottom and its middle (plus a step) is stood on;
+                // a box reaching higher that the controller overlaps stops it at the side.
+                if (top >= to.y + foot - 0.001f && top <= middle) ground = Mathf.Max(ground, top);
+                else if (top > middle && b.min.y < to.y + foot + height)
                 {
                     to.x = from.x;
                     to.z = from.z;
                     flags |= CollisionFlags.Sides;
                 }
+            }
+            if (!float.IsNegativeInfinity(ground))
+            {
+                to.y = ground - foot;
+                flags |= CollisionFlags.Below;
             }
             transform.position = to;
             m_velocity = Time.deltaTime > 0f ? (to - from) / Time.deltaTime : Vector3.zero;
