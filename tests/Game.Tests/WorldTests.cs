@@ -79,6 +79,8 @@ public class WorldTests : EngineTest
         {
             Engine.LevelLoadRequested -= Scenes.Load;
             Engine.AssetLoadRequested = null;
+            // The scene's FingerGestrueIntergration set the library's filter, which outlives the engine reset.
+            FingerGestures.GlobalTouchFilter = null;
         }
     }
 }
