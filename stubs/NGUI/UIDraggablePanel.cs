@@ -5,6 +5,7 @@
 // the content moves. Content bounds come from the widgets below the panel (size = local scale).
 using UnityEngine;
 
+[RequireComponent(typeof(UIPanel))]
 public class UIDraggablePanel : IgnoreTimeScale
 {
 	public enum DragEffect { None, Momentum, MomentumAndSpring }
