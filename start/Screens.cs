@@ -1,0 +1,775 @@
+// The start's screen prefabs: what the UI asset bundles hold. GUIMgr loads each screen by its
+// m_LoadingUIInfoList row (bundle, path and prefab name) and the engine stand-in hands the load to the
+// start (Scenes.Asset), which builds the prefab here: an object named as the class the code finds it
+// by, with GUIWidgetGroup, the screen's component and its inspector fields. A prefab sits under an
+// inactive holder, so it gets no messages until the code instantiates it.
+// The general builder gives each UnityEngine.Object field of a screen script a child named after the
+// field (without "m_") with a component of the field's type (scripts filled the same way, a field
+// pointing back at a script already built gets that one), each method the code names as a button
+// handler (Click*, OnClick*, On*Btn ...) a button wired to it with UIButtonMessage, and the fields
+// the code instantiates from (grid items, popups, effects) a prefab of their own. What the code
+// names beyond that is added screen by screen below.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Game.Tests")]
+
+static partial class Scenes
+{
+    struct ScreenRow
+    {
+        public string Prefab, Bundle, At;
+        public Type Script;
+        public GUIMgr.eUILinkPType Link;
+        public ScreenRow(string prefab, Type script, string bundle, GUIMgr.eUILinkPType link, string at = null)
+        {
+            Prefab = prefab; Script = script; Bundle = bundle; Link = link; At = at;
+        }
+    }
+
+    const string ScreenPath = "UI/";
+    const GUIMgr.eUILinkPType None = GUIMgr.eUILinkPType.eUILinkPType_None, MB = GUIMgr.eUILinkPType.eUILinkPType_MP_Bottom,
+        MBL = GUIMgr.eUILinkPType.eUILinkPType_MP_BottomLeft, MBR = GUIMgr.eUILinkPType.eUILinkPType_MP_BottomRight,
+        MC = GUIMgr.eUILinkPType.eUILinkPType_MP_Center, MR = GUIMgr.eUILinkPType.eUILinkPType_MP_Right,
+        MT = GUIMgr.eUILinkPType.eUILinkPType_MP_Top, MTL = GUIMgr.eUILinkPType.eUILinkPType_MP_TopLeft,
+        MTR = GUIMgr.eUILinkPType.eUILinkPType_MP_TopRight, SBL = GUIMgr.eUILinkPType.eUILinkPType_SP_BottomLeft,
+        SBR = GUIMgr.eUILinkPType.eUILinkPType_SP_BottomRight, SC = GUIMgr.eUILinkPType.eUILinkPType_SP_Center,
+        SL = GUIMgr.eUILinkPType.eUILinkPType_SP_Left, SR = GUIMgr.eUILinkPType.eUILinkPType_SP_Right,
+        ST = GUIMgr.eUILinkPType.eUILinkPType_SP_Top;
+
+    // One row per GUIMgr.eLoadUIType, in its order. The prefab is named as the class the code finds it
+    // by (NGUIMgr.FindUIComponent looks the component up by the group's name), its script sits on the
+    // child named last where the code finds that child by name; the anchors are those
+    // the code's own paths show (GameTutorialManager's list: "UI Root (2D)/UIMainCamera/SubPanel/Anchor_Center/...").
+    // The bundles are those GameSceneManager releases by zone type ("StageSelect", "New_Lobby" in the
+    // dungeon, "New_Dungeon", "Boss_Emerge" in town); what both zone types use is in "New_Common".
+    static readonly ScreenRow[] ScreenRows =
+    {
+        new ScreenRow("StageSelectMap", typeof(StageSelectMap), "StageSelect", SC),
+        new ScreenRow("PartyInvite", typeof(PartyInvite), "New_Lobby", SC),
+        new ScreenRow("ResultScore", typeof(ResultScore), "New_Lobby", SC),
+        new ScreenRow("GUIStore", typeof(GUIStore), "New_Lobby", SC),
+        new ScreenRow("CheckTouchButton", typeof(GameTutorialBtn), "New_Common", None),
+        new ScreenRow("GameTutorialInfoWindow", typeof(GameTutorialMessage), "New_Common", None),
+        new ScreenRow("GameTutorialMessage", typeof(GameTutorialMessage), "New_Common", None),
+        new ScreenRow("TutorialTalkWindow", typeof(GameTutorialTalk), "New_Common", None),
+        new ScreenRow("Achieve", typeof(Achieve), "New_Lobby", SC),
+        new ScreenRow("RequestNPC", typeof(RequestNPC), "New_Lobby", SC),
+        new ScreenRow("AchievePopup", typeof(AchievePopup), "New_Lobby", ST),
+        new ScreenRow("CharInfo_Friend", typeof(CharInfo_Friend), "New_Lobby", SC),
+        new ScreenRow("GUIItemUpgrade", typeof(GUIItemUpgrade), "New_Lobby", SC),
+        new ScreenRow("GUILobbySettingPopup", typeof(GUILobbySettingPopup), "New_Lobby", SC),
+        new ScreenRow("GUIWebView", typeof(GUIWebView), "New_Lobby", SC),
+        new ScreenRow("PreRankList", typeof(PreRankList), "New_Lobby", SC),
+        new ScreenRow("Ready_For_Game", typeof(Ready_For_Game), "New_Lobby", SC),
+        new ScreenRow("Skill_Window_Ui", typeof(Skill_Window_Ui), "New_Lobby", SC),
+        new ScreenRow("CharacterSlot", typeof(CharacterSlot), "New_Lobby", SBL),
+        new ScreenRow("GUIBottomMenuBar", typeof(GUIBottomMenuBar), "New_Lobby", SBR),
+        new ScreenRow("ChulCheck", typeof(ChulCheck), "New_Lobby", SL),
+        new ScreenRow("EventView", typeof(EventView), "New_Lobby", SC),
+        new ScreenRow("FriendJoinGift", typeof(FriendJoinGift), "New_Lobby", SL),
+        new ScreenRow("Note", typeof(Note), "New_Lobby", SL),
+        new ScreenRow("FriendAlarm", typeof(FriendAlarm), "New_Lobby", SR),
+        new ScreenRow("FriendJoin", typeof(FriendJoin), "New_Lobby", SR),
+        new ScreenRow("FriendJoinSelect", typeof(FriendJoinSelect), "New_Lobby", SR),
+        new ScreenRow("Post", typeof(Post), "New_Lobby", SR),
+        new ScreenRow("RankList", typeof(RankList), "New_Lobby", SR),
+        new ScreenRow("NewGUIResultEffect", typeof(NewGUIResultEffect), "New_Dungeon", SC),
+        new ScreenRow("HUDExpBar", typeof(HUDExpBar), "New_Dungeon", MB),
+        new ScreenRow("HUDControlStick", typeof(ControlStickBall), "New_Common", MBL, "ControlStickBall"),
+        new ScreenRow("HUDHotKeyPotionSlot", typeof(HUDHotKeyPotionSlot), "New_Dungeon", MBR),
+        new ScreenRow("UpgradeEffectCard", typeof(EffectItemCard), "New_Lobby", None),
+        new ScreenRow("Boss_Emerge", typeof(Boss_Emerge), "Boss_Emerge", MC),
+        new ScreenRow("GUILobbyBase", typeof(GUILobbyBase), "New_Lobby", MTL),
+        new ScreenRow("HUDMyMiniInfo", typeof(HUDMyMiniInfo), "New_Lobby", MTL),
+        new ScreenRow("GotyaWindow", typeof(GotyaWindow), "New_Lobby", None),
+        new ScreenRow("HUDHotKeySlot", typeof(HUDHotKeySlot), "New_Dungeon", MBR),
+        new ScreenRow("HUDMenuPopup", typeof(HUDMenuPopup), "New_Dungeon", MC),
+        new ScreenRow("StagePickUpItem", typeof(StagePickUpItem), "New_Dungeon", MR),
+        new ScreenRow("HUDItemGet", null, "New_Dungeon", MC),
+        new ScreenRow("HUDLevelUp", null, "New_Dungeon", MC),
+        new ScreenRow("HUDMessage", typeof(HUDMessage), "New_Common", MT),
+        new ScreenRow("MiniMap_Panel", typeof(MiniMapMgr), "New_Dungeon", MTR, "MiniMap"),
+        new ScreenRow("HUDComboCount", typeof(HUDComboCount), "New_Dungeon", MR),
+        new ScreenRow("HUDMyStateBar", typeof(HUDMyState), "New_Dungeon", MTL),
+        new ScreenRow("Tooltip", typeof(UITooltip), "New_Dungeon", MC),
+        new ScreenRow("HUDTargetState", typeof(HUDTargetState), "New_Dungeon", MT),
+        new ScreenRow("TooltipAreaBtn", typeof(GUIBuffTooltip), "New_Dungeon", MTL),
+        new ScreenRow("HUDDungeonMenu", typeof(HUDDungeonMenu), "New_Dungeon", MTR),
+        new ScreenRow("MapEventMission", typeof(MapEventMainUI), "New_Dungeon", None),
+        new ScreenRow("MissionResult", typeof(MissionResultUI), "New_Dungeon", None),
+        new ScreenRow("HUDItemCeremony", typeof(HUDItemCeremony), "New_Dungeon", None),
+    };
+
+    /// <summary>GUIMgr's screen list and the anchors "UIMainCamera/MainPanel|SubPanel/Anchor_*" the
+    /// screens are placed under, made under GUIMgr's UIMainCamera (so set that first).</summary>
+    static partial void ScreenList(GUIMgr guiMgr) { FillScreenList(guiMgr); }
+
+    internal static void FillScreenList(GUIMgr guiMgr)
+    {
+        foreach (GUIMgr.eUILinkPType link in Enum.GetValues(typeof(GUIMgr.eUILinkPType)))
+        {
+            if (link == None) continue;
+            string n = link.ToString().Substring("eUILinkPType_".Length);
+            string panel = n.StartsWith("MP") ? "MainPanel" : "SubPanel";
+            Transform p = guiMgr.UIMainCamera.transform.Find(panel);
+            guiMgr.m_LinkUIPosition.Add(Child(p != null ? p.gameObject : Child(guiMgr.UIMainCamera, panel), "Anchor_" + n.Substring(3)));
+        }
+        // The chat window GUIMgr instantiates at the main panel's centre, with its two buttons: the
+        // town's at the bottom left, the dungeon's at the top left.
+        guiMgr.ChattingLinkAnchor = guiMgr.m_LinkUIPosition[(int)MC];
+        guiMgr.NewHUDChattingWindowPrefab = ItemPrefab("GUIHUDChatWindow", typeof(GUIHUDChatWindow), new List<Component>());
+        guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
+        guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
+        // The holder of the icon atlases the screens' slots and cards show (art: none here, so each
+        // lookup finds none and the icon stays blank).
+        guiMgr.gameObject.AddComponent<IconPrefabManager>().m_Shapes = new List<GameObject>();
+        for (int i = 0; i < ScreenRows.Length; i++)
+        {
+            LoadingUIInfo info = new LoadingUIInfo();
+            info.eLoadType = (GUIMgr.eLoadUIType)i;
+            info.eLinkType = ScreenRows[i].Link;
+            info.AssetBundleName = ScreenRows[i].Bundle;
+            info.AssetBundlePath = ScreenPath;
+            info.PrefabName = ScreenRows[i].Prefab;
+            guiMgr.m_LoadingUIInfoList.Add(info);
+        }
+    }
+
+    static GUIChatBtn ChatButton(GameObject anchor, string name, Zone_BaseData.ZoneType zone)
+    {
+        GUIChatBtn button = Child(anchor, name).AddComponent<GUIChatBtn>();
+        button.eZoneType = zone;
+        Fill(button, new List<Component>());
+        return button;
+    }
+
+    /// <summary>A screen object a scene holds (the GUIMessageBox with its boxes), built as a prefab's is.</summary>
+    internal static T ScreenObject<T>(GameObject go) where T : Component
+    {
+        T script = go.AddComponent<T>();
+        Fill(script, new List<Component>());
+        return script;
+    }
+
+    /// <summary>A screen prefab a scene's field holds (ZoneLoadingPageManager.UIPrefabData: the ZoneLoadingPage).</summary>
+    internal static GameObject ScreenPrefab(string name, Type script)
+    {
+        return ItemPrefab(name, script, new List<Component>());
+    }
+
+    static partial void ScreenAsset(string bundle, string name, Type type, ref UnityEngine.Object asset)
+    {
+        // The zone loading page's atlas, from the bundle its ZoneLoading_Image row names.
+        foreach (ZoneLoading_ImageData row in ZoneLoading_ImageDataManager.instance.GetTemplateContainer().Values)
+            if (bundle == row.text_AssetBundleName + ".unity3d" && name == row.text_DataPath + "/" + row.text_AtlasesBaseName + ".prefab")
+            {
+                GameObject atlas = Template(row.text_AtlasesBaseName);
+                atlas.AddComponent<UIAtlas>().spriteMaterial = new Material(Shader.Find("Diffuse"));
+                asset = atlas;
+                return;
+            }
+        foreach (ScreenRow row in ScreenRows)
+            if (name == ScreenPath + row.Prefab + ".prefab" && bundle == row.Bundle + ".unity3d")
+            {
+                asset = BuildScreen(row);
+                return;
+            }
+    }
+
+    // ---- the builder ----
+    static GameObject s_screenPrefabs;
+
+    /// <summary>A new prefab of that name under the inactive holder.</summary>
+    static GameObject Template(string name)
+    {
+        if (!s_screenPrefabs)
+        {
+            s_screenPrefabs = new GameObject("(screen prefabs)");
+            s_screenPrefabs.SetActive(false);
+        }
+        return Child(s_screenPrefabs, name);
+    }
+
+    static GameObject BuildScreen(ScreenRow row)
+    {
+        GameObject go = Template(row.Prefab);
+        go.AddComponent<GUIWidgetGroup>();
+        if (row.Script != null) Fill((row.At == null ? go : Child(go, row.At)).AddComponent(row.Script), new List<Component>());
+        return go;
+    }
+
+    /// <summary>A prefab of its own holding a script, filled as a screen is (grid items, popups).</summary>
+    static GameObject ItemPrefab(string name, Type script, List<Component> chain)
+    {
+        GameObject go = Template(name);
+        if (script != null) Fill(go.AddComponent(script), chain);
+        return go;
+    }
+
+    static Transform PrefabRoot(Transform t)
+    {
+        while (t.parent != null && t.parent != s_screenPrefabs.transform) t = t.parent;
+        return t;
+    }
+
+    static readonly Assembly GameCode = typeof(GUIMgr).Assembly;
+
+    /// <summary>Gives the script's inspector fields what the prefab holds; see the top of the file.</summary>
+    static void Fill(Component script, List<Component> chain)
+    {
+        chain.Add(script);
+        GameObject go = script.gameObject;
+        for (Type t = script.GetType(); t != null && t.Assembly == GameCode; t = t.BaseType)
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true))) continue;
+                if (f.GetValue(script) != null || !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)) continue;
+                string key = t.Name + "." + f.Name;
+                if (SetByCode.Contains(key)) continue;
+                Item item;
+                if (Items.TryGetValue(key, out item)) f.SetValue(script, ItemPrefab(item.Name, item.Script, chain));
+                else f.SetValue(script, Part(go, f.Name, f.FieldType, chain, key));
+            }
+            foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (IsButtonHandler(m)) Wire(Child(go, m.Name), go, m.Name);
+        }
+        ScreenParts(script);
+        chain.RemoveAt(chain.Count - 1);
+    }
+
+    /// <summary>What a field of that type holds: a child with that component, the script it sits in, or blank art.</summary>
+    static UnityEngine.Object Part(GameObject go, string field, Type type, List<Component> chain, string key)
+    {
+        string name;
+        if (!Names.TryGetValue(key, out name)) name = field.StartsWith("m_") ? field.Substring(2) : field;
+        if (type == typeof(GameObject)) return Child(go, name);
+        if (type == typeof(Transform)) return Child(go, name).transform;
+        if (!typeof(Component).IsAssignableFrom(type)) return Resources.Load(name, type);
+        if (type.IsAbstract) return null;
+        // A field pointing back at a script it sits in gets that one; one outside its own prefab is
+        // the code's to set (a prefab holds no scene object).
+        if (type.Assembly == GameCode)
+            foreach (Component c in chain)
+                if (type.IsInstanceOfType(c)) return PrefabRoot(c.transform) == PrefabRoot(go.transform) ? c : null;
+        string handler;
+        bool own = Handlers.TryGetValue(key, out handler) && handler.StartsWith("@");
+        Component part = (own ? go : Child(go, name)).AddComponent(type);
+        if (handler != null) Wire(part.gameObject, go, handler.TrimStart('@'));
+        // a tween tells the script it belongs to when it ends (callWhenFinished)
+        if (part is UITweener) ((UITweener)part).eventReceiver = go;
+        if (type.Assembly == GameCode) Fill(part, chain);
+        return part;
+    }
+
+    static bool IsButtonHandler(MethodInfo m)
+    {
+        ParameterInfo[] ps = m.GetParameters();
+        if (m.ReturnType != typeof(void) || ps.Length > 1 || (ps.Length == 1 && ps[0].ParameterType != typeof(GameObject))) return false;
+        if (HandlerNames.Contains(m.Name)) return false;
+        return m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick") || m.Name == "Close"
+            || m.Name.EndsWith("Btn") || m.Name.EndsWith("Button") || MoreHandlers.Contains(m.Name);
+    }
+
+    /// <summary>Wires what the object holds to the handler on the target: a button (NGUI's
+    /// UIButtonMessage, added when none is there), a checkbox or a text input.</summary>
+    static void Wire(GameObject go, GameObject target, string handler)
+    {
+        UICheckbox box = go.GetComponent<UICheckbox>();
+        CustomUICheckBox custom = go.GetComponent<CustomUICheckBox>();
+        UIInput input = go.GetComponent<UIInput>();
+        if (box != null) { box.eventReceiver = target; box.functionName = handler; }
+        else if (custom != null) { custom.eventReceiver = target; custom.functionName = handler; }
+        else if (input != null) { input.eventReceiver = target; input.functionName = handler; }
+        else
+        {
+            UIButtonMessage message = go.GetComponent<UIButtonMessage>() ?? go.AddComponent<UIButtonMessage>();
+            message.target = target;
+            message.functionName = handler;
+        }
+        if (go.GetComponent<Collider>() == null) go.AddComponent<BoxCollider>();
+    }
+
+    /// <summary>The part a script's field holds, once Fill has built it.</summary>
+    static T Field<T>(Component script, string field) where T : class
+    {
+        return script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(script) as T;
+    }
+
+    /// <summary>Adds count children named name1.. (or the names given) with the script, filled, to the list.</summary>
+    static void Parts<T>(Component owner, GameObject parent, System.Collections.IList list, int count, string name) where T : Component
+    {
+        for (int i = 0; i < count; i++)
+        {
+            T part = Child(parent, name + (i + 1)).AddComponent<T>();
+            Fill(part, new List<Component> { owner });
+            list.Add(part);
+        }
+    }
+}
+
+static partial class Scenes
+{
+    struct Item
+    {
+        public string Name;
+        public Type Script;
+        public Item(string name, Type script) { Name = name; Script = script; }
+    }
+
+    // Fields the code instantiates from (NGUITools.AddChild, Instantiate): each a prefab of its own
+    // holding the script the code takes from the copy (none for effects).
+    static readonly Dictionary<string, Item> Items = new Dictionary<string, Item>
+    {
+        { "AchievePopup.m_PopupInfoPrefab", new Item("AchievePopupInfo", typeof(AchievePopupInfo)) },
+        { "AchievePopup.m_PopupInfoNPCPrefab", new Item("AchievePopupInfo_NPC", typeof(AchievePopupInfo_NPC)) },
+        { "AchievePopupInfo.m_ItemEffect", new Item("ItemEffect", null) },
+        { "AchievePopupInfo_NPC.m_Effect_Object", new Item("Effect_Object", null) },
+        { "AchieveList.m_AchieveInfoPrefab", new Item("AchieveInfo", typeof(AchieveInfo)) },
+        { "FriendAlarm.m_DefaultFriendAlarmInfo", new Item("FriendAlarmInfo", typeof(FriendAlarmInfo)) },
+        { "FriendJoin.m_DefaultFriendJoinInfo", new Item("FriendJoinInfo", typeof(FriendJoinInfo)) },
+        { "FriendJoin.m_DefaultFriendJoinInfo2", new Item("FriendJoinInfo2", typeof(FriendJoinInfo)) },
+        { "GotyaWindow.GotyaItemCard", new Item("GotyaItemCard", typeof(InvenItemSlot)) },
+        { "GUIItemUpgrade.m_DefaultItemInfo", new Item("UpgradeItemInfo", typeof(UpgradeItemInfo)) },
+        { "GUIItemUpgrade.m_SelectEffect", new Item("SelectEffect", typeof(EffectPackage)) },
+        { "GUILobbyBase.m_LobbyEffect", new Item("LobbyEffect", null) },
+        { "GUIStore.m_DefaultGachTypeInfo", new Item("GachaTypeInfo", typeof(GachaTypeInfo)) },
+        { "GUIStore.m_DefaultRewardItemInfo", new Item("GachaRewardItemInfo", typeof(GachaRewardItemInfo)) },
+        { "GUIStore.m_DefaultItemInfo", new Item("StoreItemInfo", typeof(StoreItemInfo)) },
+        { "GUIStore.m_PurchaseEffect", new Item("PurchaseEffect", typeof(PurchaseEffect)) },
+        { "GUIWebView.m_WebCountSpriteObj", new Item("WebCountSprite", typeof(UISprite)) },
+        { "GUIHUDChatWindow.VirtualInputPrefab", new Item("NewGUIVirtualInput", typeof(NewVirtualInputMgr)) },
+        { "HotKeySlot.m_AttackEffect", new Item("AttackEffect", null) },
+        { "HUDMessage.m_ObjMessagePrefab", new Item("Message", typeof(UILabel)) },
+        { "MiniMapMgr.m_MotherZoneButton", new Item("ZoneButton", typeof(ZoneButtonState)) },
+        { "NewInvenMenu.m_ItemTypeTapInfo", new Item("ItemTypeTab", typeof(ItemTypeTab)) },
+        { "NewInvenMenu.m_ItemPerfab", new Item("InvenItemSlot", typeof(InvenItemSlot)) },
+        { "Note.m_NoteInfoPrefab", new Item("NoteInfo", typeof(NoteInfo)) },
+        { "PartyInvite.m_PartyInviteInfo", new Item("PartyInviteInfo", typeof(PartyInviteInfo)) },
+        { "Post.m_DefaultPostInfo", new Item("PostInfo", typeof(PostInfo)) },
+        { "RankList.m_DefaultRankInfo", new Item("RankInfo", typeof(RankInfo)) },
+        { "RankList.m_KatokInviteObject", new Item("za_InviteKatokFriend", null) },
+        { "RankList.m_InGameInviteObject", new Item("zb_InGameInviteFriend", null) },
+        { "RankList.m_PrevRankObject", new Item("zc_PrevRank", null) },
+        { "StagePickUpItem.m_ItemPerfab", new Item("InvenItemSlot", typeof(InvenItemSlot)) },
+        { "StageSign.m_DownEffect", new Item("DownEffect", null) },
+        { "StageSign.m_LockEffect", new Item("LockEffect", null) },
+        { "EffectItemCard.m_LevelUpTweenPrefab", new Item("LevelUpTween", null) },
+        { "MissionResultUI.m_MissionUIEffect", new Item("MissionUIEffect", null) },
+    };
+
+    // What each button, checkbox or text input of a script sends, and to which handler of the script
+    // it belongs (the code sets an item's target itself). "@": it sits on the script's own object, as
+    // the handler takes the script from the clicked object; else on a child of it.
+    static readonly Dictionary<string, string> Handlers = new Dictionary<string, string>
+    {
+        { "AchieveList.m_Complete_Checkbox", "Click_Complete" },
+        { "AchieveList.m_Playing_CheckBox", "Click_Playing" },
+        { "AchieveList.m_Total_Checkbox", "Click_Total" },
+        { "FriendAlarmInfo.m_Friend_BtnMsg", "Click_Friend_Btn" },
+        { "FriendAlarmInfo.m_Info_BtnMsg", "@Click_Info_Btn" },
+        { "FriendAlarmInfo.m_Note_BtnMsg", "Click_Note_Btn" },
+        { "FriendJoinInfo.m_BtnMessage", "ClickJoinButton" },
+        { "FriendAlarm.m_RecommandFriends", "ClickAcceptBuddyTap" },
+        { "FriendAlarm.m_InvalidFriends", "ClickInvalidStatusTap" },
+        { "GUILobbySettingPopup.m_BGMCheckBox", "OnBGMCheck" },
+        { "GUILobbySettingPopup.m_ESCheckBox", "OnESCheck" },
+        { "GUILobbySettingPopup.m_VIBCheckBox", "OnVIBCheck" },
+        { "GUILobbySettingPopup.m_PACheckBox", "OnPACheck" },
+        { "GUILobbySettingPopup.m_CouponInput", "GetInputText" },
+        { "HUDMenuPopup.m_BGMCheckBox", "OnBGMCheck" },
+        { "HUDMenuPopup.m_ESCheckBox", "OnESCheck" },
+        { "HUDMenuPopup.m_VIBCheckBox", "OnVIBCheck" },
+        { "PartyInvite.m_Friend_CheckBox", "Click_FriendList" },
+        { "PartyInvite.m_User_Checkbox", "Click_UserList" },
+        { "PartyInviteInfo.m_InfoButton", "ClickUserInfoBtn" },
+        { "PartyInviteInfo.m_PartyButton", "ClickPartyReqBtn" },
+        { "PostInfo.m_BtnMessage", "@ClickReceivePost" },
+        { "RankInfo.m_HeartBtnMessage", "ClickHeartButton" },
+        { "RankInfo.m_CharInfoBtnMessage", "@Click_Info_Btn" },
+        { "StoreItemInfo.m_ButtonnMsg", "@ClickSelectItem" },
+        { "StoreSlotData.m_ButtonMsg", "@ClickItemSlot" },
+        { "StageLocalInfo.m_Left_BtnMsg", "ClickLeftBtn" },
+        { "StageLocalInfo.m_Right_BtnMsg", "ClickRightBtn" },
+        { "StageLocalInfo.m_World_BtnMsg", "ClickWorldBtn" },
+        { "StageLocalInfo.m_Close_BtnMsg", "ClickLocalCloseBtn" },
+        { "UpgradeItemInfo.m_BtnMessage", "@ClickSelectItem" },
+    };
+
+    // The handlers of the items wired in ScreenParts below.
+    static readonly HashSet<string> HandlerNames = new HashSet<string>(Handlers.Values.Select(h => h.TrimStart('@')).Concat(new[]
+    {
+        "ClickSlot", "Click_Quick_Slot", "ClickSelectGachaItem", "ClickWorld", "ClickStageSign", "ClickOutSelectItem", "ClickSortBtn",
+        "ClickKatokInviteFriend", "ClickInGameInviteFriend", "ClickPrevRank", "Click_NoteDetailInfo", "OnPressTooltipArea", "OnGUIEvent",
+    }));
+
+    // Handlers the code names otherwise than Click*/Close*/*Btn.
+    static readonly HashSet<string> MoreHandlers = new HashSet<string> { "OnPreRankList", "OnStartGame", "OnSetQuick", "SelectDungeon", "InputChangeHotKeyGroup" };
+
+    // Fields the code sets itself while it runs (a selection, a link to a manager, a copy it made), or
+    // never reads: no inspector value, so the prefab leaves them empty.
+    static readonly HashSet<string> SetByCode = new HashSet<string>
+    {
+        "BuffManager.m_HudBuffManager", "CustomUICheckBox.eventReceiver", "CustomUICheckBox.radioButtonRoot",
+        "CustomUIGrid.pMainSpringPanel", "CustomUIGrid.pUIDraggablePanel", "EffectPackage.m_ParentRuntimeObjectData",
+        "FriendJoin.m_FriendJoinGift", "GUIItemUpgrade.m_ActiveSelectEffect", "GUIItemUpgrade.m_SelectEffectData",
+        "GUILobbySettingPopup.m_LinkParent", "HUDMenuPopup.m_LinkParent", "GUIStore.m_SelectGachaTypeInfo", "GUIStore.m_TargetTrans",
+        "GachaTypeInfo.m_DragPanel", "GachaTypeInfo.m_GuiStore", "GachaTypeInfo.m_Trans",
+        "GotyaWindow.ActiveFCEffect_01", "GotyaWindow.ActiveFCEffect_02", "GotyaWindow.ActiveItemCard",
+        "GotyaWindow.FCEffect_01", "GotyaWindow.FCEffect_02", "GotyaWindow.UpgradeItemCard",
+        "InvenItemSlot.m_DragPanel", "InvenItemSlot.m_Trans", "ItemTypeTab.m_DragPanel", "ItemTypeTab.m_InvenMenu", "ItemTypeTab.m_Trans",
+        "NewInvenMenu.m_CurItemType", "Note.m_TempNoteInfo", "Post.m_CurPostInfo", "CharacterBase.m_RuntimeObjectData",
+        "Ready_For_Game.Store", "CharacterSlotElement.m_LinkedObject", "GUIHUDChatWindow.pVirtualInput", "ZoneLoadingPage.pAtlasPrefab",
+    };
+
+    // Names the code's own paths give to objects that fields hold ("GUIStore/StorePanel" ...).
+    static readonly Dictionary<string, string> Names = new Dictionary<string, string>
+    {
+        { "GUIStore.m_EffectObj", "Effect" }, { "GUIStore.m_Popup", "PopupPanel" }, { "GUIStore.m_Store", "StorePanel" },
+        { "GUIBottomMenuBar.m_NewAchieve", "New_Achieve" }, { "GUIBottomMenuBar.m_NewFriend", "New_Friend" },
+        { "CharacterSlotElement.m_WaitImage", "Wait_Image" }, { "GUIChatBtn.ChattingViewText", "GameChatView" },
+        { "GUIMessageBox.m_ObjNormalOneBtn", "MessageBox_ONE_BTN" }, { "GUIMessageBox.m_ObjNormalTwoBtn", "MessageBox_TWO_BTN" }, { "GUIWebView.m_ViewType1", "Type1" }, { "GUIWebView.m_ViewType2", "Type2" }, { "AchievePopup.m_FrontBlock", "FrontBlock" },
+    };
+
+    /// <summary>What the code names beyond the inspector fields, screen by screen.</summary>
+    static void ScreenParts(Component script)
+    {
+        GameObject go = script.gameObject;
+        switch (script.GetType().Name)
+        {
+            case "Achieve":
+            {
+                Achieve a = (Achieve)script;
+                a.m_AchieveContents = Same(a.m_AchieveContents, a.m_ContentsInfo);
+                a.m_AchieveList = Same(a.m_AchieveList, a.m_ListInfo);
+                break;
+            }
+            case "AchieveContents":
+            {
+                // one "new" mark per quest type (1..6) that Quest_BaseDataManager.Get_NewType gives
+                AchieveContents c = (AchieveContents)script;
+                c.m_NewObj = new GameObject[6];
+                for (int i = 0; i < 6; i++) c.m_NewObj[i] = Child(go, "NewObj" + (i + 1));
+                break;
+            }
+            case "GUIStore":
+            {
+                // a slot for each kind the store sells (Store_SlotDataManager.GetSlotData), a
+                // sprite for each of the four gacha slots; what the store shows sits in StorePanel
+                GUIStore store = (GUIStore)script;
+                List<StoreSlotData> slots = new List<StoreSlotData>();
+                foreach (STORE_SLOT_TYPE t in Enum.GetValues(typeof(STORE_SLOT_TYPE)))
+                {
+                    if (t == STORE_SLOT_TYPE.NONE) continue;
+                    StoreSlotData slot = Script<StoreSlotData>(Child(store.m_SlotParent, t.ToString()), script);
+                    slot.m_eSlotType = t;
+                    slots.Add(slot);
+                }
+                store.m_SlotDataList = slots.ToArray();
+                for (int i = 0; i < store.m_GachSlotDataList.Length; i++)
+                {
+                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(store.m_GachaReward, "GachaSlot" + (i + 1)), script);
+                    Wire(store.m_GachSlotDataList[i].gameObject, go, "ClickSelectGachaItem");
+                }
+                Under(go, store.m_Store, store.m_Popup, store.m_EffectObj, store.m_BoxCollider.gameObject);
+                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupMyGold, store.m_PopupMyGem,
+                    store.m_PopupMyHeart, store.m_PopupMyInvenCount, store.m_PopupMyFriendPoint, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
+                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel,
+                    store.m_PopupGoldSprite, store.m_PopupGemSprite, store.m_PopupHeartSprite, store.m_PopupBagSprite, store.m_PopupFriendPoint })
+                    c.transform.parent = store.m_Popup.transform;
+                break;
+            }
+            case "CharInfo":
+            case "CharInfo_Friend":
+                // each equipment slot is a button taking its EquipItem
+                foreach (EquipItem slot in go.GetComponentsInChildren<EquipItem>(true)) Wire(slot.gameObject, go, "ClickSlot");
+                break;
+            case "CharacterSlot":
+            {
+                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image)
+                CharacterSlot party = (CharacterSlot)script;
+                foreach (string name in new[] { "MySlot", "MemberSlot", "MemberSlot2", "MemberSlot3" })
+                    party.m_SlotList.Add(Script<CharacterSlotElement>(Child(go, name), script));
+                break;
+            }
+            case "ChulCheck":
+            {
+                // a cell for each of the seven attendance days
+                ChulCheck check = (ChulCheck)script;
+                check.m_DayDataInfo = new List<ChulCheckInfo>();
+                for (int i = 0; i < 7; i++) check.m_DayDataInfo.Add(Script<ChulCheckInfo>(Child(go, "Day" + (i + 1)), script));
+                break;
+            }
+            case "GUIItemUpgrade":
+            {
+                // four material slots, each with the place of its effect; the sort buttons "1".."6"
+                GUIItemUpgrade upgrade = (GUIItemUpgrade)script;
+                upgrade.m_SelectItemSlot = new InvenItemSlot[4];
+                upgrade.m_LinkedEffect = new GameObject[4];
+                for (int i = 0; i < 4; i++)
+                {
+                    upgrade.m_SelectItemSlot[i] = Script<InvenItemSlot>(Child(go, "SelectItemSlot" + (i + 1)), script);
+                    Wire(upgrade.m_SelectItemSlot[i].gameObject, go, "ClickOutSelectItem");
+                    upgrade.m_LinkedEffect[i] = Child(upgrade.m_SelectItemSlot[i].gameObject, "Effect");
+                }
+                SortButtons(upgrade.m_PopupTweenScale.gameObject, go);
+                break;
+            }
+            case "NewInvenMenu":
+                SortButtons(((NewInvenMenu)script).m_PopupTweenScale.gameObject, go);
+                break;
+            case "Skill_Window_Ui":
+            {
+                // eight skill icons (Equip_Skill, the index into the skill list) and six quick
+                // slots (SkillDataSlot, numbered from 1), each a button with its markers
+                Skill_Window_Ui skills = (Skill_Window_Ui)script;
+                skills.m_Select_Skill = new UISprite[8];
+                skills.m_Slot_Skill_Select = new UISprite[8];
+                for (int i = 0; i < 8; i++)
+                {
+                    GameObject icon = Child(go, "Skill" + (i + 1));
+                    icon.AddComponent<Equip_Skill>().My_Num = i;
+                    Wire(icon, go, "ClickSlot");
+                    skills.m_Select_Skill[i] = Child(icon, "Icon").AddComponent<UISprite>();
+                    skills.m_Slot_Skill_Select[i] = Child(icon, "Select").AddComponent<UISprite>();
+                }
+                skills.Slot_Data = new SkillDataSlot[6];
+                skills.m_Select_Img = new UISprite[6];
+                skills.m_Choice_Img = new UISprite[6];
+                for (int i = 0; i < 6; i++)
+                {
+                    skills.Slot_Data[i] = Script<SkillDataSlot>(Child(go, "QuickSlot" + (i + 1)), script);
+                    skills.Slot_Data[i].My_Num = i + 1;
+                    Wire(skills.Slot_Data[i].gameObject, go, "Click_Quick_Slot");
+                    skills.m_Select_Img[i] = Child(skills.Slot_Data[i].gameObject, "Select").AddComponent<UISprite>();
+                    skills.m_Choice_Img[i] = Child(skills.Slot_Data[i].gameObject, "Choice").AddComponent<UISprite>();
+                }
+                break;
+            }
+            case "ControlStickBall":
+                // the ball the stick moves, found by its tag; its parent is the stick's centre
+                Child(go, "ControlStickBallObject").tag = "ControlStickBall";
+                break;
+            case "FriendJoinInfo":
+                ((FriendJoinInfo)script).m_RootObject = Same(((FriendJoinInfo)script).m_RootObject, script);
+                break;
+            case "GUIBuffTooltip":
+            {
+                // the area held down to show the buffs
+                GameObject area = Child(go, "TooltipArea");
+                Wire(area, go, "OnPressTooltipArea");
+                area.GetComponent<UIButtonMessage>().trigger = UIButtonMessage.Trigger.OnPress;
+                UIButtonMessage release = area.AddComponent<UIButtonMessage>();
+                release.target = go;
+                release.functionName = "OnReleaseTooltipArea";
+                release.trigger = UIButtonMessage.Trigger.OnRelease;
+                break;
+            }
+            case "HotKeySlot":
+                // pressed through its UIButtonScale (HotKeySlot.OnPress), its size a BoxCollider
+                go.AddComponent<UIButtonScale>();
+                if (go.GetComponent<Collider>() == null) go.AddComponent<BoxCollider>();
+                break;
+            case "HUDHotKeySlot":
+            {
+                // the slots it finds by name: attack, avoid and three quick slots
+                foreach (string name in new[] { "AttackButton", "AvoidButton", "HotKeySlot_0", "HotKeySlot_1", "HotKeySlot_2" })
+                    Script<HotKeySlot>(Child(go, name), script);
+                break;
+            }
+            case "MiniMapMgr":
+            {
+                MiniMapMgr map = (MiniMapMgr)script;
+                map.gameObject.AddComponent<TweenPosition>();
+                Wire(Child(map.m_MotherZoneButton, "Button"), map.m_MotherZoneButton, "OnGUIEvent");
+                break;
+            }
+            case "NewGUIResultEffect":
+            {
+                // the parts it finds by name (ConnectWidget)
+                Transform effect = Child(go, "Clear_Effect").transform;
+                Child(effect.gameObject, "Clear_ClearText").AddComponent<TweenScale>();
+                Child(effect.gameObject, "Clear_DungeonText").AddComponent<TweenScale>();
+                GameObject flash = Child(effect.gameObject, "Clear_Effect");
+                flash.AddComponent<TweenScale>();
+                flash.AddComponent<TweenColor>();
+                GameObject random = Child(go, "Clear_Random");
+                Child(random, "SelectTime").AddComponent<UILabel>();
+                GameObject rewardBase = Child(random, "Base");
+                Child(rewardBase, "Title_Label").AddComponent<UILabel>();
+                Child(rewardBase, "Help_Label").AddComponent<UILabel>();
+                GameObject icons = Child(random, "ItemIconList");
+                for (int i = 0; i < 8; i++)
+                {
+                    GameObject item = Child(icons, "Item_" + i);
+                    item.AddComponent<TweenPosition>();
+                    item.AddComponent<BoxCollider>();
+                    Child(item, "Mark").AddComponent<UISprite>();
+                    Child(item, "Icon").AddComponent<UISprite>();
+                    Child(item, "Base").AddComponent<UISprite>();
+                    Child(item, "Name").AddComponent<UILabel>();
+                }
+                break;
+            }
+            case "NoteInfo":
+                Wire(go, go, "Click_NoteDetailInfo");
+                break;
+            case "PostInfo":
+                ((PostInfo)script).m_RootObject = Same(((PostInfo)script).m_RootObject, script);
+                break;
+            case "UITooltip":
+                ((UITooltip)script).text = Child(go, "Label").AddComponent<UILabel>();
+                break;
+            case "GUIChatBtn":
+            {
+                // LobbyChatBtn/GameChatView/ChatViewMessage, as the code's path has it
+                GUIChatBtn chat = (GUIChatBtn)script;
+                chat.ChatViewMessage.transform.parent = chat.ChattingViewText.transform;
+                break;
+            }
+            case "GUIHUDChatWindow":
+            {
+                // found through NGUIMgr; each tab a button with its label; the input it instantiates
+                GUIHUDChatWindow chat = (GUIHUDChatWindow)script;
+                go.AddComponent<GUIWidgetGroup>();
+                foreach (GameObject tab in new[] { chat.pWorldChatTab, chat.pFriendChatTab, chat.pPartyChatTab })
+                {
+                    tab.AddComponent<UIImageButton>().target = tab.AddComponent<UISprite>();
+                    Child(tab, "Label").AddComponent<UILabel>();
+                }
+                chat.TextList.textLabel = Child(chat.TextList.gameObject, "Label").AddComponent<UILabel>();
+                // the code's path: GUIHUDChatWindow/Dialog/MainChatWindow, which it hides when closed
+                Under(go, chat.MainChatWindow, chat.Dialog);
+                chat.MainChatWindow.transform.parent = chat.Dialog.transform;
+                break;
+            }
+            case "GUIMessageBox":
+            {
+                // each box sends its buttons' handlers to the message box: OK the left, Cancel the right
+                foreach (FieldInfo f in typeof(GUIMessageBox).GetFields())
+                {
+                    GUIMessageBoxController box = f.GetValue(script) as GUIMessageBoxController;
+                    if (box == null) continue;
+                    box.m_ObjEventReceiver = Same(box.m_ObjEventReceiver, script);
+                    Wire(Child(box.gameObject, "OK"), box.gameObject, "LeftFunc");
+                    if (f.Name != "m_ObjNormalOneBtn" && f.Name != "m_ObjStageClear") Wire(Child(box.gameObject, "Cancel"), box.gameObject, "RightFunc");
+                    if (f.Name == "m_ObjStageDead" || f.Name == "m_ObjGotoTown")
+                    {
+                        Child(box.gameObject, "Dead_Time").AddComponent<UILabel>();
+                        Child(box.gameObject, "Dead_Life").AddComponent<UILabel>();
+                    }
+                }
+                break;
+            }
+            case "NewVirtualInputMgr":
+                ((NewVirtualInputMgr)script).m_Input.label = Child(((NewVirtualInputMgr)script).m_Input.gameObject, "Label").AddComponent<UILabel>();
+                break;
+            case "ZoneLoadingPage":
+            {
+                // the fade-in tween whose end moves the player out of the zone (OnFinish)
+                ZoneLoadingPage page = (ZoneLoadingPage)script;
+                page.m_MainImage.AddComponent<UISlicedSprite>();
+                page.m_ToolTipString.AddComponent<CustomUILabel>();
+                page.m_MainImage.transform.parent = page.m_MainUI.transform;
+                page.m_MainUI.AddComponent<UISprite>();
+                page.m_MainUI.AddComponent<TweenAlpha>();
+                break;
+            }
+            case "GUIBottomMenuBar":
+            {
+                // the code's paths: GUIBottomMenuBar/AchieveBtn/New_Achieve, GUIBottomMenuBar/FriendJoinSelect/New_Friend
+                GUIBottomMenuBar bar = (GUIBottomMenuBar)script;
+                UnityEngine.Object.DestroyImmediate(go.transform.Find("ClickAchieve").gameObject);
+                Wire(bar.m_AchieveBtn, go, "ClickAchieve");
+                bar.m_NewAchieve.transform.parent = bar.m_AchieveBtn.transform;
+                go.transform.Find("ClickFriendJoinSelect").name = "FriendJoinSelect";
+                bar.m_NewFriend.transform.parent = go.transform.Find("FriendJoinSelect");
+                break;
+            }
+            case "RankList":
+            {
+                // the rows after the ranks: each a button the code points at the list
+                RankList rank = (RankList)script;
+                Wire(Child(rank.m_KatokInviteObject, "Button"), rank.m_KatokInviteObject, "ClickKatokInviteFriend");
+                Wire(Child(rank.m_InGameInviteObject, "Button"), rank.m_InGameInviteObject, "ClickInGameInviteFriend");
+                Wire(Child(rank.m_PrevRankObject, "Button"), rank.m_PrevRankObject, "ClickPrevRank");
+                break;
+            }
+            case "ResultScore":
+                Script<ResultScore_Popup>(((ResultScore)script).m_ResultScorePopup, script);
+                break;
+            case "StageSelectMap":
+            {
+                // the world map's seven themes and a prefab for each theme's local map
+                StageSelectMap map = (StageSelectMap)script;
+                for (int i = 0; i < 7; i++)
+                {
+                    StageWorldInfo world = Script<StageWorldInfo>(Child(map.m_World_Stage, "World" + (i + 1)), script);
+                    world.m_WorldIndex = i;
+                    Wire(world.gameObject, go, "ClickWorld");
+                    map.m_StageWorldInfo.Add(world);
+                }
+                for (int i = 0; i < map.m_ThemePrefab.Length; i++) map.m_ThemePrefab[i] = ItemPrefab("Theme" + (i + 1), typeof(StageLocalInfo), new List<Component>());
+                break;
+            }
+            case "StageLocalInfo":
+            {
+                // a theme's four stage signs, and its buttons one level below their objects
+                StageLocalInfo local = (StageLocalInfo)script;
+                local.m_StageSign = new List<StageSign>();
+                for (int i = 0; i < 4; i++)
+                {
+                    StageSign sign = Script<StageSign>(Child(go, "StageSign_0" + (i + 1)), script);
+                    Wire(sign.gameObject, go, "ClickStageSign");
+                    local.m_StageSign.Add(sign);
+                }
+                local.m_Left_BtnMsg.transform.parent = local.m_LeftButton.transform;
+                local.m_Right_BtnMsg.transform.parent = local.m_RightButton.transform;
+                local.m_World_BtnMsg.transform.parent = Child(go, "WorldButton").transform;
+                local.m_Close_BtnMsg.transform.parent = Child(go, "CloseButton").transform;
+                break;
+            }
+            case "StageSign":
+                ((StageSign)script).m_OpenPos.AddComponent<TweenPosition>();
+                break;
+        }
+    }
+
+    /// <summary>The sort popup's buttons, named by the order they choose (the handler reads the name).</summary>
+    static void SortButtons(GameObject popup, GameObject screen)
+    {
+        for (int i = 1; i <= 6; i++) Wire(Child(popup, i.ToString()), screen, "ClickSortBtn");
+    }
+
+    /// <summary>Adds the script to the object and fills it (owner: the script whose part it is).</summary>
+    static T Script<T>(GameObject go, Component owner) where T : Component
+    {
+        T script = go.AddComponent<T>();
+        Fill(script, new List<Component> { owner });
+        return script;
+    }
+
+    /// <summary>The object of a script part stands for a GameObject field too: the empty one made for that field goes.</summary>
+    static GameObject Same(GameObject made, Component part)
+    {
+        UnityEngine.Object.DestroyImmediate(made);
+        return part.gameObject;
+    }
+
+    /// <summary>Moves the screen's other children under the container, but for those named.</summary>
+    static void Under(GameObject screen, GameObject container, params GameObject[] keep)
+    {
+        foreach (Transform t in new List<Transform>(Children(screen.transform)))
+            if (t.gameObject != container && Array.IndexOf(keep, t.gameObject) < 0) t.parent = container.transform;
+    }
+
+    static IEnumerable<Transform> Children(Transform t)
+    {
+        for (int i = 0; i < t.childCount; i++) yield return t.GetChild(i);
+    }
+}
