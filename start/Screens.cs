@@ -252,11 +252,14 @@ static partial class Scenes
         if (type == typeof(Transform)) return Child(go, name).transform;
         if (!typeof(Component).IsAssignableFrom(type)) return Resources.Load(name, type);
         if (type.IsAbstract) return null;
-        // A field pointing back at a script it sits in gets that one; one outside its own prefab is
-        // the code's to set (a prefab holds no scene object).
+        // A field pointing back at a script it sits in gets that one; one outside its own prefab, or at
+        // another screen, is the code's to set (a prefab holds no scene object).
         if (type.Assembly == GameCode)
+        {
             foreach (Component c in chain)
                 if (type.IsInstanceOfType(c)) return PrefabRoot(c.transform) == PrefabRoot(go.transform) ? c : null;
+            if (ScreenRows.Any(r => r.Script == type)) return null;
+        }
         string handler;
         bool own = Handlers.TryGetValue(key, out handler) && handler.StartsWith("@");
         Component part = (own ? go : Child(go, name)).AddComponent(type);
@@ -272,8 +275,8 @@ static partial class Scenes
         ParameterInfo[] ps = m.GetParameters();
         if (m.ReturnType != typeof(void) || ps.Length > 1 || (ps.Length == 1 && ps[0].ParameterType != typeof(GameObject))) return false;
         if (HandlerNames.Contains(m.Name)) return false;
-        return m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick") || m.Name == "Close"
-            || m.Name.EndsWith("Btn") || m.Name.EndsWith("Button") || MoreHandlers.Contains(m.Name);
+        return m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick") || m.Name == "Close" || MoreHandlers.Contains(m.Name)
+            || (ps.Length == 1 && (m.Name.EndsWith("Btn") || m.Name.EndsWith("Button")));
     }
 
     /// <summary>Wires what the object holds to the handler on the target: a button (NGUI's
@@ -406,6 +409,7 @@ static partial class Scenes
     {
         "ClickSlot", "Click_Quick_Slot", "ClickSelectGachaItem", "ClickWorld", "ClickStageSign", "ClickOutSelectItem", "ClickSortBtn",
         "ClickKatokInviteFriend", "ClickInGameInviteFriend", "ClickPrevRank", "Click_NoteDetailInfo", "OnPressTooltipArea", "OnGUIEvent",
+        "OnClick_Item",
     }));
 
     // Handlers the code names otherwise than Click*/Close*/*Btn.
@@ -419,12 +423,12 @@ static partial class Scenes
         "CustomUIGrid.pMainSpringPanel", "CustomUIGrid.pUIDraggablePanel", "EffectPackage.m_ParentRuntimeObjectData",
         "FriendJoin.m_FriendJoinGift", "GUIItemUpgrade.m_ActiveSelectEffect", "GUIItemUpgrade.m_SelectEffectData",
         "GUILobbySettingPopup.m_LinkParent", "HUDMenuPopup.m_LinkParent", "GUIStore.m_SelectGachaTypeInfo", "GUIStore.m_TargetTrans",
-        "GachaTypeInfo.m_DragPanel", "GachaTypeInfo.m_GuiStore", "GachaTypeInfo.m_Trans",
+        "GachaTypeInfo.m_DragPanel", "GachaTypeInfo.m_Trans",
         "GotyaWindow.ActiveFCEffect_01", "GotyaWindow.ActiveFCEffect_02", "GotyaWindow.ActiveItemCard",
         "GotyaWindow.FCEffect_01", "GotyaWindow.FCEffect_02", "GotyaWindow.UpgradeItemCard",
         "InvenItemSlot.m_DragPanel", "InvenItemSlot.m_Trans", "ItemTypeTab.m_DragPanel", "ItemTypeTab.m_InvenMenu", "ItemTypeTab.m_Trans",
         "NewInvenMenu.m_CurItemType", "Note.m_TempNoteInfo", "Post.m_CurPostInfo", "CharacterBase.m_RuntimeObjectData",
-        "Ready_For_Game.Store", "CharacterSlotElement.m_LinkedObject", "GUIHUDChatWindow.pVirtualInput", "ZoneLoadingPage.pAtlasPrefab",
+        "CharacterSlotElement.m_LinkedObject", "GUIHUDChatWindow.pVirtualInput", "ZoneLoadingPage.pAtlasPrefab",
     };
 
     // Names the code's own paths give to objects that fields hold ("GUIStore/StorePanel" ...).

@@ -5,7 +5,7 @@ using UnityEngine;
 public class UISprite : UIWidget
 {
 	[SerializeField] UIAtlas mAtlas;
-	[SerializeField] string mSpriteName;
+	[SerializeField] string mSpriteName = "";
 	UIAtlas.Sprite mSprite;
 
 	public UIAtlas atlas

@@ -51,6 +51,9 @@ public class WorldTests : EngineTest
             RegistrationCharacterManager.instance.m_CurSelectCharData = new CAvatar();
             Engine.RunFrame();
             GUIMgr gui = GUIMgr.instance;
+            // The test's own screens in place of the start's.
+            gui.m_LinkUIPosition.Clear();
+            gui.m_LoadingUIInfoList.Clear();
             gui.m_LinkUIPosition.Add(Child(gui.UIMainCamera, "Anchor"));
             foreach (GUIMgr.eLoadUIType type in Enum.GetValues(typeof(GUIMgr.eLoadUIType)))
                 if (type >= 0)
