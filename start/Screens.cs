@@ -275,7 +275,7 @@ static partial class Scenes
         ParameterInfo[] ps = m.GetParameters();
         if (m.ReturnType != typeof(void) || ps.Length > 1 || (ps.Length == 1 && ps[0].ParameterType != typeof(GameObject))) return false;
         if (HandlerNames.Contains(m.Name)) return false;
-        return m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick") || m.Name == "Close" || MoreHandlers.Contains(m.Name)
+        return m.Name.StartsWith("Click") || (m.Name.StartsWith("OnClick") && m.Name != "OnClick") || m.Name == "Close" || MoreHandlers.Contains(m.Name)
             || (ps.Length == 1 && (m.Name.EndsWith("Btn") || m.Name.EndsWith("Button")));
     }
 
@@ -438,6 +438,17 @@ static partial class Scenes
         { "GUIBottomMenuBar.m_NewAchieve", "New_Achieve" }, { "GUIBottomMenuBar.m_NewFriend", "New_Friend" },
         { "CharacterSlotElement.m_WaitImage", "Wait_Image" }, { "GUIChatBtn.ChattingViewText", "GameChatView" },
         { "GUIMessageBox.m_ObjNormalOneBtn", "MessageBox_ONE_BTN" }, { "GUIMessageBox.m_ObjNormalTwoBtn", "MessageBox_TWO_BTN" }, { "GUIWebView.m_ViewType1", "Type1" }, { "GUIWebView.m_ViewType2", "Type2" }, { "AchievePopup.m_FrontBlock", "FrontBlock" },
+    };
+
+    // The type of each of GUIMessageBox's boxes, as its GetMessageBox gives them.
+    static readonly Dictionary<string, GUIMessageBox.eBOXTYPE> BoxTypes = new Dictionary<string, GUIMessageBox.eBOXTYPE>
+    {
+        { "m_ObjNormalOneBtn", GUIMessageBox.eBOXTYPE.NORMAL_ONE_BUTTON }, { "m_ObjNormalTwoBtn", GUIMessageBox.eBOXTYPE.NORMAL_TWO_BUTTON },
+        { "m_ObjStageClear", GUIMessageBox.eBOXTYPE.STAGE_CLEAR }, { "m_ObjStageDead", GUIMessageBox.eBOXTYPE.STAGE_DEAD },
+        { "m_ObjGotoTown", GUIMessageBox.eBOXTYPE.GOTO_TOWN }, { "m_ObjJoinFriend", GUIMessageBox.eBOXTYPE.JOIN_FRIEND },
+        { "m_ObjPartyReqBtn", GUIMessageBox.eBOXTYPE.PARTY_REQ_BTN }, { "m_ObjPartyAcceptBtn", GUIMessageBox.eBOXTYPE.PARTY_ACCEPT_BTN },
+        { "m_ObjPartyJoinBtn", GUIMessageBox.eBOXTYPE.PARTY_JOIN_BTN }, { "m_ObjPartyNoneBtn", GUIMessageBox.eBOXTYPE.PARTY_NONE_BTN },
+        { "m_ObjPartyTwoBtn", GUIMessageBox.eBOXTYPE.PARTY_TWO_BTN }, { "m_ObjGUESTTwoBtn", GUIMessageBox.eBOXTYPE.GUESTMessage_TWO_BTN },
     };
 
     /// <summary>What the code names beyond the inspector fields, screen by screen.</summary>
@@ -654,11 +665,13 @@ static partial class Scenes
             }
             case "GUIMessageBox":
             {
-                // each box sends its buttons' handlers to the message box: OK the left, Cancel the right
+                // each box knows its type (the handlers close the box of the type it gives them) and
+                // sends its buttons' handlers to the message box: OK the left, Cancel the right
                 foreach (FieldInfo f in typeof(GUIMessageBox).GetFields())
                 {
                     GUIMessageBoxController box = f.GetValue(script) as GUIMessageBoxController;
                     if (box == null) continue;
+                    box.m_eBoxType = BoxTypes[f.Name];
                     box.m_ObjEventReceiver = Same(box.m_ObjEventReceiver, script);
                     Wire(Child(box.gameObject, "OK"), box.gameObject, "LeftFunc");
                     if (f.Name != "m_ObjNormalOneBtn" && f.Name != "m_ObjStageClear") Wire(Child(box.gameObject, "Cancel"), box.gameObject, "RightFunc");

@@ -73,4 +73,24 @@ public class ScreenTests : EngineTest
             server.Stop();
         }
     }
+
+    [Fact]
+    public void MessageBoxButtonSendsItsHandlerWithTheBoxTypeSoTheHandlerClosesThatBox()
+    {
+        new GameObject("NGUIMgr").AddComponent<NGUIMgr>();
+        GameObject holder = new GameObject("GUIMessageBox");
+        holder.SetActive(false);
+        holder.AddComponent<GUIWidgetGroup>();
+        GUIMessageBox box = Scenes.ScreenObject<GUIMessageBox>(holder);
+        holder.SetActive(true);
+        Engine.RunFrame();
+
+        Assert.True(NGUIMgr.OpenMessageBox("A message", "OnNormal_OK"));
+        Engine.RunFrame();
+        GameObject shown = box.m_ObjNormalOneBtn.gameObject;
+        Assert.True(shown.activeSelf);
+        Assert.Equal("A message", box.m_ObjNormalOneBtn.m_MessageLabel.text);
+        UICamera.Click(shown.transform.Find("OK").gameObject);
+        Assert.False(shown.activeSelf);
+    }
 }
