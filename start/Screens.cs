@@ -5,18 +5,15 @@
 // inactive holder, so it gets no messages until the code instantiates it.
 // The general builder gives each UnityEngine.Object field of a screen script a child named after the
 // field (without "m_") with a component of the field's type (scripts filled the same way, a field
-// pointing back at a script already built gets that one), each method the code names as a button
-// handler (Click*, OnClick*, On*Btn ...) a button wired to it with UIButtonMessage, and the fields
-// the code instantiates from (grid items, popups, effects) a prefab of their own. What the code
-// names beyond that is added screen by screen below.
+// pointing back at a script it sits in gets that one), each button handler of the script (Click*,
+// OnClick*, *Btn(GameObject) ...) a button wired to it with UIButtonMessage, and the fields the code
+// instantiates from (grid items, popups, effects) a prefab of their own. What the code names beyond
+// that is added screen by screen (ScreenParts).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Game.Tests")]
 
 static partial class Scenes
 {
@@ -298,26 +295,6 @@ static partial class Scenes
         if (go.GetComponent<Collider>() == null) go.AddComponent<BoxCollider>();
     }
 
-    /// <summary>The part a script's field holds, once Fill has built it.</summary>
-    static T Field<T>(Component script, string field) where T : class
-    {
-        return script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(script) as T;
-    }
-
-    /// <summary>Adds count children named name1.. (or the names given) with the script, filled, to the list.</summary>
-    static void Parts<T>(Component owner, GameObject parent, System.Collections.IList list, int count, string name) where T : Component
-    {
-        for (int i = 0; i < count; i++)
-        {
-            T part = Child(parent, name + (i + 1)).AddComponent<T>();
-            Fill(part, new List<Component> { owner });
-            list.Add(part);
-        }
-    }
-}
-
-static partial class Scenes
-{
     struct Item
     {
         public string Name;
@@ -412,7 +389,7 @@ static partial class Scenes
         "OnClick_Item",
     }));
 
-    // Handlers the code names otherwise than Click*/Close*/*Btn.
+    // Button handlers the code names otherwise than Click*, OnClick*, Close or *Btn/*Button(GameObject).
     static readonly HashSet<string> MoreHandlers = new HashSet<string> { "OnPreRankList", "OnStartGame", "OnSetQuick", "SelectDungeon", "InputChangeHotKeyGroup" };
 
     // Fields the code sets itself while it runs (a selection, a link to a manager, a copy it made), or
@@ -437,7 +414,8 @@ static partial class Scenes
         { "GUIStore.m_EffectObj", "Effect" }, { "GUIStore.m_Popup", "PopupPanel" }, { "GUIStore.m_Store", "StorePanel" },
         { "GUIBottomMenuBar.m_NewAchieve", "New_Achieve" }, { "GUIBottomMenuBar.m_NewFriend", "New_Friend" },
         { "CharacterSlotElement.m_WaitImage", "Wait_Image" }, { "GUIChatBtn.ChattingViewText", "GameChatView" },
-        { "GUIMessageBox.m_ObjNormalOneBtn", "MessageBox_ONE_BTN" }, { "GUIMessageBox.m_ObjNormalTwoBtn", "MessageBox_TWO_BTN" }, { "GUIWebView.m_ViewType1", "Type1" }, { "GUIWebView.m_ViewType2", "Type2" }, { "AchievePopup.m_FrontBlock", "FrontBlock" },
+        { "GUIMessageBox.m_ObjNormalOneBtn", "MessageBox_ONE_BTN" }, { "GUIMessageBox.m_ObjNormalTwoBtn", "MessageBox_TWO_BTN" },
+        { "GUIWebView.m_ViewType1", "Type1" }, { "GUIWebView.m_ViewType2", "Type2" },
     };
 
     // The type of each of GUIMessageBox's boxes, as its GetMessageBox gives them.
