@@ -3,6 +3,7 @@
 // tools draw with OnGUI (pressed with the input's `button`) or NGUI buttons (`click`). Art the code
 // only instantiates or plays (models, effects, clips) is a blank placeholder. TemplateConvertTool is
 // built in Converter.cs.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -34,6 +35,46 @@ static partial class Scenes
         return Child(holder, name);
     }
 
+    /// <summary>For a scene whose objects read template rows when they wake: the start plays the part of
+    /// the scenes before it. The device holds the tables where the patch leaves them (PatchedTables), the
+    /// kept TemplateDataManager object has them loaded by the code's own TemplateControlManager, and only
+    /// then does the scene's objects wake (TablesLoaded).</summary>
+    static void AfterTables(List<GameObject> roots, bool selected = false)
+    {
+        List<GameObject> scene = new List<GameObject>(roots);
+        roots.Clear();
+        TablesLoaded loaded = Tables(roots).AddComponent<TablesLoaded>();
+        loaded.Scene = scene;
+        loaded.Selected = selected;
+    }
+
+    /// <summary>The tables where the patch leaves them, and the kept TemplateDataManager object with the
+    /// managers that load them, as StartScene has it.</summary>
+    static GameObject Tables(List<GameObject> roots)
+    {
+        PatchedTables();
+        GameObject data = Root(roots, "TemplateDataManager");
+        data.AddComponent<SQLiteHandler>();
+        data.AddComponent<TemplateDataManager>();
+        data.AddComponent<TemplateControlManager>();
+        foreach (Type t in TemplateManagers) data.AddComponent(t);
+        return data;
+    }
+
+    /// <summary>The patch folder's Design tables, zone spawner databases and asset bundles, in the data
+    /// folder where the patch puts them, as on a device patched before.</summary>
+    static void PatchedTables()
+    {
+        string android = Path.Combine(Path.Combine(new Uri(PatchServerUrl).LocalPath, "local"), "Android");
+        foreach (string folder in new[] { "Design", "Zone", "AssetBundle" })
+        {
+            string to = Path.Combine(Application.persistentDataPath, folder);
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(Path.Combine(android, folder)))
+                if (!File.Exists(Path.Combine(to, Path.GetFileName(file)))) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        }
+    }
+
     // ---- GalvedorDbTest: check file, query, insert and truncate on the device's dbfile.db ----
     static void GalvedorDbTestScene(List<GameObject> roots)
     {
@@ -57,6 +98,22 @@ static partial class Scenes
         EffectViewer viewer = Root(roots, "EffectViewer").AddComponent<EffectViewer>();
         viewer.m_TemplateID = (int)JOB_ID.BERSERKER;
         viewer.EffectSystemPrefab = Prefab("EffectSystem");
+        // The character and monster prefabs as the world builds them (World.cs).
+        viewer.PlayerPrefab = Prefab("Berserker");
+        CharacterPrefab(viewer.PlayerPrefab);
+        viewer.NpcPrefab = Prefab("Ogre");
+        MonsterPrefab(viewer.NpcPrefab);
+        SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
+        sound.m_AudioClipInfos = new AudioClipInfo[0];
+        GameObject camera = Root(roots, "Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        // The floor the viewed object stands on (its controller's foot is 1 below its position).
+        GameObject ground = Root(roots, "Ground");
+        ground.layer = LayerMask.NameToLayer("Ground");
+        ground.transform.position = new Vector3(0f, -1.5f, -8f);
+        ground.AddComponent<BoxCollider>().size = new Vector3(20f, 1f, 20f);
+        AfterTables(roots);
     }
 
     // ---- GotyaAnimationTester: a prize model plays its two clips in turn under the link mesh ----
@@ -121,11 +178,16 @@ static partial class Scenes
     }
 
     // ---- TestSpanwerLoad: builds a zone and its spawners offline, with the spawner tool ----
+    // The dungeon (stage 1, zone 2001); it is entered after the character select, which chose the local
+    // berserker. Its Start makes the stage's zone list only: nothing here makes the zone itself or reads
+    // the zone's spawner table, and the tool's picking needs raycasts the engine stand-in does not hit.
     static void TestSpanwerLoadScene(List<GameObject> roots)
     {
         TestSpanwerLoad load = Root(roots, "TestSpanwerLoad").AddComponent<TestSpanwerLoad>();
         load.m_CreateStageTID = 1;
-        load.m_CreateZoneTID = 1;
+        load.m_CreateZoneTID = 2001;
+        MapManager map = Root(roots, "MapManager").AddComponent<MapManager>();
+        map.m_StageData = Child(map.gameObject, "StageData").AddComponent<StageData>();
 
         SpawnerBatch batch = Root(roots, "SpawnerBatch").AddComponent<SpawnerBatch>();
         batch.m_Spawner = Prefab("Spawner");
@@ -137,6 +199,7 @@ static partial class Scenes
         grid.AddComponent<MeshFilter>();
         grid.AddComponent<MeshRenderer>();
         grid.AddComponent<DrawSpawnerBatchGrid>();
+        AfterTables(roots, true);
     }
 
     // ---- guibutton: one OnGUI button per sprite-animation prefab, each making a copy ----
@@ -163,6 +226,7 @@ static partial class Scenes
         main.m_CharacterView = Child(main.gameObject, "CharacterView").AddComponent<UISprite>();
         SendOnClick(Child(main.gameObject, "ArrowL"), main.gameObject, "ClickArrowL");
         SendOnClick(Child(main.gameObject, "ArrowR"), main.gameObject, "ClickArrowR");
+        AfterTables(roots);
     }
 
     static void SendOnClick(GameObject button, GameObject target, string function)
@@ -170,5 +234,31 @@ static partial class Scenes
         UIButtonMessage message = button.AddComponent<UIButtonMessage>();
         message.target = target;
         message.functionName = function;
+    }
+}
+
+/// <summary>Loads the template tables through TemplateControlManager, then wakes the scene's objects;
+/// with Selected, the local play's character of the first job is chosen first, as the character select
+/// scene (CharacterSelectMgr) does before it.</summary>
+class TablesLoaded : MonoBehaviour
+{
+    public List<GameObject> Scene;
+    public bool Selected;
+
+    void Start()
+    {
+        TemplateControlManager.instance.LoadAllTemplate();
+    }
+
+    void Update()
+    {
+        if (!TemplateControlManager.instance.GetIsLoadTemplate()) return;
+        if (Selected)
+        {
+            RegistrationCharacterManager.instance.SetLocalPlayData();
+            RegistrationCharacterManager.instance.SelectRegCharacterOfJob((int)JOB_ID.BERSERKER);
+        }
+        foreach (GameObject go in Scene) go.SetActive(true);
+        Destroy(this);
     }
 }

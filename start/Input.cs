@@ -11,6 +11,7 @@
 //   key NAME FRAMES          hold the key (a KeyCode name) for FRAMES frames, then release it
 //   button TEXT              the next OnGUI button drawn with that text is pressed
 //   show                     print the screen as text (ScreenText)
+//   find NAME                print each active object of that name: its path, position and playing clips
 //   quit                     close the player
 // Names and texts with spaces may be written in double quotes; lines starting with # are left out.
 using System;
@@ -152,6 +153,14 @@ public class DeviceInput
                 if (rest.Length > 0) break;
                 m_out.Write(ScreenText.Show());
                 yield break;
+            case "find":
+            {
+                bool found = false;
+                foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
+                    if (go.name == Unquote(rest) && go.activeInHierarchy) { m_out.WriteLine("[find] " + Described(go)); found = true; }
+                if (!found) m_out.WriteLine("[find] no active object " + Unquote(rest));
+                yield break;
+            }
             case "quit":
                 if (rest.Length > 0) break;
                 Quit = true;
@@ -165,6 +174,18 @@ public class DeviceInput
         GameObject go = GameObject.Find(name);
         if (go == null) m_out.WriteLine("[input] no active object " + name);
         return go;
+    }
+
+    static string Described(GameObject go)
+    {
+        string path = go.name;
+        for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+        Vector3 p = go.transform.position;
+        string text = path + string.Format(System.Globalization.CultureInfo.InvariantCulture, " at ({0:0.##}, {1:0.##}, {2:0.##})", p.x, p.y, p.z);
+        foreach (Animation animation in go.GetComponentsInChildren<Animation>())
+            foreach (AnimationState state in animation)
+                if (animation.IsPlaying(state.name)) text += " playing " + state.name;
+        return text;
     }
 
     void Finger(TouchPhase phase, Vector2 at, Vector2 delta)
