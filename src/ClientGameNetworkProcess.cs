@@ -216,7 +216,11 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckPickupItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		ItemProcessManager.instance.UpdateItem(GetItem);
+		// A new item goes into the bag, as a bought one does (MessageGenerator.AckBuyItem).
+		if (ItemProcessManager.instance.FindInventoryItem(GetItem.m_llItemUUID) == null)
+			ItemProcessManager.instance.AddInventoryItem(GetItem);
+		else
+			ItemProcessManager.instance.UpdateItem(GetItem);
 		ObjectMgr.instance.EraseObject(nObjectID);
 		return true;
 	}
@@ -1290,7 +1294,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetWorkProcess_Recv_AckStageClearRewardItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// The request was sent without waiting for this reply; only a failure is reported.
+		// The reward the server picked, which the result screen shows.
+		MessageGenerator.instance.AckRewardSelectItem(nIndex);
 		return true;
 	}
 

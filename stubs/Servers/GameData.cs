@@ -27,6 +27,10 @@ class GameData
         Manager<Stage_BaseDataManager>().LoadTemplate(design + "Stage_base.gd");
         Manager<Zone_BaseDataManager>().LoadTemplate(design + "Zone_Base.gd");
         Manager<Mob_BaseDataManager>().LoadTemplate(design + "Mob_base.gd");
+        Manager<Reward_BaseDataManager>().LoadTemplate(design + "Reward_Base.gd");
+        Manager<Reward_ItemDataManager>().LoadTemplate(design + "Reward_Item.gd");
+        Manager<Stage_RewardDataManager>().LoadTemplate(design + "Stage_Reward.gd");
+        Manager<Status_BaseDataManager>().LoadTemplate(design + "Status_Base.gd");
     }
 
     /// <summary>The manager of that type, made when there is none, kept as the scenes keep theirs.</summary>

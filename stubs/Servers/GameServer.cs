@@ -11,7 +11,7 @@ using Nettention.Proud;
 partial class GameServer
 {
     /// <summary>A logged-in connection: its account and where its character is.</summary>
-    class Player
+    partial class Player
     {
         public HostID Host;
         public Account Account;
@@ -22,7 +22,7 @@ partial class GameServer
     }
 
     /// <summary>A running copy of a stage (Stage_base row): its players and the NPCs of its zones.</summary>
-    class Stage
+    partial class Stage
     {
         public int UID;
         public Stage_BaseData Template;
@@ -59,6 +59,7 @@ partial class GameServer
         Program.Log(m_net, "game");
         m_net.AttachStub(m_stub);
         m_net.AttachProxy(m_proxy);
+        RegisterPlay();
     }
 
     public int Port { get { return m_net.Port; } }
