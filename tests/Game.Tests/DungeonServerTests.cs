@@ -1,0 +1,282 @@
+// The game server stand-in's town, dungeon and party requests with the client's own connections and
+// handlers, on the shipped template data (start/patch): the wait room and resurrection in the town; the
+// dungeon from its start to the result and back to the town; two players in one party.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Nettention.Proud;
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class DungeonServerTests : EngineTest
+{
+    readonly AccountBook m_accounts = new AccountBook();
+    readonly List<GameClient> m_others = new List<GameClient>();
+    GameServer m_game;
+    NetworkMng m_net;
+    Game2Client.Stub m_stub;
+    List<TNpcDataEx> m_npcs;
+
+    void RunUntil(Func<bool> condition)
+    {
+        for (int i = 0; i < 400 && !condition(); i++)
+        {
+            Engine.RunFrame();
+            m_game.FrameMove();
+            foreach (GameClient other in m_others)
+                other.FrameMove();
+            Thread.Sleep(5);
+        }
+        Assert.True(condition());
+    }
+
+    public override void Dispose()
+    {
+        foreach (GameClient other in m_others)
+            other.netClient.Disconnect();
+        if (m_net != null && m_net.GameCon != null) m_net.GameCon.netClient.Disconnect();
+        if (m_game != null) m_game.Stop();
+        base.Dispose();
+    }
+
+    static string PatchFolder()
+    {
+        DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "start/patch")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, "start/patch");
+    }
+
+    /// <summary>The game server on the shipped data, and "Hero" logged in with a character in the town's zone.</summary>
+    void EnterTown()
+    {
+        m_game = new GameServer(m_accounts, new GameData(PatchFolder()));
+        m_game.Start(0);
+        ConnectProgress progress = new GameObject("ConnectProgress").AddComponent<ConnectProgress>();
+        progress.pGUILabel = Child(progress.gameObject, "Label").AddComponent<UILabel>();
+        progress.pProgressBar = Child(progress.gameObject, "Bar").AddComponent<UISlicedSprite>();
+        progress.pProgressBar_Base = Child(progress.gameObject, "Base").AddComponent<UISprite>();
+        m_net = new GameObject("NetworkMng").AddComponent<NetworkMng>();
+        m_net.UseNetworkMode = true;
+        GameObject map = new GameObject("MapManager");
+        map.SetActive(false);
+        Child(map, "StageData").AddComponent<StageData>();
+        map.AddComponent<MapManager>();
+        map.SetActive(true);
+        Account account = m_accounts.SignIn("player");
+        account.Nickname = "Hero";
+        m_net.m_strUserID = "player";
+        m_net.m_i64LoginKey = account.LoginKey;
+        m_net.m_strGameServerIP = "127.0.0.1";
+        m_net.m_nGameServerPort = m_game.Port;
+        m_net.CreateGameCon();
+        m_stub = m_net.GameCon.s2cStub;
+        MoveIn(Town());
+    }
+
+    static Stage_BaseData Town()
+    {
+        foreach (Stage_BaseData stage in Stage_BaseDataManager.instance.GetTemplateContainer().Values)
+            if (stage.int_StageType == STAGE_TYPE.STAGE_TYPE_TOWN)
+                return stage;
+        return null;
+    }
+
+    /// <summary>
+    /// Once the client's own handlers have loaded the stage's first zone, the character moves in
+    /// there (the zone's world objects are the world's part, so this is asked as GameSceneManager would).
+    /// </summary>
+    void MoveIn(Stage_BaseData stage)
+    {
+        Game2Client.Stub.AckLoadZoneDelegate loadZone = m_stub.AckLoadZone;
+        m_npcs = null;
+        m_stub.AckLoadZone = (remote, ctx, code, zone, list) => { m_npcs = code == 0 && zone == stage.int_StartZoneTID ? list : null; return loadZone(remote, ctx, code, zone, list); };
+        RunUntil(() => m_npcs != null);
+        m_stub.AckLoadZone = loadZone;
+        GameSceneManager.instance.enabled = false;
+        int ready = 0;
+        m_stub.Add_CHAR_Object = (remote, ctx, character) => true;
+        m_stub.AckMoveInZone = (remote, ctx, code, move) => code == 0;
+        m_stub.NtcZoneReadyToRun = (remote, ctx, zone) => { ready = zone; return true; };
+        m_net.GameCon.c2sProxy.ReqMoveInZone_s(stage.int_StartZoneTID, 0);
+        RunUntil(() => ready == stage.int_StartZoneTID);
+    }
+
+    /// <summary>The data's first dungeon stage.</summary>
+    static Stage_BaseData Dungeon()
+    {
+        Stage_BaseData first = null;
+        foreach (Stage_BaseData stage in Stage_BaseDataManager.instance.GetTemplateContainer().Values)
+            if (stage.int_StageType == STAGE_TYPE.STAGE_TYPE_DUNGEON && Zone_BaseDataManager.instance.GetTemplateData(stage.int_StartZoneTID) != null
+                && (first == null || stage.int_StageTID < first.int_StageTID))
+                first = stage;
+        return first;
+    }
+
+    int Me { get { return RegistrationCharacterManager.instance.m_CurSelectCharData.id; } }
+
+    /// <summary>The first dungeon stage of the data: readied and started by the player's room, and entered.</summary>
+    Stage_BaseData EnterDungeon()
+    {
+        EnterTown();
+        MessageGenerator.instance.ReqCreateWaitRoom();
+        RunUntil(() => PartyMgr.instance.IsJoinedWaitRoom());
+        Stage_BaseData stage = Dungeon();
+        int ready = 1;
+        m_stub.AckReadyDungeon = (remote, ctx, code, seconds) => { ready = code; return true; };
+        MessageGenerator.instance.ReqReadyDungeon(stage.int_StageTID);
+        RunUntil(() => ready != 1);
+        Assert.Equal(0, ready);
+        MessageGenerator.instance.ReqStartDungeon(-1, PartyMgr.instance.m_MyRoomInfo.m_nStageUID, stage.int_StartZoneTID);
+        MoveIn(stage);
+        return stage;
+    }
+
+    [Fact]
+    public void TownGivesTheWaitRoomAndResurrectionAndRefusesAJobTheAccountHasNot()
+    {
+        EnterTown();
+        MessageGenerator.instance.ReqCreateWaitRoom();
+        RunUntil(() => PartyMgr.instance.IsJoinedWaitRoom());
+        Assert.Equal("Hero", PartyMgr.instance.GetRoomMasterstrNickName());
+
+        DataMgr.instance.Set_CurrentRevivalCount(2);
+        MessageGenerator.instance.ReqCharResurrection();
+        RunUntil(() => DataMgr.instance.Get_CurrentRevivalCount() == -1);
+
+        int change = 1;
+        m_stub.AckChangeCharacter = (remote, ctx, code, job) => { change = code; return true; };
+        MessageGenerator.instance.ReqChangeCharacter((sbyte)(RegistrationCharacterManager.instance.m_CurSelectCharData.GetJobID() + 1));
+        RunUntil(() => change != 1);
+        Assert.Equal((int)PK_RESULT.CHARACTER_NOT_FOUND, change);
+    }
+
+    [Fact]
+    public void DungeonRunsFromItsStartThroughTheKillAndTheResultBackToTheTown()
+    {
+        Stage_BaseData stage = EnterDungeon();
+        TNpcDataEx ogre = Assert.Single(m_npcs);
+        Assert.Equal(Mob_BaseDataManager.instance.GetTemplateData(ogre.m_ObjectData.m_nTemplateID).int_MaxHp, ogre.m_ObjectData.m_nHP);
+
+        TDropedItem drop = null;
+        m_stub.NtcNpcItemDrop = (remote, ctx, npc, position, item) => { drop = item; return true; };
+        TDamage blow = new TDamage();
+        blow.Init();
+        blow.m_nTargetID = ogre.m_ObjectData.m_nID;
+        blow.m_nDamage = ogre.m_ObjectData.m_nHP;
+        MessageGenerator.instance.RequestDamageCheck(Me, 0, new List<TDamage> { blow });
+        m_net.GameCon.c2sProxy.ReqNpcDie(HostID.HostID_Server, RmiContext.ReliableSend, ogre.m_ObjectData.m_nID, ogre.m_ObjectData.m_vCurrPos);
+        RunUntil(() => drop != null);
+        MessageGenerator.instance.ReqPickUpItem(drop.m_nObjectID);
+        RunUntil(() => ItemProcessManager.instance.InventoryItemContainer.Exists(item => item.itemTemplateID == drop.m_nTemplateID));
+
+        int clear = 0;
+        TResultPoint score = null;
+        m_stub.NtcZoneClear = (remote, ctx, zone) => { clear = zone; return true; };
+        m_stub.NtcResultPoint = (remote, ctx, code, point) => { score = point; return true; };
+        MessageGenerator.instance.ReqForcedZoneClear();
+        RunUntil(() => score != null);
+        Assert.Equal(stage.int_StartZoneTID, clear);
+        Assert.Equal(Mob_BaseDataManager.instance.GetTemplateData(ogre.m_ObjectData.m_nTemplateID).int_Exp, score.m_nMobPoint);
+
+        DataMgr.instance.SetClearRewardItemIndex(0);
+        MessageGenerator.instance.ReqRewardSelectItem();
+        RunUntil(() => DataMgr.instance.GetClearRewardItemIndex() != 0);
+        Stage_RewardData reward = Stage_RewardDataManager.instance.FindItemTemplate(stage.int_StageTID);
+        int won = DataMgr.instance.GetClearRewardItemIndex() == reward.int_IndexTID_01 ? reward.int_ItemTID_01 : reward.int_ItemTID_02;
+        Assert.Equal(2, ItemProcessManager.instance.InventoryItemContainer.FindAll(item => item.itemTemplateID == won || item.itemTemplateID == drop.m_nTemplateID).Count);
+
+        m_net.GameCon.c2sProxy.ReqForcedMove2Town_s();
+        MoveIn(Town());
+    }
+
+    [Fact]
+    public void ZoneIsNotClearWhileItsMonsterLives()
+    {
+        EnterDungeon();
+        int error = 0;
+        m_stub.NtcError = (remote, ctx, protocol, code) => { error = code; return true; };
+        MessageGenerator.instance.ReqForcedZoneClear();
+        RunUntil(() => error != 0);
+        Assert.Equal((int)PK_RESULT.INVALID_ZONE_STATE, error);
+    }
+
+    [Fact]
+    public void DeadCharacterCannotAttackUntilItsResurrectionCounts()
+    {
+        EnterDungeon();
+        int attack = 1;
+        m_stub.AckAttack = (remote, ctx, code) => { attack = code; return true; };
+        MessageGenerator.instance.ReqCharDie();
+        m_net.GameCon.c2sProxy.ReqAttack(HostID.HostID_Server, RmiContext.ReliableSend, Me, 0);
+        RunUntil(() => attack != 1);
+        Assert.Equal((int)PK_RESULT.CHARACTER_STATUS_INVALID, attack);
+
+        MessageGenerator.instance.ReqCharResurrection();
+        RunUntil(() => DataMgr.instance.Get_CurrentRevivalCount() == 1);
+        attack = 1;
+        m_net.GameCon.c2sProxy.ReqAttack(HostID.HostID_Server, RmiContext.ReliableSend, Me, 0);
+        RunUntil(() => attack != 1);
+        Assert.Equal(0, attack);
+    }
+
+    /// <summary>Another player's connection, its answers kept from the client's shared singletons.</summary>
+    GameClient Other(string userID, string nickname)
+    {
+        Account account = m_accounts.SignIn(userID);
+        account.Nickname = nickname;
+        GameClient other = new GameClient();
+        other.Init();
+        bool logged = false;
+        other.s2cStub.AckLoadClientInfo = (remote, ctx, code, info) => logged = true;
+        other.netClient.P2PMemberJoinHandler = (member, group, count, field) => { };
+        other.netClient.JoinServerCompleteHandler = (info, reply) =>
+            other.c2sProxy.ReqLogin(HostID.HostID_Server, RmiContext.SecureReliableSend, userID, 0, nickname, account.LoginKey);
+        other.SetServerInfo("127.0.0.1", m_game.Port);
+        other.Connect();
+        m_others.Add(other);
+        RunUntil(() => logged);
+        return other;
+    }
+
+    [Fact]
+    public void TwoPlayersFormAPartyOfOneP2PGroupAndEnterTheDungeonTogether()
+    {
+        EnterTown();
+        MessageGenerator.instance.ReqCreateWaitRoom();
+        RunUntil(() => PartyMgr.instance.IsJoinedWaitRoom());
+        GameClient friend = Other("friend", "Friend");
+        string invitor = null;
+        friend.s2cStub.NtcWaitRoomInvite = (remote, ctx, nickname, index, zone, stageTID) => { invitor = nickname; return true; };
+        MessageGenerator.instance.ReqWaitRoomInvite("Friend", 0, Dungeon().int_StageTID);
+        RunUntil(() => invitor == "Hero");
+
+        friend.s2cStub.AckJoinWaitRoom = (remote, ctx, code, room, members) => true;
+        friend.c2sProxy.ReqJoinWaitRoom(HostID.HostID_Server, RmiContext.ReliableSend, invitor, false);
+        RunUntil(() => PartyMgr.instance.GetPartyUserCheck() && PartyMgr.instance.GetP2PMemberInfo(friend.netClient.LocalHostID) != null);
+        Assert.Equal("Friend", PartyMgr.instance.GetP2PMemberInfo(friend.netClient.LocalHostID).m_strNickName);
+        string heard = null;
+        friend.c2cStub.P2PChat = (remote, ctx, text, number, value) => { heard = text; return true; };
+        m_net.GameCon.c2cProxy.P2PChat(PartyMgr.instance.GetMemberHostID(), RmiContext.ReliableSend, "hello", 0, 0f);
+        RunUntil(() => heard == "hello");
+
+        int mine = 0, theirs = 0;
+        m_stub.AckReadyDungeon = (remote, ctx, code, seconds) => code == 0;
+        m_stub.AckStartDungeon = (remote, ctx, code, index, uid, zone) => { mine = uid; return true; };
+        friend.s2cStub.AckReadyDungeon = (remote, ctx, code, seconds) => code == 0;
+        friend.s2cStub.AckStartDungeon = (remote, ctx, code, index, uid, zone) => { theirs = uid; return true; };
+        MessageGenerator.instance.ReqReadyDungeon(Dungeon().int_StageTID);
+        MessageGenerator.instance.ReqStartDungeon(-1, PartyMgr.instance.m_MyRoomInfo.m_nStageUID, Dungeon().int_StartZoneTID);
+        RunUntil(() => mine != 0 && theirs != 0);
+        Assert.Equal(mine, theirs);
+
+        GameClient third = Other("third", "Third");
+        int full = 0;
+        third.s2cStub.AckJoinWaitRoom = (remote, ctx, code, room, members) => { full = code; return true; };
+        third.c2sProxy.ReqJoinWaitRoom(HostID.HostID_Server, RmiContext.ReliableSend, "Hero", false);
+        RunUntil(() => full != 0);
+        Assert.Equal((int)PK_RESULT.PARTY_ERROR_PARTY_IS_FULL, full);
+    }
+}
