@@ -109,7 +109,10 @@ partial class GameServer
         return m_proxy.AckCreateWaitRoom(remote, RmiContext.ReliableSend, 0, RoomInfo(player.Room));
     }
 
-    /// <summary>The player leaves a room of its own alone and joins the inviter's; every member hears of it.</summary>
+    /// <summary>
+    /// The player leaves a room it is alone in and joins the inviter's; every member hears of it, and
+    /// the members make one P2P group.
+    /// </summary>
     bool ReqJoinWaitRoom(HostID remote, RmiContext ctx, string invitorNickname, bool play)
     {
         Player player = Find(remote);
@@ -120,7 +123,10 @@ partial class GameServer
         if (invitor == null || invitor.Room == null)
             return m_proxy.AckJoinWaitRoom(remote, RmiContext.ReliableSend, (int)PK_RESULT.WAITROOM_NOT_FOUND, new TStage(), none);
         Room room = invitor.Room;
-        if (room == player.Room || (player.Room != null && player.Room.Members.Count > 1))
+        // A member coming back into a zone asks again for the room it is in (bPlay): it is answered.
+        if (room == player.Room)
+            return m_proxy.AckJoinWaitRoom(remote, RmiContext.ReliableSend, 0, RoomInfo(room), Members(room));
+        if (player.Room != null && player.Room.Members.Count > 1)
             return m_proxy.AckJoinWaitRoom(remote, RmiContext.ReliableSend, (int)PK_RESULT.WAITROOM_ALREADY_JOINED, new TStage(), none);
         if (room.Members.Count >= RoomSize)
             return m_proxy.AckJoinWaitRoom(remote, RmiContext.ReliableSend, (int)PK_RESULT.PARTY_ERROR_PARTY_IS_FULL, new TStage(), none);
