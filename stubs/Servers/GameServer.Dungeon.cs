@@ -5,7 +5,7 @@
 // (its Mob_base DropTID: a Reward_Base group, whose rewards are Reward_Item rows, chances out of 100,
 // else the default), clears a zone whose NPCs are all dead, and when the stage's last zone is clear
 // gives the run's score (the killed monsters' Exp, the seconds left of the stage's clear time limit,
-// and 10 a character level) and one Stage_Reward item, picked by its chance. Buffs, items, death and
+// and 10 for each level of the character) and one Stage_Reward item, picked by its chance. Buffs, items, death and
 // resurrection (as often as the stage allows, for its price in hearts or gems) are answered here too,
 // and a forced move takes the character back to a copy of the town.
 using System;
@@ -33,7 +33,7 @@ partial class GameServer
         public readonly DateTime Started = DateTime.UtcNow;
         public int MobPoint;
         public bool Cleared;
-        public readonly List<int> Dead = new List<int>();
+        public readonly List<int> Killed = new List<int>();
         public readonly List<int> ClearedZones = new List<int>();
         public readonly List<Player> Rewarded = new List<Player>();
         public readonly List<TDropedItem> Drops = new List<TDropedItem>();
@@ -226,9 +226,9 @@ partial class GameServer
         if (npc == null)
             return m_proxy.AckNpcDie(remote, RmiContext.ReliableSend, (int)PK_RESULT.NPC_NOT_FOUND);
         npc.m_ObjectData.m_nHP = 0;
-        if (!player.Stage.Dead.Contains(objectID))
+        if (!player.Stage.Killed.Contains(objectID))
         {
-            player.Stage.Dead.Add(objectID);
+            player.Stage.Killed.Add(objectID);
             Mob_BaseData mob = Mob_BaseDataManager.instance.GetTemplateData(npc.m_ObjectData.m_nTemplateID);
             if (mob != null)
             {
