@@ -1,16 +1,15 @@
 // Stand-in of the game's game server: the dungeon. The room's master readies a dungeon stage and starts
 // it: the room's members move into a new copy of the stage and go through its zones as in the town
 // (ReqMoveOutZone asks for the next one). The server keeps the HP of the characters and NPCs from the
-// damage the clients report (NPCs start with their Mob_base HP), drops an NPC's items when it dies
-// (its Mob_base DropTID: a Reward_Base group, whose rewards are Reward_Item rows, chances out of 100,
-// else the default), clears a zone whose NPCs are all dead, and when the stage's last zone is clear
-// gives the run's score (the killed monsters' Exp, the seconds left of the stage's clear time limit,
-// and 10 for each level of the character) and one Stage_Reward item, picked by its chance. Buffs, items, death and
-// resurrection (as often as the stage allows, for its price in hearts or gems) are answered here too,
-// and a forced move takes the character back to a copy of the town.
+// damage the clients report (NPCs start with their Mob_base HP), drops an item when an NPC dies (drawn
+// from its Mob_base DropTID reward group, GameServer.Menus.Items.cs), clears a zone whose NPCs are all
+// dead, and when the stage's last zone is clear gives the run's score (the killed monsters' Exp, the
+// seconds left of the stage's clear time limit, and 10 for each level of the character) and one
+// Stage_Reward item, picked by its chance. Buffs, death and resurrection (as often as the stage allows,
+// for its price in hearts or gems) are answered here too, and a forced move takes the character back
+// to a copy of the town. Items are used through the menus' ReqUseItem.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Nettention.Proud;
 
 partial class GameServer
@@ -18,7 +17,6 @@ partial class GameServer
     /// <summary>How long a dropped item stays, in milliseconds.</summary>
     const int DropLifeMs = 60000;
 
-    readonly Random m_random = new Random();
     long m_lastBuffUUID;
 
     partial class Player
@@ -56,7 +54,6 @@ partial class GameServer
         m_stub.ReqPickupItem = ReqPickupItem;
         m_stub.ReqApplyPreBuff = ReqApplyPreBuff;
         m_stub.ReqRemovePreBuff = ReqRemovePreBuff;
-        m_stub.ReqUseItem = ReqUseItem;
         m_stub.ReqForcedZoneClear = ReqForcedZoneClear;
         m_stub.ReqStageClearRewardItem = ReqStageClearRewardItem;
         m_stub.ReqCharDie = ReqCharDie;
@@ -233,64 +230,12 @@ partial class GameServer
             if (mob != null)
             {
                 player.Stage.MobPoint += Math.Max(0, mob.int_Exp);
-                foreach (ItemTemplateData item in Drops(mob.int_DropTID))
+                ItemTemplateData item = Draw(mob.int_DropTID);
+                if (item != null)
                     Drop(player, objectID, dropPos, item);
             }
         }
         return m_proxy.AckNpcDie(remote, RmiContext.ReliableSend, 0);
-    }
-
-    /// <summary>One item for each row of the reward group.</summary>
-    List<ItemTemplateData> Drops(int rewardGroupTID)
-    {
-        List<ItemTemplateData> items = new List<ItemTemplateData>();
-        List<Reward_BaseData> rows = Reward_BaseDataManager.instance.GetRewardList(rewardGroupTID);
-        if (rows == null)
-            return items;
-        foreach (Reward_BaseData row in rows)
-        {
-            Reward_ItemData reward = Reward_ItemDataManager.instance.GetTemplateData(
-                Pick(Chances(row, "int_Reward{0:00}", "int_RewardProbability{0:00}", 20), 100, row.int_DefaultRewardTID));
-            ItemTemplateData item = reward == null ? null : ItemTemplateManager.instance.FindItemTemplate(
-                Pick(Chances(reward, "int_ItemTID{0:00}", "int_ItemRewardProbability{0:00}", 30), 100, reward.int_DefaultRewardItem));
-            if (item != null)
-                items.Add(item);
-        }
-        return items;
-    }
-
-    static int Field(object row, string name)
-    {
-        return (int)row.GetType().GetField(name).GetValue(row);
-    }
-
-    /// <summary>The numbered fields of a row that have a value and a chance: value, chance and number of each.</summary>
-    static List<int[]> Chances(object row, string valueName, string chanceName, int count)
-    {
-        List<int[]> chances = new List<int[]>();
-        for (int i = 1; row != null && i <= count; i++)
-        {
-            int value = Field(row, string.Format(valueName, i)), chance = Field(row, string.Format(chanceName, i));
-            if (value > 0 && chance > 0)
-                chances.Add(new[] { value, chance, i });
-        }
-        return chances;
-    }
-
-    /// <summary>
-    /// The value a roll out of the total lands on, the chances walked in order each taking its share;
-    /// a roll past them all gives the default.
-    /// </summary>
-    int Pick(List<int[]> chances, int total, int otherwise)
-    {
-        int roll = m_random.Next(Math.Max(total, 1));
-        foreach (int[] chance in chances)
-        {
-            if (roll < chance[1])
-                return chance[0];
-            roll -= chance[1];
-        }
-        return otherwise;
     }
 
     void Drop(Player player, int npcID, TVector3 position, ItemTemplateData item)
@@ -323,7 +268,7 @@ partial class GameServer
         return m_proxy.AckNpcDisappear(remote, RmiContext.ReliableSend, 0);
     }
 
-    /// <summary>A dropped item, while it lasts, goes into the picker's bag; the others see it go.</summary>
+    /// <summary>A dropped item, while it lasts, goes into the picker's bag (GameServer.Menus.cs); the others see it go.</summary>
     bool ReqPickupItem(HostID remote, RmiContext ctx, int objectID)
     {
         Player player = Find(remote);
@@ -331,25 +276,18 @@ partial class GameServer
         if (drop == null || player.Stage.DropEnds[objectID] < DateTime.UtcNow)
             return m_proxy.AckPickupItem(remote, RmiContext.ReliableSend, (int)PK_RESULT.DROP_ITEM_NOT_FOUND, new TItem(), objectID);
         player.Stage.Drops.Remove(drop);
-        TItem item = ToBag(player, drop.m_nTemplateID, drop.m_sCount);
         Say("picks up item " + drop.m_nTemplateID, player);
-        foreach (Player other in ZonePlayers(player))
-            if (other != player)
-            {
-                m_proxy.NtcNpcItemRemove(other.Host, RmiContext.ReliableSend, objectID);
-                m_proxy.NtcPickupItem(other.Host, RmiContext.ReliableSend, player.Character.m_ObjectData.m_nID, item);
-            }
-        return m_proxy.AckPickupItem(remote, RmiContext.ReliableSend, 0, item, objectID);
-    }
-
-    /// <summary>A new item of the template in the account's bag.</summary>
-    TItem ToBag(Player player, int itemTID, short count)
-    {
-        TClient client = player.Account.Game.Client;
-        TItem item = player.Account.Game.NewItem(ItemTemplateManager.instance.FindItemTemplate(itemTID), (short)client.m_vecBagItem.Count);
-        item.m_sItemCount = count;
-        client.m_vecBagItem.Add(item);
-        return item;
+        foreach (TItem item in Give(player.Account, ItemTemplateManager.instance.FindItemTemplate(drop.m_nTemplateID), drop.m_sCount))
+        {
+            foreach (Player other in ZonePlayers(player))
+                if (other != player)
+                {
+                    m_proxy.NtcNpcItemRemove(other.Host, RmiContext.ReliableSend, objectID);
+                    m_proxy.NtcPickupItem(other.Host, RmiContext.ReliableSend, player.Character.m_ObjectData.m_nID, item);
+                }
+            m_proxy.AckPickupItem(remote, RmiContext.ReliableSend, 0, item, objectID);
+        }
+        return true;
     }
 
     // ---------------- buffs and items ----------------
@@ -390,29 +328,6 @@ partial class GameServer
         foreach (Player other in ZonePlayers(player))
             m_proxy.NtcRemoveBuff(other.Host, RmiContext.ReliableSend, targetID, transposerTID, (sbyte)BuffType(transposerTID), (sbyte)BUFF_APPLY_TYPE.POST_APPLY);
         return m_proxy.AckRemovePreBuff(remote, RmiContext.ReliableSend, 0, statusTID);
-    }
-
-    /// <summary>A consumable of the bag is used up one at a time, in a dungeon, by a living character.</summary>
-    bool ReqUseItem(HostID remote, RmiContext ctx, long itemUUID)
-    {
-        Player player = Find(remote);
-        TItem item = player != null ? player.Account.Game.Client.m_vecBagItem.Find(i => i.m_llItemUUID == itemUUID) : null;
-        ItemTemplateData template = item != null ? ItemTemplateManager.instance.FindItemTemplate(item.m_nItemTemplateID) : null;
-        int code = 0;
-        if (template == null)
-            code = (int)PK_RESULT.ITEM_NOT_FOUND;
-        else if (template.int_ItemType != ITEM_TYPE.ITEM_TYPE_CONSUMPTION)
-            code = (int)PK_RESULT.INVALID_ITEM_TYPE;
-        else if (!InDungeon(player))
-            code = (int)PK_RESULT.ITEM_CANNOT_USE_IN_LOBBY;
-        else if (player.Dead)
-            code = (int)PK_RESULT.ITEM_CANNOT_USE_IN_DIE;
-        if (code != 0)
-            return m_proxy.AckUseItem(remote, RmiContext.ReliableSend, code, new TItem());
-        item.m_sItemCount--;
-        if (item.m_sItemCount < 1)
-            player.Account.Game.Client.m_vecBagItem.Remove(item);
-        return m_proxy.AckUseItem(remote, RmiContext.ReliableSend, 0, item);
     }
 
     // ---------------- clearing the zone and the stage ----------------
@@ -465,17 +380,23 @@ partial class GameServer
         if (player.Stage.Rewarded.Contains(player))
             return m_proxy.AckStageClearRewardItem(remote, RmiContext.ReliableSend, (int)PK_RESULT.REWARD_ITEM_ERROR_ALREADY_ACQUIRED, 0);
         Stage_RewardData reward = Stage_RewardDataManager.instance.FindItemTemplate(player.Stage.Template.int_StageTID);
-        List<int[]> cards = Chances(reward, "int_ItemTID_{0:00}", "int_ItemProbability_{0:00}", 8);
-        int slot = Pick(cards.ConvertAll(card => new[] { card[2], card[1] }), cards.Sum(card => card[1]), 0);
-        int itemTID = slot > 0 ? Field(reward, string.Format("int_ItemTID_{0:00}", slot)) : 0;
-        if (ItemTemplateManager.instance.FindItemTemplate(itemTID) == null)
+        int index = reward != null ? Pick(Weighted(reward, "int_IndexTID_", "int_ItemProbability_", 8), 0) : 0;
+        ItemTemplateData item = index > 0 ? ItemTemplateManager.instance.FindItemTemplate(Card(reward, index, "int_ItemTID_")) : null;
+        if (item == null)
             return m_proxy.AckStageClearRewardItem(remote, RmiContext.ReliableSend, (int)PK_RESULT.ERROR_CREATE_REWARD_ITEM, 0);
-        int index = Field(reward, string.Format("int_IndexTID_{0:00}", slot));
         player.Stage.Rewarded.Add(player);
-        TItem item = ToBag(player, itemTID, (short)Math.Max(1, Field(reward, string.Format("int_ItemCount_{0:00}", slot))));
-        Say("gets reward " + index + ": item " + itemTID, player);
-        m_proxy.AckAcquireRewardItem(remote, RmiContext.ReliableSend, 0, item);
+        Say("gets reward " + index + ": item " + item.int_ItemTID, player);
+        ToBag(player, Give(player.Account, item, Math.Max(Card(reward, index, "int_ItemCount_"), 1)), ITEM_BUY_TYPE.NONE);
         return m_proxy.AckStageClearRewardItem(remote, RmiContext.ReliableSend, 0, index);
+    }
+
+    /// <summary>A column of the Stage_Reward card of that index (its columns are numbered 01 to 08).</summary>
+    static int Card(Stage_RewardData reward, int index, string column)
+    {
+        for (int n = 1; n <= 8; n++)
+            if ((int)typeof(Stage_RewardData).GetField("int_IndexTID_" + n.ToString("00")).GetValue(reward) == index)
+                return (int)typeof(Stage_RewardData).GetField(column + n.ToString("00")).GetValue(reward);
+        return 0;
     }
 
     // ---------------- death, resurrection and the way back ----------------

@@ -1,7 +1,7 @@
-// Stand-in of the game's game server: what the client asks in the town: the event page button (this
-// stand-in serves no event page), the time until the weekly scores start again (Monday 00:00), the
-// stages' cool times (a stage with a Stage_base cool time can be played again that many seconds after
-// its start, or at once with a raid ticket), and changing to another character of the account.
+// Stand-in of the game's game server: what the client asks in the town besides the lobby menus
+// (GameServer.Menus*.cs): the stages' cool times (a stage with a Stage_base cool time can be played
+// again that many seconds after its start, or at once with a raid ticket), and changing to another
+// character of the account.
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -13,20 +13,9 @@ partial class GameServer
 
     void RegisterTown()
     {
-        m_stub.ReqEventWebViewButtonState = (remote, ctx) => m_proxy.AckEventWebViewButtonState(remote, RmiContext.ReliableSend, 0, false);
-        m_stub.ReqRemainTimeInitWeekScore = ReqRemainTimeInitWeekScore;
         m_stub.ReqStageCoolTime = ReqStageCoolTime;
         m_stub.ReqUseRaidTicket = ReqUseRaidTicket;
         m_stub.ReqChangeCharacter = ReqChangeCharacter;
-    }
-
-    bool ReqRemainTimeInitWeekScore(HostID remote, RmiContext ctx)
-    {
-        DateTime now = DateTime.Now;
-        DateTime monday = now.Date.AddDays(((int)DayOfWeek.Monday - (int)now.DayOfWeek + 7) % 7);
-        if (monday <= now)
-            monday = monday.AddDays(7);
-        return m_proxy.AckRemainTimeInitWeekScore(remote, RmiContext.ReliableSend, (int)(monday - now).TotalSeconds);
     }
 
     Dictionary<int, DateTime> CoolTimes(Account account)

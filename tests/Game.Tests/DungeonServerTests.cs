@@ -186,7 +186,10 @@ public class DungeonServerTests : EngineTest
         RunUntil(() => DataMgr.instance.GetClearRewardItemIndex() != 0);
         Stage_RewardData reward = Stage_RewardDataManager.instance.FindItemTemplate(stage.int_StageTID);
         int won = DataMgr.instance.GetClearRewardItemIndex() == reward.int_IndexTID_01 ? reward.int_ItemTID_01 : reward.int_ItemTID_02;
-        Assert.Equal(2, ItemProcessManager.instance.InventoryItemContainer.FindAll(item => item.itemTemplateID == won || item.itemTemplateID == drop.m_nTemplateID).Count);
+        int count = 0;
+        foreach (CItem item in ItemProcessManager.instance.InventoryItemContainer)
+            count += item.itemTemplateID == won || item.itemTemplateID == drop.m_nTemplateID ? item.itemCount : 0;
+        Assert.Equal(2, count);
 
         m_net.GameCon.c2sProxy.ReqForcedMove2Town_s();
         MoveIn(Town());
