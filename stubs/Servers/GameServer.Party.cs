@@ -53,14 +53,6 @@ partial class GameServer
         };
     }
 
-    Player FindByNickname(string nickname)
-    {
-        foreach (Player player in m_players.Values)
-            if (player.Nickname == nickname)
-                return player;
-        return null;
-    }
-
     TStage RoomInfo(Room room)
     {
         TStage info = new TStage();
@@ -116,7 +108,7 @@ partial class GameServer
     bool ReqJoinWaitRoom(HostID remote, RmiContext ctx, string invitorNickname, bool play)
     {
         Player player = Find(remote);
-        Player invitor = FindByNickname(invitorNickname);
+        Player invitor = Online(Gamer(invitorNickname));
         List<TCharacterElement> none = new List<TCharacterElement>();
         if (player == null)
             return m_proxy.AckJoinWaitRoom(remote, RmiContext.ReliableSend, (int)PK_RESULT.CLIENT_NOT_LOGINED, new TStage(), none);
@@ -200,7 +192,7 @@ partial class GameServer
     bool ReqWaitRoomInvite(HostID remote, RmiContext ctx, string friendNickname, sbyte jobID, int stageTID)
     {
         Player player = Find(remote);
-        Player friend = FindByNickname(friendNickname);
+        Player friend = Online(Gamer(friendNickname));
         Stage_BaseData stage = Stage_BaseDataManager.instance.GetTemplateData(stageTID);
         int code = 0;
         if (player == null || player.Room == null)
@@ -224,7 +216,7 @@ partial class GameServer
     bool ReqDenyParty(HostID remote, RmiContext ctx, string requestNickname)
     {
         Player player = Find(remote);
-        Player requester = FindByNickname(requestNickname);
+        Player requester = Online(Gamer(requestNickname));
         if (player == null || requester == null)
             return m_proxy.AckDenyParty(remote, RmiContext.ReliableSend, (int)PK_RESULT.PARTY_ERROR_CANNOT_FOUND_USER);
         m_proxy.NtcDenyParty(requester.Host, RmiContext.ReliableSend, player.Nickname);
