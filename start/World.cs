@@ -23,7 +23,7 @@ static partial class Scenes
         Root(roots, "NGUIMgr").AddComponent<NGUIMgr>();
         GameObject uiRoot = Root(roots, "UI Root (2D)");
         uiRoot.AddComponent<UIRoot>();
-        GameObject uiCamera = Child(uiRoot, "Camera");
+        GameObject uiCamera = Child(uiRoot, "UIMainCamera");
         uiCamera.tag = "GUICamera";
         uiCamera.AddComponent<UICamera>();
         uiCamera.AddComponent<FingerGestrueIntergration>().NGUICamera = uiCamera.AddComponent<Camera>();
@@ -32,28 +32,15 @@ static partial class Scenes
         gui.UIMainCamera = uiCamera;
         ScreenList(gui);
 
-        GameObject prefabs = new GameObject("(prefabs)");
-        prefabs.SetActive(false);
-
+        // The message box with its boxes and buttons (Screens.cs); the tooltips and the minimap come
+        // with the dungeon's screens.
         GameObject box = Child(uiCamera, "GUIMessageBox");
         box.AddComponent<GUIWidgetGroup>();
-        GUIMessageBox messageBox = box.AddComponent<GUIMessageBox>();
-        foreach (FieldInfo f in typeof(GUIMessageBox).GetFields())
-            if (f.FieldType == typeof(GUIMessageBoxController))
-                f.SetValue(messageBox, Child(box, f.Name).AddComponent<GUIMessageBoxController>());
-
-        Child(uiCamera, "Tooltip").AddComponent<UITooltip>();
-        Child(uiCamera, "GUIBuffTooltip").AddComponent<GUIBuffTooltip>();
-
-        MiniMapMgr miniMap = Child(uiCamera, "MiniMapMgr").AddComponent<MiniMapMgr>();
-        GameObject zoneButton = Child(prefabs, "ZoneButton");
-        zoneButton.AddComponent<UIButtonMessage>();
-        zoneButton.AddComponent<ZoneButtonState>();
-        Child(zoneButton, "Background").AddComponent<UISlicedSprite>();
-        miniMap.m_MotherZoneButton = zoneButton;
+        ScreenObject<GUIMessageBox>(box);
 
         ZoneLoadingPageManager loadingPages = Root(roots, "ZoneLoadingPageManager").AddComponent<ZoneLoadingPageManager>();
         loadingPages.LinkPanel = Child(uiCamera, "ZoneLoadingPanel");
+        loadingPages.UIPrefabData = ScreenPrefab("ZoneLoadingPage", typeof(ZoneLoadingPage));
 
         // The map and its stage.
         MapManager map = Root(roots, "MapManager").AddComponent<MapManager>();
@@ -78,7 +65,10 @@ static partial class Scenes
         sound.m_AudioClipInfos = new AudioClipInfo[0];
         sound.pMainCamera = mainCamera.gameObject;
 
-        // Every character and monster the rows name, by prefab name.
+        // Every character and monster the rows name, by prefab name; the prefabs sit under an inactive
+        // holder, so they get no messages and are not found, while Instantiate copies them as active trees.
+        GameObject prefabs = new GameObject("(prefabs)");
+        prefabs.SetActive(false);
         CharacterPrefabMgr characters = Root(roots, "CharacterPrefabMgr").AddComponent<CharacterPrefabMgr>();
         characters.m_Shapes = new List<GameObject>();
         foreach (CharacterBaseTemplateData row in CharacterBaseTemplateManager.instance.GetTemplateContainer().Values)
@@ -122,7 +112,7 @@ static partial class Scenes
     static void CharacterPrefab(GameObject prefab)
     {
         ObjectPrefab(prefab);
-        prefab.AddComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
+        prefab.AddComponent<CharacterController>();
         prefab.AddComponent<CharacterCtrl>();
         prefab.AddComponent<AttackProcess>();
         prefab.AddComponent<BuffManager>();
