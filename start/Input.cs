@@ -11,6 +11,7 @@
 //   key NAME FRAMES          hold the key (a KeyCode name) for FRAMES frames, then release it
 //   button TEXT              the next OnGUI button drawn with that text is pressed
 //   show                     print the screen as text (ScreenText)
+//   drop                     the phone's network drops under the game server connection
 //   quit                     close the player
 // Names and texts with spaces may be written in double quotes; lines starting with # are left out.
 using System;
@@ -151,6 +152,12 @@ public class DeviceInput
             case "show":
                 if (rest.Length > 0) break;
                 m_out.Write(ScreenText.Show());
+                yield break;
+            case "drop":
+                if (rest.Length > 0) break;
+                if (NetworkMng.instance.GameCon == null) { m_out.WriteLine("[input] no game server connection"); yield break; }
+                NetworkMng.instance.GameCon.netClient.LoseLink();
+                yield return true;
                 yield break;
             case "quit":
                 if (rest.Length > 0) break;

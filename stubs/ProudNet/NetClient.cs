@@ -373,6 +373,17 @@ namespace Nettention.Proud
 				Close(conn);
 		}
 
+		/// <summary>
+		/// For the host that plays the device (not a ProudNet member): the link under the connection is
+		/// lost, as when the phone's network drops. Both sides hear of it as a leave from the other.
+		/// </summary>
+		public void LoseLink()
+		{
+			Connection conn = m_conn;
+			if (conn != null)
+				conn.tcp.Close();
+		}
+
 		/// <summary>Closes the connection as Disconnect() does; the server gets no comment over this transport.</summary>
 		public void Disconnect(int gracefulDisconnectTimeoutMs, byte[] comment)
 		{

@@ -56,6 +56,7 @@ partial class GameServer
         m_stub.ReqLoadZone = ReqLoadZone;
         m_stub.ReqMoveInZone = ReqMoveInZone;
         m_net.ClientLeaveHandler = OnLeave;
+        ReloginPart();
         Program.Log(m_net, "game");
         m_net.AttachStub(m_stub);
         m_net.AttachProxy(m_proxy);
