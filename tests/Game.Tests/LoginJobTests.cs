@@ -61,6 +61,206 @@ public class LoginJobTests : EngineTest
         Assert.True(condition());
     }
 
+    /// <summary>The released player's patch settings (RealServer), every address the folder given.</summary>
+    static void PatchSettings(string folder)
+    {
+        string url = new Uri(folder.TrimEnd('/') + "/").AbsoluteUri;
+        GameObject go = new GameObject("AssetBundlePatchManager");
+        go.SetActive(false);
+        AssetBundlePatchManager patch = go.AddComponent<AssetBundlePatchManager>();
+        patch.ServerSelect = AssetBundlePatchManager.ePatchServerType.RealServer;
+        patch.AndroidMainServerPatchFile = "Android_PatchServerPath.txt";
+        patch.MainServerURL = url;
+        patch.RealCyronexGateDomain = url;
+        UnityEngine.Object.DontDestroyOnLoad(go);
+        go.SetActive(true);
+    }
+
+    List<string> m_loaded = new List<string>();
+
+    void WatchLoads()
+    {
+        Action<string> onLoad = m_loaded.Add;
+        Engine.LevelLoadRequested += onLoad;
+    }
+
+    [Fact]
+    public void GateNoticeShowsOnTheLoadingScreenAndItsButtonGoesOnToThePatch()
+    {
+        string gate = Path.Combine(DataDir, "gate");
+        Directory.CreateDirectory(Path.Combine(gate, "cyronex_lnc"));
+        File.WriteAllText(Path.Combine(gate, "cyronex_lnc/service.json"), "{\"notice\":{\"n1\":{\"id\":\"n1\",\"begin\":\"20000101000000\","
+            + "\"end\":\"29991231235959\",\"contents\":\"New dungeon\",\"detailLink\":\"\",\"showType\":\"once\"}}}");
+        PatchSettings(gate);
+        GameObject holder = new GameObject("(prefabs)");
+        holder.SetActive(false);
+        CyronexPopup popup = Child(holder, "CyronexPopup").AddComponent<CyronexPopup>();
+        popup.m_Title = Child(popup.gameObject, "Title").AddComponent<CustomUILabel>();
+        popup.m_Massege = Child(popup.gameObject, "Message").AddComponent<UILabel>();
+        popup.m_LeftButton = Child(popup.gameObject, "Left").AddComponent<UIButtonMessage>();
+        popup.m_LeftBtnLabel = Child(popup.m_LeftButton.gameObject, "Label").AddComponent<CustomUILabel>();
+        popup.m_RightButton = Child(popup.gameObject, "Right").AddComponent<UIButtonMessage>();
+        popup.m_RightBtnLabel = Child(popup.m_RightButton.gameObject, "Label").AddComponent<CustomUILabel>();
+        GameObject prefab = Child(holder, "LoadingPrefab");
+        GameObject uiRoot = Child(prefab, "UI Root (GUILoading)");
+        Child(uiRoot, "TextMessageStringMgr").AddComponent<TextMessageStringMgr>();
+        GUILoading loading = Child(uiRoot, "GUILoading").AddComponent<GUILoading>();
+        loading.ParentRoot = uiRoot.AddComponent<UIRoot>();
+        loading.m_PatchWarning = Child(loading.gameObject, "PatchWarning").AddComponent<UILabel>();
+        CyronexAlarm alarm = Child(uiRoot, "CyronexAlarm").AddComponent<CyronexAlarm>();
+        alarm.m_PopupLinkParent = Child(alarm.gameObject, "Popups");
+        alarm.m_DefaultPupup = popup.gameObject;
+        new GameObject("StartScene").AddComponent<StartScene>().LoadingPrefab = prefab;
+        WatchLoads();
+
+        RunUntil(() => GameObject.Find("Popups/CyronexPopup(Clone)/Message") != null);
+        Assert.Equal("New dungeon", GameObject.Find("Popups/CyronexPopup(Clone)/Message").GetComponent<UILabel>().text);
+        Assert.Empty(m_loaded);
+        UICamera.Click(GameObject.Find("Popups/CyronexPopup(Clone)/Left"));
+        RunUntil(() => m_loaded.Count > 0);
+        Assert.Equal(new[] { "PatchProcess" }, m_loaded);
+        // A "once" notice is marked as shown.
+        Assert.Equal("OPEN", PlayerPrefs.GetString("n1"));
+    }
+
+    [Fact]
+    public void PatchDownloadsTheTablesOfTheVersionListLoadsThemAndGoesOnToLogin()
+    {
+        PatchSettings(Path.Combine(Repo, "start/patch"));
+        GameObject data = new GameObject("TemplateDataManager");
+        data.AddComponent<SQLiteHandler>();
+        data.AddComponent<TemplateDataManager>();
+        data.AddComponent<TemplateControlManager>();
+        data.AddComponent<TermsDataManager>();
+        UnityEngine.Object.DontDestroyOnLoad(data);
+        ConnectProgress progress = new GameObject("ConnectProgress").AddComponent<ConnectProgress>();
+        progress.pConnectProgress = Child(progress.gameObject, "Progress");
+        progress.pGUILabel = Child(progress.gameObject, "Label").AddComponent<UILabel>();
+        progress.pProgressBar = Child(progress.gameObject, "Bar").AddComponent<UISlicedSprite>();
+        progress.pProgressBar_Base = Child(progress.gameObject, "Base").AddComponent<UISprite>();
+        GameObject uiRoot = new GameObject("UI Root (GUILoading)");
+        uiRoot.SetActive(false);
+        GUILoading loading = Child(uiRoot, "GUILoading").AddComponent<GUILoading>();
+        loading.ParentRoot = uiRoot.AddComponent<UIRoot>();
+        loading.m_MoonSprite = Child(loading.gameObject, "Moon").AddComponent<UISprite>();
+        loading.m_PatchWarning = Child(loading.gameObject, "PatchWarning").AddComponent<UILabel>();
+        loading.m_APKVer = Child(loading.gameObject, "APKVer").AddComponent<UILabel>();
+        loading.m_BundleVer = Child(loading.gameObject, "BundleVer").AddComponent<UILabel>();
+        uiRoot.SetActive(true);
+        new GameObject("PatchProcess").AddComponent<PatchProcess>();
+        WatchLoads();
+
+        RunUntil(() => m_loaded.Count > 0);
+
+        Assert.Equal(new[] { "LogInGame" }, m_loaded);
+        Assert.Equal("Patch Ver.0.15", loading.m_BundleVer.text);
+        string[] shipped = Directory.GetFiles(Design);
+        foreach (string table in shipped)
+            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Design/" + Path.GetFileName(table))), table);
+        Assert.StartsWith("Terms of service.", TermsDataManager.instance.GetTermsData().text_ValvotoMobile);
+    }
+
+    /// <summary>LogInGame's login form and terms panel; the panel's parts wait hidden for Terms.Open.</summary>
+    static Terms LogInGame()
+    {
+        new GameObject("NGUIMgr").AddComponent<NGUIMgr>();
+        GameObject root = new GameObject("UI Root (Login)");
+        root.SetActive(false);
+        GameObject form = Child(root, "GUILogin");
+        form.AddComponent<GUIWidgetGroup>();
+        form.AddComponent<GUILogin>().ParentRoot = root.AddComponent<UIRoot>();
+        GameObject panel = Child(root, "Terms");
+        panel.AddComponent<GUIWidgetGroup>();
+        Terms terms = panel.AddComponent<Terms>();
+        terms.m_ValvotoBox = Box(panel, "ValvotoBox", "OnActivateValvoto");
+        terms.m_PrivateBox = Box(panel, "PrivateBox", "OnActivatePrivate");
+        root.SetActive(true);
+        Engine.RunFrame();
+        return terms;
+    }
+
+    static CustomUICheckBox Box(GameObject receiver, string name, string handler)
+    {
+        CustomUICheckBox box = Child(receiver, name).AddComponent<CustomUICheckBox>();
+        box.startsChecked = false;
+        box.eventReceiver = receiver;
+        box.functionName = handler;
+        box.gameObject.SetActive(false);
+        return box;
+    }
+
+    [Fact]
+    public void TheNextStartAfterTheTermsWereAgreedGoesStraightToTheLogin()
+    {
+        // Patching makes the Local folder that the agreement is saved in.
+        string local = Path.Combine(Application.persistentDataPath, "Local");
+        Directory.CreateDirectory(local);
+        Terms terms = LogInGame();
+        GUILogin login = NGUIMgr.instance.FindUIComponent("GUILogin") as GUILogin;
+        Assert.True(terms.m_ValvotoBox.gameObject.activeInHierarchy);
+        Assert.False(login.gameObject.activeSelf);
+        UICamera.Click(terms.m_ValvotoBox.gameObject);
+        UICamera.Click(terms.m_PrivateBox.gameObject);
+        Assert.True(login.gameObject.activeSelf);
+
+        // The next start: the patch loads the saved agreement with the tables (TemplateControlManager).
+        Engine.Reset();
+        new GameObject("LocalOptionDataManager").AddComponent<LocalOptionDataManager>().LoadTemplate(Path.Combine(local, "LocalOptionData.gd"));
+        terms = LogInGame();
+        login = NGUIMgr.instance.FindUIComponent("GUILogin") as GUILogin;
+        Assert.False(terms.m_ValvotoBox.gameObject.activeInHierarchy);
+        Assert.True(login.gameObject.activeSelf);
+        Assert.Equal(GUILogin.eLOGINTYPE.Server, login.m_type);
+    }
+
+    [Fact]
+    public void AnEmptyNicknameIsRefusedAtOnceAndOnlyAKnownPlayerCanBeTheReferral()
+    {
+        StartServers();
+        m_accounts.SignIn("friend").Nickname = "Friend";
+        new GameObject("NGUIMgr").AddComponent<NGUIMgr>();
+        GameObject root = new GameObject("UI Root (Login)");
+        root.SetActive(false);
+        GameObject form = Child(root, "GUILogin");
+        form.AddComponent<GUIWidgetGroup>();
+        GUILogin login = form.AddComponent<GUILogin>();
+        login.ParentRoot = root.AddComponent<UIRoot>();
+        login.m_objNickName = Child(form, "NickName");
+        login.m_MyNick_ErrorMsg = Child(login.m_objNickName, "ErrorMsg").AddComponent<UILabel>();
+        login.m_FriendNick_ErrorMsg = Child(form, "FriendNickErrorMsg").AddComponent<UILabel>();
+        login.m_SlicedSprite = Child(form, "SlicedSprite").AddComponent<UISlicedSprite>();
+        login.m_InputFriendNickName = Child(form, "FriendNickInput").AddComponent<UIInput>();
+        root.SetActive(true);
+        m_net.m_strGateServerIP = "127.0.0.1";
+        m_net.m_nGateServerPort = m_gate.Port;
+        Engine.RunFrame();
+        login.StartGUILogin();
+        RunUntil(() => m_net.GateCon.bConnected);
+        // What the phone's sign-in answer makes the code send (AndroidEventMgr).
+        TAuthRequest request = new TAuthRequest();
+        request.Init();
+        request.m_strUserID = "player";
+        m_net.GateCon.c2sProxy.ReqFirstLoginKaTok(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.SecureReliableSend, request);
+        RunUntil(() => login.m_type == GUILogin.eLOGINTYPE.NickName);
+
+        login.NickNameCheck("");
+        Assert.Equal("A nickname needs at least 2 letters.", login.m_MyNick_ErrorMsg.text);
+        login.NickNameCheck("Hero");
+        RunUntil(() => login.m_type == GUILogin.eLOGINTYPE.FriendNickName);
+
+        // What the referral box's OK (GUIMessageBox.OnRecommendNickName) sends.
+        Action<string> recommend = name => m_net.GateCon.c2sProxy.ReqRecommendNickName(Nettention.Proud.HostID.HostID_Server,
+            Nettention.Proud.RmiContext.SecureReliableSend, m_net.m_CyronexAuthInfo, name);
+        recommend("Nobody");
+        RunUntil(() => login.m_FriendNick_ErrorMsg.enabled);
+        Assert.Equal("No player has that nickname.", login.m_FriendNick_ErrorMsg.text);
+        Assert.True(form.activeSelf);
+        recommend("Friend");
+        RunUntil(() => m_net.GateCon == null || m_net.GateCon.m_bSetGameCon);
+        Assert.False(form.activeSelf);
+        Assert.Equal(m_game.Port, m_net.m_nGameServerPort);
+    }
+
     [Fact]
     public void DroppedGameConnectionShowsReConnectAndLogsInAgainWithTheSameKey()
     {
