@@ -2,7 +2,8 @@
 // logged-in connection drops, the player's place (its stage copy and zone) is kept; the client's
 // reconnect (GameClient.OnJoinServerComplete while m_bReconnecting) sends ReqReLogin with the gate's
 // login key, and the account is let in again on the new connection, back in its place. AckReLogin
-// gives the character back; a request the client was still waiting on is asked again (CommandLastRmi).
+// gives the character back. Every request that reached this server was answered when it came, so no
+// request is asked again (CommandLastRmi).
 using System;
 using System.Collections.Generic;
 using Nettention.Proud;
@@ -43,10 +44,7 @@ partial class GameServer
         }
         m_dropped.Remove(userID);
         player.Character.m_nHostID = remote;
-        Console.WriteLine("[game] " + account.Nickname + " reconnected" + (player.Stage != null ? " to stage " + player.Stage.Template.int_StageTID + ", zone " + player.ZoneTID : ""));
-        m_proxy.AckReLogin(remote, RmiContext.SecureReliableSend, 0, player.Character);
-        if (doneRmiID != 0)
-            m_proxy.CommandLastRmi(remote, RmiContext.ReliableSend, doneRmiID);
-        return true;
+        Console.WriteLine("[game] " + account.Nickname + " reconnected" + (player.Stage != null ? ", back in stage " + player.Stage.Template.int_StageTID + " (uid " + player.Stage.UID + ")" : ""));
+        return m_proxy.AckReLogin(remote, RmiContext.SecureReliableSend, 0, player.Character);
     }
 }

@@ -19,6 +19,7 @@ partial class GameServer
         public int ZoneTID;
         public TCharacterDataEx Character { get { return Account.Game.Character.m_CharacterDataEx; } }
         public string Nickname { get { return Account.Nickname; } }
+        public bool Pinged;
     }
 
     /// <summary>A running copy of a stage (Stage_base row): its players and the NPCs of its zones.</summary>
@@ -49,7 +50,7 @@ partial class GameServer
         m_accounts = accounts;
         m_data = data;
         m_stub.ReqLogin = ReqLogin;
-        m_stub.ReqPingTime = (remote, ctx) => m_proxy.AckPingTime(remote, RmiContext.ReliableSend);
+        m_stub.ReqPingTime = ReqPingTime;
         m_stub.ReqStageInfo = ReqStageInfo;
         m_stub.ReqLoadStage = ReqLoadStage;
         m_stub.ReqMoveInStage = ReqMoveInStage;
@@ -122,6 +123,18 @@ partial class GameServer
         Console.WriteLine("[game] " + userID + " logged in as " + account.Nickname + " with " + account.Game.Client.m_vecCharacter.Count + " character(s)");
         m_proxy.AckLogin(remote, RmiContext.SecureReliableSend, 0);
         return m_proxy.AckLoadClientInfo(remote, RmiContext.SecureReliableSend, 0, account.Game.Client);
+    }
+
+    /// <summary>Every ping is answered; the first on each connection is logged.</summary>
+    bool ReqPingTime(HostID remote, RmiContext ctx)
+    {
+        Player player = Find(remote);
+        if (player != null && !player.Pinged)
+        {
+            player.Pinged = true;
+            Console.WriteLine("[game] " + player.Nickname + "'s ping answered");
+        }
+        return m_proxy.AckPingTime(remote, RmiContext.ReliableSend);
     }
 
     Player Find(HostID remote)
