@@ -12,6 +12,7 @@
 //   button TEXT              the next OnGUI button drawn with that text is pressed
 //   show                     print the screen as text (ScreenText)
 //   find NAME                print each active object of that name: its path, position and playing clips
+//   drop                     the phone's network drops under the game server connection
 //   quit                     close the player
 // Names and texts with spaces may be written in double quotes; lines starting with # are left out.
 using System;
@@ -161,6 +162,12 @@ public class DeviceInput
                 if (!found) m_out.WriteLine("[find] no active object " + Unquote(rest));
                 yield break;
             }
+            case "drop":
+                if (rest.Length > 0) break;
+                if (NetworkMng.instance.GameCon == null) { m_out.WriteLine("[input] no game server connection"); yield break; }
+                NetworkMng.instance.GameCon.netClient.LoseLink();
+                yield return true;
+                yield break;
             case "quit":
                 if (rest.Length > 0) break;
                 Quit = true;
