@@ -22,6 +22,7 @@ public class LoginJobTests : EngineTest
 
     public override void Dispose()
     {
+        if (m_onLoad != null) Engine.LevelLoadRequested -= m_onLoad;
         if (m_net != null && m_net.GateCon != null) m_net.GateCon.Disconnect();
         if (m_net != null && m_net.GameCon != null) m_net.GameCon.netClient.Disconnect();
         if (m_gate != null) m_gate.Stop();
@@ -76,12 +77,14 @@ public class LoginJobTests : EngineTest
         go.SetActive(true);
     }
 
-    List<string> m_loaded = new List<string>();
+    /// <summary>The scenes the code loads.</summary>
+    readonly List<string> m_loaded = new List<string>();
+    Action<string> m_onLoad;
 
     void WatchLoads()
     {
-        Action<string> onLoad = m_loaded.Add;
-        Engine.LevelLoadRequested += onLoad;
+        m_onLoad = m_loaded.Add;
+        Engine.LevelLoadRequested += m_onLoad;
     }
 
     [Fact]
@@ -227,9 +230,13 @@ public class LoginJobTests : EngineTest
         login.ParentRoot = root.AddComponent<UIRoot>();
         login.m_objNickName = Child(form, "NickName");
         login.m_MyNick_ErrorMsg = Child(login.m_objNickName, "ErrorMsg").AddComponent<UILabel>();
+        login.m_InputNickName = Child(login.m_objNickName, "InputNickName").AddComponent<UIInput>();
         login.m_FriendNick_ErrorMsg = Child(form, "FriendNickErrorMsg").AddComponent<UILabel>();
         login.m_SlicedSprite = Child(form, "SlicedSprite").AddComponent<UISlicedSprite>();
         login.m_InputFriendNickName = Child(form, "FriendNickInput").AddComponent<UIInput>();
+        GameObject boxes = Child(root, "GUIMessageBox");
+        boxes.AddComponent<GUIWidgetGroup>();
+        Scenes.ScreenObject<GUIMessageBox>(boxes);
         root.SetActive(true);
         m_net.m_strGateServerIP = "127.0.0.1";
         m_net.m_nGateServerPort = m_gate.Port;
@@ -242,20 +249,25 @@ public class LoginJobTests : EngineTest
         request.m_strUserID = "player";
         m_net.GateCon.c2sProxy.ReqFirstLoginKaTok(Nettention.Proud.HostID.HostID_Server, Nettention.Proud.RmiContext.SecureReliableSend, request);
         RunUntil(() => login.m_type == GUILogin.eLOGINTYPE.NickName);
+        // A button, then the OK of the message box it opens.
+        Action<string, string> confirm = (button, text) =>
+        {
+            (button == "ClickNickNameBtn" ? login.m_InputNickName : login.m_InputFriendNickName).text = text;
+            form.SendMessage(button, form);
+            RunUntil(() => GameObject.Find("MessageBox_TWO_BTN/OK") != null);
+            UICamera.Click(GameObject.Find("MessageBox_TWO_BTN/OK"));
+        };
 
-        login.NickNameCheck("");
-        Assert.Equal("A nickname needs at least 2 letters.", login.m_MyNick_ErrorMsg.text);
-        login.NickNameCheck("Hero");
+        confirm("ClickNickNameBtn", "");
+        Assert.Equal("Enter a nickname first.", login.m_MyNick_ErrorMsg.text);
+        confirm("ClickNickNameBtn", "Hero");
         RunUntil(() => login.m_type == GUILogin.eLOGINTYPE.FriendNickName);
 
-        // What the referral box's OK (GUIMessageBox.OnRecommendNickName) sends.
-        Action<string> recommend = name => m_net.GateCon.c2sProxy.ReqRecommendNickName(Nettention.Proud.HostID.HostID_Server,
-            Nettention.Proud.RmiContext.SecureReliableSend, m_net.m_CyronexAuthInfo, name);
-        recommend("Nobody");
+        confirm("ClickFriendNickNameBtn", "Nobody");
         RunUntil(() => login.m_FriendNick_ErrorMsg.enabled);
         Assert.Equal("No player has that nickname.", login.m_FriendNick_ErrorMsg.text);
         Assert.True(form.activeSelf);
-        recommend("Friend");
+        confirm("ClickFriendNickNameBtn", "Friend");
         RunUntil(() => m_net.GateCon == null || m_net.GateCon.m_bSetGameCon);
         Assert.False(form.activeSelf);
         Assert.Equal(m_game.Port, m_net.m_nGameServerPort);
