@@ -108,6 +108,14 @@ static partial class Scenes
 
         GateServicePopup(Child(uiRoot, "CyronexAlarm").AddComponent<CyronexAlarm>(), holder);
 
+        // The game connection's overlays (GameClient's reconnect), kept with the loading screen.
+        ReConnect reconnect = Child(uiRoot, "ReConnect").AddComponent<ReConnect>();
+        reconnect.pUISprite = Child(reconnect.gameObject, "Spinner").AddComponent<UISprite>();
+        reconnect.pUILabel = Child(reconnect.gameObject, "Label").AddComponent<UILabel>();
+        PartyReConnect partyReconnect = Child(uiRoot, "PartyReConnect").AddComponent<PartyReConnect>();
+        partyReconnect.pUISprite = Child(partyReconnect.gameObject, "Spinner").AddComponent<UISprite>();
+        partyReconnect.pUILabel = Child(partyReconnect.gameObject, "Label").AddComponent<UILabel>();
+
         // A released player's settings (the gate service, then the real patch branch), with every
         // address pointing at this machine: the patch server and the gate service are a local folder.
         AssetBundlePatchManager patch = Child(prefab, "AssetBundlePatchManager").AddComponent<AssetBundlePatchManager>();
@@ -148,6 +156,13 @@ static partial class Scenes
         terms.m_PrivateBox = CheckBox(termsPanel, "PrivateBox", "OnActivatePrivate");
         terms.m_Valvoto_Mobile = Child(termsPanel, "ValvotoMobile").AddComponent<UILabel>();
         terms.m_Private_Info = Child(termsPanel, "PrivateInfo").AddComponent<UILabel>();
+        // The panel's parts stay hidden until Terms.Open shows them (SetActiveRecursively).
+        foreach (Transform part in termsPanel.transform) part.gameObject.SetActive(false);
+
+        // The message boxes the login's buttons open (NGUIMgr.OpenMessageBox).
+        GameObject box = Child(uiRoot, "GUIMessageBox");
+        box.AddComponent<GUIWidgetGroup>();
+        ScreenObject<GUIMessageBox>(box);
         LogInGamePhoneObjects(uiRoot, login);
     }
 
