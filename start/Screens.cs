@@ -236,6 +236,7 @@ static partial class Scenes
             foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 if (IsButtonHandler(m)) Wire(Child(go, m.Name), go, m.Name);
         }
+        GridsInPanels(script);
         ScreenParts(script);
         chain.RemoveAt(chain.Count - 1);
     }
@@ -265,6 +266,20 @@ static partial class Scenes
         if (part is UITweener) ((UITweener)part).eventReceiver = go;
         if (type.Assembly == GameCode) Fill(part, chain);
         return part;
+    }
+
+    /// <summary>Each grid of the script goes into its draggable panel (the one whose field name shares
+    /// the longest start with the grid's), as the grid items find the panel two levels up.</summary>
+    static void GridsInPanels(Component script)
+    {
+        FieldInfo[] fields = script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        foreach (FieldInfo grid in fields.Where(f => f.FieldType == typeof(UIGrid) && f.GetValue(script) != null))
+        {
+            FieldInfo panel = fields.Where(f => f.FieldType == typeof(UIDraggablePanel) && f.GetValue(script) != null)
+                .OrderByDescending(f => f.Name.Zip(grid.Name, (a, b) => a == b).TakeWhile(same => same).Count()).FirstOrDefault();
+            Transform t = ((UIGrid)grid.GetValue(script)).transform;
+            if (panel != null && t.parent == script.transform) t.parent = ((UIDraggablePanel)panel.GetValue(script)).transform;
+        }
     }
 
     static bool IsButtonHandler(MethodInfo m)
