@@ -560,9 +560,15 @@ static partial class Scenes
                 break;
             }
             case "ControlStickBall":
-                // the ball the stick moves, found by its tag; its parent is the stick's centre
+            {
+                // the ball the stick moves, found by its tag; its parent is the stick's centre; a
+                // finger within half the screen takes the stick, the ball goes up to 100 from the centre
+                ControlStickBall stick = (ControlStickBall)script;
                 Child(go, "ControlStickBallObject").tag = "ControlStickBall";
+                stick.m_MaxClickDistance = new Vector2(0.5f, 0.5f);
+                stick.m_RenderMaxDistance = new Vector2(100f, 100f);
                 break;
+            }
             case "FriendJoinInfo":
                 ((FriendJoinInfo)script).m_RootObject = Same(((FriendJoinInfo)script).m_RootObject, script);
                 break;
