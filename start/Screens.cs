@@ -139,18 +139,15 @@ static partial class Scenes
 
     static GUIChatBtn ChatButton(GameObject anchor, string name, Zone_BaseData.ZoneType zone)
     {
-        GUIChatBtn button = Child(anchor, name).AddComponent<GUIChatBtn>();
+        GUIChatBtn button = Script<GUIChatBtn>(Child(anchor, name));
         button.eZoneType = zone;
-        Fill(button, new List<Component>());
         return button;
     }
 
     /// <summary>A screen object a scene holds (the GUIMessageBox with its boxes), built as a prefab's is.</summary>
     internal static T ScreenObject<T>(GameObject go) where T : Component
     {
-        T script = go.AddComponent<T>();
-        Fill(script, new List<Component>());
-        return script;
+        return Script<T>(go);
     }
 
     /// <summary>A screen prefab a scene's field holds (ZoneLoadingPageManager.UIPrefabData: the ZoneLoadingPage).</summary>
@@ -763,10 +760,10 @@ static partial class Scenes
     }
 
     /// <summary>Adds the script to the object and fills it (owner: the script whose part it is).</summary>
-    static T Script<T>(GameObject go, Component owner) where T : Component
+    static T Script<T>(GameObject go, params Component[] owner) where T : Component
     {
         T script = go.AddComponent<T>();
-        Fill(script, new List<Component> { owner });
+        Fill(script, new List<Component>(owner));
         return script;
     }
 
