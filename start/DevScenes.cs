@@ -108,10 +108,10 @@ static partial class Scenes
         GameObject camera = Root(roots, "Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
-        // The floor the viewed object stands on (its controller's foot is 1 below its position).
+        // The floor the viewed object stands on (its controller's foot is at its position).
         GameObject ground = Root(roots, "Ground");
         ground.layer = LayerMask.NameToLayer("Ground");
-        ground.transform.position = new Vector3(0f, -1.5f, -8f);
+        ground.transform.position = new Vector3(0f, -0.5f, -8f);
         ground.AddComponent<BoxCollider>().size = new Vector3(20f, 1f, 20f);
         AfterTables(roots);
     }
