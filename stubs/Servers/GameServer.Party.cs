@@ -98,6 +98,7 @@ partial class GameServer
             return m_proxy.AckCreateWaitRoom(remote, RmiContext.ReliableSend, (int)PK_RESULT.WAITROOM_ALREADY_JOINED, new TStage());
         player.Room = new Room { UID = ++m_lastStageUID };
         player.Room.Members.Add(player);
+        Say("opens wait room " + player.Room.UID, player);
         return m_proxy.AckCreateWaitRoom(remote, RmiContext.ReliableSend, 0, RoomInfo(player.Room));
     }
 
