@@ -139,18 +139,15 @@ static partial class Scenes
 
     static GUIChatBtn ChatButton(GameObject anchor, string name, Zone_BaseData.ZoneType zone)
     {
-        GUIChatBtn button = Child(anchor, name).AddComponent<GUIChatBtn>();
+        GUIChatBtn button = Script<GUIChatBtn>(Child(anchor, name));
         button.eZoneType = zone;
-        Fill(button, new List<Component>());
         return button;
     }
 
     /// <summary>A screen object a scene holds (the GUIMessageBox with its boxes), built as a prefab's is.</summary>
     internal static T ScreenObject<T>(GameObject go) where T : Component
     {
-        T script = go.AddComponent<T>();
-        Fill(script, new List<Component>());
-        return script;
+        return Script<T>(go);
     }
 
     /// <summary>A screen prefab a scene's field holds (ZoneLoadingPageManager.UIPrefabData: the ZoneLoadingPage).</summary>
@@ -236,6 +233,7 @@ static partial class Scenes
             foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 if (IsButtonHandler(m)) Wire(Child(go, m.Name), go, m.Name);
         }
+        GridsInPanels(script);
         ScreenParts(script);
         chain.RemoveAt(chain.Count - 1);
     }
@@ -265,6 +263,20 @@ static partial class Scenes
         if (part is UITweener) ((UITweener)part).eventReceiver = go;
         if (type.Assembly == GameCode) Fill(part, chain);
         return part;
+    }
+
+    /// <summary>Each grid of the script goes into its draggable panel (the one whose field name shares
+    /// the longest start with the grid's), as the grid items find the panel two levels up.</summary>
+    static void GridsInPanels(Component script)
+    {
+        FieldInfo[] fields = script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        foreach (FieldInfo grid in fields.Where(f => f.FieldType == typeof(UIGrid) && f.GetValue(script) != null))
+        {
+            FieldInfo panel = fields.Where(f => f.FieldType == typeof(UIDraggablePanel) && f.GetValue(script) != null)
+                .OrderByDescending(f => f.Name.Zip(grid.Name, (a, b) => a == b).TakeWhile(same => same).Count()).FirstOrDefault();
+            Transform t = ((UIGrid)grid.GetValue(script)).transform;
+            if (panel != null && t.parent == script.transform) t.parent = ((UIDraggablePanel)panel.GetValue(script)).transform;
+        }
     }
 
     static bool IsButtonHandler(MethodInfo m)
@@ -545,9 +557,15 @@ static partial class Scenes
                 break;
             }
             case "ControlStickBall":
-                // the ball the stick moves, found by its tag; its parent is the stick's centre
+            {
+                // the ball the stick moves, found by its tag; its parent is the stick's centre; a
+                // finger within half the screen takes the stick, the ball goes up to 100 from the centre
+                ControlStickBall stick = (ControlStickBall)script;
                 Child(go, "ControlStickBallObject").tag = "ControlStickBall";
+                stick.m_MaxClickDistance = new Vector2(0.5f, 0.5f);
+                stick.m_RenderMaxDistance = new Vector2(100f, 100f);
                 break;
+            }
             case "FriendJoinInfo":
                 ((FriendJoinInfo)script).m_RootObject = Same(((FriendJoinInfo)script).m_RootObject, script);
                 break;
@@ -742,10 +760,10 @@ static partial class Scenes
     }
 
     /// <summary>Adds the script to the object and fills it (owner: the script whose part it is).</summary>
-    static T Script<T>(GameObject go, Component owner) where T : Component
+    static T Script<T>(GameObject go, params Component[] owner) where T : Component
     {
         T script = go.AddComponent<T>();
-        Fill(script, new List<Component> { owner });
+        Fill(script, new List<Component>(owner));
         return script;
     }
 
