@@ -112,7 +112,7 @@ static partial class Scenes
     static void CharacterPrefab(GameObject prefab)
     {
         ObjectPrefab(prefab);
-        prefab.AddComponent<CharacterController>();
+        prefab.AddComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
         prefab.AddComponent<CharacterCtrl>();
         prefab.AddComponent<AttackProcess>();
         prefab.AddComponent<BuffManager>();
