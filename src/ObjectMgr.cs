@@ -681,6 +681,7 @@ public class ObjectMgr : MonoBehaviour {
                 {
                     Debug.LogError("Main Camera == null");
                 }
+                m_CameraCtrl = camera;
                 camera.camera.orthographicSize = 1.4f;
                 camera.transform.position = new Vector3(-7.00f, 5.15f, 8.50f);
 
@@ -698,6 +699,7 @@ public class ObjectMgr : MonoBehaviour {
                 {
                     Debug.LogError("Main Camera == null");
                 }
+                m_CameraCtrl = camera;
                 camera.camera.orthographicSize = 2.45f;
 
                 CameraScrolling.instance.Set("Me");

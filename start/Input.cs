@@ -11,7 +11,7 @@
 //   key NAME FRAMES          hold the key (a KeyCode name) for FRAMES frames, then release it
 //   button TEXT              the next OnGUI button drawn with that text is pressed
 //   show                     print the screen as text (ScreenText)
-//   find NAME                print each active object of that name: its path, position and playing clips
+//   find NAME                print each active object of that name: its path, position and playing clips and sounds
 //   drop                     the phone's network drops under the game server connection
 //   quit                     close the player
 // Names and texts with spaces may be written in double quotes; lines starting with # are left out.
@@ -192,6 +192,8 @@ public class DeviceInput
         foreach (Animation animation in go.GetComponentsInChildren<Animation>())
             foreach (AnimationState state in animation)
                 if (animation.IsPlaying(state.name)) text += " playing " + state.name;
+        foreach (AudioSource audio in go.GetComponentsInChildren<AudioSource>())
+            if (audio.isPlaying) text += " playing " + audio.clip.name;
         return text;
     }
 

@@ -66,6 +66,8 @@ static partial class Scenes
         CameraCtrl mainCamera = WorldCamera(cameras, "Main Camera", "Main");
         mainCamera.tag = "MainCamera";
         mainCamera.gameObject.AddComponent<AudioListener>();
+        // the object the menu sounds are played under (SoundMgr.UISoundPlay)
+        mainCamera.m_SoundObject = Child(mainCamera.gameObject, "SoundObject");
         CameraCtrl mapCamera = WorldCamera(cameras, "Map Camera", "MapCamera");
         CameraScrolling scrolling = cameras.AddComponent<CameraScrolling>();
         scrolling.m_TargetCamera = mainCamera;
@@ -205,7 +207,7 @@ static partial class Scenes
             asset = MeshModel(file);
         }
         else if (ext == ".mat") asset = new Material(Shader.Find("Diffuse")) { name = file };
-        else if (ext == ".ogg" || ext == ".wav" || ext == ".mp3") asset = AudioClip.Create(file, 0, 1, 44100, false, false);
+        else if (ext == ".ogg" || ext == ".wav" || ext == ".mp3") asset = AudioClip.Create(file, 44100, 1, 44100, false, false); // a second of silence
     }
 
     static string RowPath(string folder, string file)

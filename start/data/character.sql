@@ -333,24 +333,25 @@ INSERT INTO SubState_Hit (int_HitTID, int_SequenceTID, short_TargetType, int_Key
   (3, 1011001, 2, 20001, 5004, 2),
   (4, 1011002, 2, 20001, 5004, 2);
 
--- The menu sounds the screens play (UISoundPlay 2000-2011), in the "Sound2D" bundle.
+-- The menu sounds the screens play (UISoundPlay 2000-2011), in the "Sound2D" bundle; short_SoundLoad 5: loaded in
+-- the town and the dungeon alike (GameSceneManager loads list 0 in the town, 1 in the dungeon, 5 in both).
 CREATE TABLE Sound_Base (
   int_SoundTID int DEFAULT 0, text_BundlePathName text DEFAULT '', text_BundleName text DEFAULT '',
   text_SoundName text DEFAULT '', float_SoundStartTime float DEFAULT 0, float_SoundVolume float DEFAULT 0,
   short_SoundLoad int DEFAULT 0);
 INSERT INTO Sound_Base (int_SoundTID, text_BundlePathName, text_BundleName, text_SoundName, float_SoundStartTime, float_SoundVolume, short_SoundLoad) VALUES
-  (2000, 'Sound/UI', 'Sound2D', 'ui_click', 0, 1, 0),
-  (2001, 'Sound/UI', 'Sound2D', 'ui_open', 0, 1, 0),
-  (2002, 'Sound/UI', 'Sound2D', 'ui_tab', 0, 1, 0),
-  (2003, 'Sound/UI', 'Sound2D', 'ui_close', 0, 1, 0),
-  (2004, 'Sound/UI', 'Sound2D', 'ui_ok', 0, 1, 0),
-  (2005, 'Sound/UI', 'Sound2D', 'ui_cancel', 0, 1, 0),
-  (2006, 'Sound/UI', 'Sound2D', 'ui_buy', 0, 1, 0),
-  (2007, 'Sound/UI', 'Sound2D', 'ui_equip', 0, 1, 0),
-  (2008, 'Sound/UI', 'Sound2D', 'ui_upgrade', 0, 1, 0),
-  (2009, 'Sound/UI', 'Sound2D', 'ui_reward', 0, 1, 0),
-  (2010, 'Sound/UI', 'Sound2D', 'ui_gacha', 0, 1, 0),
-  (2011, 'Sound/UI', 'Sound2D', 'ui_error', 0, 1, 0);
+  (2000, 'Sound/UI', 'Sound2D', 'ui_click.ogg', 0, 1, 5),
+  (2001, 'Sound/UI', 'Sound2D', 'ui_open.ogg', 0, 1, 5),
+  (2002, 'Sound/UI', 'Sound2D', 'ui_tab.ogg', 0, 1, 5),
+  (2003, 'Sound/UI', 'Sound2D', 'ui_close.ogg', 0, 1, 5),
+  (2004, 'Sound/UI', 'Sound2D', 'ui_ok.ogg', 0, 1, 5),
+  (2005, 'Sound/UI', 'Sound2D', 'ui_cancel.ogg', 0, 1, 5),
+  (2006, 'Sound/UI', 'Sound2D', 'ui_buy.ogg', 0, 1, 5),
+  (2007, 'Sound/UI', 'Sound2D', 'ui_equip.ogg', 0, 1, 5),
+  (2008, 'Sound/UI', 'Sound2D', 'ui_upgrade.ogg', 0, 1, 5),
+  (2009, 'Sound/UI', 'Sound2D', 'ui_reward.ogg', 0, 1, 5),
+  (2010, 'Sound/UI', 'Sound2D', 'ui_gacha.ogg', 0, 1, 5),
+  (2011, 'Sound/UI', 'Sound2D', 'ui_error.ogg', 0, 1, 5);
 
 -- Tables no job reads: empty.
 CREATE TABLE Character_Bullet (
