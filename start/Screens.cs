@@ -122,9 +122,18 @@ static partial class Scenes
         guiMgr.NewHUDChattingWindowPrefab = ItemPrefab("GUIHUDChatWindow", typeof(GUIHUDChatWindow), new List<Component>());
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
-        // The holder of the icon atlases the screens' slots and cards show (art: none here, so each
-        // lookup finds none and the icon stays blank).
-        guiMgr.gameObject.AddComponent<IconPrefabManager>().m_Shapes = new List<GameObject>();
+        // Where the character windows (CharInfo, Skill_Window_Ui, CharInfo_Friend) put the character's clone.
+        guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
+        // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
+        // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
+        IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
+        icons.m_Shapes = new List<GameObject>();
+        foreach (string atlas in new[] { "ItemAtlas", "SkillAtlas_Q", "SkillAtlas_A", "StoreAtlas", "AchieveAtlas", "BuffAtlas", "StageAtlas", "MainUI", "SlotIcon" })
+        {
+            GameObject shape = Template(atlas);
+            shape.AddComponent<UIAtlas>().spriteMaterial = new Material(Shader.Find("Diffuse"));
+            icons.m_Shapes.Add(shape);
+        }
         for (int i = 0; i < ScreenRows.Length; i++)
         {
             LoadingUIInfo info = new LoadingUIInfo();

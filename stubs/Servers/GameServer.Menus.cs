@@ -54,16 +54,15 @@ partial class GameServer
         RegisterItems();
         RegisterSocial();
         RegisterProgress();
-        // Entering a town zone also brings the character's skills and quick slots.
-        Client2Game.Stub.ReqMoveInZoneDelegate moveIn = m_stub.ReqMoveInZone;
-        m_stub.ReqMoveInZone = (remote, ctx, zoneTID, spawnerTID) => moveIn(remote, ctx, zoneTID, spawnerTID) && EnterTown(remote, zoneTID);
     }
 
-    /// <summary>At each login, before the client data goes out: the day's attendance, the week, the quests.</summary>
+    /// <summary>At each login, before the client data goes out: the free skills, the day's attendance, the week, the quests.</summary>
     void MenusLogin(Account account)
     {
         MenuState state = Menus(account);
         TClientData client = account.Game.Client.m_ClientData;
+        foreach (TCharacterTotalInfo character in account.Game.Client.m_vecCharacter)
+            LearnFreeSkills(character);
         DateTime now = DateTime.Now;
         if (state.LastLogin.Date != now.Date)
         {
@@ -124,18 +123,6 @@ partial class GameServer
     {
         Account account = m_accounts.FindByNickname(nickname ?? "");
         return account != null && account.Game != null && account.Nickname != "" ? account : null;
-    }
-
-    bool EnterTown(HostID remote, int zoneTID)
-    {
-        Player player = Menu(remote);
-        Zone_BaseData zone = Zone_BaseDataManager.instance.GetTemplateData(zoneTID);
-        if (player == null || zone == null || zone.int_ZoneType != Zone_BaseData.ZoneType.Town)
-            return true;
-        TCharacterTotalInfo character = player.Account.Game.Character;
-        LearnFreeSkills(character);
-        m_proxy.AckInitSkill(remote, RmiContext.ReliableSend, 0, character.m_vecAllSkill);
-        return m_proxy.AckQuickSlotUpdateAll(remote, RmiContext.ReliableSend, 0, character.m_vecQuickSlot);
     }
 
     // ---------------- currency and items ----------------
