@@ -202,18 +202,11 @@ public class MenuServerTests : EngineTest
     }
 
     [Fact]
-    public void EnteringTheTownBringsTheFreeSkillsAndAQuickSlotKeepsOneButNotAnUnlearnedOne()
+    public void TheLoginBringsTheFreeSkillsAndAQuickSlotKeepsOneButNotAnUnlearnedOne()
     {
-        Start();
-        Character_SkillDataManager.instance.LoadTemplate(Path.Combine(DataDir, "local/Android/Design/Character_Skill.gd"));
-        Game2Client.Stub.AckLoadZoneDelegate loadZone = m_net.GameCon.s2cStub.AckLoadZone;
-        bool loaded = false;
-        m_net.GameCon.s2cStub.AckLoadZone = (r, c, code, zone, npcs) => { loaded = true; return loadZone(r, c, code, zone, npcs); };
-        RunUntil(() => loaded);
-        GameSceneManager.instance.enabled = false;
-        Send.ReqMoveInZone_s(10, 0);
+        Start(game => Character_SkillDataManager.instance.LoadTemplate(Path.Combine(DataDir, "local/Android/Design/Character_Skill.gd")));
         long charSN = RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN;
-        RunUntil(() => SkillDataMgr.instance.FindLearnSkillByKeyID(charSN, 111) != null);
+        Assert.NotNull(SkillDataMgr.instance.FindLearnSkillByKeyID(charSN, 111));
         Assert.Null(SkillDataMgr.instance.FindLearnSkillByKeyID(charSN, 101));
 
         MessageGenerator.instance.ReqQuickSlot(new TQuickSlot { m_cType = (sbyte)SLOT_ITEM_TYPE.SLOT_TYPE_SKILL, m_cIndex = 1, m_llValue = 111 });
