@@ -51,6 +51,8 @@ static partial class Scenes
         NetworkMng net = Root(roots, "NetworkMng").AddComponent<NetworkMng>();
         net.UseNetworkMode = true;
         net.m_strGateServerIP = GateServerIP;
+        // DataMgr (the account's client data) keeps no object itself: it sits on the one NetworkMng keeps.
+        net.gameObject.AddComponent<DataMgr>();
 
         // TemplateDataManager takes its SQLiteHandler from its own GameObject, and TemplateControlManager
         // keeps that object; the tables it loads in PatchProcess are read in later scenes, so their

@@ -2,7 +2,7 @@
 // what AckLoadClientInfo sends (the client data, the characters with their equipment, the bag). The
 // client has no request that makes a character, so a new account starts with one: the first character
 // of Character_Base at level 1, with its class and job, its level's stats from Character_LevelUp and
-// its starting equipment from Character_EquipBase.
+// its starting equipment from Character_EquipBase; its purse holds what the servers were started with.
 using System.Collections.Generic;
 
 class GameAccount
@@ -19,6 +19,8 @@ class GameAccount
         client.m_strUserID = account.UserID;
         client.m_cPlatFormCode = (sbyte)platformCode;
         client.m_cUserType = (sbyte)platformCode;
+        client.m_nGold = data.StartGold;
+        client.m_nGem = data.StartGems;
 
         CharacterBaseTemplateData template = data.FirstCharacter();
         if (template == null)
