@@ -60,6 +60,8 @@ static partial class Scenes
         data.AddComponent<TemplateDataManager>();
         data.AddComponent<TemplateControlManager>();
         foreach (Type t in TemplateManagers) data.AddComponent(t);
+        // The client's data from the game login on (DataMgr keeps no object itself) is read in ShowCase2.
+        data.AddComponent<DataMgr>();
     }
 
     // The managers TemplateControlManager.LoadBinaryTemplateProcess fills, in its order.
