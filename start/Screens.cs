@@ -116,6 +116,8 @@ static partial class Scenes
             Transform p = guiMgr.UIMainCamera.transform.Find(panel);
             guiMgr.m_LinkUIPosition.Add(Child(p != null ? p.gameObject : Child(guiMgr.UIMainCamera, panel), "Anchor_" + n.Substring(3)));
         }
+        // The object the screens' character previews are placed under (CharInfo, CharInfo_Friend, the skill window).
+        guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
         // The chat window GUIMgr instantiates at the main panel's centre, with its two buttons: the
         // town's at the bottom left, the dungeon's at the top left.
         guiMgr.ChattingLinkAnchor = guiMgr.m_LinkUIPosition[(int)MC];
@@ -369,6 +371,7 @@ static partial class Scenes
         { "PartyInvite.m_User_Checkbox", "Click_UserList" },
         { "PartyInviteInfo.m_InfoButton", "ClickUserInfoBtn" },
         { "PartyInviteInfo.m_PartyButton", "ClickPartyReqBtn" },
+        { "NewVirtualInputMgr.m_Input", "@InputText" },
         { "PostInfo.m_BtnMessage", "@ClickReceivePost" },
         { "RankInfo.m_HeartBtnMessage", "ClickHeartButton" },
         { "RankInfo.m_CharInfoBtnMessage", "@Click_Info_Btn" },
@@ -607,6 +610,28 @@ static partial class Scenes
                     Child(item, "Base").AddComponent<UISprite>();
                     Child(item, "Name").AddComponent<UILabel>();
                 }
+                break;
+            }
+            case "Note":
+            {
+                // the list, the send form and the detail (its operator and player parts), which
+                // Note_TypeState shows one at a time; the detail's left button sits in LeftBtn_Hidden
+                Note note = (Note)script;
+                foreach (Component c in new Component[] { note.m_Panel, note.m_Grid, go.transform.Find("Click_Event") })
+                    c.transform.parent = note.m_NoteMain.transform;
+                note.m_NoneNoteImg.transform.parent = note.m_NoteMain.transform;
+                foreach (Component c in new Component[] { note.m_NickNameInput, note.m_SendMsgInput, go.transform.Find("Click_MsgSend") })
+                    c.transform.parent = note.m_NoteSend.transform;
+                foreach (Component c in new Component[] { note.m_LeftBtn_Lebel, go.transform.Find("Click_DetailLeft") })
+                    c.transform.parent = note.m_LeftBtn_Hidden.transform;
+                foreach (Component c in new Component[] { note.m_GMItemCount, note.m_GMItemName, note.m_GMItemIcon })
+                    c.transform.parent = note.m_GMItemInfo.transform;
+                foreach (Component c in new Component[] { note.m_GMDetailMsg, note.m_GMItemInfo.transform, note.m_GetItmeImg })
+                    c.transform.parent = note.m_GMDetails.transform;
+                note.m_UserDetailMsg.transform.parent = note.m_UserDetails.transform;
+                foreach (Component c in new Component[] { note.m_DetailTime, go.transform.Find("Click_Delete"), note.m_LeftBtn_Hidden.transform,
+                    note.m_GMDetails.transform, note.m_UserDetails.transform })
+                    c.transform.parent = note.m_NoteDetailInfo.transform;
                 break;
             }
             case "NoteInfo":

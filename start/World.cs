@@ -37,10 +37,7 @@ static partial class Scenes
 
         GameObject box = Child(uiCamera, "GUIMessageBox");
         box.AddComponent<GUIWidgetGroup>();
-        GUIMessageBox messageBox = box.AddComponent<GUIMessageBox>();
-        foreach (FieldInfo f in typeof(GUIMessageBox).GetFields())
-            if (f.FieldType == typeof(GUIMessageBoxController))
-                f.SetValue(messageBox, Child(box, f.Name).AddComponent<GUIMessageBoxController>());
+        ScreenObject<GUIMessageBox>(box);
 
         Child(uiCamera, "Tooltip").AddComponent<UITooltip>();
         Child(uiCamera, "GUIBuffTooltip").AddComponent<GUIBuffTooltip>();

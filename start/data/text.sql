@@ -214,7 +214,7 @@ INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
   (199105, -1, 'World'),
   (199106, -1, 'Channel'),
   (199107, -1, 'Normal'),
-  (199108, -1, 'Channel '),
+  (199108, -1, 'Channel {0}'),
   (199109, -1, 'World'),
   (199110, -1, 'Enter a message.'),
   (9223, -1, 'Your message has a forbidden word.'),
@@ -253,9 +253,9 @@ INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
 
 -- Mail, hearts and notes (Note, NoteInfo, Post, PostInfo, CharInfo_Friend)
 INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
-  (128001, -1, 'Move'),
-  (128002, -1, 'Reply'),
-  (128004, -1, 'Delete'),
+  (128001, -1, 'Write'),
+  (128002, -1, 'Back'),
+  (128004, -1, 'Reply'),
   (128005, -1, 'Receive'),
   (128006, -1, 'Send'),
   (128011, -1, 'Monday'), (128012, -1, 'Tuesday'), (128013, -1, 'Wednesday'), (128014, -1, 'Thursday'),
