@@ -219,7 +219,8 @@ namespace UnityEngine
     /// <summary>Moves on the solid box colliders of the scene: a move down stops on the top of a box
     /// under the controller (isGrounded), a move into a box taller than a step is stopped at the side,
     /// and the trigger colliders the controller comes into get OnTriggerEnter (and OnTriggerExit when
-    /// it leaves), as both objects do in the engine.</summary>
+    /// it leaves), as both objects do in the engine. Colliders under a camera are the UI's (NGUI keeps
+    /// its widgets there, on layers the world does not collide with) and are left out.</summary>
     public class CharacterController : Collider
     {
         Vector3 m_velocity;
@@ -250,7 +251,7 @@ namespace UnityEngine
             float ground = float.NegativeInfinity;
             foreach (Collider c in (Collider[])Runtime.FindObjects(typeof(Collider), false))
             {
-                if (c.isTrigger || !c.enabled || !(c is BoxCollider) || c.transform.IsChildOf(transform)) continue;
+                if (c.isTrigger || !c.enabled || !(c is BoxCollider) || c.transform.IsChildOf(transform) || c.GetComponentInParent<Camera>() != null) continue;
                 Bounds b = c.bounds;
                 if (to.x < b.min.x || to.x > b.max.x || to.z < b.min.z || to.z > b.max.z) continue;
                 float top = b.max.y;
@@ -287,7 +288,7 @@ namespace UnityEngine
             Bounds mine = bounds;
             List<Collider> now = new List<Collider>();
             foreach (Collider c in (Collider[])Runtime.FindObjects(typeof(Collider), false))
-                if (c != this && c.isTrigger && c.enabled && mine.Intersects(c.bounds)) now.Add(c);
+                if (c != this && c.isTrigger && c.enabled && c.GetComponentInParent<Camera>() == null && mine.Intersects(c.bounds)) now.Add(c);
             foreach (Collider c in m_inside)
                 if (c && !now.Contains(c)) Touch("OnTriggerExit", c);
             foreach (Collider c in now)
