@@ -278,6 +278,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		if (CheckErrorCode(nErrorCode) == false) return false;
 		PartyMgr.instance.SetWaitRoomInfo(Stage);
 		PartyMgr.instance.SetJoinedWaitRoom(true);
+		// The new room's member (the player) fills my character slot, as on a return to the town.
+		MessageGenerator.instance.ReqGetWaitroomJoinerState();
 		return true;
 	}
 

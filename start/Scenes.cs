@@ -51,6 +51,9 @@ static partial class Scenes
         NetworkMng net = Root(roots, "NetworkMng").AddComponent<NetworkMng>();
         net.UseNetworkMode = true;
         net.m_strGateServerIP = GateServerIP;
+        // The client's data (DataMgr: my info, the tutorial flags) is kept on the same object, from
+        // the login on into the town.
+        net.gameObject.AddComponent<DataMgr>();
 
         // TemplateDataManager takes its SQLiteHandler from its own GameObject, and TemplateControlManager
         // keeps that object; the tables it loads in PatchProcess are read in later scenes, so their

@@ -324,6 +324,7 @@ static partial class Scenes
         { "GUIStore.m_PurchaseEffect", new Item("PurchaseEffect", typeof(PurchaseEffect)) },
         { "GUIWebView.m_WebCountSpriteObj", new Item("WebCountSprite", typeof(UISprite)) },
         { "GUIHUDChatWindow.VirtualInputPrefab", new Item("NewGUIVirtualInput", typeof(NewVirtualInputMgr)) },
+        { "GUICharacterHeadInfo.UIHeadInfoPrefab", new Item("UIHeadInfo", typeof(GUIHeadInfoController)) },
         { "HotKeySlot.m_AttackEffect", new Item("AttackEffect", null) },
         { "HUDMessage.m_ObjMessagePrefab", new Item("Message", typeof(UILabel)) },
         { "MiniMapMgr.m_MotherZoneButton", new Item("ZoneButton", typeof(ZoneButtonState)) },
@@ -484,10 +485,17 @@ static partial class Scenes
                 break;
             case "CharacterSlot":
             {
-                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image)
+                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image); each
+                // job's button sprite is the button that changes to that job
                 CharacterSlot party = (CharacterSlot)script;
                 foreach (string name in new[] { "MySlot", "MemberSlot", "MemberSlot2", "MemberSlot3" })
-                    party.m_SlotList.Add(Script<CharacterSlotElement>(Child(go, name), script));
+                {
+                    CharacterSlotElement slot = Script<CharacterSlotElement>(Child(go, name), script);
+                    Wire(slot.m_BattleBtnSprite.gameObject, slot.gameObject, "BattleSisterChange");
+                    Wire(slot.m_BerserkerBtnSprite.gameObject, slot.gameObject, "BerserkerChange");
+                    Wire(slot.m_StemShootkerBtnSprite.gameObject, slot.gameObject, "StemShooterChange");
+                    party.m_SlotList.Add(slot);
+                }
                 break;
             }
             case "ChulCheck":

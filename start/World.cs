@@ -44,6 +44,10 @@ static partial class Scenes
 
         Child(uiCamera, "Tooltip").AddComponent<UITooltip>();
         Child(uiCamera, "GUIBuffTooltip").AddComponent<GUIBuffTooltip>();
+        // the nickname (and in the dungeon HP and ping) over each character, found through NGUIMgr
+        GameObject headInfo = Child(uiCamera, "GUICharacterHeadInfo");
+        headInfo.AddComponent<GUIWidgetGroup>();
+        ScreenObject<GUICharacterHeadInfo>(headInfo);
 
         MiniMapMgr miniMap = Child(uiCamera, "MiniMapMgr").AddComponent<MiniMapMgr>();
         GameObject zoneButton = Child(prefabs, "ZoneButton");

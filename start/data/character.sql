@@ -52,7 +52,19 @@ INSERT INTO Character_Base SELECT 101001, int_JobID, int_ClassID, text_CharPrefa
   float_CharCtrlScaleFactor_X, float_CharCtrlScaleFactor_Y, float_CharCtrlScaleFactor_Z, float_StandDelayTime,
   int_Avoid_Up, int_Avoid_Down, int_Avoid_Front, int_Weight, int_Resurrection FROM Character_Base WHERE int_CharTID = 1;
 
--- int_LevelTID = class * 100000 + job * 1000 + level: levels 1 and 2 of job 1, class 1.
+-- The second job, CharTID 4 = job 4 (SteamShooter), class 4: every account has one character of each job and
+-- switches between them in the lobby (CharacterSlot); it moves and fights as job 1 does (same animation keys).
+INSERT INTO Character_Base SELECT 4, 4, 4, 'SteamShooter', 'Gunner', 'SteamShooter',
+  float_AtkDistance, float_Atkheight_S, float_Atkheight_E, float_AtkRange, float_CriRate, float_MoveSpd,
+  float_CounterAddDmgRate, int_BackAtkAddCri, float_AtkSpd, float_CastSpd,
+  int_Appear, int_Idle, int_Die, int_Move, int_Gesture, int_ItemGet, int_Dialog, int_Jump,
+  int_Attack, int_JumpAttack, int_DashAttack, int_JumpAttackSkill, int_DashAttackSkill,
+  float_SlopeLimit, float_StepOffset, float_SkinWidth, float_Collider_X, float_Collider_Y, float_Collider_Z,
+  float_Collider_Down, float_ColliderRadius, float_ColliderHeight,
+  float_CharCtrlScaleFactor_X, float_CharCtrlScaleFactor_Y, float_CharCtrlScaleFactor_Z, float_StandDelayTime,
+  int_Avoid_Up, int_Avoid_Down, int_Avoid_Front, int_Weight, int_Resurrection FROM Character_Base WHERE int_CharTID = 1;
+
+-- int_LevelTID = class * 100000 + job * 1000 + level: levels 1 and 2 of job 1, class 1, and of job 4, class 4.
 CREATE TABLE Character_LevelUp (
   int_LevelTID int DEFAULT 0, int_JobID int DEFAULT 0, int_ClassID int DEFAULT 0, int_CharLevel int DEFAULT 0,
   int_Str int DEFAULT 0, int_Dex int DEFAULT 0, int_Con int DEFAULT 0, int_Wis int DEFAULT 0,
@@ -68,7 +80,9 @@ INSERT INTO Character_LevelUp (int_LevelTID, int_JobID, int_ClassID, int_CharLev
   int_PhyAtk, int_PhyDef, int_PhyCri, int_Eva, int_PhyHit, int_MaxHp, int_MaxMp, int_NeedExp, int_GiveSkillPoint,
   int_DamageForces, float_TargetRadius, float_AniScale_X, float_AniScale_Y, float_AniScale_Z, int_Weight) VALUES
   (101001, 1, 1, 1, 10, 10, 10, 10, 10, 20, 10, 5, 5, 90, 500, 100, 100, 1, 1, 0.5, 1, 1, 1, 100),
-  (101002, 1, 1, 2, 12, 11, 12, 11, 10, 24, 12, 5, 5, 90, 600, 110, 300, 1, 1, 0.5, 1, 1, 1, 100);
+  (101002, 1, 1, 2, 12, 11, 12, 11, 10, 24, 12, 5, 5, 90, 600, 110, 300, 1, 1, 0.5, 1, 1, 1, 100),
+  (404001, 4, 4, 1, 8, 12, 9, 10, 10, 18, 8, 6, 6, 92, 450, 120, 100, 1, 1, 0.5, 1, 1, 1, 100),
+  (404002, 4, 4, 2, 9, 14, 10, 11, 10, 22, 10, 6, 6, 92, 540, 130, 300, 1, 1, 0.5, 1, 1, 1, 100);
 
 -- The parts a character of CharTID 1 (and 101001) shows and starts with (Item_Base rows 10101-10117).
 CREATE TABLE Character_EquipBase (
@@ -78,6 +92,9 @@ CREATE TABLE Character_EquipBase (
 INSERT INTO Character_EquipBase (int_CharTID, int_HairItemID, int_shoulderID, int_ChestID, int_armsID, int_legsID, int_footID, int_WeaponID, int_FaceID)
 VALUES (1, 10101, 10102, 10103, 10104, 10106, 10107, 10113, 10117);
 INSERT INTO Character_EquipBase SELECT 101001, int_HairItemID, int_shoulderID, int_ChestID, int_armsID, int_legsID, int_footID,
+  int_WeaponID, int_FaceID FROM Character_EquipBase WHERE int_CharTID = 1;
+-- Job 4 starts in the same parts (there is no art for either).
+INSERT INTO Character_EquipBase SELECT 4, int_HairItemID, int_shoulderID, int_ChestID, int_armsID, int_legsID, int_footID,
   int_WeaponID, int_FaceID FROM Character_EquipBase WHERE int_CharTID = 1;
 
 -- Party buddy bonus by character level.
@@ -102,7 +119,7 @@ INSERT INTO Animation_Group (int_KeyTID, int_AniGroupTID_01, int_AniGroupTID_02,
   (5002, 5002, 5002, 5002),
   (5003, 5003, -1, -1);
 
--- The clips: int_KeyTID is the job id for the character (1) and the MobTID for the monster (20001);
+-- The clips: int_KeyTID is the job id for the character (1, 4) and the MobTID for the monster (20001);
 -- int_AniGroupTID is the group the states play. int_AniPlayType is the wrap mode (2 loop, 1 once).
 CREATE TABLE Animation_Base (
   int_AnimationTID int DEFAULT -1, int_KeyTID int DEFAULT -1, int_AniGroupTID int DEFAULT -1,
@@ -134,6 +151,12 @@ INSERT INTO Animation_Base (int_AnimationTID, int_KeyTID, int_AniGroupTID, float
   (103, 20001, 5003, 1, 1, 1, 1, 1, 1, 0, 0, 1.2, 'Ogre@die.fbx', 'Animation/Ogre', 'Ani_Ogre', 1),
   (104, 20001, 5004, 1, 1, 1, 1, 1, 1, 0, 0, 0.5, 'Ogre@hit.fbx', 'Animation/Ogre', 'Ani_Ogre', 1),
   (105, 20001, 5005, 1, 1, 1, 1, 1, 1, 0, 0, 1.0, 'Ogre@attack01.fbx', 'Animation/Ogre', 'Ani_Ogre', 1);
+-- Job 4 plays job 1's clips (KeyTID 4, AnimationTID + 10).
+INSERT INTO Animation_Base SELECT int_AnimationTID + 10, 4, int_AniGroupTID, float_Speed, float_ScaleFactor_X, float_ScaleFactor_Y,
+  float_ScaleFactor_Z, float_AnimationWeight, int_AniPlayType, int_AnimationLayer, int_BlendingMode, float_TotalTime,
+  text_AnimationClip, text_AnimationPath, text_AssetBundleName, int_SoundTID_01, float_SoundPlayTime_01, int_SoundTID_02,
+  float_SoundPlayTime_02, int_SoundTID_03, float_SoundPlayTime_03, int_EffectTID_01, float_EffectPlayTime_01, int_EffectTID_02,
+  float_EffectPlayTime_02, int_EffectTID_03, float_EffectPlayTime_03, short_AnimationLoad FROM Animation_Base WHERE int_KeyTID = 1;
 
 -- Combo window and the HUD effect shown at each combo count, for job 1.
 CREATE TABLE Combo_base (

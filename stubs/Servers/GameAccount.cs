@@ -1,8 +1,9 @@
 // Stand-in of the game's game server: one account's game state, kept in memory while the servers run:
 // what AckLoadClientInfo sends (the client data, the characters with their equipment, the bag). The
-// client has no request that makes a character, so a new account starts with one: the first character
-// of Character_Base at level 1, with its class and job, its level's stats from Character_LevelUp and
-// its starting equipment from Character_EquipBase.
+// client has no request that makes a character, so a new account starts with one of each job (the lobby's
+// character slot switches between them): the first row of each job in Character_Base at level 1, with its
+// class and job, its level's stats from Character_LevelUp and its starting equipment from
+// Character_EquipBase; it plays the first.
 using System.Collections.Generic;
 
 class GameAccount
@@ -20,14 +21,22 @@ class GameAccount
         client.m_cPlatFormCode = (sbyte)platformCode;
         client.m_cUserType = (sbyte)platformCode;
 
-        CharacterBaseTemplateData template = data.FirstCharacter();
-        if (template == null)
+        List<CharacterBaseTemplateData> templates = data.FirstCharacters();
+        if (templates.Count == 0)
         {
             System.Console.WriteLine("[game] Character_Base has no row: " + account.UserID + " starts with no character");
             return;
         }
+        foreach (CharacterBaseTemplateData template in templates)
+            Client.m_vecCharacter.Add(NewCharacter(account.GUID * 100 + Client.m_vecCharacter.Count + 1, template));
+        client.m_snLastConnectCharID = Client.m_vecCharacter[0].m_nCharSN;
+    }
+
+    /// <summary>A character of the template at level 1, with its level's stats and its starting equipment.</summary>
+    TCharacterTotalInfo NewCharacter(long charSN, CharacterBaseTemplateData template)
+    {
         TCharacterTotalInfo character = new TCharacterTotalInfo();
-        character.m_nCharSN = account.GUID * 100 + 1;
+        character.m_nCharSN = charSN;
         TCharacterData avatar = character.m_CharacterDataEx.m_CharacterData;
         avatar.m_cClassID = (sbyte)template.int_ClassID;
         avatar.m_cJobID = (sbyte)template.int_JobID;
@@ -58,8 +67,7 @@ class GameAccount
                 look.m_nTemplateID = itemTID;
                 avatar.m_vecAppearence.Add(look);
             }
-        Client.m_vecCharacter.Add(character);
-        client.m_snLastConnectCharID = character.m_nCharSN;
+        return character;
     }
 
     /// <summary>The HP, MP and fighting stats of the character's level (Character_LevelUp).</summary>

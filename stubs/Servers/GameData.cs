@@ -42,13 +42,15 @@ class GameData
         return manager != null ? manager : m_managers.AddComponent<T>();
     }
 
-    /// <summary>The character a new account starts with: the first row of Character_Base.</summary>
-    public CharacterBaseTemplateData FirstCharacter()
+    /// <summary>The characters a new account starts with: of each job in Character_Base its first row, by CharTID.</summary>
+    public List<CharacterBaseTemplateData> FirstCharacters()
     {
-        CharacterBaseTemplateData first = null;
+        Dictionary<int, CharacterBaseTemplateData> jobs = new Dictionary<int, CharacterBaseTemplateData>();
         foreach (CharacterBaseTemplateData data in CharacterBaseTemplateManager.instance.GetTemplateContainer().Values)
-            if (first == null || data.int_CharTID < first.int_CharTID)
-                first = data;
+            if (!jobs.ContainsKey(data.int_JobID) || data.int_CharTID < jobs[data.int_JobID].int_CharTID)
+                jobs[data.int_JobID] = data;
+        List<CharacterBaseTemplateData> first = new List<CharacterBaseTemplateData>(jobs.Values);
+        first.Sort((a, b) => a.int_CharTID.CompareTo(b.int_CharTID));
         return first;
     }
 

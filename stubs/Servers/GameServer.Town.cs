@@ -97,6 +97,7 @@ partial class GameServer
         body.m_cTeamID = was.m_cTeamID;
         next.m_CharacterDataEx.m_nHostID = remote;
         player.Account.Game.Client.m_ClientData.m_snLastConnectCharID = next.m_nCharSN;
+        Console.WriteLine("[game] " + player.Nickname + " changes to its character of job " + jobID + " (CharTID " + body.m_nTemplateID + ")");
         if (player.Room != null)
             foreach (Player member in player.Room.Members)
                 if (member != player)
