@@ -1,0 +1,95 @@
+// The town jobs (issue 21: 6 the town, 21 sound), from the start's own scenes: StartScene patches the
+// tables from start/patch, the game server stand-in (in-process, with the same tables) logs the account
+// in where the login scene would, and the server's answers bring the client through ShowCase2 into the
+// town, where the lobby's buttons are tapped as a player taps them.
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class TownJobTests : EngineTest
+{
+    static readonly string Patch = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start/patch"));
+
+    readonly AccountBook m_accounts = new AccountBook();
+    GameServer m_game;
+    Account m_me;
+
+    public override void Dispose()
+    {
+        Engine.LevelLoadRequested -= Scenes.Load;
+        Engine.AssetLoadRequested = null;
+        if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
+        if (m_game != null) m_game.Stop();
+        base.Dispose();
+    }
+
+    void RunUntil(Func<bool> condition)
+    {
+        for (int i = 0; i < 3000 && !condition(); i++)
+        {
+            Engine.RunFrame();
+            if (m_game != null) m_game.FrameMove();
+            Thread.Sleep(1);
+        }
+        Assert.True(condition());
+    }
+
+    /// <summary>The start up to its login scene, then the account "Tom" logged in and brought into the town.</summary>
+    void IntoTheTown()
+    {
+        Scenes.PatchServerUrl = new Uri(Patch + "/").AbsoluteUri;
+        Engine.LevelLoadRequested += Scenes.Load;
+        Engine.AssetLoadRequested = Scenes.Asset;
+        Application.LoadLevel(Scenes.First);
+        RunUntil(() => Application.loadedLevelName == "LogInGame");
+
+        m_game = new GameServer(m_accounts, new GameData(Patch));
+        m_game.Start(0);
+        m_me = m_accounts.SignIn("tom");
+        m_me.Nickname = "Tom";
+        NetworkMng net = NetworkMng.instance;
+        net.m_strUserID = "tom";
+        net.m_i64LoginKey = m_me.LoginKey;
+        net.m_strGameServerIP = "127.0.0.1";
+        net.m_nGameServerPort = m_game.Port;
+        net.CreateGameCon();
+        RunUntil(() => GameObject.Find("MySlot/BerserkerBtnSprite") != null && Sprite("MySlot/BerserkerBtnSprite") == "Lobby_Bersercer");
+    }
+
+    static string Sprite(string path)
+    {
+        return GameObject.Find(path).GetComponent<UISprite>().spriteName;
+    }
+
+    [Fact]
+    public void TheLobbyShowsTheCharacterAndItsSlotSwitchesToTheAccountsOtherJob()
+    {
+        IntoTheTown();
+        Assert.True(NGUIMgr.instance.FindUIComponent("GUILobbyBase").gameObject.activeInHierarchy);
+        Assert.True(NGUIMgr.instance.FindUIComponent("GUIBottomMenuBar").gameObject.activeInHierarchy);
+        Assert.Equal("Lv.1 Tom", GameObject.Find("GUICharacterHeadInfo/UIHeadInfo(Clone)/LabelNickName").GetComponent<UILabel>().text);
+        Assert.Equal(-5.82f, ObjectMgr.instance.m_MyCharObjectInfo.transform.position.x, 3);
+
+        UICamera.Click(GameObject.Find("MySlot/StemShootkerBtnSprite"));
+        RunUntil(() => Sprite("MySlot/StemShootkerBtnSprite") == "Lobby_Suteam");
+        Assert.Equal("Lobby_Bersercer_D", Sprite("MySlot/BerserkerBtnSprite"));
+        Assert.Equal((int)JOB_ID.STEAMSHOOTER, RegistrationCharacterManager.instance.m_CurSelectCharData.GetJobID());
+        Assert.Equal(4, ObjectMgr.instance.m_MyCharObjectInfo.runtimeObjectData.tObject.templateID);
+        Assert.Equal(4, m_me.Game.Character.m_CharacterDataEx.m_ObjectData.m_nTemplateID);
+    }
+
+    [Fact]
+    public void TheTownPlaysItsZoneMusicAndAMenuTapItsMenuSound()
+    {
+        IntoTheTown();
+        Assert.True(SoundMgr.instance.IsPlayBGM("bgm_town"));
+        Assert.True(GameObject.Find("bgm_town").GetComponent<AudioSource>().isPlaying);
+
+        UICamera.Click(GameObject.Find("MySlot/StemShootkerBtnSprite"));
+        RunUntil(() => GameObject.Find("ui_tab") != null);
+        Assert.True(GameObject.Find("ui_tab").GetComponent<AudioSource>().isPlaying);
+    }
+}
