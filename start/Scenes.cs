@@ -51,8 +51,7 @@ static partial class Scenes
         NetworkMng net = Root(roots, "NetworkMng").AddComponent<NetworkMng>();
         net.UseNetworkMode = true;
         net.m_strGateServerIP = GateServerIP;
-        // The client's data (DataMgr: my info, the tutorial flags) is kept on the same object, from
-        // the login on into the town.
+        // DataMgr (the account's client data) keeps no object itself: it sits on the one NetworkMng keeps.
         net.gameObject.AddComponent<DataMgr>();
 
         // TemplateDataManager takes its SQLiteHandler from its own GameObject, and TemplateControlManager

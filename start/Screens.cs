@@ -116,15 +116,26 @@ static partial class Scenes
             Transform p = guiMgr.UIMainCamera.transform.Find(panel);
             guiMgr.m_LinkUIPosition.Add(Child(p != null ? p.gameObject : Child(guiMgr.UIMainCamera, panel), "Anchor_" + n.Substring(3)));
         }
+        // The object the screens' character previews are placed under (CharInfo, CharInfo_Friend, the skill window).
+        guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
         // The chat window GUIMgr instantiates at the main panel's centre, with its two buttons: the
         // town's at the bottom left, the dungeon's at the top left.
         guiMgr.ChattingLinkAnchor = guiMgr.m_LinkUIPosition[(int)MC];
         guiMgr.NewHUDChattingWindowPrefab = ItemPrefab("GUIHUDChatWindow", typeof(GUIHUDChatWindow), new List<Component>());
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
-        // The holder of the icon atlases the screens' slots and cards show (art: none here, so each
-        // lookup finds none and the icon stays blank).
-        guiMgr.gameObject.AddComponent<IconPrefabManager>().m_Shapes = new List<GameObject>();
+        // Where the character windows (CharInfo, Skill_Window_Ui, CharInfo_Friend) put the character's clone.
+        guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
+        // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
+        // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
+        IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
+        icons.m_Shapes = new List<GameObject>();
+        foreach (string atlas in new[] { "ItemAtlas", "SkillAtlas_Q", "SkillAtlas_A", "StoreAtlas", "AchieveAtlas", "BuffAtlas", "StageAtlas", "MainUI", "SlotIcon" })
+        {
+            GameObject shape = Template(atlas);
+            shape.AddComponent<UIAtlas>().spriteMaterial = new Material(Shader.Find("Diffuse"));
+            icons.m_Shapes.Add(shape);
+        }
         for (int i = 0; i < ScreenRows.Length; i++)
         {
             LoadingUIInfo info = new LoadingUIInfo();
@@ -139,18 +150,15 @@ static partial class Scenes
 
     static GUIChatBtn ChatButton(GameObject anchor, string name, Zone_BaseData.ZoneType zone)
     {
-        GUIChatBtn button = Child(anchor, name).AddComponent<GUIChatBtn>();
+        GUIChatBtn button = Script<GUIChatBtn>(Child(anchor, name));
         button.eZoneType = zone;
-        Fill(button, new List<Component>());
         return button;
     }
 
     /// <summary>A screen object a scene holds (the GUIMessageBox with its boxes), built as a prefab's is.</summary>
     internal static T ScreenObject<T>(GameObject go) where T : Component
     {
-        T script = go.AddComponent<T>();
-        Fill(script, new List<Component>());
-        return script;
+        return Script<T>(go);
     }
 
     /// <summary>A screen prefab a scene's field holds (ZoneLoadingPageManager.UIPrefabData: the ZoneLoadingPage).</summary>
@@ -236,6 +244,7 @@ static partial class Scenes
             foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 if (IsButtonHandler(m)) Wire(Child(go, m.Name), go, m.Name);
         }
+        GridsInPanels(script);
         ScreenParts(script);
         chain.RemoveAt(chain.Count - 1);
     }
@@ -265,6 +274,20 @@ static partial class Scenes
         if (part is UITweener) ((UITweener)part).eventReceiver = go;
         if (type.Assembly == GameCode) Fill(part, chain);
         return part;
+    }
+
+    /// <summary>Each grid of the script goes into its draggable panel (the one whose field name shares
+    /// the longest start with the grid's), as the grid items find the panel two levels up.</summary>
+    static void GridsInPanels(Component script)
+    {
+        FieldInfo[] fields = script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        foreach (FieldInfo grid in fields.Where(f => f.FieldType == typeof(UIGrid) && f.GetValue(script) != null))
+        {
+            FieldInfo panel = fields.Where(f => f.FieldType == typeof(UIDraggablePanel) && f.GetValue(script) != null)
+                .OrderByDescending(f => f.Name.Zip(grid.Name, (a, b) => a == b).TakeWhile(same => same).Count()).FirstOrDefault();
+            Transform t = ((UIGrid)grid.GetValue(script)).transform;
+            if (panel != null && t.parent == script.transform) t.parent = ((UIDraggablePanel)panel.GetValue(script)).transform;
+        }
     }
 
     static bool IsButtonHandler(MethodInfo m)
@@ -370,6 +393,7 @@ static partial class Scenes
         { "PartyInvite.m_User_Checkbox", "Click_UserList" },
         { "PartyInviteInfo.m_InfoButton", "ClickUserInfoBtn" },
         { "PartyInviteInfo.m_PartyButton", "ClickPartyReqBtn" },
+        { "NewVirtualInputMgr.m_Input", "@InputText" },
         { "PostInfo.m_BtnMessage", "@ClickReceivePost" },
         { "RankInfo.m_HeartBtnMessage", "ClickHeartButton" },
         { "RankInfo.m_CharInfoBtnMessage", "@Click_Info_Btn" },
@@ -553,9 +577,15 @@ static partial class Scenes
                 break;
             }
             case "ControlStickBall":
-                // the ball the stick moves, found by its tag; its parent is the stick's centre
+            {
+                // the ball the stick moves, found by its tag; its parent is the stick's centre; a
+                // finger within half the screen takes the stick, the ball goes up to 100 from the centre
+                ControlStickBall stick = (ControlStickBall)script;
                 Child(go, "ControlStickBallObject").tag = "ControlStickBall";
+                stick.m_MaxClickDistance = new Vector2(0.5f, 0.5f);
+                stick.m_RenderMaxDistance = new Vector2(100f, 100f);
                 break;
+            }
             case "FriendJoinInfo":
                 ((FriendJoinInfo)script).m_RootObject = Same(((FriendJoinInfo)script).m_RootObject, script);
                 break;
@@ -615,6 +645,28 @@ static partial class Scenes
                     Child(item, "Base").AddComponent<UISprite>();
                     Child(item, "Name").AddComponent<UILabel>();
                 }
+                break;
+            }
+            case "Note":
+            {
+                // the list, the send form and the detail (its operator and player parts), which
+                // Note_TypeState shows one at a time; the detail's left button sits in LeftBtn_Hidden
+                Note note = (Note)script;
+                foreach (Component c in new Component[] { note.m_Panel, note.m_Grid, go.transform.Find("Click_Event") })
+                    c.transform.parent = note.m_NoteMain.transform;
+                note.m_NoneNoteImg.transform.parent = note.m_NoteMain.transform;
+                foreach (Component c in new Component[] { note.m_NickNameInput, note.m_SendMsgInput, go.transform.Find("Click_MsgSend") })
+                    c.transform.parent = note.m_NoteSend.transform;
+                foreach (Component c in new Component[] { note.m_LeftBtn_Lebel, go.transform.Find("Click_DetailLeft") })
+                    c.transform.parent = note.m_LeftBtn_Hidden.transform;
+                foreach (Component c in new Component[] { note.m_GMItemCount, note.m_GMItemName, note.m_GMItemIcon })
+                    c.transform.parent = note.m_GMItemInfo.transform;
+                foreach (Component c in new Component[] { note.m_GMDetailMsg, note.m_GMItemInfo.transform, note.m_GetItmeImg })
+                    c.transform.parent = note.m_GMDetails.transform;
+                note.m_UserDetailMsg.transform.parent = note.m_UserDetails.transform;
+                foreach (Component c in new Component[] { note.m_DetailTime, go.transform.Find("Click_Delete"), note.m_LeftBtn_Hidden.transform,
+                    note.m_GMDetails.transform, note.m_UserDetails.transform })
+                    c.transform.parent = note.m_NoteDetailInfo.transform;
                 break;
             }
             case "NoteInfo":
@@ -750,10 +802,10 @@ static partial class Scenes
     }
 
     /// <summary>Adds the script to the object and fills it (owner: the script whose part it is).</summary>
-    static T Script<T>(GameObject go, Component owner) where T : Component
+    static T Script<T>(GameObject go, params Component[] owner) where T : Component
     {
         T script = go.AddComponent<T>();
-        Fill(script, new List<Component> { owner });
+        Fill(script, new List<Component>(owner));
         return script;
     }
 

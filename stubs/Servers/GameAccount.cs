@@ -3,7 +3,7 @@
 // client has no request that makes a character, so a new account starts with one of each job (the lobby's
 // character slot switches between them): the first row of each job in Character_Base at level 1, with its
 // class and job, its level's stats from Character_LevelUp and its starting equipment from
-// Character_EquipBase; it plays the first.
+// Character_EquipBase; it plays the first. Its purse holds what the servers were started with.
 using System.Collections.Generic;
 
 class GameAccount
@@ -20,6 +20,8 @@ class GameAccount
         client.m_strUserID = account.UserID;
         client.m_cPlatFormCode = (sbyte)platformCode;
         client.m_cUserType = (sbyte)platformCode;
+        client.m_nGold = data.StartGold;
+        client.m_nGem = data.StartGems;
 
         List<CharacterBaseTemplateData> templates = data.FirstCharacters();
         if (templates.Count == 0)
