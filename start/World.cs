@@ -37,6 +37,10 @@ static partial class Scenes
         GameObject box = Child(uiCamera, "GUIMessageBox");
         box.AddComponent<GUIWidgetGroup>();
         ScreenObject<GUIMessageBox>(box);
+        // the nickname (and in the dungeon HP and ping) over each character, found through NGUIMgr
+        GameObject headInfo = Child(uiCamera, "GUICharacterHeadInfo");
+        headInfo.AddComponent<GUIWidgetGroup>();
+        ScreenObject<GUICharacterHeadInfo>(headInfo);
 
         ZoneLoadingPageManager loadingPages = Root(roots, "ZoneLoadingPageManager").AddComponent<ZoneLoadingPageManager>();
         loadingPages.LinkPanel = Child(uiCamera, "ZoneLoadingPanel");
