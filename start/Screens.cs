@@ -491,11 +491,22 @@ static partial class Scenes
                     Wire(store.m_GachSlotDataList[i].gameObject, go, "ClickSelectGachaItem");
                 }
                 Under(go, store.m_Store, store.m_Popup, store.m_EffectObj, store.m_BoxCollider.gameObject);
-                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupMyGold, store.m_PopupMyGem,
-                    store.m_PopupMyHeart, store.m_PopupMyInvenCount, store.m_PopupMyFriendPoint, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
-                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel,
-                    store.m_PopupGoldSprite, store.m_PopupGemSprite, store.m_PopupHeartSprite, store.m_PopupBagSprite, store.m_PopupFriendPoint })
+                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
+                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel })
                     c.transform.parent = store.m_Popup.transform;
+                foreach (string button in new[] { "ClickPopupBuyItem", "ClickClosePopup" })
+                    store.m_Store.transform.Find(button).parent = store.m_Popup.transform;
+                // the popup's counters: each a group with its count, its sprite one level below it
+                // (SetPopupButton shows and hides a sprite's grandparent)
+                Component[][] counters = { new Component[] { store.m_PopupGoldSprite, store.m_PopupMyGold }, new Component[] { store.m_PopupGemSprite, store.m_PopupMyGem },
+                    new Component[] { store.m_PopupHeartSprite, store.m_PopupMyHeart }, new Component[] { store.m_PopupBagSprite, store.m_PopupMyInvenCount },
+                    new Component[] { store.m_PopupFriendPoint, store.m_PopupMyFriendPoint } };
+                foreach (Component[] counter in counters)
+                {
+                    GameObject group = Child(store.m_Popup, counter[1].name + "Counter");
+                    counter[0].transform.parent = Child(group, "Button").transform;
+                    counter[1].transform.parent = group.transform;
+                }
                 break;
             }
             case "CharInfo":
