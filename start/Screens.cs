@@ -124,8 +124,6 @@ static partial class Scenes
         guiMgr.NewHUDChattingWindowPrefab = ItemPrefab("GUIHUDChatWindow", typeof(GUIHUDChatWindow), new List<Component>());
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
-        // Where the character windows (CharInfo, Skill_Window_Ui, CharInfo_Friend) put the character's clone.
-        guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
         // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
         // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
         IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
