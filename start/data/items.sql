@@ -103,7 +103,8 @@ INSERT INTO Store_Slot (int_StoreTID, int_SlotTID, text_SlotName, text_SlotIconA
   (1001, 9, 'Heart', 'StoreAtlas', 'slot_heart', 'Hearts, bought with gems.'),
   (1001, 101, 'Weapon Box', 'StoreAtlas', 'slot_weaponbox', 'A box that holds a weapon.');
 
--- The goods of each slot: potions for gold, gold and hearts for gems, the weapon box for gems (gacha).
+-- The goods of each slot: potions for gold, gold and hearts for gems, the weapon box (gacha) in the four grades
+-- (int_ItemType 1-4) of the gacha's four box slots: one for gems, one for gold, ten and eleven for gems.
 -- Prices of -1 are not asked; 'none' dates and times always sell, on every weekday (1).
 CREATE TABLE Store_Base (
   int_StoreBaseTID int DEFAULT -1, int_StoreTID int DEFAULT -1, int_StoreTapID int DEFAULT -1,
@@ -132,7 +133,10 @@ INSERT INTO Store_Base (int_StoreBaseTID, int_StoreTID, int_StoreTapID, text_Sto
   (801, 1001, 1, 'Item', 8, 'Gold', 'Gold.', 90001, -1, '1000 gold.', 0, 0, 99, 0, 0, 1000, -1, 10, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'gold'),
   (802, 1001, 1, 'Item', 8, 'Gold', 'Gold.', 90001, -1, '5000 gold.', 0, 0, 99, 0, 0, 5000, -1, 45, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'gold'),
   (901, 1001, 1, 'Item', 9, 'Heart', 'Hearts.', 90003, -1, '5 hearts.', 0, 0, 99, 0, 0, 5, -1, 5, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'heart'),
-  (1011, 1001, 2, 'Gacha', 101, 'Weapon Box', 'A box that holds a weapon.', 40001, 1, 'One weapon box.', 0, 0, 10, 0, 0, 1, -1, 30, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'item_40001');
+  (1011, 1001, 2, 'Gacha', 101, 'Weapon Box', 'A box that holds a weapon.', 40001, 1, 'One weapon box.', 0, 0, 10, 0, 0, 1, -1, 30, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'item_40001'),
+  (1012, 1001, 2, 'Gacha', 101, 'Weapon Box', 'A box that holds a weapon.', 40001, 1, 'One weapon box, for gold.', 0, 0, 2, 0, 0, 1, 3000, -1, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'item_40001'),
+  (1013, 1001, 2, 'Gacha', 101, 'Weapon Box', 'A box that holds a weapon.', 40001, 1, 'Ten weapon boxes.', 0, 0, 3, 0, 0, 10, -1, 270, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'item_40001'),
+  (1014, 1001, 2, 'Gacha', 101, 'Weapon Box', 'A box that holds a weapon.', 40001, 1, 'Eleven weapon boxes.', 0, 0, 4, 0, 0, 11, -1, 300, -1, -1, 1, 1, 1, 1, 1, 1, 1, 'ItemAtlas', 'item_40001');
 
 -- The gem slot's goods, paid with money through in-app billing (product ids in text_CheckID).
 CREATE TABLE Store_AosCash (
