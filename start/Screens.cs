@@ -486,11 +486,18 @@ static partial class Scenes
                     slots.Add(slot);
                 }
                 store.m_SlotDataList = slots.ToArray();
+                // the four box slots of the chosen gacha type stay beside the type strip; choosing one
+                // shows its reward preview (m_GachaReward) in place of the store's slots (m_StoreSlot)
+                GameObject gachaSlots = Child(go, "GachaSlotList");
                 for (int i = 0; i < store.m_GachSlotDataList.Length; i++)
                 {
-                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(store.m_GachaReward, "GachaSlot" + (i + 1)), script);
+                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(gachaSlots, "GachaSlot" + (i + 1)), script);
                     Wire(store.m_GachSlotDataList[i].gameObject, go, "ClickSelectGachaItem");
                 }
+                store.m_SlotParent.transform.parent = store.m_StoreSlot.transform;
+                foreach (Component c in new Component[] { store.m_RewardItemListPanel, store.m_RewardItemPanel, store.m_GotyaAD01, store.m_GotyaAD02,
+                    store.m_GotyaAD03, store.m_GotyaAD04, store.m_GotyaAD05, store.m_Bg_Image })
+                    c.transform.parent = store.m_GachaReward.transform;
                 Under(go, store.m_Store, store.m_Popup, store.m_EffectObj, store.m_BoxCollider.gameObject);
                 foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
                     store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel })

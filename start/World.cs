@@ -31,6 +31,9 @@ static partial class Scenes
         GUIMgr gui = Root(roots, "GUIMgr").AddComponent<GUIMgr>();
         gui.UIMainCamera = uiCamera;
         ScreenList(gui);
+        // The box-opening scene's manager (gacha and upgrade): its window goes to the main panel's centre.
+        Root(roots, "GotyaProcessManager").AddComponent<GotyaProcessManager>().LinkUIAnchor =
+            gui.m_LinkUIPosition[(int)GUIMgr.eUILinkPType.eUILinkPType_MP_Center];
 
         // The message box with its boxes and buttons (Screens.cs); the tooltips and the minimap come
         // with the dungeon's screens.
@@ -194,7 +197,22 @@ static partial class Scenes
         {
             foreach (Animation_BaseData clip in Animation_BaseDataManager.instance.GetTemplateContainer().Values)
                 if (RowPath(clip.text_AnimationPath, clip.text_AnimationClip) == path) { asset = AnimationModel(file, clip); return; }
+            // the box-opening scene's clips (Animation_Gotya), each named as the part after '@'
+            foreach (Animation_GotyaData row in Animation_GotyaDataManager.instance.GetTemplateContainer().Values)
+                if (RowPath(row.text_AnimationPath, row.text_AnimationClip_01) == path || RowPath(row.text_AnimationPath, row.text_AnimationClip_02) == path)
+                {
+                    GameObject model = AssetObject(file);
+                    model.AddComponent<Animation>().AddClip(new AnimationClip { name = file.Substring(file.IndexOf('@') + 1), length = 1f }, file.Substring(file.IndexOf('@') + 1));
+                    asset = model;
+                    return;
+                }
             asset = MeshModel(file);
+        }
+        else if (ext == "")
+        {
+            // the box-opening scene's model (Animation_Gotya)
+            foreach (Animation_GotyaData row in Animation_GotyaDataManager.instance.GetTemplateContainer().Values)
+                if (RowPath(row.text_MeshPath, row.text_MeshName) == path) { asset = MeshModel(file); return; }
         }
         else if (ext == ".mat") asset = new Material(Shader.Find("Diffuse")) { name = file };
         else if (ext == ".ogg" || ext == ".wav" || ext == ".mp3") asset = AudioClip.Create(file, 44100, 1, 44100, false, false); // a second of silence
