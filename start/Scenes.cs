@@ -139,8 +139,10 @@ static partial class Scenes
     // ---- LogInGame: the login form and the terms panel, both found through NGUIMgr ----
     static void LogInGameObjects(List<GameObject> roots)
     {
-        Root(roots, "NGUIMgr").AddComponent<NGUIMgr>();
+        // NGUIMgr sits in the kept root (GUILogin keeps it): the game finds the login's screens
+        // through it after a logout too.
         GameObject uiRoot = Root(roots, "UI Root (Login)");
+        Child(uiRoot, "NGUIMgr").AddComponent<NGUIMgr>();
 
         GameObject form = Child(uiRoot, "GUILogin");
         form.AddComponent<GUIWidgetGroup>();

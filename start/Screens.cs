@@ -716,6 +716,33 @@ static partial class Scenes
             case "ResultScore":
                 Script<ResultScore_Popup>(((ResultScore)script).m_ResultScorePopup, script);
                 break;
+            case "GUILobbySettingPopup":
+            {
+                // three pages the code switches between: the settings (the buttons it shows and
+                // hides are the ones tapped), the credits (scrolled by ScreenTween) and the coupon
+                GUILobbySettingPopup set = (GUILobbySettingPopup)script;
+                string[] buttons = { "LogOutBtn", "Click_LogOut", "GameOutBtn", "Click_GameOut", "KakaoLoginBtn", "Click_KatokLogin",
+                    "KatokProfileBtn", "Click_UseProfileImage", "CouponBtn", "Click_Cupon", "LogoBtn", "Click_CyronexLogo" };
+                for (int i = 0; i < buttons.Length; i += 2)
+                {
+                    UnityEngine.Object.DestroyImmediate(go.transform.Find(buttons[i + 1]).gameObject);
+                    Wire(go.transform.Find(buttons[i]).gameObject, go, buttons[i + 1]);
+                }
+                set.m_KatokProfileLabel.transform.parent = set.m_KatokProfileBtn.transform;
+                foreach (Component c in new Component[] { set.m_BGMCheckBox, set.m_ESCheckBox, set.m_VIBCheckBox, set.m_PACheckBox, set.m_BG_Label,
+                    set.m_Effect_Label, set.m_Vibration_Label, set.m_Push_Label, set.m_VersionLabel, set.m_UserIDLabel })
+                    c.transform.parent = set.m_SettingPopup.transform;
+                foreach (GameObject b in new[] { set.m_LogOutBtn, set.m_GameOutBtn, set.m_KakaoLoginBtn, set.m_KatokProfileBtn, set.m_CouponBtn, set.m_LogoBtn,
+                    go.transform.Find("Click_CreateMans").gameObject })
+                    b.transform.parent = set.m_SettingPopup.transform;
+                set.m_ScreenTween.transform.parent = set.m_ShowNamePopup.transform;
+                foreach (UILabel l in new[] { set.m_Title_Label, set.m_Part_Label, set.m_Position_Label, set.m_Name_Label })
+                    l.transform.parent = set.m_ScreenTween.transform;
+                foreach (Component c in new Component[] { set.m_CouponLabel_1, set.m_CouponLabel_2, set.m_CouponLabel_3, set.m_CouponInput,
+                    go.transform.Find("Click_CouponOk") })
+                    c.transform.parent = set.m_CouponPopup.transform;
+                break;
+            }
             case "StageSelectMap":
             {
                 // the world map's seven themes and a prefab for each theme's local map

@@ -37,10 +37,7 @@ static partial class Scenes
 
         GameObject box = Child(uiCamera, "GUIMessageBox");
         box.AddComponent<GUIWidgetGroup>();
-        GUIMessageBox messageBox = box.AddComponent<GUIMessageBox>();
-        foreach (FieldInfo f in typeof(GUIMessageBox).GetFields())
-            if (f.FieldType == typeof(GUIMessageBoxController))
-                f.SetValue(messageBox, Child(box, f.Name).AddComponent<GUIMessageBoxController>());
+        ScreenObject<GUIMessageBox>(box);
 
         Child(uiCamera, "Tooltip").AddComponent<UITooltip>();
         Child(uiCamera, "GUIBuffTooltip").AddComponent<GUIBuffTooltip>();
@@ -77,6 +74,9 @@ static partial class Scenes
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
         sound.m_AudioClipInfos = new AudioClipInfo[0];
         sound.pMainCamera = mainCamera.gameObject;
+        // The options the settings popups find by this name (it keeps itself); a LinkPanel lets them in.
+        OptionProcess option = Root(roots, "OptionProcess").AddComponent<OptionProcess>();
+        option.LinkPanel = Child(option.gameObject, "LinkPanel");
 
         // Every character and monster the rows name, by prefab name.
         CharacterPrefabMgr characters = Root(roots, "CharacterPrefabMgr").AddComponent<CharacterPrefabMgr>();
