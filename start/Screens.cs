@@ -508,6 +508,8 @@ static partial class Scenes
                 ChulCheck check = (ChulCheck)script;
                 check.m_DayDataInfo = new List<ChulCheckInfo>();
                 for (int i = 0; i < 7; i++) check.m_DayDataInfo.Add(Script<ChulCheckInfo>(Child(go, "Day" + (i + 1)), script));
+                // the board asks for the day's reward when its slide-in ends
+                check.m_TweenPostion.callWhenFinished = "EndTweenPosition";
                 break;
             }
             case "GUIItemUpgrade":
