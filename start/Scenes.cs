@@ -51,6 +51,8 @@ static partial class Scenes
         NetworkMng net = Root(roots, "NetworkMng").AddComponent<NetworkMng>();
         net.UseNetworkMode = true;
         net.m_strGateServerIP = GateServerIP;
+        // DataMgr (the account's client data) keeps no object itself: it sits on the one NetworkMng keeps.
+        net.gameObject.AddComponent<DataMgr>();
 
         // TemplateDataManager takes its SQLiteHandler from its own GameObject, and TemplateControlManager
         // keeps that object; the tables it loads in PatchProcess are read in later scenes, so their
@@ -60,8 +62,6 @@ static partial class Scenes
         data.AddComponent<TemplateDataManager>();
         data.AddComponent<TemplateControlManager>();
         foreach (Type t in TemplateManagers) data.AddComponent(t);
-        // The client's data from the game login on (DataMgr keeps no object itself) is read in ShowCase2.
-        data.AddComponent<DataMgr>();
     }
 
     // The managers TemplateControlManager.LoadBinaryTemplateProcess fills, in its order.
