@@ -73,6 +73,9 @@ static partial class Scenes
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
         sound.m_AudioClipInfos = new AudioClipInfo[0];
         sound.pMainCamera = mainCamera.gameObject;
+        // The options the settings popups find by this name (it keeps itself); a LinkPanel lets them in.
+        OptionProcess option = Root(roots, "OptionProcess").AddComponent<OptionProcess>();
+        option.LinkPanel = Child(option.gameObject, "LinkPanel");
 
         // Every character and monster the rows name, by prefab name; the prefabs sit under an inactive
         // holder, so they get no messages and are not found, while Instantiate copies them as active trees.
