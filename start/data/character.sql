@@ -183,7 +183,7 @@ CREATE TABLE Character_Skill (
   int_SkillType int DEFAULT -1, int_SkillSubType int DEFAULT -1, int_JobID int DEFAULT -1,
   int_AniGroupTID int DEFAULT -1, short_ComboType int DEFAULT -1, int_NeedHp int DEFAULT -1,
   int_NeedMP int DEFAULT -1, int_CoolDown int DEFAULT -1, int_CheckPosture int DEFAULT -1,
-  int_CheckMoveType int DEFAULT -1, int_CheckDamageForce int DEFAULT -1, int_CheckCommand int DEFAULT -1,
+  int_CheckMoveType int DEFAULT -1, int_CheckDamageForce int DEFAULT 0, int_CheckCommand int DEFAULT -1,
   int_CheckParam int DEFAULT -1, int_StartEvent_ChangeMode int DEFAULT -1,
   int_StartEvent_ChangePosture int DEFAULT -1, int_StartEvent_ChangeMoveType int DEFAULT -1,
   int_StartEvent_ChangeRootDirection int DEFAULT -1, int_StartEvent_UseGravity int DEFAULT -1,

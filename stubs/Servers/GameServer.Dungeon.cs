@@ -242,7 +242,7 @@ partial class GameServer
     {
         TDropedItem drop = new TDropedItem();
         drop.Init();
-        drop.m_nObjectID = ++m_lastObjectID;
+        drop.m_nObjectID = ++m_lastItemID;
         drop.m_nTemplateID = item.int_ItemTID;
         drop.m_vCurrPos = position;
         drop.m_nRemoveTimeMs = DropLifeMs;

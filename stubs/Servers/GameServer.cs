@@ -40,7 +40,10 @@ partial class GameServer
     readonly GameData m_data;
     readonly DateTime m_started = DateTime.UtcNow;
     int m_lastStageUID;
+    // Object ids by the client's ranges (TObject.type): characters from 1, NPCs from 100001, zone items from 500001.
     int m_lastObjectID;
+    int m_lastNpcID = 100000;
+    int m_lastItemID = 500000;
 
     /// <summary>This game server's index in the gate's server list.</summary>
     public readonly short Index = 1;
@@ -274,7 +277,7 @@ partial class GameServer
             }
             TNpcDataEx npc = new TNpcDataEx();
             TObjectData body = npc.m_ObjectData;
-            body.m_nID = ++m_lastObjectID;
+            body.m_nID = ++m_lastNpcID;
             body.m_nTemplateID = mob.int_MobTID;
             body.m_cTeamID = (sbyte)row.int_TeamID;
             body.m_nSpawnerTID = row.int_SpawnerTID;
