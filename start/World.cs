@@ -44,6 +44,10 @@ static partial class Scenes
         GameObject headInfo = Child(uiCamera, "GUICharacterHeadInfo");
         headInfo.AddComponent<GUIWidgetGroup>();
         ScreenObject<GUICharacterHeadInfo>(headInfo);
+        // the low-HP screen effect HUDMyState finds through NGUIMgr
+        GameObject screenEffect = Child(uiCamera, "ScreenEffect");
+        screenEffect.AddComponent<GUIWidgetGroup>();
+        ScreenObject<ScreenEffect>(screenEffect);
 
         ZoneLoadingPageManager loadingPages = Root(roots, "ZoneLoadingPageManager").AddComponent<ZoneLoadingPageManager>();
         loadingPages.LinkPanel = Child(uiCamera, "ZoneLoadingPanel");
@@ -69,6 +73,10 @@ static partial class Scenes
         scrolling.m_FrontCamera = defaultCamera;
 
         Root(roots, "EffectProcessManager").AddComponent<EffectProcessManager>();
+        // the hits' processing and the combo and hit rates it keeps (HitProcess takes its calculator on Awake)
+        GameObject hits = Root(roots, "HitProcess");
+        hits.AddComponent<ComboHitCalculator>();
+        hits.AddComponent<HitProcess>();
         Root(roots, "EffectPrefabMgr").AddComponent<EffectPrefabMgr>().m_Shapes = new List<GameObject>();
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
         sound.m_AudioClipInfos = new AudioClipInfo[0];

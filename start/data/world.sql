@@ -180,7 +180,7 @@ INSERT INTO Mob_base (int_MobTID, text_MobPrefabName, text_MobFaceAtlasName, tex
    1, 0, 0, 0, 0, 'Ogre', 'Monster/Ogre', 'Mob_Ogre',
    1, 3, 3, 10, 10, 10,
    10, 20, 2, 2, 100,
-   50, 100, 1, 100, -1,
+   50, 0, 1, 100, -1,
    0, 1, 0.5);
 
 -- The zone spawner data (src/Zone_SpawnerDataManager.cs reads table z_<zone> from z_<zone>.db): spawner 1 is
