@@ -335,9 +335,9 @@ public class CharacterCtrl : MonoBehaviour
 		// Target Move Direction
 		Vector3 TargetDirection = Vector3.zero;
 
-		// Only NPCs and remote players get a step. For other object types TargetDirection stays
-		// zero, the threshold below ends the mode, and they do not move here.
-		if (m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_NPC || (m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR && !m_ObjectInfo.runtimeObjectData.tObject.IsMe()))
+		// Only NPCs and characters (mine and the remote players') get a step. For other object
+		// types TargetDirection stays zero, the threshold below ends the mode, and they do not move here.
+		if (m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_NPC || m_ObjectInfo.runtimeObjectData.tObject.type == OBJECT_TYPE_DEF.OBJECT_TYPE_CHAR)
 		{
             vLook = (TargetPoint - thisPoss).normalized;
             // The step is built from the unscaled direction; the z factor only changes the facing

@@ -114,7 +114,11 @@ static partial class Scenes
             string n = link.ToString().Substring("eUILinkPType_".Length);
             string panel = n.StartsWith("MP") ? "MainPanel" : "SubPanel";
             Transform p = guiMgr.UIMainCamera.transform.Find(panel);
-            guiMgr.m_LinkUIPosition.Add(Child(p != null ? p.gameObject : Child(guiMgr.UIMainCamera, panel), "Anchor_" + n.Substring(3)));
+            GameObject anchor = Child(p != null ? p.gameObject : Child(guiMgr.UIMainCamera, panel), "Anchor_" + n.Substring(3));
+            // at its side of the screen, as UIAnchor puts it (the UI camera maps a unit to a pixel, its centre the screen's)
+            anchor.transform.localPosition = new Vector3((n.EndsWith("Left") ? -1 : n.EndsWith("Right") ? 1 : 0) * Screen.width / 2f,
+                (n.Contains("Bottom") ? -1 : n.Contains("Top") ? 1 : 0) * Screen.height / 2f, 0f);
+            guiMgr.m_LinkUIPosition.Add(anchor);
         }
         // The object the screens' character previews are placed under (CharInfo, CharInfo_Friend, the skill window).
         guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
@@ -596,12 +600,23 @@ static partial class Scenes
             }
             case "ControlStickBall":
             {
-                // the ball the stick moves, found by its tag; its parent is the stick's centre; a
-                // finger within half the screen takes the stick, the ball goes up to 100 from the centre
+                // the ball the stick moves, found by its tag; its parent is the stick's centre, 160
+                // pixels in from the bottom left corner; a finger within half the screen takes the
+                // stick, the ball goes up to 100 from the centre
                 ControlStickBall stick = (ControlStickBall)script;
+                go.transform.localPosition = new Vector3(160f, 160f, 0f);
                 Child(go, "ControlStickBallObject").tag = "ControlStickBall";
                 stick.m_MaxClickDistance = new Vector2(0.5f, 0.5f);
                 stick.m_RenderMaxDistance = new Vector2(100f, 100f);
+                // the finger object bound to the stick: a finger that lands in the screen's lower
+                // left quarter moves the character the way it lies from the stick's centre
+                FingerObject finger = go.AddComponent<FingerObject>();
+                finger.FingerType = FingerTypes.Stick;
+                finger.InputMessage = InputMessages.MoveDirection;
+                finger.m_BindingControlStick = true;
+                finger.FingerConditions = new[] { new FingerCondition { From = FingerTarget.StartFinger, To = FingerTarget.StartFinger,
+                    Conditions = new[] { new FingerConditionVariables { Types = FingerConditionTypes.Area, ScaledArea = true,
+                        areaSubType = AreaSubType.FromFinger, CompareOption = VariableCompareOption.Equare, Area = new Rect(0f, 0f, 0.5f, 0.5f) } } } };
                 break;
             }
             case "FriendJoinInfo":

@@ -26,7 +26,11 @@ static partial class Scenes
         GameObject uiCamera = Child(uiRoot, "UIMainCamera");
         uiCamera.tag = "GUICamera";
         uiCamera.AddComponent<UICamera>();
-        uiCamera.AddComponent<FingerGestrueIntergration>().NGUICamera = uiCamera.AddComponent<Camera>();
+        // NGUI's camera: orthographic, a unit of the UI a pixel of the screen
+        Camera uiView = uiCamera.AddComponent<Camera>();
+        uiView.orthographic = true;
+        uiView.orthographicSize = Screen.height / 2f;
+        uiCamera.AddComponent<FingerGestrueIntergration>().NGUICamera = uiView;
 
         GUIMgr gui = Root(roots, "GUIMgr").AddComponent<GUIMgr>();
         gui.UIMainCamera = uiCamera;
@@ -128,7 +132,7 @@ static partial class Scenes
     }
 
     /// <summary>A player character: movement, state machine, combat and buffs on the root; CharacterBase
-    /// on a child, under which the part meshes are put; the shadow CharacterCtrl looks for.</summary>
+    /// on a child, under which the part meshes are put, shaken when hit; the shadow CharacterCtrl looks for.</summary>
     static void CharacterPrefab(GameObject prefab)
     {
         ObjectPrefab(prefab);
@@ -136,7 +140,9 @@ static partial class Scenes
         prefab.AddComponent<CharacterCtrl>();
         prefab.AddComponent<AttackProcess>();
         prefab.AddComponent<BuffManager>();
-        Child(prefab, "Character").AddComponent<CharacterBase>();
+        GameObject body = Child(prefab, "Character");
+        body.AddComponent<CharacterBase>();
+        body.AddComponent<ITweenShake>();
     }
 
     /// <summary>A monster or NPC: NPCPackage adds its controller and combat by its row and puts the mesh

@@ -338,7 +338,8 @@ INSERT INTO SubState_Interaction (short_SubStateType,
 
 -- The reaction to a hit, found by (KeyTID, SequenceTID): KeyTID is the job id for the character (1) and
 -- Mob_base.int_SubStateHitTID for the monster (20001); SequenceTID = posture * 1000000 + damage force * 10000
--- + 1000 + side, here standing (1), force 1, left (1) or right (2). Hit animation type 2: stiff.
+-- + 1000 + side, here standing (1), force 1, left (1) or right (2). Hit animation type 2: stiff. The command a hit
+-- gives the target's state machine: 10, HIT.
 CREATE TABLE SubState_Hit (
   int_HitTID int DEFAULT -1, int_SequenceTID int DEFAULT -1, short_TargetType int DEFAULT -1,
   int_KeyTID int DEFAULT -1, short_CheckPosture int DEFAULT -1, short_CheckMoveType int DEFAULT -1,
@@ -350,11 +351,11 @@ CREATE TABLE SubState_Hit (
   short_PlayEvent_ChangeMoveType int DEFAULT -1, short_PlayEvent_ChangeCollisionFlags int DEFAULT -1,
   short_PlayEvent_UseGravity int DEFAULT -1, int_HitAniType int DEFAULT -1,
   short_TargetAniSpeedFactorUse int DEFAULT -1, int_UseVibration int DEFAULT -1);
-INSERT INTO SubState_Hit (int_HitTID, int_SequenceTID, short_TargetType, int_KeyTID, int_AniGroupTID, int_HitAniType) VALUES
-  (1, 1011001, 1, 1, 1004, 2),
-  (2, 1011002, 1, 1, 1004, 2),
-  (3, 1011001, 2, 20001, 5004, 2),
-  (4, 1011002, 2, 20001, 5004, 2);
+INSERT INTO SubState_Hit (int_HitTID, int_SequenceTID, short_TargetType, int_KeyTID, short_CheckCommand, int_AniGroupTID, int_HitAniType) VALUES
+  (1, 1011001, 1, 1, 10, 1004, 2),
+  (2, 1011002, 1, 1, 10, 1004, 2),
+  (3, 1011001, 2, 20001, 10, 5004, 2),
+  (4, 1011002, 2, 20001, 10, 5004, 2);
 
 -- The menu sounds the screens play (UISoundPlay 2000-2011), in the "Sound2D" bundle; short_SoundLoad 5: loaded in
 -- the town and the dungeon alike (GameSceneManager loads list 0 in the town, 1 in the dungeon, 5 in both).
