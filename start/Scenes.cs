@@ -51,6 +51,10 @@ static partial class Scenes
         NetworkMng net = Root(roots, "NetworkMng").AddComponent<NetworkMng>();
         net.UseNetworkMode = true;
         net.m_strGateServerIP = GateServerIP;
+        // Kept with it: the game's settings (the Kakao sign-in the login sets is read in the lobby) and
+        // the Kakao message texts the game server sends at login.
+        net.gameObject.AddComponent<ClientGameDefine>();
+        net.gameObject.AddComponent<KakaoPushStringMgr>();
 
         // TemplateDataManager takes its SQLiteHandler from its own GameObject, and TemplateControlManager
         // keeps that object; the tables it loads in PatchProcess are read in later scenes, so their

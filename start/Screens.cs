@@ -635,7 +635,7 @@ static partial class Scenes
                 // the list, the send form and the detail (its operator and player parts), which
                 // Note_TypeState shows one at a time; the detail's left button sits in LeftBtn_Hidden
                 Note note = (Note)script;
-                foreach (Component c in new Component[] { note.m_Panel, note.m_Grid, go.transform.Find("Click_Event") })
+                foreach (Component c in new Component[] { note.m_Panel, go.transform.Find("Click_Event") })
                     c.transform.parent = note.m_NoteMain.transform;
                 note.m_NoneNoteImg.transform.parent = note.m_NoteMain.transform;
                 foreach (Component c in new Component[] { note.m_NickNameInput, note.m_SendMsgInput, go.transform.Find("Click_MsgSend") })

@@ -289,7 +289,7 @@ INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
   (114009, -1, 'Invite friends and get gifts.'),
   (114019, -1, 'No record'),
   (114020, -1, 'Invite'), (114021, -1, 'Invite'), (114022, -1, 'Ranking'), (114023, -1, 'Ranking'),
-  (114027, -1, 'Come and play with me!'),
+  (114027, -1, 'Friends invited: {0}'),
   (114034, -1, 'Invitations left today:'),
   (114035, -1, ''),
   (114042, -1, 'Notice'),

@@ -110,6 +110,19 @@ partial class GameServer
         return buddy;
     }
 
+    /// <summary>The texts of the Kakao messages the client sends its friends, by STRING_TYPE: {0} the
+    /// friend (an invite: the sender), {1} the sender.</summary>
+    static readonly string[] PushTexts = { "", "{1} sent {0} a heart.", "{1} beat {0}'s score!", "{0} invites you to play.", "{1} sent {0} a gift." };
+
+    /// <summary>At login: the texts of the Kakao messages (NtcKAKAOPushString).</summary>
+    void SendPushTexts(HostID remote)
+    {
+        List<TKAKAOPushString> texts = new List<TKAKAOPushString>();
+        for (int i = 1; i < PushTexts.Length; i++)
+            texts.Add(new TKAKAOPushString { m_cType = (sbyte)i, m_strTitle = "", m_strString = PushTexts[i] });
+        m_proxy.NtcKAKAOPushString(remote, RmiContext.ReliableSend, texts);
+    }
+
     /// <summary>The app friends (phone user ids) that play here, with their friend state.</summary>
     bool ReqFriendsInfoKaTok(HostID remote, RmiContext ctx, List<TKaTokFriend> appFriends)
     {
@@ -371,8 +384,10 @@ partial class GameServer
         if (player == null || (state.Invited.TryGetValue(userID, out invited) && invited + InviteInterval > DateTime.UtcNow))
             return m_replies.AckInviteFriend(remote, (int)PK_RESULT.HEART_ERROR_CANNOT_INVITE_BY_TIME, userID, 0);
         state.Invited[userID] = DateTime.UtcNow;
+        Console.WriteLine("[game] " + player.Nickname + " invites Kakao friend " + userID);
         TClientData client = player.Account.Game.Client.m_ClientData;
         client.m_nInviteNum++;
+        m_proxy.NtcUpdateParamIntValue1(remote, RmiContext.ReliableSend, (short)UPDATE_PARAM_ID.ID_INVITENUM, client.m_nInviteNum);
         QuestEvent(player.Account, QUEST_TYPE.INVITATION_KATOK, -1, 1);
         return m_replies.AckInviteFriend(remote, 0, userID, client.m_cRemainInviteNumToday);
     }

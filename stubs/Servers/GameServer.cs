@@ -123,6 +123,7 @@ partial class GameServer
         MenusLogin(account);
         Console.WriteLine("[game] " + userID + " logged in as " + account.Nickname + " with " + account.Game.Client.m_vecCharacter.Count + " character(s)");
         m_proxy.AckLogin(remote, RmiContext.SecureReliableSend, 0);
+        SendPushTexts(remote);
         return m_proxy.AckLoadClientInfo(remote, RmiContext.SecureReliableSend, 0, account.Game.Client);
     }
 

@@ -5,8 +5,9 @@
 // next frame (Engine.RunFrame delivers them).
 // Settings: UserName (the start's --user) is the Kakao account: its nickname, and a user id made from
 // it. UsersFile lists the users signed in on this machine, shared by all data folders (env PHONE_USERS,
-// else phone-users.txt in the system temp folder). This phone's own state (device id, the signed-in
-// user and token) is phone.txt in Engine.DataFolder. Billing never pays: a purchase answers failed.
+// else phone-users.txt in the system temp folder); Friends (env PHONE_FRIENDS) names the Kakao friends
+// who are not signed in, to be invited. This phone's own state (device id, the signed-in user and
+// token) is phone.txt in Engine.DataFolder. Billing never pays: a purchase answers failed.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,9 @@ namespace UnityEngine
         /// <summary>The users signed in on this machine, one "id TAB nickname" a line.</summary>
         public static string UsersFile = Environment.GetEnvironmentVariable("PHONE_USERS")
             ?? Path.Combine(Path.GetTempPath(), "phone-users.txt");
+
+        /// <summary>The Kakao friends (names, env PHONE_FRIENDS, comma-separated) who can be invited: those not signed in here.</summary>
+        public static string[] Friends = (Environment.GetEnvironmentVariable("PHONE_FRIENDS") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
         const string Receiver = "AndroidManager";
         static readonly Queue<string[]> s_answers = new Queue<string[]>();
@@ -51,7 +55,15 @@ namespace UnityEngine
                         File.AppendAllText(UsersFile, UserId(UserName) + "\t" + UserName + "\n");
                     Answer("AckKaKaoLoginComplete", "{\"access_token\":\"" + state["token"] + "\"}");
                     break;
-                case "onClickMe": Answer("receiveMyData", UserJson(UserId(UserName), UserName)); break;
+                case "onClickMe":
+                    Answer("receiveMyData", UserJson(UserId(UserName), UserName));
+                    // then the Kakao friends without the game, as the activity hands them on
+                    // (friends_Add: "id|nickname|image|blocked" records, each ended by '$')
+                    StringBuilder invitable = new StringBuilder();
+                    foreach (string name in Friends)
+                        if (!Users().ContainsKey(UserId(name))) invitable.Append(UserId(name)).Append('|').Append(name).Append("||0$");
+                    if (invitable.Length > 0) Answer("friends_Add", invitable.ToString());
+                    break;
                 case "onClickFriends": Answer("receiveFriendsData", "[]"); break;
                 case "onClickAppFriends":
                     List<string> friends = new List<string>();
