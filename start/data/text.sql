@@ -262,7 +262,7 @@ INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
   (128015, -1, 'Friday'), (128016, -1, 'Saturday'), (128017, -1, 'Sunday'), (128018, -1, 'Yesterday'),
   (128019, -1, 'Messages'),
   (128020, -1, ': delete this message?'),
-  (128022, -1, ': send the message?'),
+  (128022, -1, ': the message was sent.'),
   (128023, -1, ' was put in your bag.'),
   (128027, -1, 'Receive the gift?'),
   (128028, -1, 'Receive all gifts?'),
@@ -278,7 +278,7 @@ INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
   (127001, -1, 'Friend'),
   (127002, -1, ': remove from your friends?'),
   (127005, -1, 'Friend'),
-  (127006, -1, ' is no longer your friend.'),
+  (127006, -1, ' was asked to be your friend.'),
   (127011, -1, 'Friend'),
   (127012, -1, ' asks to be your friend.');
 
@@ -288,7 +288,7 @@ INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
   (114004, -1, ': invite this friend?'),
   (114009, -1, 'Invite friends and get gifts.'),
   (114019, -1, 'No record'),
-  (114020, -1, 'Invite'), (114021, -1, 'Invite'), (114022, -1, 'Ranking'), (114023, -1, 'Ranking'),
+  (114020, -1, 'Invite'), (114021, -1, 'Heart'), (114022, -1, 'Ranking'), (114023, -1, 'Ranking'),
   (114027, -1, 'Friends invited: {0}'),
   (114034, -1, 'Invitations left today:'),
   (114035, -1, ''),

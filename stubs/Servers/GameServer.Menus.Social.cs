@@ -57,6 +57,7 @@ partial class GameServer
         if (player == null || channel < 1 || channel > ChannelCount)
             return m_proxy.AckChannelNum(remote, RmiContext.ReliableSend, (int)PK_RESULT.CHAT_ERROR_CANNOT_FIND_CHANNEL, channel);
         Menus(player.Account).Channel = channel;
+        Console.WriteLine("[game] " + player.Nickname + " moves to chat channel " + channel);
         return m_proxy.AckChannelNum(remote, RmiContext.ReliableSend, 0, channel);
     }
 
@@ -323,7 +324,7 @@ partial class GameServer
         return m_replies.AckHeartPostInfo(remote, 0, Post(player.Account));
     }
 
-    /// <summary>Takes hearts from the post into the account's hearts (NtcStartHeart tells the new count).</summary>
+    /// <summary>Takes hearts from the post into the account's hearts; the post's new count and the hearts (NtcStartHeart) are told.</summary>
     void TakeHearts(Player player, List<THeartPostInfo> taken)
     {
         MenuState state = Menus(player.Account);
@@ -336,6 +337,7 @@ partial class GameServer
         TClientData client = player.Account.Game.Client.m_ClientData;
         client.m_sPostHeartNum = (short)state.Post.Count;
         client.m_sHeart += (short)taken.Count;
+        m_proxy.NtcUpdateParamIntValue1(player.Host, RmiContext.ReliableSend, (short)UPDATE_PARAM_ID.ID_POSTHEART, client.m_sPostHeartNum);
         m_proxy.NtcStartHeart(player.Host, RmiContext.ReliableSend, client.m_nRemainAddHeartTime, client.m_sHeart);
     }
 
