@@ -51,6 +51,8 @@ static partial class Scenes
         NetworkMng net = Root(roots, "NetworkMng").AddComponent<NetworkMng>();
         net.UseNetworkMode = true;
         net.m_strGateServerIP = GateServerIP;
+        // DataMgr (the account's client data) keeps no object itself: it sits on the one NetworkMng keeps.
+        net.gameObject.AddComponent<DataMgr>();
         // Kept with it: the game's settings (the Kakao sign-in the login sets is read in the lobby) and
         // the Kakao message texts the game server sends at login.
         net.gameObject.AddComponent<ClientGameDefine>();
@@ -141,8 +143,10 @@ static partial class Scenes
     // ---- LogInGame: the login form and the terms panel, both found through NGUIMgr ----
     static void LogInGameObjects(List<GameObject> roots)
     {
-        Root(roots, "NGUIMgr").AddComponent<NGUIMgr>();
+        // NGUIMgr sits in the kept root (GUILogin keeps it): the game finds the login's screens
+        // through it after a logout too.
         GameObject uiRoot = Root(roots, "UI Root (Login)");
+        Child(uiRoot, "NGUIMgr").AddComponent<NGUIMgr>();
 
         GameObject form = Child(uiRoot, "GUILogin");
         form.AddComponent<GUIWidgetGroup>();

@@ -124,9 +124,16 @@ static partial class Scenes
         guiMgr.NewHUDChattingWindowPrefab = ItemPrefab("GUIHUDChatWindow", typeof(GUIHUDChatWindow), new List<Component>());
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
-        // The holder of the icon atlases the screens' slots and cards show (art: none here, so each
-        // lookup finds none and the icon stays blank).
-        guiMgr.gameObject.AddComponent<IconPrefabManager>().m_Shapes = new List<GameObject>();
+        // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
+        // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
+        IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
+        icons.m_Shapes = new List<GameObject>();
+        foreach (string atlas in new[] { "ItemAtlas", "SkillAtlas_Q", "SkillAtlas_A", "StoreAtlas", "AchieveAtlas", "BuffAtlas", "StageAtlas", "MainUI", "SlotIcon" })
+        {
+            GameObject shape = Template(atlas);
+            shape.AddComponent<UIAtlas>().spriteMaterial = new Material(Shader.Find("Diffuse"));
+            icons.m_Shapes.Add(shape);
+        }
         for (int i = 0; i < ScreenRows.Length; i++)
         {
             LoadingUIInfo info = new LoadingUIInfo();
@@ -338,6 +345,7 @@ static partial class Scenes
         { "GUIStore.m_PurchaseEffect", new Item("PurchaseEffect", typeof(PurchaseEffect)) },
         { "GUIWebView.m_WebCountSpriteObj", new Item("WebCountSprite", typeof(UISprite)) },
         { "GUIHUDChatWindow.VirtualInputPrefab", new Item("NewGUIVirtualInput", typeof(NewVirtualInputMgr)) },
+        { "GUICharacterHeadInfo.UIHeadInfoPrefab", new Item("UIHeadInfo", typeof(GUIHeadInfoController)) },
         { "HotKeySlot.m_AttackEffect", new Item("AttackEffect", null) },
         { "HUDMessage.m_ObjMessagePrefab", new Item("Message", typeof(UILabel)) },
         { "MiniMapMgr.m_MotherZoneButton", new Item("ZoneButton", typeof(ZoneButtonState)) },
@@ -479,17 +487,35 @@ static partial class Scenes
                     slots.Add(slot);
                 }
                 store.m_SlotDataList = slots.ToArray();
+                // the four box slots of the chosen gacha type stay beside the type strip; choosing one
+                // shows its reward preview (m_GachaReward) in place of the store's slots (m_StoreSlot)
+                GameObject gachaSlots = Child(go, "GachaSlotList");
                 for (int i = 0; i < store.m_GachSlotDataList.Length; i++)
                 {
-                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(store.m_GachaReward, "GachaSlot" + (i + 1)), script);
+                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(gachaSlots, "GachaSlot" + (i + 1)), script);
                     Wire(store.m_GachSlotDataList[i].gameObject, go, "ClickSelectGachaItem");
                 }
+                store.m_SlotParent.transform.parent = store.m_StoreSlot.transform;
+                foreach (Component c in new Component[] { store.m_RewardItemListPanel, store.m_RewardItemPanel, store.m_GotyaAD01, store.m_GotyaAD02,
+                    store.m_GotyaAD03, store.m_GotyaAD04, store.m_GotyaAD05, store.m_Bg_Image })
+                    c.transform.parent = store.m_GachaReward.transform;
                 Under(go, store.m_Store, store.m_Popup, store.m_EffectObj, store.m_BoxCollider.gameObject);
-                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupMyGold, store.m_PopupMyGem,
-                    store.m_PopupMyHeart, store.m_PopupMyInvenCount, store.m_PopupMyFriendPoint, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
-                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel,
-                    store.m_PopupGoldSprite, store.m_PopupGemSprite, store.m_PopupHeartSprite, store.m_PopupBagSprite, store.m_PopupFriendPoint })
+                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
+                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel })
                     c.transform.parent = store.m_Popup.transform;
+                foreach (string button in new[] { "ClickPopupBuyItem", "ClickClosePopup" })
+                    store.m_Store.transform.Find(button).parent = store.m_Popup.transform;
+                // the popup's counters: each a group with its count, its sprite one level below it
+                // (SetPopupButton shows and hides a sprite's grandparent)
+                Component[][] counters = { new Component[] { store.m_PopupGoldSprite, store.m_PopupMyGold }, new Component[] { store.m_PopupGemSprite, store.m_PopupMyGem },
+                    new Component[] { store.m_PopupHeartSprite, store.m_PopupMyHeart }, new Component[] { store.m_PopupBagSprite, store.m_PopupMyInvenCount },
+                    new Component[] { store.m_PopupFriendPoint, store.m_PopupMyFriendPoint } };
+                foreach (Component[] counter in counters)
+                {
+                    GameObject group = Child(store.m_Popup, counter[1].name + "Counter");
+                    counter[0].transform.parent = Child(group, "Button").transform;
+                    counter[1].transform.parent = group.transform;
+                }
                 break;
             }
             case "CharInfo":
@@ -499,10 +525,17 @@ static partial class Scenes
                 break;
             case "CharacterSlot":
             {
-                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image)
+                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image); each
+                // job's button sprite is the button that changes to that job
                 CharacterSlot party = (CharacterSlot)script;
                 foreach (string name in new[] { "MySlot", "MemberSlot", "MemberSlot2", "MemberSlot3" })
-                    party.m_SlotList.Add(Script<CharacterSlotElement>(Child(go, name), script));
+                {
+                    CharacterSlotElement slot = Script<CharacterSlotElement>(Child(go, name), script);
+                    Wire(slot.m_BattleBtnSprite.gameObject, slot.gameObject, "BattleSisterChange");
+                    Wire(slot.m_BerserkerBtnSprite.gameObject, slot.gameObject, "BerserkerChange");
+                    Wire(slot.m_StemShootkerBtnSprite.gameObject, slot.gameObject, "StemShooterChange");
+                    party.m_SlotList.Add(slot);
+                }
                 break;
             }
             case "ChulCheck":
@@ -511,6 +544,8 @@ static partial class Scenes
                 ChulCheck check = (ChulCheck)script;
                 check.m_DayDataInfo = new List<ChulCheckInfo>();
                 for (int i = 0; i < 7; i++) check.m_DayDataInfo.Add(Script<ChulCheckInfo>(Child(go, "Day" + (i + 1)), script));
+                // the board asks for the day's reward when its slide-in ends
+                check.m_TweenPostion.callWhenFinished = "EndTweenPosition";
                 break;
             }
             case "GUIItemUpgrade":
@@ -741,6 +776,33 @@ static partial class Scenes
             case "ResultScore":
                 Script<ResultScore_Popup>(((ResultScore)script).m_ResultScorePopup, script);
                 break;
+            case "GUILobbySettingPopup":
+            {
+                // three pages the code switches between: the settings (the buttons it shows and
+                // hides are the ones tapped), the credits (scrolled by ScreenTween) and the coupon
+                GUILobbySettingPopup set = (GUILobbySettingPopup)script;
+                string[] buttons = { "LogOutBtn", "Click_LogOut", "GameOutBtn", "Click_GameOut", "KakaoLoginBtn", "Click_KatokLogin",
+                    "KatokProfileBtn", "Click_UseProfileImage", "CouponBtn", "Click_Cupon", "LogoBtn", "Click_CyronexLogo" };
+                for (int i = 0; i < buttons.Length; i += 2)
+                {
+                    UnityEngine.Object.DestroyImmediate(go.transform.Find(buttons[i + 1]).gameObject);
+                    Wire(go.transform.Find(buttons[i]).gameObject, go, buttons[i + 1]);
+                }
+                set.m_KatokProfileLabel.transform.parent = set.m_KatokProfileBtn.transform;
+                foreach (Component c in new Component[] { set.m_BGMCheckBox, set.m_ESCheckBox, set.m_VIBCheckBox, set.m_PACheckBox, set.m_BG_Label,
+                    set.m_Effect_Label, set.m_Vibration_Label, set.m_Push_Label, set.m_VersionLabel, set.m_UserIDLabel })
+                    c.transform.parent = set.m_SettingPopup.transform;
+                foreach (GameObject b in new[] { set.m_LogOutBtn, set.m_GameOutBtn, set.m_KakaoLoginBtn, set.m_KatokProfileBtn, set.m_CouponBtn, set.m_LogoBtn,
+                    go.transform.Find("Click_CreateMans").gameObject })
+                    b.transform.parent = set.m_SettingPopup.transform;
+                set.m_ScreenTween.transform.parent = set.m_ShowNamePopup.transform;
+                foreach (UILabel l in new[] { set.m_Title_Label, set.m_Part_Label, set.m_Position_Label, set.m_Name_Label })
+                    l.transform.parent = set.m_ScreenTween.transform;
+                foreach (Component c in new Component[] { set.m_CouponLabel_1, set.m_CouponLabel_2, set.m_CouponLabel_3, set.m_CouponInput,
+                    go.transform.Find("Click_CouponOk") })
+                    c.transform.parent = set.m_CouponPopup.transform;
+                break;
+            }
             case "StageSelectMap":
             {
                 // the world map's seven themes and a prefab for each theme's local map

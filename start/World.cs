@@ -23,7 +23,7 @@ static partial class Scenes
         Root(roots, "NGUIMgr").AddComponent<NGUIMgr>();
         GameObject uiRoot = Root(roots, "UI Root (2D)");
         uiRoot.AddComponent<UIRoot>();
-        GameObject uiCamera = Child(uiRoot, "Camera");
+        GameObject uiCamera = Child(uiRoot, "UIMainCamera");
         uiCamera.tag = "GUICamera";
         uiCamera.AddComponent<UICamera>();
         uiCamera.AddComponent<FingerGestrueIntergration>().NGUICamera = uiCamera.AddComponent<Camera>();
@@ -31,26 +31,23 @@ static partial class Scenes
         GUIMgr gui = Root(roots, "GUIMgr").AddComponent<GUIMgr>();
         gui.UIMainCamera = uiCamera;
         ScreenList(gui);
+        // The box-opening scene's manager (gacha and upgrade): its window goes to the main panel's centre.
+        Root(roots, "GotyaProcessManager").AddComponent<GotyaProcessManager>().LinkUIAnchor =
+            gui.m_LinkUIPosition[(int)GUIMgr.eUILinkPType.eUILinkPType_MP_Center];
 
-        GameObject prefabs = new GameObject("(prefabs)");
-        prefabs.SetActive(false);
-
+        // The message box with its boxes and buttons (Screens.cs); the tooltips and the minimap come
+        // with the dungeon's screens.
         GameObject box = Child(uiCamera, "GUIMessageBox");
         box.AddComponent<GUIWidgetGroup>();
         ScreenObject<GUIMessageBox>(box);
-
-        Child(uiCamera, "Tooltip").AddComponent<UITooltip>();
-        Child(uiCamera, "GUIBuffTooltip").AddComponent<GUIBuffTooltip>();
-
-        MiniMapMgr miniMap = Child(uiCamera, "MiniMapMgr").AddComponent<MiniMapMgr>();
-        GameObject zoneButton = Child(prefabs, "ZoneButton");
-        zoneButton.AddComponent<UIButtonMessage>();
-        zoneButton.AddComponent<ZoneButtonState>();
-        Child(zoneButton, "Background").AddComponent<UISlicedSprite>();
-        miniMap.m_MotherZoneButton = zoneButton;
+        // the nickname (and in the dungeon HP and ping) over each character, found through NGUIMgr
+        GameObject headInfo = Child(uiCamera, "GUICharacterHeadInfo");
+        headInfo.AddComponent<GUIWidgetGroup>();
+        ScreenObject<GUICharacterHeadInfo>(headInfo);
 
         ZoneLoadingPageManager loadingPages = Root(roots, "ZoneLoadingPageManager").AddComponent<ZoneLoadingPageManager>();
         loadingPages.LinkPanel = Child(uiCamera, "ZoneLoadingPanel");
+        loadingPages.UIPrefabData = ScreenPrefab("ZoneLoadingPage", typeof(ZoneLoadingPage));
 
         // The map and its stage.
         MapManager map = Root(roots, "MapManager").AddComponent<MapManager>();
@@ -63,6 +60,8 @@ static partial class Scenes
         CameraCtrl mainCamera = WorldCamera(cameras, "Main Camera", "Main");
         mainCamera.tag = "MainCamera";
         mainCamera.gameObject.AddComponent<AudioListener>();
+        // the object the menu sounds are played under (SoundMgr.UISoundPlay)
+        mainCamera.m_SoundObject = Child(mainCamera.gameObject, "SoundObject");
         CameraCtrl mapCamera = WorldCamera(cameras, "Map Camera", "MapCamera");
         CameraScrolling scrolling = cameras.AddComponent<CameraScrolling>();
         scrolling.m_TargetCamera = mainCamera;
@@ -74,8 +73,14 @@ static partial class Scenes
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
         sound.m_AudioClipInfos = new AudioClipInfo[0];
         sound.pMainCamera = mainCamera.gameObject;
+        // The options the settings popups find by this name (it keeps itself); a LinkPanel lets them in.
+        OptionProcess option = Root(roots, "OptionProcess").AddComponent<OptionProcess>();
+        option.LinkPanel = Child(option.gameObject, "LinkPanel");
 
-        // Every character and monster the rows name, by prefab name.
+        // Every character and monster the rows name, by prefab name; the prefabs sit under an inactive
+        // holder, so they get no messages and are not found, while Instantiate copies them as active trees.
+        GameObject prefabs = new GameObject("(prefabs)");
+        prefabs.SetActive(false);
         CharacterPrefabMgr characters = Root(roots, "CharacterPrefabMgr").AddComponent<CharacterPrefabMgr>();
         characters.m_Shapes = new List<GameObject>();
         foreach (CharacterBaseTemplateData row in CharacterBaseTemplateManager.instance.GetTemplateContainer().Values)
@@ -199,10 +204,25 @@ static partial class Scenes
         {
             foreach (Animation_BaseData clip in Animation_BaseDataManager.instance.GetTemplateContainer().Values)
                 if (RowPath(clip.text_AnimationPath, clip.text_AnimationClip) == path) { asset = AnimationModel(file, clip); return; }
+            // the box-opening scene's clips (Animation_Gotya), each named as the part after '@'
+            foreach (Animation_GotyaData row in Animation_GotyaDataManager.instance.GetTemplateContainer().Values)
+                if (RowPath(row.text_AnimationPath, row.text_AnimationClip_01) == path || RowPath(row.text_AnimationPath, row.text_AnimationClip_02) == path)
+                {
+                    GameObject model = AssetObject(file);
+                    model.AddComponent<Animation>().AddClip(new AnimationClip { name = file.Substring(file.IndexOf('@') + 1), length = 1f }, file.Substring(file.IndexOf('@') + 1));
+                    asset = model;
+                    return;
+                }
             asset = MeshModel(file);
         }
+        else if (ext == "")
+        {
+            // the box-opening scene's model (Animation_Gotya)
+            foreach (Animation_GotyaData row in Animation_GotyaDataManager.instance.GetTemplateContainer().Values)
+                if (RowPath(row.text_MeshPath, row.text_MeshName) == path) { asset = MeshModel(file); return; }
+        }
         else if (ext == ".mat") asset = new Material(Shader.Find("Diffuse")) { name = file };
-        else if (ext == ".ogg" || ext == ".wav" || ext == ".mp3") asset = AudioClip.Create(file, 0, 1, 44100, false, false);
+        else if (ext == ".ogg" || ext == ".wav" || ext == ".mp3") asset = AudioClip.Create(file, 44100, 1, 44100, false, false); // a second of silence
     }
 
     static string RowPath(string folder, string file)
