@@ -93,8 +93,10 @@ namespace UnityEngine
         /// <summary>For tests: destroys all objects, clears pending loads, time and the quit flag.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in Runtime.s_objects.ToArray())
-                if (!g.m_destroyed && g.transform.m_parent == null) Runtime.DestroyNow(g);
+            // the roots, then what their OnDestroy made (a singleton asked for once more), a few rounds at most
+            for (int round = 0; round < 5 && Runtime.s_objects.Exists(g => !g.m_destroyed); round++)
+                foreach (GameObject g in Runtime.s_objects.ToArray())
+                    if (!g.m_destroyed && g.transform.m_parent == null) Runtime.DestroyNow(g);
             Runtime.s_objects.Clear();
             Runtime.s_behaviours.Clear();
             Runtime.ClearPending();
