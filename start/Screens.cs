@@ -464,6 +464,15 @@ static partial class Scenes
                 Achieve a = (Achieve)script;
                 a.m_AchieveContents = Same(a.m_AchieveContents, a.m_ContentsInfo);
                 a.m_AchieveList = Same(a.m_AchieveList, a.m_ListInfo);
+                // the six tabs (each with its "new" mark) on the contents page, the back button on the list
+                string[] tabs = { "Click_DailyEvent", "Click_Advanture", "Click_Monster", "Click_Item", "Click_Challenge", "Click_Social" };
+                for (int i = 0; i < tabs.Length; i++)
+                {
+                    Transform tab = go.transform.Find(tabs[i]);
+                    tab.parent = a.m_AchieveContents.transform;
+                    a.m_ContentsInfo.m_NewObj[i].transform.parent = tab;
+                }
+                go.transform.Find("Click_BackBtn").parent = a.m_AchieveList.transform;
                 break;
             }
             case "AchieveContents":
