@@ -124,8 +124,6 @@ static partial class Scenes
         guiMgr.NewHUDChattingWindowPrefab = ItemPrefab("GUIHUDChatWindow", typeof(GUIHUDChatWindow), new List<Component>());
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
-        // Where the character windows (CharInfo, Skill_Window_Ui, CharInfo_Friend) put the character's clone.
-        guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
         // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
         // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
         IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
@@ -347,6 +345,7 @@ static partial class Scenes
         { "GUIStore.m_PurchaseEffect", new Item("PurchaseEffect", typeof(PurchaseEffect)) },
         { "GUIWebView.m_WebCountSpriteObj", new Item("WebCountSprite", typeof(UISprite)) },
         { "GUIHUDChatWindow.VirtualInputPrefab", new Item("NewGUIVirtualInput", typeof(NewVirtualInputMgr)) },
+        { "GUICharacterHeadInfo.UIHeadInfoPrefab", new Item("UIHeadInfo", typeof(GUIHeadInfoController)) },
         { "HotKeySlot.m_AttackEffect", new Item("AttackEffect", null) },
         { "HUDMessage.m_ObjMessagePrefab", new Item("Message", typeof(UILabel)) },
         { "MiniMapMgr.m_MotherZoneButton", new Item("ZoneButton", typeof(ZoneButtonState)) },
@@ -497,17 +496,35 @@ static partial class Scenes
                     slots.Add(slot);
                 }
                 store.m_SlotDataList = slots.ToArray();
+                // the four box slots of the chosen gacha type stay beside the type strip; choosing one
+                // shows its reward preview (m_GachaReward) in place of the store's slots (m_StoreSlot)
+                GameObject gachaSlots = Child(go, "GachaSlotList");
                 for (int i = 0; i < store.m_GachSlotDataList.Length; i++)
                 {
-                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(store.m_GachaReward, "GachaSlot" + (i + 1)), script);
+                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(gachaSlots, "GachaSlot" + (i + 1)), script);
                     Wire(store.m_GachSlotDataList[i].gameObject, go, "ClickSelectGachaItem");
                 }
+                store.m_SlotParent.transform.parent = store.m_StoreSlot.transform;
+                foreach (Component c in new Component[] { store.m_RewardItemListPanel, store.m_RewardItemPanel, store.m_GotyaAD01, store.m_GotyaAD02,
+                    store.m_GotyaAD03, store.m_GotyaAD04, store.m_GotyaAD05, store.m_Bg_Image })
+                    c.transform.parent = store.m_GachaReward.transform;
                 Under(go, store.m_Store, store.m_Popup, store.m_EffectObj, store.m_BoxCollider.gameObject);
-                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupMyGold, store.m_PopupMyGem,
-                    store.m_PopupMyHeart, store.m_PopupMyInvenCount, store.m_PopupMyFriendPoint, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
-                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel,
-                    store.m_PopupGoldSprite, store.m_PopupGemSprite, store.m_PopupHeartSprite, store.m_PopupBagSprite, store.m_PopupFriendPoint })
+                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
+                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel })
                     c.transform.parent = store.m_Popup.transform;
+                foreach (string button in new[] { "ClickPopupBuyItem", "ClickClosePopup" })
+                    store.m_Store.transform.Find(button).parent = store.m_Popup.transform;
+                // the popup's counters: each a group with its count, its sprite one level below it
+                // (SetPopupButton shows and hides a sprite's grandparent)
+                Component[][] counters = { new Component[] { store.m_PopupGoldSprite, store.m_PopupMyGold }, new Component[] { store.m_PopupGemSprite, store.m_PopupMyGem },
+                    new Component[] { store.m_PopupHeartSprite, store.m_PopupMyHeart }, new Component[] { store.m_PopupBagSprite, store.m_PopupMyInvenCount },
+                    new Component[] { store.m_PopupFriendPoint, store.m_PopupMyFriendPoint } };
+                foreach (Component[] counter in counters)
+                {
+                    GameObject group = Child(store.m_Popup, counter[1].name + "Counter");
+                    counter[0].transform.parent = Child(group, "Button").transform;
+                    counter[1].transform.parent = group.transform;
+                }
                 break;
             }
             case "CharInfo":
@@ -517,10 +534,17 @@ static partial class Scenes
                 break;
             case "CharacterSlot":
             {
-                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image)
+                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image); each
+                // job's button sprite is the button that changes to that job
                 CharacterSlot party = (CharacterSlot)script;
                 foreach (string name in new[] { "MySlot", "MemberSlot", "MemberSlot2", "MemberSlot3" })
-                    party.m_SlotList.Add(Script<CharacterSlotElement>(Child(go, name), script));
+                {
+                    CharacterSlotElement slot = Script<CharacterSlotElement>(Child(go, name), script);
+                    Wire(slot.m_BattleBtnSprite.gameObject, slot.gameObject, "BattleSisterChange");
+                    Wire(slot.m_BerserkerBtnSprite.gameObject, slot.gameObject, "BerserkerChange");
+                    Wire(slot.m_StemShootkerBtnSprite.gameObject, slot.gameObject, "StemShooterChange");
+                    party.m_SlotList.Add(slot);
+                }
                 break;
             }
             case "ChulCheck":
