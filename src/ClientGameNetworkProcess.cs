@@ -90,6 +90,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		// Registers the account's characters, bag and quick slots, then GUILoading goes on to the
 		// showcase scene and asks for the stage info.
 		DataMgr.instance.SetTClientData(ClientInfo);
+		// Then the phone's friend lists, whose completion asks the server for the friends' info.
+		AndroidManager.instance.requestDeviceKakaoFriend();
 		return true;
 	}
 

@@ -712,6 +712,7 @@ public partial class MessageGenerator : MonoBehaviour
 	{
 		AndroidManager.instance.m_AppFriendContainer.Clear();
 		AndroidManager.instance.m_AppMeAndFriendContainer.Clear();
+		AndroidManager.instance.MakeKatokLocalUserData();
 		List<TKaTokFriend> list = AndroidManager.instance.ConvertToTKaTokFriend(AndroidManager.instance.m_KatokAppFriendContainer);
 		AndroidManager.instance.AndroidLog("My Katok App Friend Count : " + list.Count.ToString());
 		// An empty list is still sent once so that the server replies and the packet count matches

@@ -87,6 +87,22 @@ public class ProgressJobTests : EngineTest
         ObjectMgr.instance.m_MyCharObjectInfo.SetTObject(RegistrationCharacterManager.instance.m_CurSelectCharData);
     }
 
+    /// <summary>Another player, "Erin" (phone user 1001), logged in on a connection of its own.</summary>
+    Account Friend()
+    {
+        Account friend = m_accounts.SignIn("1001");
+        friend.Nickname = "Erin";
+        m_friend = new NetClient { UseNetworkerThread = false };
+        GameProxy to = new GameProxy();
+        m_friend.AttachProxy(to);
+        m_friend.AttachStub(new Game2Client.Stub());
+        m_friend.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)m_game.Port });
+        RunUntil(() => m_friend.LocalHostID != HostID.HostID_None);
+        to.ReqLogin(HostID.HostID_Server, RmiContext.ReliableSend, "1001", 7, "Erin", friend.LoginKey);
+        RunUntil(() => friend.Game != null);
+        return friend;
+    }
+
     void RunUntil(Func<bool> condition)
     {
         for (int i = 0; i < 600 && !condition(); i++)
@@ -134,8 +150,13 @@ public class ProgressJobTests : EngineTest
         return Screen<GUIMessageBox>().m_ObjNormalOneBtn;
     }
 
+    readonly string m_usersFile = Phone.UsersFile;
+
+    public ProgressJobTests() { Phone.UsersFile = Path.Combine(DataDir, "users.txt"); }
+
     public override void Dispose()
     {
+        Phone.UsersFile = m_usersFile;
         Engine.AssetLoadRequested = null;
         if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
         if (m_friend != null) m_friend.Disconnect();
@@ -149,8 +170,10 @@ public class ProgressJobTests : EngineTest
     public void TheTownsAttendanceBoardAsksForTheDaysRewardWhenItHasSlidInAndShowsIt()
     {
         Town("dana");
-        // Entering the town opens the notices, then the board on the day's first login.
+        // Entering the town opens the notices, then the board on the day's first login (the notices
+        // count as new for this login, as after a logout).
         Assert.True(DataMgr.instance.m_MyInfo.GetFirstAttendance());
+        Screen<GUIWebView>().Set_Open_Init();
         WebViewManager.instance.OpenWebView();
         ChulCheck board = Screen<ChulCheck>();
         Assert.True(board.gameObject.activeSelf);
@@ -177,17 +200,8 @@ public class ProgressJobTests : EngineTest
         Assert.False(achieve.m_ListInfo.GetComponentInChildren<AchieveInfo>().m_CompleteStamp.enabled);
 
         // A heart sent to another player finishes the quest.
-        Account friend = m_accounts.SignIn("erin");
-        friend.Nickname = "erin";
-        m_friend = new NetClient { UseNetworkerThread = false };
-        GameProxy to = new GameProxy();
-        m_friend.AttachProxy(to);
-        m_friend.AttachStub(new Game2Client.Stub());
-        m_friend.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)m_game.Port });
-        RunUntil(() => m_friend.LocalHostID != HostID.HostID_None);
-        to.ReqLogin(HostID.HostID_Server, RmiContext.ReliableSend, "erin", 7, "erin", friend.LoginKey);
-        Frames(10);
-        MessageGenerator.instance.ReqSendHeart("erin", PRESENT_TYPE.HEART);
+        Friend();
+        MessageGenerator.instance.ReqSendHeart("Erin", PRESENT_TYPE.HEART);
         // The achievement popup tells of it.
         RunUntil(() => Screen<AchievePopup>().m_PopupPos.GetComponentInChildren<AchievePopupInfo>() != null);
 
@@ -195,6 +209,31 @@ public class ProgressJobTests : EngineTest
         Tap(achieve, "Click_Social");
         RunUntil(() => Label(achieve, "QuestTask") == "1/1");
         Assert.True(achieve.m_ListInfo.GetComponentInChildren<AchieveInfo>().m_CompleteStamp.enabled);
+    }
+
+    [Fact]
+    public void TheRankingListsThePlayerAndTheFriendsThatPlayHereAndItsLastRowOpensLastWeeksRanking()
+    {
+        File.WriteAllText(Phone.UsersFile, "1001\terin\n");
+        Town("dana");
+        // After the game login the phone lists its friends; the friend list's last step asks the
+        // server which of them play here.
+        RunUntil(() => AndroidManager.instance.m_KatokAppFriendContainer.ContainsKey("1001"));
+        Account friend = Friend();
+        friend.Game.Character.m_vecWeekPoint.Add(new TPoint { m_nStageTID = 1, m_nPoint = 1200 });
+        MessageGenerator.instance.ReqFriendsInfoKaTok();
+        RunUntil(() => AndroidManager.instance.m_AppMeAndFriendContainer.Count == 2);
+
+        // The town's entry opens the ranking: the friend with a score first, then the player.
+        RankList ranking = Screen<RankList>();
+        ranking.Open(true);
+        Assert.Equal(new[] { "Erin", "dana" }, ranking.m_RankInfoList.ConvertAll(r => r.m_strNickName));
+        Assert.Equal(new[] { "1,200", "No record" }, ranking.m_RankInfoList.ConvertAll(r => r.m_Score.text));
+
+        UICamera.Click(ranking.m_GridRank.transform.Find("zc_PrevRank(Clone)/Button").gameObject);
+        PreRankList last = Screen<PreRankList>();
+        RunUntil(() => last.gameObject.activeSelf);
+        Assert.Equal("No Score", last.m_My_Score.text);
     }
 
     // ---------------- job 19: options, coupon ----------------
