@@ -199,8 +199,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckEquipItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// Equips the bag item; whatever held its slot goes back to the bag.
+		// Equips the bag item; whatever held its slot goes back to the bag. The open screen is redrawn.
 		ItemProcessManager.instance.MoveItem(snSelectCharacter, llBagItem, 0);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InfoRefresh();
 		return true;
 	}
 
@@ -762,8 +764,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckReleaseItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// Takes the equipped item off into the bag.
+		// Takes the equipped item off into the bag. The open screen is redrawn.
 		ItemProcessManager.instance.MoveItem(snSelectCharacter, 0, llReleaseItem);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InfoRefresh();
 		return true;
 	}
 

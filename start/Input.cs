@@ -4,7 +4,7 @@
 // until it is done, then the next starts. Taps go through NGUI's own path (UICamera).
 //
 //   wait N                   run N frames
-//   click NAME               tap the active object of that name, or path A/B/C: OnPress, OnClick
+//   click NAME               tap the active object of that name, or path A/B/C (NAME#N: the N-th of them): OnPress, OnClick
 //   type NAME TEXT           select that UIInput, set its text and press Enter
 //   touch X Y FRAMES         hold a finger at screen pixels (X, Y) for FRAMES frames, then lift it
 //   drag X1 Y1 X2 Y2 FRAMES  put a finger down at (X1, Y1), move it to (X2, Y2) over FRAMES frames, lift it
@@ -178,9 +178,32 @@ public class DeviceInput
 
     GameObject Find(string name)
     {
-        GameObject go = GameObject.Find(name);
+        // NAME#N: the N-th active object of that name or path, in the order the screen lists them
+        int hash = name.LastIndexOf('#'), n;
+        GameObject go = hash > 0 && int.TryParse(name.Substring(hash + 1), out n) ? Nth(name.Substring(0, hash).Split('/'), ref n) : GameObject.Find(name);
         if (go == null) m_out.WriteLine("[input] no active object " + name);
         return go;
+    }
+
+    static GameObject Nth(string[] path, ref int n)
+    {
+        foreach (GameObject root in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
+            if (root.transform.parent == null)
+                foreach (GameObject go in Tree(root))
+                {
+                    Transform t = go.transform;
+                    int i = path.Length - 1;
+                    while (i >= 0 && t != null && t.name == path[i]) { t = t.parent; i--; }
+                    if (i < 0 && go.activeInHierarchy && --n == 0) return go;
+                }
+        return null;
+    }
+
+    static IEnumerable<GameObject> Tree(GameObject go)
+    {
+        yield return go;
+        foreach (Transform child in go.transform)
+            foreach (GameObject below in Tree(child.gameObject)) yield return below;
     }
 
     static string Described(GameObject go)

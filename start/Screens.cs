@@ -555,6 +555,10 @@ static partial class Scenes
             }
             case "NewInvenMenu":
                 SortButtons(((NewInvenMenu)script).m_PopupTweenScale.gameObject, go);
+                // the item cards' grid in its draggable panel, that in the item panel (a card finds the
+                // panel two levels up, the menu two levels above the panel)
+                ((NewInvenMenu)script).m_InvenItemGrid.transform.parent = ((NewInvenMenu)script).m_InvenDraggablePanel.transform;
+                ((NewInvenMenu)script).m_InvenDraggablePanel.transform.parent = ((NewInvenMenu)script).m_InvenItemPanel.transform;
                 break;
             case "Skill_Window_Ui":
             {

@@ -94,6 +94,8 @@ partial class GameServer
         character.m_CharacterDataEx.m_CharacterData.m_vecAppearence.RemoveAll(a => a.m_nTemplateID == item.m_nItemTemplateID);
         if (!IsBasicItem(character, item.m_nItemTemplateID))
             player.Account.Game.Client.m_vecBagItem.Add(item);
+        ItemTemplateData template = ItemTemplateManager.instance.FindItemTemplate(item.m_nItemTemplateID);
+        Console.WriteLine("[game] " + player.Nickname + " takes off " + (template != null ? template.text_ItemName : item.m_nItemTemplateID.ToString()));
         return m_proxy.AckReleaseItem(remote, RmiContext.ReliableSend, 0, character.m_nCharSN, uuid);
     }
 
