@@ -183,7 +183,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckUpdateItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
+		// The item's new count (none left: it leaves the bag); the bag is redrawn.
 		ItemProcessManager.instance.UpdateItem(UpdateItem);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InvenRefresh(false);
 		return true;
 	}
 

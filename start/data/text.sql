@@ -117,7 +117,7 @@ INSERT INTO Message (int_MessageTID, int_MessageType, text_String) VALUES
   (199044, -1, 'Lv. '),
   (199045, -1, ''),
   (199046, -1, 'Effect: '),
-  (199047, -1, 'Equipped'),
+  (199047, -1, 'Registered'),
   (199048, -1, 'Select an item'),
   (199049, -1, 'Can equip'),
   (199050, -1, 'Other job'),
