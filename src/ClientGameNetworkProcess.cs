@@ -90,6 +90,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		// Registers the account's characters, bag and quick slots, then GUILoading goes on to the
 		// showcase scene and asks for the stage info.
 		DataMgr.instance.SetTClientData(ClientInfo);
+		// Then the phone's friend lists, whose completion asks the server for the friends' info.
+		AndroidManager.instance.requestDeviceKakaoFriend();
 		return true;
 	}
 
@@ -283,6 +285,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		if (CheckErrorCode(nErrorCode) == false) return false;
 		PartyMgr.instance.SetWaitRoomInfo(Stage);
 		PartyMgr.instance.SetJoinedWaitRoom(true);
+		// The new room's member (the player) fills my character slot, as on a return to the town.
+		MessageGenerator.instance.ReqGetWaitroomJoinerState();
 		return true;
 	}
 

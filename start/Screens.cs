@@ -345,6 +345,7 @@ static partial class Scenes
         { "GUIStore.m_PurchaseEffect", new Item("PurchaseEffect", typeof(PurchaseEffect)) },
         { "GUIWebView.m_WebCountSpriteObj", new Item("WebCountSprite", typeof(UISprite)) },
         { "GUIHUDChatWindow.VirtualInputPrefab", new Item("NewGUIVirtualInput", typeof(NewVirtualInputMgr)) },
+        { "GUICharacterHeadInfo.UIHeadInfoPrefab", new Item("UIHeadInfo", typeof(GUIHeadInfoController)) },
         { "HotKeySlot.m_AttackEffect", new Item("AttackEffect", null) },
         { "HUDMessage.m_ObjMessagePrefab", new Item("Message", typeof(UILabel)) },
         { "MiniMapMgr.m_MotherZoneButton", new Item("ZoneButton", typeof(ZoneButtonState)) },
@@ -462,6 +463,15 @@ static partial class Scenes
                 Achieve a = (Achieve)script;
                 a.m_AchieveContents = Same(a.m_AchieveContents, a.m_ContentsInfo);
                 a.m_AchieveList = Same(a.m_AchieveList, a.m_ListInfo);
+                // the six tabs (each with its "new" mark) on the contents page, the back button on the list
+                string[] tabs = { "Click_DailyEvent", "Click_Advanture", "Click_Monster", "Click_Item", "Click_Challenge", "Click_Social" };
+                for (int i = 0; i < tabs.Length; i++)
+                {
+                    Transform tab = go.transform.Find(tabs[i]);
+                    tab.parent = a.m_AchieveContents.transform;
+                    a.m_ContentsInfo.m_NewObj[i].transform.parent = tab;
+                }
+                go.transform.Find("Click_BackBtn").parent = a.m_AchieveList.transform;
                 break;
             }
             case "AchieveContents":
@@ -524,10 +534,17 @@ static partial class Scenes
                 break;
             case "CharacterSlot":
             {
-                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image)
+                // my slot and three members' (the code's path: CharacterSlot/MemberSlot/Wait_Image); each
+                // job's button sprite is the button that changes to that job
                 CharacterSlot party = (CharacterSlot)script;
                 foreach (string name in new[] { "MySlot", "MemberSlot", "MemberSlot2", "MemberSlot3" })
-                    party.m_SlotList.Add(Script<CharacterSlotElement>(Child(go, name), script));
+                {
+                    CharacterSlotElement slot = Script<CharacterSlotElement>(Child(go, name), script);
+                    Wire(slot.m_BattleBtnSprite.gameObject, slot.gameObject, "BattleSisterChange");
+                    Wire(slot.m_BerserkerBtnSprite.gameObject, slot.gameObject, "BerserkerChange");
+                    Wire(slot.m_StemShootkerBtnSprite.gameObject, slot.gameObject, "StemShooterChange");
+                    party.m_SlotList.Add(slot);
+                }
                 break;
             }
             case "ChulCheck":
@@ -536,6 +553,8 @@ static partial class Scenes
                 ChulCheck check = (ChulCheck)script;
                 check.m_DayDataInfo = new List<ChulCheckInfo>();
                 for (int i = 0; i < 7; i++) check.m_DayDataInfo.Add(Script<ChulCheckInfo>(Child(go, "Day" + (i + 1)), script));
+                // the board asks for the day's reward when its slide-in ends
+                check.m_TweenPostion.callWhenFinished = "EndTweenPosition";
                 break;
             }
             case "GUIItemUpgrade":
@@ -770,6 +789,33 @@ static partial class Scenes
             case "ResultScore":
                 Script<ResultScore_Popup>(((ResultScore)script).m_ResultScorePopup, script);
                 break;
+            case "GUILobbySettingPopup":
+            {
+                // three pages the code switches between: the settings (the buttons it shows and
+                // hides are the ones tapped), the credits (scrolled by ScreenTween) and the coupon
+                GUILobbySettingPopup set = (GUILobbySettingPopup)script;
+                string[] buttons = { "LogOutBtn", "Click_LogOut", "GameOutBtn", "Click_GameOut", "KakaoLoginBtn", "Click_KatokLogin",
+                    "KatokProfileBtn", "Click_UseProfileImage", "CouponBtn", "Click_Cupon", "LogoBtn", "Click_CyronexLogo" };
+                for (int i = 0; i < buttons.Length; i += 2)
+                {
+                    UnityEngine.Object.DestroyImmediate(go.transform.Find(buttons[i + 1]).gameObject);
+                    Wire(go.transform.Find(buttons[i]).gameObject, go, buttons[i + 1]);
+                }
+                set.m_KatokProfileLabel.transform.parent = set.m_KatokProfileBtn.transform;
+                foreach (Component c in new Component[] { set.m_BGMCheckBox, set.m_ESCheckBox, set.m_VIBCheckBox, set.m_PACheckBox, set.m_BG_Label,
+                    set.m_Effect_Label, set.m_Vibration_Label, set.m_Push_Label, set.m_VersionLabel, set.m_UserIDLabel })
+                    c.transform.parent = set.m_SettingPopup.transform;
+                foreach (GameObject b in new[] { set.m_LogOutBtn, set.m_GameOutBtn, set.m_KakaoLoginBtn, set.m_KatokProfileBtn, set.m_CouponBtn, set.m_LogoBtn,
+                    go.transform.Find("Click_CreateMans").gameObject })
+                    b.transform.parent = set.m_SettingPopup.transform;
+                set.m_ScreenTween.transform.parent = set.m_ShowNamePopup.transform;
+                foreach (UILabel l in new[] { set.m_Title_Label, set.m_Part_Label, set.m_Position_Label, set.m_Name_Label })
+                    l.transform.parent = set.m_ScreenTween.transform;
+                foreach (Component c in new Component[] { set.m_CouponLabel_1, set.m_CouponLabel_2, set.m_CouponLabel_3, set.m_CouponInput,
+                    go.transform.Find("Click_CouponOk") })
+                    c.transform.parent = set.m_CouponPopup.transform;
+                break;
+            }
             case "StageSelectMap":
             {
                 // the world map's seven themes and a prefab for each theme's local map
