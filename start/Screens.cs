@@ -125,13 +125,19 @@ static partial class Scenes
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
         // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
-        // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
+        // that the template rows (start/data) and the code name; the skill window's atlas holds the
+        // skills' icons, learned and not ("_u"), so the window shows which skill is which.
         IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
         icons.m_Shapes = new List<GameObject>();
         foreach (string atlas in new[] { "ItemAtlas", "SkillAtlas_Q", "SkillAtlas_A", "StoreAtlas", "AchieveAtlas", "BuffAtlas", "StageAtlas", "MainUI", "SlotIcon" })
         {
             GameObject shape = Template(atlas);
-            shape.AddComponent<UIAtlas>().spriteMaterial = new Material(Shader.Find("Diffuse"));
+            UIAtlas blank = shape.AddComponent<UIAtlas>();
+            blank.spriteMaterial = new Material(Shader.Find("Diffuse"));
+            foreach (Character_SkillLearnData skill in Character_SkillLearnDataManager.instance.GetTemplateContainer().Values)
+                if (skill.text_IconAtlasesBaseName + "_Q" == atlas)
+                    foreach (string sprite in new[] { skill.text_IconAtlasesName, skill.text_IconAtlasesName + "_u" })
+                        if (blank.GetSprite(sprite) == null) blank.spriteList.Add(new UIAtlas.Sprite { name = sprite });
             icons.m_Shapes.Add(shape);
         }
         for (int i = 0; i < ScreenRows.Length; i++)

@@ -7,6 +7,8 @@
 -- prize); 20001 the HP potion (status 1); 30001 the upgrade stone; 30002 the ogre's drop; 40001 the
 -- weapon box the gacha sells (reward group 1); 90001-90003 gold, gems and hearts as store goods.
 -- Item types: 1 weapon, 2 armor, 4 consumable, 5 material, 10 box, 99 money. EquipSlotID is the part slot.
+-- A weapon links up to two skills (LinkSkillLearnGroupTID: the Character_SkillLearn row), which its wearer uses:
+-- the iron greatsword Whirlwind, the steel one Whirlwind and Ground Smash.
 CREATE TABLE Item_Base (
   int_ItemTID int DEFAULT 0, text_ItemName text DEFAULT '', text_Description text DEFAULT '',
   int_ItemNameType int DEFAULT 0, int_ItemBaseLevel int DEFAULT 0, int_ItemLevel int DEFAULT 0,
@@ -41,23 +43,24 @@ CREATE TABLE Item_Base (
 INSERT INTO Item_Base (int_ItemTID, text_ItemName, text_Description, int_ItemLevel, int_ItemGrade, text_ItemGradeName, int_SellingAble,
   int_BuyingPrice, int_SellingPrice, text_IconAtlasesBaseName, text_IconAtlasesName, int_ItemType, int_ItemSubType, int_UseClassID,
   int_UseJobID, int_EquipSlotID, int_MaxStack, text_ItemMeshName, int_PhyAtk, int_PhyDef, int_MaxHP, int_StatusTID, int_UseCoolDown,
-  text_DataPath, text_AssetBundleName, int_MaxUpgradeLv, int_MaxAwakeningLv, int_UpgradeExp, int_UpgradeType, int_RewardGroupTID, text_ItemTypeName, text_ItemSubTypeName) VALUES
-  (10101, 'Leather Cap', 'A plain leather cap.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10101', 2, 1, 1, 1, 1, 1, 'Hair01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Hair'),
-  (10102, 'Leather Pauldron', 'A plain leather pauldron.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10102', 2, 2, 1, 1, 2, 1, 'Shoulder01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Shoulder'),
-  (10103, 'Leather Vest', 'A plain leather vest.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10103', 2, 3, 1, 1, 3, 1, 'Chest01', 0, 4, 20, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Chest'),
-  (10104, 'Leather Gloves', 'Plain leather gloves.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10104', 2, 4, 1, 1, 4, 1, 'Arms01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Arms'),
-  (10106, 'Leather Pants', 'Plain leather pants.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10106', 2, 6, 1, 1, 6, 1, 'Legs01', 0, 3, 10, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Legs'),
-  (10107, 'Leather Boots', 'Plain leather boots.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10107', 2, 7, 1, 1, 7, 1, 'Foot01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Foot'),
-  (10113, 'Iron Greatsword', 'A heavy two-handed sword.', 1, 1, 'Normal', 1, 200, 20, 'ItemAtlas', 'item_10113', 1, 1, 1, 1, 13, 1, 'Weapon01', 15, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 20, 1, -1, 'Weapon', 'Greatsword'),
-  (10117, 'Face', 'The face.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'item_10117', 2, 8, 1, 1, 17, 1, 'Face01', 0, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 0, 0, 0, 2, -1, 'Armor', 'Face'),
-  (10213, 'Steel Greatsword', 'A keen two-handed sword.', 1, 2, 'Advanced', 1, 500, 50, 'ItemAtlas', 'item_10213', 1, 1, 1, 1, 13, 1, 'Weapon02', 25, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 40, 1, -1, 'Weapon', 'Greatsword'),
-  (20001, 'HP Potion', 'Restores 100 HP.', 1, 1, 'Normal', 1, 50, 5, 'ItemAtlas', 'item_20001', 4, 4, 0, 0, 0, 99, '', 0, 0, 0, 1, 5, '', '', 0, 0, 0, 0, -1, 'Consumable', 'HP Potion'),
-  (30001, 'Upgrade Stone', 'Feeds an item''s upgrade.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_30001', 5, 1, 0, 0, 0, 99, '', 0, 0, 0, -1, 0, '', '', 0, 0, 50, 0, -1, 'Material', 'Stone'),
-  (30002, 'Ogre Fang', 'A fang a ogre dropped.', 1, 1, 'Normal', 1, 20, 2, 'ItemAtlas', 'item_30002', 5, 2, 0, 0, 0, 99, 'DropItem', 0, 0, 0, -1, 0, '', '', 0, 0, 20, 0, -1, 'Material', 'Drop'),
-  (40001, 'Weapon Box', 'Holds a weapon.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'item_40001', 10, 1, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, 1, 'Box', 'Weapon Box'),
-  (90001, 'Gold', 'Gold.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'gold', 99, 1, 0, 0, 0, 1, 'DropGold', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Gold'),
-  (90002, 'Gem', 'Gems.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'gem', 99, 2, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Gem'),
-  (90003, 'Heart', 'Hearts.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'heart', 99, 3, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Heart');
+  text_DataPath, text_AssetBundleName, int_MaxUpgradeLv, int_MaxAwakeningLv, int_UpgradeExp, int_UpgradeType, int_RewardGroupTID, text_ItemTypeName, text_ItemSubTypeName,
+  int_LinkSkillLearnGroupTID01, int_LinkSkillLearnGroupTID02) VALUES
+  (10101, 'Leather Cap', 'A plain leather cap.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10101', 2, 1, 1, 1, 1, 1, 'Hair01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Hair', -1, -1),
+  (10102, 'Leather Pauldron', 'A plain leather pauldron.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10102', 2, 2, 1, 1, 2, 1, 'Shoulder01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Shoulder', -1, -1),
+  (10103, 'Leather Vest', 'A plain leather vest.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10103', 2, 3, 1, 1, 3, 1, 'Chest01', 0, 4, 20, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Chest', -1, -1),
+  (10104, 'Leather Gloves', 'Plain leather gloves.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10104', 2, 4, 1, 1, 4, 1, 'Arms01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Arms', -1, -1),
+  (10106, 'Leather Pants', 'Plain leather pants.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10106', 2, 6, 1, 1, 6, 1, 'Legs01', 0, 3, 10, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Legs', -1, -1),
+  (10107, 'Leather Boots', 'Plain leather boots.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10107', 2, 7, 1, 1, 7, 1, 'Foot01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Foot', -1, -1),
+  (10113, 'Iron Greatsword', 'A heavy two-handed sword.', 1, 1, 'Normal', 1, 200, 20, 'ItemAtlas', 'item_10113', 1, 1, 1, 1, 13, 1, 'Weapon01', 15, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 20, 1, -1, 'Weapon', 'Greatsword', 1011, -1),
+  (10117, 'Face', 'The face.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'item_10117', 2, 8, 1, 1, 17, 1, 'Face01', 0, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 0, 0, 0, 2, -1, 'Armor', 'Face', -1, -1),
+  (10213, 'Steel Greatsword', 'A keen two-handed sword.', 1, 2, 'Advanced', 1, 500, 50, 'ItemAtlas', 'item_10213', 1, 1, 1, 1, 13, 1, 'Weapon02', 25, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 40, 1, -1, 'Weapon', 'Greatsword', 1011, 1021),
+  (20001, 'HP Potion', 'Restores 100 HP.', 1, 1, 'Normal', 1, 50, 5, 'ItemAtlas', 'item_20001', 4, 4, 0, 0, 0, 99, '', 0, 0, 0, 1, 5, '', '', 0, 0, 0, 0, -1, 'Consumable', 'HP Potion', -1, -1),
+  (30001, 'Upgrade Stone', 'Feeds an item''s upgrade.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_30001', 5, 1, 0, 0, 0, 99, '', 0, 0, 0, -1, 0, '', '', 0, 0, 50, 0, -1, 'Material', 'Stone', -1, -1),
+  (30002, 'Ogre Fang', 'A fang a ogre dropped.', 1, 1, 'Normal', 1, 20, 2, 'ItemAtlas', 'item_30002', 5, 2, 0, 0, 0, 99, 'DropItem', 0, 0, 0, -1, 0, '', '', 0, 0, 20, 0, -1, 'Material', 'Drop', -1, -1),
+  (40001, 'Weapon Box', 'Holds a weapon.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'item_40001', 10, 1, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, 1, 'Box', 'Weapon Box', -1, -1),
+  (90001, 'Gold', 'Gold.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'gold', 99, 1, 0, 0, 0, 1, 'DropGold', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Gold', -1, -1),
+  (90002, 'Gem', 'Gems.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'gem', 99, 2, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Gem', -1, -1),
+  (90003, 'Heart', 'Hearts.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'heart', 99, 3, 0, 0, 0, 1, '', 0, 0, 0, -1, 0, '', '', 0, 0, 0, 0, -1, 'Money', 'Heart', -1, -1);
 
 -- Gold for one upgrade step, by upgrade level (0-10), for item grades 1-6.
 CREATE TABLE Item_UpgradeCost (

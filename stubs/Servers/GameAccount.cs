@@ -96,6 +96,10 @@ class GameAccount
         item.m_sSlotIndex = slotIndex;
         item.m_sItemCount = 1;
         item.m_cItemGrade = (sbyte)template.int_ItemGrade;
+        // the skills a weapon links (the Character_SkillLearn rows its Item_Base row names)
+        foreach (int skill in new[] { template.int_LinkSkillLearnGroupTID01, template.int_LinkSkillLearnGroupTID02 })
+            if (skill > 0)
+                item.m_vecLinkSkillLearnTID.Add(skill);
         return item;
     }
 

@@ -76,6 +76,7 @@ partial class GameServer
         item.m_sSlotIndex = (short)template.int_EquipSlotID;
         character.m_vecEquipItem.Add(item);
         character.m_CharacterDataEx.m_CharacterData.m_vecAppearence.Add(new TAppearenceData { m_nTemplateID = item.m_nItemTemplateID });
+        LearnSkills(character);
         Console.WriteLine("[game] " + player.Nickname + " equips " + template.text_ItemName);
         m_proxy.AckEquipItem(remote, RmiContext.ReliableSend, 0, charSN, bagUUID);
         QuestEvent(player.Account, QUEST_TYPE.EQUIP_ITEM, item.m_nItemTemplateID, 1);
@@ -94,6 +95,7 @@ partial class GameServer
         character.m_CharacterDataEx.m_CharacterData.m_vecAppearence.RemoveAll(a => a.m_nTemplateID == item.m_nItemTemplateID);
         if (!IsBasicItem(character, item.m_nItemTemplateID))
             player.Account.Game.Client.m_vecBagItem.Add(item);
+        LearnSkills(character);
         ItemTemplateData template = ItemTemplateManager.instance.FindItemTemplate(item.m_nItemTemplateID);
         Console.WriteLine("[game] " + player.Nickname + " takes off " + (template != null ? template.text_ItemName : item.m_nItemTemplateID.ToString()));
         return m_proxy.AckReleaseItem(remote, RmiContext.ReliableSend, 0, character.m_nCharSN, uuid);
@@ -375,14 +377,25 @@ partial class GameServer
 
     // ---------------- skills ----------------
 
-    /// <summary>The job's skills (Character_SkillLearn) that cost no gold, at their first level, once the character's level reaches them.</summary>
-    static void LearnFreeSkills(TCharacterTotalInfo character)
+    /// <summary>
+    /// The character's skills, anew: the job's skills (Character_SkillLearn) that cost no gold, at their
+    /// first level, once the character's level reaches them, and the skills its equipped weapons link
+    /// (as the client counts them: ItemProcessManager.Is_Get_Skill and MoveItem).
+    /// </summary>
+    static void LearnSkills(TCharacterTotalInfo character)
     {
         int job = character.m_CharacterDataEx.m_CharacterData.m_cJobID;
         int level = character.m_CharacterDataEx.m_ObjectData.m_cLevel;
+        character.m_vecAllSkill.Clear();
         foreach (Character_SkillLearnData skill in Character_SkillLearnDataManager.instance.GetTemplateContainer().Values)
-            if (skill.int_JobID == job && skill.int_SkillLevel == 1 && skill.int_NeedGold <= 0 && skill.int_LearnLevel <= level
-                && !character.m_vecAllSkill.Exists(s => s.m_nKeyID == skill.int_KeyTID))
+            if (skill.int_JobID == job && skill.int_SkillLevel == 1 && skill.int_NeedGold <= 0 && skill.int_LearnLevel <= level)
                 character.m_vecAllSkill.Add(new TSkill { m_nKeyID = skill.int_KeyTID, m_cSkillLevel = 1 });
+        foreach (TItem item in character.m_vecEquipItem)
+            foreach (int tid in item.m_vecLinkSkillLearnTID)
+            {
+                Character_SkillLearnData skill = Character_SkillLearnDataManager.instance.GetTemplateData(tid);
+                if (skill != null && !character.m_vecAllSkill.Exists(s => s.m_nKeyID == skill.int_KeyTID))
+                    character.m_vecAllSkill.Add(new TSkill { m_nKeyID = skill.int_KeyTID, m_cSkillLevel = (sbyte)skill.int_SkillLevel });
+            }
     }
 }

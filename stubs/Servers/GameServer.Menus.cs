@@ -56,13 +56,13 @@ partial class GameServer
         RegisterProgress();
     }
 
-    /// <summary>At each login, before the client data goes out: the free skills, the day's attendance, the week, the quests.</summary>
+    /// <summary>At each login, before the client data goes out: the skills, the day's attendance, the week, the quests.</summary>
     void MenusLogin(Account account)
     {
         MenuState state = Menus(account);
         TClientData client = account.Game.Client.m_ClientData;
         foreach (TCharacterTotalInfo character in account.Game.Client.m_vecCharacter)
-            LearnFreeSkills(character);
+            LearnSkills(character);
         DateTime now = DateTime.Now;
         if (state.LastLogin.Date != now.Date)
         {
