@@ -308,6 +308,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		PartyMgr.instance.SetWaitRoomInfo(Stage);
 		PartyMgr.instance.SetRoomMemberInfoList(vecJoinerInfo);
 		PartyMgr.instance.SetJoinedWaitRoom(true);
+		// The room's members fill the character slots, as AckGetWaitroomJoinerState does.
+		CharacterSlot charSlot = NGUIMgr.instance.FindUIComponent("CharacterSlot") as CharacterSlot;
+		if (charSlot != null)
+			charSlot.Set(vecJoinerInfo);
 		return true;
 	}
 

@@ -837,6 +837,14 @@ static partial class Scenes
             case "StageSign":
                 ((StageSign)script).m_OpenPos.AddComponent<TweenPosition>();
                 break;
+            case "PartyInviteInfo":
+            {
+                // the row's three signal bars (Set_Wifi lights one to three by the player's ping)
+                PartyInviteInfo row = (PartyInviteInfo)script;
+                row.Wifi_Img = new UISprite[3];
+                for (int i = 0; i < 3; i++) row.Wifi_Img[i] = Child(go, "Wifi" + (i + 1)).AddComponent<UISprite>();
+                break;
+            }
         }
     }
 

@@ -317,7 +317,8 @@ partial class GameServer
 
     /// <summary>
     /// The character comes into the zone at the player spawner asked for (the zone's start spawner
-    /// when none is): its object is added, the move answered, and the zone is ready to run.
+    /// when none is): its object is added (and the other players' in the zone, each side told of the
+    /// other), the move answered, and the zone is ready to run.
     /// </summary>
     bool ReqMoveInZone(HostID remote, RmiContext ctx, int zoneTID, int spawnerTID)
     {
@@ -345,11 +346,13 @@ partial class GameServer
         body.m_cDir = move.m_cDir;
         body.m_cTeamID = move.m_cTeamID;
         foreach (Player other in player.Stage.Players)
-            if (other.ZoneTID == zoneTID)
+            if (other == player)
+                m_proxy.Add_CHAR_Object(remote, RmiContext.ReliableSend, player.Character);
+            else if (other.ZoneTID == zoneTID)
             {
-                m_proxy.Add_CHAR_Object(remote, RmiContext.ReliableSend, other.Character);
-                if (other != player)
-                    m_proxy.Add_CHAR_Object(other.Host, RmiContext.ReliableSend, player.Character);
+                // another member's character comes with its nickname, which the character data lacks
+                m_proxy.AddJoinerInfo(remote, RmiContext.ReliableSend, other.Nickname, other.Character);
+                m_proxy.AddJoinerInfo(other.Host, RmiContext.ReliableSend, player.Nickname, player.Character);
             }
         Console.WriteLine("[game] " + player.Nickname + " moves into zone " + zoneTID + " (" + zone.int_ZoneType + ") at spawner " + move.m_nSpawnerTID);
         m_proxy.AckMoveInZone(remote, RmiContext.ReliableSend, 0, move);
