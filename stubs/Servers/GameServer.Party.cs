@@ -263,7 +263,10 @@ partial class GameServer
         Player player = Find(remote);
         foreach (Player other in m_players.Values)
             if (player != null && other != player && other.WaitStageTID == stageTID && (other.Room == null || other.Room.Members.Count == 1))
+            {
+                Say("finds " + other.Nickname + " for a quick party of stage " + stageTID, player);
                 return m_proxy.AckQuickParty(remote, RmiContext.ReliableSend, 0, other.Nickname, other.Character.m_CharacterData.m_cJobID);
+            }
         return m_proxy.AckQuickParty(remote, RmiContext.ReliableSend, (int)PK_RESULT.PARTY_ERROR_CANNOT_FIND_QUICK_PARTY, "", 0);
     }
 
