@@ -55,16 +55,13 @@ namespace UnityEngine
                         File.AppendAllText(UsersFile, UserId(UserName) + "\t" + UserName + "\n");
                     Answer("AckKaKaoLoginComplete", "{\"access_token\":\"" + state["token"] + "\"}");
                     break;
-                case "onClickMe":
-                    Answer("receiveMyData", UserJson(UserId(UserName), UserName));
-                    // then the Kakao friends without the game, as the activity hands them on
-                    // (friends_Add: "id|nickname|image|blocked" records, each ended by '$')
-                    StringBuilder invitable = new StringBuilder();
+                case "onClickMe": Answer("receiveMyData", UserJson(UserId(UserName), UserName)); break;
+                case "onClickFriends":
+                    List<string> others = new List<string>();
                     foreach (string name in Friends)
-                        if (!Users().ContainsKey(UserId(name))) invitable.Append(UserId(name)).Append('|').Append(name).Append("||0$");
-                    if (invitable.Length > 0) Answer("friends_Add", invitable.ToString());
+                        if (!Users().ContainsKey(UserId(name))) others.Add(UserJson(UserId(name), name));
+                    Answer("receiveFriendsData", "[" + string.Join(",", others.ToArray()) + "]");
                     break;
-                case "onClickFriends": Answer("receiveFriendsData", "[]"); break;
                 case "onClickAppFriends":
                     List<string> friends = new List<string>();
                     foreach (KeyValuePair<string, string> u in Users())

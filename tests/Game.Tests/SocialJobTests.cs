@@ -19,6 +19,7 @@ public class SocialJobTests : EngineTest
     readonly NetClient m_ann = new NetClient { UseNetworkerThread = false };
     readonly GameProxy m_annSends = new GameProxy();
     readonly Game2Client.Stub m_annHears = new Game2Client.Stub();
+    readonly string m_usersFile = Phone.UsersFile;
     GameServer m_game;
 
     public override void Dispose()
@@ -28,6 +29,8 @@ public class SocialJobTests : EngineTest
         if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
         m_ann.Disconnect();
         if (m_game != null) m_game.Stop();
+        Phone.UsersFile = m_usersFile;
+        Phone.Friends = new string[0];
         base.Dispose();
     }
 
@@ -146,13 +149,14 @@ public class SocialJobTests : EngineTest
     [Fact]
     public void AKakaoFriendWithoutTheGameIsInvitedAndMovesToTheInvitedList()
     {
+        // the phone's Kakao friend without the game
+        Phone.UsersFile = Path.Combine(DataDir, "users.txt");
+        Phone.Friends = new[] { "Carol" };
         IntoTheTown();
-        // what the sign-in leaves: the Kakao login with the phone's answers going to AndroidEventMgr,
-        // and the phone's Kakao friends without the game
+        // what the sign-in leaves: the Kakao login, the phone's answers going to AndroidEventMgr
         ClientGameDefine.instance.m_bKaTokLogin = true;
         AndroidManager.instance.onKakaoReqComplete = (AndroidManager.KakaoRequestComplete)Delegate.CreateDelegate(
             typeof(AndroidManager.KakaoRequestComplete), AndroidEventMgr.instance, "onKakaoComplete");
-        GameObject.Find("AndroidManager").SendMessage("friends_Add", "42|Carol||0$");
 
         Tap("GUIBottomMenuBar/ClickFriendJoin");
         RunUntil(() => Label("FriendJoinInfo(Clone)/NickName") == "Carol");
