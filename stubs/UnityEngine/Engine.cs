@@ -93,8 +93,10 @@ namespace UnityEngine
         /// <summary>For tests: destroys all objects, clears pending loads, time and the quit flag.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in Runtime.s_objects.ToArray())
-                if (!g.m_destroyed && g.transform.m_parent == null) Runtime.DestroyNow(g);
+            // a script's OnDestroy may make a new object (a singleton asked for again): it goes too
+            for (int pass = 0; pass < 10 && Runtime.s_objects.Exists(g => !g.m_destroyed && g.transform.m_parent == null); pass++)
+                foreach (GameObject g in Runtime.s_objects.ToArray())
+                    if (!g.m_destroyed && g.transform.m_parent == null) Runtime.DestroyNow(g);
             Runtime.s_objects.Clear();
             Runtime.s_behaviours.Clear();
             Runtime.ClearPending();
