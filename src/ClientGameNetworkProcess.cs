@@ -185,7 +185,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckUpdateItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
+		// The item's new count (none left: it leaves the bag); the bag is redrawn.
 		ItemProcessManager.instance.UpdateItem(UpdateItem);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InvenRefresh(false);
 		return true;
 	}
 
@@ -201,8 +204,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckEquipItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// Equips the bag item; whatever held its slot goes back to the bag.
+		// Equips the bag item; whatever held its slot goes back to the bag. The open screen is redrawn.
 		ItemProcessManager.instance.MoveItem(snSelectCharacter, llBagItem, 0);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InfoRefresh();
 		return true;
 	}
 
@@ -601,6 +606,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckQuickSlotUpdate"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
 		QuickSlotMgr.instance.InsertQuickSlotData(RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN, QuickSlot);
+		// The skill window's slots are drawn anew, as after an equip (ItemProcessManager.MoveItem).
+		Skill_Window_Ui skillWindow = NGUIMgr.instance.FindUIComponent("Skill_Window_Ui") as Skill_Window_Ui;
+		if (skillWindow != null)
+			skillWindow.SetSkillList();
 		return true;
 	}
 
@@ -770,8 +779,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckReleaseItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// Takes the equipped item off into the bag.
+		// Takes the equipped item off into the bag. The open screen is redrawn.
 		ItemProcessManager.instance.MoveItem(snSelectCharacter, 0, llReleaseItem);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InfoRefresh();
 		return true;
 	}
 
