@@ -90,6 +90,8 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		// Registers the account's characters, bag and quick slots, then GUILoading goes on to the
 		// showcase scene and asks for the stage info.
 		DataMgr.instance.SetTClientData(ClientInfo);
+		// Then the phone's friend lists, whose completion asks the server for the friends' info.
+		AndroidManager.instance.requestDeviceKakaoFriend();
 		return true;
 	}
 
@@ -183,7 +185,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckUpdateItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
+		// The item's new count (none left: it leaves the bag); the bag is redrawn.
 		ItemProcessManager.instance.UpdateItem(UpdateItem);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InvenRefresh(false);
 		return true;
 	}
 
@@ -199,8 +204,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckEquipItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// Equips the bag item; whatever held its slot goes back to the bag.
+		// Equips the bag item; whatever held its slot goes back to the bag. The open screen is redrawn.
 		ItemProcessManager.instance.MoveItem(snSelectCharacter, llBagItem, 0);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InfoRefresh();
 		return true;
 	}
 
@@ -308,6 +315,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		PartyMgr.instance.SetWaitRoomInfo(Stage);
 		PartyMgr.instance.SetRoomMemberInfoList(vecJoinerInfo);
 		PartyMgr.instance.SetJoinedWaitRoom(true);
+		// The room's members fill the character slots, as AckGetWaitroomJoinerState does.
+		CharacterSlot charSlot = NGUIMgr.instance.FindUIComponent("CharacterSlot") as CharacterSlot;
+		if (charSlot != null)
+			charSlot.Set(vecJoinerInfo);
 		return true;
 	}
 
@@ -595,6 +606,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckQuickSlotUpdate"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
 		QuickSlotMgr.instance.InsertQuickSlotData(RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN, QuickSlot);
+		// The skill window's slots are drawn anew, as after an equip (ItemProcessManager.MoveItem).
+		Skill_Window_Ui skillWindow = NGUIMgr.instance.FindUIComponent("Skill_Window_Ui") as Skill_Window_Ui;
+		if (skillWindow != null)
+			skillWindow.SetSkillList();
 		return true;
 	}
 
@@ -764,8 +779,10 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckReleaseItem"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
-		// Takes the equipped item off into the bag.
+		// Takes the equipped item off into the bag. The open screen is redrawn.
 		ItemProcessManager.instance.MoveItem(snSelectCharacter, 0, llReleaseItem);
+		ItemProcessManager.instance.AllUIProcess();
+		ItemProcessManager.instance.InfoRefresh();
 		return true;
 	}
 

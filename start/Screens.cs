@@ -129,13 +129,19 @@ static partial class Scenes
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
         // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
-        // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
+        // that the template rows (start/data) and the code name; the skill window's atlas holds the
+        // skills' icons, learned and not ("_u"), so the window shows which skill is which.
         IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
         icons.m_Shapes = new List<GameObject>();
         foreach (string atlas in new[] { "ItemAtlas", "SkillAtlas_Q", "SkillAtlas_A", "StoreAtlas", "AchieveAtlas", "BuffAtlas", "StageAtlas", "MainUI", "SlotIcon" })
         {
             GameObject shape = Template(atlas);
-            shape.AddComponent<UIAtlas>().spriteMaterial = new Material(Shader.Find("Diffuse"));
+            UIAtlas blank = shape.AddComponent<UIAtlas>();
+            blank.spriteMaterial = new Material(Shader.Find("Diffuse"));
+            foreach (Character_SkillLearnData skill in Character_SkillLearnDataManager.instance.GetTemplateContainer().Values)
+                if (skill.text_IconAtlasesBaseName + "_Q" == atlas)
+                    foreach (string sprite in new[] { skill.text_IconAtlasesName, skill.text_IconAtlasesName + "_u" })
+                        if (blank.GetSprite(sprite) == null) blank.spriteList.Add(new UIAtlas.Sprite { name = sprite });
             icons.m_Shapes.Add(shape);
         }
         for (int i = 0; i < ScreenRows.Length; i++)
@@ -467,6 +473,15 @@ static partial class Scenes
                 Achieve a = (Achieve)script;
                 a.m_AchieveContents = Same(a.m_AchieveContents, a.m_ContentsInfo);
                 a.m_AchieveList = Same(a.m_AchieveList, a.m_ListInfo);
+                // the six tabs (each with its "new" mark) on the contents page, the back button on the list
+                string[] tabs = { "Click_DailyEvent", "Click_Advanture", "Click_Monster", "Click_Item", "Click_Challenge", "Click_Social" };
+                for (int i = 0; i < tabs.Length; i++)
+                {
+                    Transform tab = go.transform.Find(tabs[i]);
+                    tab.parent = a.m_AchieveContents.transform;
+                    a.m_ContentsInfo.m_NewObj[i].transform.parent = tab;
+                }
+                go.transform.Find("Click_BackBtn").parent = a.m_AchieveList.transform;
                 break;
             }
             case "AchieveContents":
@@ -569,6 +584,10 @@ static partial class Scenes
             }
             case "NewInvenMenu":
                 SortButtons(((NewInvenMenu)script).m_PopupTweenScale.gameObject, go);
+                // the item cards' grid in its draggable panel, that in the item panel (a card finds the
+                // panel two levels up, the menu two levels above the panel)
+                ((NewInvenMenu)script).m_InvenItemGrid.transform.parent = ((NewInvenMenu)script).m_InvenDraggablePanel.transform;
+                ((NewInvenMenu)script).m_InvenDraggablePanel.transform.parent = ((NewInvenMenu)script).m_InvenItemPanel.transform;
                 break;
             case "Skill_Window_Ui":
             {
@@ -685,7 +704,7 @@ static partial class Scenes
                 // the list, the send form and the detail (its operator and player parts), which
                 // Note_TypeState shows one at a time; the detail's left button sits in LeftBtn_Hidden
                 Note note = (Note)script;
-                foreach (Component c in new Component[] { note.m_Panel, note.m_Grid, go.transform.Find("Click_Event") })
+                foreach (Component c in new Component[] { note.m_Panel, go.transform.Find("Click_Event") })
                     c.transform.parent = note.m_NoteMain.transform;
                 note.m_NoneNoteImg.transform.parent = note.m_NoteMain.transform;
                 foreach (Component c in new Component[] { note.m_NickNameInput, note.m_SendMsgInput, go.transform.Find("Click_MsgSend") })
@@ -852,6 +871,14 @@ static partial class Scenes
             case "StageSign":
                 ((StageSign)script).m_OpenPos.AddComponent<TweenPosition>();
                 break;
+            case "PartyInviteInfo":
+            {
+                // the row's three signal bars (Set_Wifi lights one to three by the player's ping)
+                PartyInviteInfo row = (PartyInviteInfo)script;
+                row.Wifi_Img = new UISprite[3];
+                for (int i = 0; i < 3; i++) row.Wifi_Img[i] = Child(go, "Wifi" + (i + 1)).AddComponent<UISprite>();
+                break;
+            }
         }
     }
 
