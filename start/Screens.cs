@@ -48,7 +48,7 @@ static partial class Scenes
     {
         new ScreenRow("StageSelectMap", typeof(StageSelectMap), "StageSelect", SC),
         new ScreenRow("PartyInvite", typeof(PartyInvite), "New_Lobby", SC),
-        new ScreenRow("ResultScore", typeof(ResultScore), "New_Lobby", SC),
+        new ScreenRow("ResultScore", typeof(ResultScore), "New_Common", SC),
         new ScreenRow("GUIStore", typeof(GUIStore), "New_Lobby", SC),
         new ScreenRow("CheckTouchButton", typeof(GameTutorialBtn), "New_Common", None),
         new ScreenRow("GameTutorialInfoWindow", typeof(GameTutorialMessage), "New_Common", None),
