@@ -52,6 +52,11 @@ static partial class Scenes
         GameObject screenEffect = Child(uiCamera, "ScreenEffect");
         screenEffect.AddComponent<GUIWidgetGroup>();
         ScreenObject<ScreenEffect>(screenEffect);
+        // the buffs' icons, eight slots at the main panel's top left (GameTutorialManager's paths), BuffManager finds them through NGUIMgr
+        GameObject buffs = Child(gui.m_LinkUIPosition[(int)GUIMgr.eUILinkPType.eUILinkPType_MP_TopLeft], "HUDBuffManager");
+        buffs.AddComponent<GUIWidgetGroup>();
+        HUDBuffManager hudBuffs = ScreenObject<HUDBuffManager>(buffs);
+        for (int i = 1; i <= 8; i++) hudBuffs.m_BuffObjectList.Add(ScreenObject<BuffObject>(Child(buffs, "Buff_" + i)));
 
         ZoneLoadingPageManager loadingPages = Root(roots, "ZoneLoadingPageManager").AddComponent<ZoneLoadingPageManager>();
         loadingPages.LinkPanel = Child(uiCamera, "ZoneLoadingPanel");

@@ -174,7 +174,8 @@ VALUES (1, 3, 5, 10, 20, 30, 50, 'Combo_5', 'Combo_10', 'Combo_20', 'Combo_30', 
 -- Job 1's normal attack chain (SkillType 1, two-hand sword, groups 2001-2003 chained by InputNextSkillTID),
 -- the learnable skills (SkillType 2, SequenceNum = level * 10000000 + KeyTID: keys 101-108 on the skill
 -- window, 111-113 the avoid skills of Character_Base), and the monster's attack (JobID = MobTID 20001,
--- skill group 1). All hit with damage force 1, which SubState_Hit answers, and end in IDLE (PlayEvent_ChangeMode 1). Names and descriptions are
+-- skill group 1). All hit with damage force 1, which SubState_Hit answers, and end in IDLE (PlayEvent_ChangeMode 1); 101 (Whirlwind)
+-- buffs its user (BuffTarget 1, Status 2). Names and descriptions are
 -- Message rows 300101-300108 and 300201-300208.
 CREATE TABLE Character_Skill (
   int_SequenceNum int DEFAULT -1, int_KeyTID int DEFAULT -1, int_SkillTID int DEFAULT -1,
@@ -220,22 +221,22 @@ INSERT INTO Character_Skill (int_SequenceNum, int_KeyTID, int_SkillTID, int_Skil
   int_AttackDirection, float_InputAbleTime_Start, float_InputAbleTime_End, short_ImpactBoxType, float_ImpactTimeStart,
   float_AttackDistance, float_AttackHeight_S, float_AttackHeight_E, float_AttackRange, float_TargetAniSpeedFactor,
   text_IconAtlasesBaseName, text_IconAtlasesName, int_DamageForces, int_SkillPhyAtk, float_AttRate, int_BuffTID,
-  short_SkillGroupTID, short_UseProbability, float_AnimationScaleFactor_X, float_AnimationScaleFactor_Y, float_AnimationScaleFactor_Z, int_PlayEvent_ChangeMode) VALUES
-  (-1, -1, 101, -1, -1, 1, 1, 1, -1, 1, 2001, 1, 0, 0, 0, 102, 1, 0, 0.2, 0.6, 1, 0.3, 2, 0, 2, 2, 1, '', '', 1, 10, 1, -1, -1, -1, 1, 1, 1, 1),
-  (-1, -1, 102, -1, -1, 1, 1, 1, -1, 1, 2002, 1, 0, 0, 0, 103, 1, 0, 0.2, 0.6, 1, 0.3, 2, 0, 2, 2, 1, '', '', 1, 10, 1, -1, -1, -1, 1, 1, 1, 1),
-  (-1, -1, 103, -1, -1, 1, 1, 1, -1, 1, 2003, 1, 0, 0, 0, -1, 1, 0, -1, -1, 1, 0.4, 2.5, 0, 2, 2.5, 1, '', '', 1, 15, 1.2, -1, -1, -1, 1, 1, 1, 1),
-  (10000101, 101, 10000101, 300101, 300201, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 2, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_101', 1, 30, 1.5, 2, -1, -1, 1, 1, 1, 1),
-  (10000102, 102, 10000102, 300102, 300202, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_102', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1),
-  (10000103, 103, 10000103, 300103, 300203, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_103', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1),
-  (10000104, 104, 10000104, 300104, 300204, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_104', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1),
-  (10000105, 105, 10000105, 300105, 300205, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_105', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1),
-  (10000106, 106, 10000106, 300106, 300206, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_106', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1),
-  (10000107, 107, 10000107, 300107, 300207, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_107', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1),
-  (10000108, 108, 10000108, 300108, 300208, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_108', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1),
-  (10000111, 111, 10000111, -1, -1, 1, -1, 2, 21, 1, 3011, -1, 0, 0, 3, -1, 1, 0, -1, -1, -1, -1, 0, 0, 0, 0, 1, 'SkillAtlas', 'avoid', -1, 0, -1, -1, -1, -1, 1, 1, 1, 1),
-  (10000112, 112, 10000112, -1, -1, 1, -1, 2, 21, 1, 3011, -1, 0, 0, 3, -1, 1, 0, -1, -1, -1, -1, 0, 0, 0, 0, 1, 'SkillAtlas', 'avoid', -1, 0, -1, -1, -1, -1, 1, 1, 1, 1),
-  (10000113, 113, 10000113, -1, -1, 1, -1, 2, 21, 1, 3011, -1, 0, 0, 3, -1, 1, 0, -1, -1, -1, -1, 0, 0, 0, 0, 1, 'SkillAtlas', 'avoid', -1, 0, -1, -1, -1, -1, 1, 1, 1, 1),
-  (900001, -1, 900001, -1, -1, 1, -1, 1, -1, 20001, 5005, -1, 0, 0, 2, -1, 1, 0, -1, -1, 1, 0.5, 1.5, 0, 2, 1.5, 1, '', '', 1, 8, 1, -1, 1, 100, 1, 1, 1, 1);
+  short_SkillGroupTID, short_UseProbability, float_AnimationScaleFactor_X, float_AnimationScaleFactor_Y, float_AnimationScaleFactor_Z, int_PlayEvent_ChangeMode, short_BuffTarget) VALUES
+  (-1, -1, 101, -1, -1, 1, 1, 1, -1, 1, 2001, 1, 0, 0, 0, 102, 1, 0, 0.2, 0.6, 1, 0.3, 2, 0, 2, 2, 1, '', '', 1, 10, 1, -1, -1, -1, 1, 1, 1, 1, -1),
+  (-1, -1, 102, -1, -1, 1, 1, 1, -1, 1, 2002, 1, 0, 0, 0, 103, 1, 0, 0.2, 0.6, 1, 0.3, 2, 0, 2, 2, 1, '', '', 1, 10, 1, -1, -1, -1, 1, 1, 1, 1, -1),
+  (-1, -1, 103, -1, -1, 1, 1, 1, -1, 1, 2003, 1, 0, 0, 0, -1, 1, 0, -1, -1, 1, 0.4, 2.5, 0, 2, 2.5, 1, '', '', 1, 15, 1.2, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000101, 101, 10000101, 300101, 300201, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 2, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_101', 1, 30, 1.5, 2, -1, -1, 1, 1, 1, 1, 1),
+  (10000102, 102, 10000102, 300102, 300202, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_102', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000103, 103, 10000103, 300103, 300203, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_103', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000104, 104, 10000104, 300104, 300204, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_104', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000105, 105, 10000105, 300105, 300205, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_105', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000106, 106, 10000106, 300106, 300206, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_106', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000107, 107, 10000107, 300107, 300207, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_107', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000108, 108, 10000108, 300108, 300208, 1, -1, 2, 21, 1, 3001, -1, 0, 10, 5, -1, 1, 0, -1, -1, 1, 0.4, 3, 0, 2, 3, 1, 'SkillAtlas', 'skill_108', 1, 30, 1.5, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000111, 111, 10000111, -1, -1, 1, -1, 2, 21, 1, 3011, -1, 0, 0, 3, -1, 1, 0, -1, -1, -1, -1, 0, 0, 0, 0, 1, 'SkillAtlas', 'avoid', -1, 0, -1, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000112, 112, 10000112, -1, -1, 1, -1, 2, 21, 1, 3011, -1, 0, 0, 3, -1, 1, 0, -1, -1, -1, -1, 0, 0, 0, 0, 1, 'SkillAtlas', 'avoid', -1, 0, -1, -1, -1, -1, 1, 1, 1, 1, -1),
+  (10000113, 113, 10000113, -1, -1, 1, -1, 2, 21, 1, 3011, -1, 0, 0, 3, -1, 1, 0, -1, -1, -1, -1, 0, 0, 0, 0, 1, 'SkillAtlas', 'avoid', -1, 0, -1, -1, -1, -1, 1, 1, 1, 1, -1),
+  (900001, -1, 900001, -1, -1, 1, -1, 1, -1, 20001, 5005, -1, 0, 0, 2, -1, 1, 0, -1, -1, 1, 0.5, 1.5, 0, 2, 1.5, 1, '', '', 1, 8, 1, -1, 1, 100, 1, 1, 1, 1, -1);
 
 -- What the skill window lists for job 1 (tab 1, weapon) and the gold to learn it; keys 111-113 (tab 2) are the
 -- avoid skills. Weapon condition 1: the skill's SequenceNum is level * 10000000 + KeyTID.
@@ -263,7 +264,8 @@ INSERT INTO Character_SkillLearn (int_SkillLearnTID, int_KeyTID, text_SkillName,
   (1121, 112, 'Avoid Up', 1, 1, 1, 1, 2, 0, 'SkillAtlas', 'avoid', 1, -1, -1),
   (1131, 113, 'Avoid Front', 1, 1, 1, 1, 2, 0, 'SkillAtlas', 'avoid', 1, -1, -1);
 
--- Status 1: the HP potion's heal (Item_Base 20001). Status 2: the buff of skill 101, attack up for 30 s.
+-- Status 1: the HP potion's heal (Item_Base 20001). Status 2: the buff of skill 101, attack up for 30 s, put on at
+-- once (time type 1, rate 10000 of 10000, its parameter applied in advance).
 CREATE TABLE Status_Base (
   int_StatusTID int DEFAULT -1, int_DBSaveType int DEFAULT -1, text_StatusDescription text DEFAULT '',
   short_StatusType int DEFAULT -1, text_BuffAtlasName text DEFAULT '', text_BuffTextureName text DEFAULT '',
@@ -279,9 +281,9 @@ CREATE TABLE Status_Base (
   float_EffectStartTime_03 float DEFAULT -1, int_SoundTID_03 int DEFAULT -1,
   float_SoundStartTime_03 float DEFAULT -1);
 INSERT INTO Status_Base (int_StatusTID, int_DBSaveType, text_StatusDescription, short_StatusType, text_BuffAtlasName, text_BuffTextureName,
-  int_Rate, int_TimeType, int_Time, int_Tic, int_ParamTID_01) VALUES
-  (1, 0, 'Restores 100 HP.', 1, 'BuffAtlas', 'buff_hp', 100, 1, 0, -1, 1),
-  (2, 0, 'Attack up by 10 % for 30 seconds.', 1, 'BuffAtlas', 'buff_atk', 100, 2, 30, -1, 2);
+  int_Rate, int_TimeType, int_Time, int_Tic, int_ParamTID_01, short_UsePreApply_01) VALUES
+  (1, 0, 'Restores 100 HP.', 1, 'BuffAtlas', 'buff_hp', 100, 1, 0, -1, 1, -1),
+  (2, 0, 'Attack up by 10 % for 30 seconds.', 1, 'BuffAtlas', 'buff_atk', 10000, 1, 30, -1, 2, 1);
 
 -- Param 1: HP + 100 (param id 37). Param 2: physical attack + 10 % (param id 6).
 CREATE TABLE Status_Param (
