@@ -103,7 +103,8 @@ CREATE TABLE Character_BuddyEffect (
 INSERT INTO Character_BuddyEffect (int_CharLevelTID, int_MaxBuddyCount, int_MaxPlusWeight) VALUES (1, 3, 10), (2, 3, 10);
 
 -- Animation keys: for each key the animation group played (_01 the first weapon / standing, _02 and _03 the
--- others). Keys 1001-2000 are the character's (Character_Base), 5001-5003 the monster's (Mob_base).
+-- others; a standing death plays _01 then _02, the character's die clip twice). Keys 1001-2000 are the
+-- character's (Character_Base), 5001-5003 the monster's (Mob_base).
 CREATE TABLE Animation_Group (
   int_KeyTID int DEFAULT -1, int_AniGroupTID_01 int DEFAULT -1, int_AniGroupTID_02 int DEFAULT -1,
   int_AniGroupTID_03 int DEFAULT -1, int_AniGroupTID_04 int DEFAULT -1, int_AniGroupTID_05 int DEFAULT -1,
@@ -112,7 +113,7 @@ CREATE TABLE Animation_Group (
 INSERT INTO Animation_Group (int_KeyTID, int_AniGroupTID_01, int_AniGroupTID_02, int_AniGroupTID_03) VALUES
   (1001, 1001, 1001, 1001),
   (1002, 1002, 1002, 1002),
-  (1003, 1003, -1, -1),
+  (1003, 1003, 1003, -1),
   (1005, 1005, 1005, 1005),
   (2000, 2001, 2001, 2001),
   (5001, 5001, 5001, 5001),

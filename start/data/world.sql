@@ -171,7 +171,7 @@ INSERT INTO Mob_base (int_MobTID, text_MobPrefabName, text_MobFaceAtlasName, tex
   short_GroupProbability_02, float_DelayTime, float_StandDelayTime) VALUES
   (20001, 'Ogre', 'ogre_face', 'none', 'none', 1,
    'Ogre', 1, 1, 11, 1, 'Ogre', 1, 60, 50, 2,
-   0.5, 0, 2, 0.5, 12, 5, 5, 5, 200, 0,
+   0.5, 0, 2, 0.5, 30, 5, 5, 5, 200, 0,
    3, 1, 1, 90, 0.05, 0, 0,
    0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
    -1, 20001, 1001, -1, 5001, 5003, 5002, 5004,

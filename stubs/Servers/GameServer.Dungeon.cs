@@ -454,6 +454,12 @@ partial class GameServer
         body.m_nMP = body.m_nMaxMP;
         foreach (Player other in ZonePlayers(player))
             m_proxy.AckCharResurrection(other.Host, RmiContext.ReliableSend, 0, body.m_nID, (sbyte)player.Revivals);
+        if (!InDungeon(player))
+            return true;
+        // In the dungeon the character comes back into the zone, whole, where it entered it.
+        Say("comes back to life (" + player.Revivals + " of " + player.Stage.Template.int_RevivalCount + ")", player);
+        foreach (Player other in ZonePlayers(player))
+            m_proxy.Add_CHAR_Object(other.Host, RmiContext.ReliableSend, player.Character);
         return true;
     }
 
