@@ -1,0 +1,224 @@
+// The dungeon and result jobs (issue 21: 8 and 9), from the start's own scenes: "Dan" is brought into
+// the town as in TownJobTests, with the game server stand-in in-process on the shipped tables, plays
+// stage 1 alone from the lobby's stage map, and touches the screen as a player does: the control
+// stick, the attack and skill buttons, the die popup, the result's cards and its score.
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[Collection("engine")]
+public class DungeonJobTests : EngineTest
+{
+    static readonly string Patch = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start/patch"));
+    // the stick's centre on the screen (Screens.cs), and a finger a little to its left or right
+    static readonly Vector2 Stick = new Vector2(160f, 160f), Left = new Vector2(120f, 160f), Right = new Vector2(200f, 160f);
+
+    readonly AccountBook m_accounts = new AccountBook();
+    GameServer m_game;
+
+    public override void Dispose()
+    {
+        Engine.LevelLoadRequested -= Scenes.Load;
+        Engine.AssetLoadRequested = null;
+        Engine.Touches.Clear();
+        if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
+        if (m_game != null) m_game.Stop();
+        base.Dispose();
+    }
+
+    void Frame()
+    {
+        Engine.RunFrame();
+        m_game.FrameMove();
+        Thread.Sleep(1);
+    }
+
+    void RunUntil(Func<bool> condition, int frames = 3000, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
+    {
+        for (int i = 0; i < frames && !condition(); i++) Frame();
+        Assert.True(condition(), "waited in vain at line " + line);
+    }
+
+    static void Tap(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        Assert.True(go != null && go.activeInHierarchy, "no " + path + " to tap");
+        UICamera.Click(go);
+    }
+
+    static bool Shown(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    static string Label(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+
+    static ObjectInfo Me { get { return ObjectMgr.instance.m_MyCharObjectInfo; } }
+
+    static ObjectInfo Ogre()
+    {
+        foreach (ObjectInfo info in ObjectMgr.instance.objectInfo.Values)
+            if (info.runtimeObjectData != null && info.runtimeObjectData.tObject is CNPC) return info;
+        return null;
+    }
+
+    /// <summary>The start up to its login scene, "Dan" logged in and in the town, then the lobby's
+    /// dungeon button, the first theme of the map, its first stage and "play alone".</summary>
+    void IntoTheDungeon()
+    {
+        Scenes.PatchServerUrl = new Uri(Patch + "/").AbsoluteUri;
+        Engine.LevelLoadRequested += Scenes.Load;
+        Engine.AssetLoadRequested = Scenes.Asset;
+        Application.LoadLevel(Scenes.First);
+        for (int i = 0; i < 3000 && Application.loadedLevelName != "LogInGame"; i++) Engine.RunFrame();
+
+        m_game = new GameServer(m_accounts, new GameData(Patch));
+        m_game.Start(0);
+        Account me = m_accounts.SignIn("dan");
+        me.Nickname = "Dan";
+        NetworkMng net = NetworkMng.instance;
+        net.m_strUserID = "dan";
+        net.m_i64LoginKey = me.LoginKey;
+        net.m_strGameServerIP = "127.0.0.1";
+        net.m_nGameServerPort = m_game.Port;
+        net.CreateGameCon();
+        RunUntil(() => Shown("GUILobbyBase/SelectDungeon") && PartyMgr.instance.IsJoinedWaitRoom());
+        // what the phone's friend list starts after the sign-in (AndroidEventMgr): the ranking's list, the player in it
+        MessageGenerator.instance.ReqFriendsInfoKaTok();
+
+        Tap("GUILobbyBase/SelectDungeon");
+        RunUntil(() => Shown("World1"));
+        Tap("World1");
+        // once the sign has run (a sign still showing a raid time is a raid's)
+        RunUntil(() => Shown("StageSign_01") && GameObject.Find("StageSign_01").GetComponent<StageSign>().m_RaidTimeText.text == "");
+        Tap("StageSign_01");
+        RunUntil(() => Shown("PartyInvite/ClickSingleBtn"));
+        Tap("PartyInvite/ClickSingleBtn");
+        RunUntil(() => MapManager.instance.m_CurrentZoneData != null && MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneTID == 2001
+            && GameSceneManager.instance.GetCurrentStateMode() == GameSceneManager.eGameSceneMgrState.eGameSceneMgrState_None
+            && PartyMgr.instance.IsZoneReadyToRun() && Ogre() != null && Shown("HUDHotKeySlot/AttackButton")
+            && Me.position.x == 0f); // at its spawner (z_2001)
+    }
+
+    /// <summary>A finger on the phone's screen: down at one point, moved to another over some frames, held, lifted.</summary>
+    void Drag(Vector2 from, Vector2 to, int frames)
+    {
+        Vector2 at = from;
+        for (int i = 0; i <= frames; i++)
+        {
+            Vector2 next = Vector2.Lerp(from, to, frames == 0 ? 1f : (float)i / frames);
+            Engine.Touches.Clear();
+            Engine.Touches.Add(new Touch { fingerId = 0, phase = i == 0 ? TouchPhase.Began : TouchPhase.Moved, position = next, deltaPosition = next - at, tapCount = 1 });
+            at = next;
+            Frame();
+        }
+        Engine.Touches.Clear();
+        Engine.Touches.Add(new Touch { fingerId = 0, phase = TouchPhase.Ended, position = to, tapCount = 1 });
+        Frame();
+        Engine.Touches.Clear();
+        Frame();
+    }
+
+    /// <summary>The stick pushed toward the ogre (its side of the screen: world +x is the screen's left), then the attack button, until it dies.</summary>
+    void FightTheOgre()
+    {
+        for (int round = 0; round < 60 && Ogre() != null && Ogre().runtimeObjectData.tObject.hp > 0; round++)
+        {
+            bool left = Ogre().position.x > Me.position.x;
+            if (Me.runtimeObjectData.lookDirection != (left ? LookDirections.eLeft : LookDirections.eRight) || Mathf.Abs(Ogre().position.x - Me.position.x) > 2.5f)
+                Drag(Stick, left ? Left : Right, 4);
+            Tap("HUDHotKeySlot/AttackButton");
+            for (int i = 0; i < 12; i++) Frame();
+        }
+        Assert.True(Ogre() == null || Ogre().runtimeObjectData.tObject.hp <= 0);
+    }
+
+    static bool Playing(ObjectInfo info, string clip)
+    {
+        foreach (Animation animation in info.GetComponentsInChildren<Animation>())
+            if (animation.IsPlaying(clip)) return true;
+        return false;
+    }
+
+    [Fact]
+    public void TheStickTakesTheCharacterToTheChasingOgreAndItsComboAndSkillHitWhileTheOgreHitsBack()
+    {
+        IntoTheDungeon();
+        RuntimeObjectData me = Me.runtimeObjectData, ogre = Ogre().runtimeObjectData;
+        float x = Me.position.x;
+
+        // The ogre's AI chases the character from its spawner (x 6); the stick's finger to its left walks the character toward it.
+        Drag(Stick, Left, 8);
+        Assert.True(Me.position.x > x + 1f);
+        Assert.Equal(LookDirections.eLeft, me.lookDirection);
+        RunUntil(() => Ogre().position.x < 6f && me.tObject.hp < me.tObject.maxHP);
+
+        // The attack button plays the combo's three swings as it is tapped again within each swing.
+        RunUntil(() => me.m_ClientFsmManager.m_CurrentStateType == SUB_STATE_TYPE.SubState_IDLE);
+        string played = "";
+        for (int i = 0; i < 3; i++)
+        {
+            Tap("HUDHotKeySlot/AttackButton");
+            RunUntil(() => Playing(Me, "attack0" + (played.Length / 9 + 1)), 30);
+            played += "attack0" + (played.Length / 9 + 1) + " ";
+            for (int f = 0; f < 8; f++) Frame();
+        }
+        Assert.Equal("attack01 attack02 attack03 ", played);
+        RunUntil(() => me.m_ClientFsmManager.m_CurrentStateType == SUB_STATE_TYPE.SubState_IDLE);
+
+        // Slot 1's Whirlwind (the weapon's skill) costs its MP and puts its buff on the character's HUD.
+        Tap("HUDHotKeySlot/HotKeySlot_0");
+        RunUntil(() => Playing(Me, "skill01"), 30);
+        Assert.Equal(me.tObject.maxMP - 10, me.tObject.mp);
+        RunUntil(() => Shown("HUDBuffManager/Buff_1") && GameObject.Find("HUDBuffManager/Buff_1/BuffIcon").GetComponent<UISprite>().spriteName == "buff_atk", 30);
+        Assert.True(ogre.tObject.hp < ogre.tObject.maxHP);
+    }
+
+    [Fact]
+    public void KilledByTheOgreTheCharacterRevivesFromTheDiePopupWhole()
+    {
+        IntoTheDungeon();
+        RuntimeObjectData me = Me.runtimeObjectData;
+        RunUntil(() => Shown("MessageBox_TWO_BTN/OK"), 6000);
+        Assert.Equal(0, me.tObject.hp);
+        Assert.Equal(SUB_STATE_TYPE.SubState_DIE, me.m_ClientFsmManager.m_CurrentStateType);
+        Assert.Equal("Revive", Label("MessageBox_TWO_BTN/TitleLabel"));
+
+        Tap("MessageBox_TWO_BTN/OK");
+        RunUntil(() => Me.runtimeObjectData.m_ClientFsmManager.m_CurrentStateType == SUB_STATE_TYPE.SubState_IDLE);
+        Assert.Equal(1, DataMgr.instance.Get_CurrentRevivalCount());
+        Assert.Equal(Me.runtimeObjectData.tObject.maxHP, Me.runtimeObjectData.tObject.hp);
+    }
+
+    [Fact]
+    public void TheKilledOgresZoneClearGivesAPickedCardAndTheScoreThenTheTown()
+    {
+        IntoTheDungeon();
+        FightTheOgre();
+
+        // The cleared stage's cards: the one tapped is turned over and its item is the bag's.
+        RunUntil(() => Shown("Clear_Random/SelectTime"));
+        Tap("ItemIconList/Item_3");
+        RunUntil(() => Shown("Item_3/Name"));
+        string card = Label("Item_3/Name");
+        Assert.Contains(ItemProcessManager.instance.InventoryItemContainer, item => item.pItemTemplateData.text_ItemName == card);
+
+        // The score: the ogre's Exp for the kill, the seconds left of the stage's time for the clear, 10 for level 1.
+        Tap("NewGUIResultEffect/ClickCloseButton");
+        RunUntil(() => Shown("ResultScorePopup/CurrentPoint") && Label("ResultScorePopup/CurrentPoint") != "");
+        Assert.Equal("60", Label("ResultScorePopup/KillPoint"));
+        Assert.InRange(int.Parse(Label("ResultScorePopup/ClearPoint")), 580, 600);
+        Assert.Equal(int.Parse(Label("ResultScorePopup/CurrentPoint")), 60 + int.Parse(Label("ResultScorePopup/ClearPoint")) + 10);
+
+        Tap("ResultScore/Click_ScoreClose");
+        RunUntil(() => MapManager.instance.m_CurrentZoneData != null && MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneType == Zone_BaseData.ZoneType.Town
+            && Shown("GUILobbyBase/SelectDungeon"));
+    }
+}
+
