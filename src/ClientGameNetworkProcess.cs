@@ -228,7 +228,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 			ItemProcessManager.instance.AddInventoryItem(GetItem);
 		else
 			ItemProcessManager.instance.UpdateItem(GetItem);
-		ObjectMgr.instance.EraseObject(nObjectID);
+		MapManager.instance.DelDropItem(MapManager.instance.GetDropItem(nObjectID));
 		return true;
 	}
 
@@ -961,7 +961,7 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 	public bool NetworkProcess_Recv_NtcNpcItemRemove(HostID remote, RmiContext rmiContext, int nOjbectID)
 	{
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_NtcNpcItemRemove"); }
-		ObjectMgr.instance.EraseObject(nOjbectID);
+		MapManager.instance.DelDropItem(MapManager.instance.GetDropItem(nOjbectID));
 		return true;
 	}
 
