@@ -8,7 +8,8 @@
 -- weapon box the gacha sells (reward group 1); 90001-90003 gold, gems and hearts as store goods.
 -- Item types: 1 weapon, 2 armor, 4 consumable, 5 material, 10 box, 99 money. EquipSlotID is the part slot.
 -- A weapon links up to two skills (LinkSkillLearnGroupTID: the Character_SkillLearn row), which its wearer uses:
--- the iron greatsword Whirlwind, the steel one Whirlwind and Ground Smash.
+-- the iron greatsword Whirlwind, the steel one Whirlwind and Ground Smash. UpgradeExp is what an item gives as
+-- an upgrade's material: a steel greatsword lifts an iron one past 100 to level 1 (Item_NeedUpgradeExp).
 CREATE TABLE Item_Base (
   int_ItemTID int DEFAULT 0, text_ItemName text DEFAULT '', text_Description text DEFAULT '',
   int_ItemNameType int DEFAULT 0, int_ItemBaseLevel int DEFAULT 0, int_ItemLevel int DEFAULT 0,
@@ -53,7 +54,7 @@ INSERT INTO Item_Base (int_ItemTID, text_ItemName, text_Description, int_ItemLev
   (10107, 'Leather Boots', 'Plain leather boots.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_10107', 2, 7, 1, 1, 7, 1, 'Foot01', 0, 2, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 10, 2, -1, 'Armor', 'Foot', -1, -1),
   (10113, 'Iron Greatsword', 'A heavy two-handed sword.', 1, 1, 'Normal', 1, 200, 20, 'ItemAtlas', 'item_10113', 1, 1, 1, 1, 13, 1, 'Weapon01', 15, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 20, 1, -1, 'Weapon', 'Greatsword', 1011, -1),
   (10117, 'Face', 'The face.', 1, 1, 'Normal', 0, 0, 0, 'ItemAtlas', 'item_10117', 2, 8, 1, 1, 17, 1, 'Face01', 0, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 0, 0, 0, 2, -1, 'Armor', 'Face', -1, -1),
-  (10213, 'Steel Greatsword', 'A keen two-handed sword.', 1, 2, 'Advanced', 1, 500, 50, 'ItemAtlas', 'item_10213', 1, 1, 1, 1, 13, 1, 'Weapon02', 25, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 40, 1, -1, 'Weapon', 'Greatsword', 1011, 1021),
+  (10213, 'Steel Greatsword', 'A keen two-handed sword.', 1, 2, 'Advanced', 1, 500, 50, 'ItemAtlas', 'item_10213', 1, 1, 1, 1, 13, 1, 'Weapon02', 25, 0, 0, -1, 0, 'Item/Berserker', 'Item_Berserker', 10, 2, 120, 1, -1, 'Weapon', 'Greatsword', 1011, 1021),
   (20001, 'HP Potion', 'Restores 100 HP.', 1, 1, 'Normal', 1, 50, 5, 'ItemAtlas', 'item_20001', 4, 4, 0, 0, 0, 99, '', 0, 0, 0, 1, 5, '', '', 0, 0, 0, 0, -1, 'Consumable', 'HP Potion', -1, -1),
   (30001, 'Upgrade Stone', 'Feeds an item''s upgrade.', 1, 1, 'Normal', 1, 100, 10, 'ItemAtlas', 'item_30001', 5, 1, 0, 0, 0, 99, '', 0, 0, 0, -1, 0, '', '', 0, 0, 50, 0, -1, 'Material', 'Stone', -1, -1),
   (30002, 'Ogre Fang', 'A fang a ogre dropped.', 1, 1, 'Normal', 1, 20, 2, 'ItemAtlas', 'item_30002', 5, 2, 0, 0, 0, 99, 'DropItem', 0, 0, 0, -1, 0, '', '', 0, 0, 20, 0, -1, 'Material', 'Drop', -1, -1),

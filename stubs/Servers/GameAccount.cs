@@ -20,7 +20,6 @@ class GameAccount
         client.m_strUserID = account.UserID;
         client.m_cPlatFormCode = (sbyte)platformCode;
         client.m_cUserType = (sbyte)platformCode;
-        client.m_nGold = data.StartGold;
         client.m_nGem = data.StartGems;
 
         List<CharacterBaseTemplateData> templates = data.FirstCharacters();

@@ -16,8 +16,8 @@ class GameData
     /// <summary>The data folder's Design folder, where the .gd tables are (ends in a slash).</summary>
     public readonly string Design;
     readonly Dictionary<int, List<Zone_SpawnerData>> m_spawners = new Dictionary<int, List<Zone_SpawnerData>>();
-    /// <summary>The gold and gems a new account starts with (Servers.exe --gold, --gems; none unless given).</summary>
-    public int StartGold, StartGems;
+    /// <summary>The gems a new account starts with (Servers.exe --gems; none unless given).</summary>
+    public int StartGems;
 
     public GameData(string dataFolder)
     {

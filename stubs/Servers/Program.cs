@@ -5,8 +5,8 @@
 // NetServer. Accounts live in memory; the game server computes its answers from the template data of
 // the data folder (by default the repository's start/patch, the folder the client patches from).
 //
-//   Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gold N] [--gems N]
-// (--gold and --gems: what a new account's purse starts with; nothing unless given)
+//   Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gems N]
+// (--gems: the gems a new account starts with; none unless given)
 using System;
 using System.IO;
 using System.Threading;
@@ -20,17 +20,16 @@ static class Program
     {
         int gatePort = 31031, gamePort = 31032;
         string data = null;
-        int gold = 0, gems = 0;
+        int gems = 0;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--gate-port") gatePort = int.Parse(args[i + 1]);
             else if (args[i] == "--game-port") gamePort = int.Parse(args[i + 1]);
             else if (args[i] == "--data") data = args[i + 1];
-            else if (args[i] == "--gold") gold = int.Parse(args[i + 1]);
             else if (args[i] == "--gems") gems = int.Parse(args[i + 1]);
             else
             {
-                Console.Error.WriteLine("usage: Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gold N] [--gems N]");
+                Console.Error.WriteLine("usage: Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gems N]");
                 return 2;
             }
         }
@@ -44,7 +43,6 @@ static class Program
 
         AccountBook accounts = new AccountBook();
         GameData gameData = new GameData(data);
-        gameData.StartGold = gold;
         gameData.StartGems = gems;
         GameServer game = new GameServer(accounts, gameData);
         GateServer gate = new GateServer(accounts, game);
