@@ -606,10 +606,11 @@ public class ClientGameNetworkProcess : P2PClientGameNetworkProcess
 		if (m_DebugMessage) { Util.DebugLog("NetworkProcess_Recv_AckQuickSlotUpdate"); }
 		if (CheckErrorCode(nErrorCode) == false) return false;
 		QuickSlotMgr.instance.InsertQuickSlotData(RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN, QuickSlot);
-		// The skill window's slots are drawn anew, as after an equip (ItemProcessManager.MoveItem).
+		// The skill window's slots and the bag's marks are drawn anew, as after an equip (ItemProcessManager.MoveItem).
 		Skill_Window_Ui skillWindow = NGUIMgr.instance.FindUIComponent("Skill_Window_Ui") as Skill_Window_Ui;
 		if (skillWindow != null)
 			skillWindow.SetSkillList();
+		ItemProcessManager.instance.InvenRefresh(false);
 		return true;
 	}
 

@@ -35,7 +35,7 @@ CREATE TABLE Item_Base (
   float_AtkDistance float DEFAULT 0, float_AtkRange float DEFAULT 0, float_CastSpd float DEFAULT 0,
   int_BackAtkAddCri int DEFAULT 0, float_CriRate float DEFAULT 0, float_CounterAddDmgRate float DEFAULT 0,
   int_NeedItemTID int DEFAULT 0, int_UseCoolDown int DEFAULT 0, int_StatusTID int DEFAULT 0,
-  int_SkillTID int DEFAULT 0, int_RandomOptionTID int DEFAULT 0, int_FixOption int DEFAULT 0,
+  int_SkillTID int DEFAULT -1, int_RandomOptionTID int DEFAULT 0, int_FixOption int DEFAULT 0,
   int_RandomOptionCount int DEFAULT 0, text_DataPath text DEFAULT '', text_AssetBundleName text DEFAULT '',
   int_CostumeTId int DEFAULT 0, int_Weight int DEFAULT 0, int_MaxUpgradeLv int DEFAULT 0,
   int_MaxAwakeningLv int DEFAULT 0, int_UpgradeExp int DEFAULT 0, int_UpgradeType int DEFAULT 0,

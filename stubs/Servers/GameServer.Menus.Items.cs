@@ -145,6 +145,7 @@ partial class GameServer
         item.m_sItemCount--;
         if (item.m_sItemCount == 0)
             player.Account.Game.Client.m_vecBagItem.Remove(item);
+        Console.WriteLine("[game] " + player.Nickname + " uses " + template.text_ItemName + ", " + item.m_sItemCount + " left");
         m_proxy.AckUseItem(remote, RmiContext.ReliableSend, 0, item);
         if (template.int_UseCoolDown > 0)
         {
