@@ -180,6 +180,8 @@ partial class GameServer
         character.m_vecQuickSlot.RemoveAll(s => s.m_cIndex == slot.m_cIndex || (s.m_cType == slot.m_cType && s.m_llValue == slot.m_llValue));
         if (slot.m_llValue != 0)
             character.m_vecQuickSlot.Add(slot);
+        Console.WriteLine("[game] " + player.Nickname + "'s quick slot " + slot.m_cIndex + ": "
+            + (slot.m_cType == (sbyte)SLOT_ITEM_TYPE.SLOT_TYPE_SKILL ? "skill " : "item ") + slot.m_llValue);
         return m_proxy.AckQuickSlotUpdate(remote, RmiContext.ReliableSend, 0, slot);
     }
 
