@@ -520,8 +520,16 @@ static partial class Scenes
                     Wire(slot.m_StemShootkerBtnSprite.gameObject, slot.gameObject, "StemShooterChange");
                     party.m_SlotList.Add(slot);
                 }
+                TutorialButton(party.m_SlotList[0].m_BerserkerBtnSprite.gameObject, GameTutorialManager.eStageTutorialBtn.StageTutorialBtn_SelectBerserker);
+                TutorialButton(party.m_SlotList[0].m_StemShootkerBtnSprite.gameObject, GameTutorialManager.eStageTutorialBtn.StageTutorialBtn_SelectSteamShooter);
                 break;
             }
+            case "GUILobbyBase":
+                TutorialButton(go.transform.Find("SelectDungeon").gameObject, GameTutorialManager.eStageTutorialBtn.StageTutorialBtn_DungeonButton);
+                break;
+            case "PartyInvite":
+                TutorialButton(go.transform.Find("ClickSingleBtn").gameObject, GameTutorialManager.eStageTutorialBtn.StageTutorialBtn_StartGameButton);
+                break;
             case "ChulCheck":
             {
                 // a cell for each of the seven attendance days
@@ -769,6 +777,9 @@ static partial class Scenes
                     Wire(world.gameObject, go, "ClickWorld");
                     map.m_StageWorldInfo.Add(world);
                 }
+                // the tutorial marks the first world, and the local map over its first stage
+                TutorialButton(map.m_StageWorldInfo[0].gameObject, GameTutorialManager.eStageTutorialBtn.StageTutorialBtn_SelectStageButton);
+                TutorialButton(map.m_Local_Stage, GameTutorialManager.eStageTutorialBtn.StageTutorialBtn_SelectZoneButton);
                 for (int i = 0; i < map.m_ThemePrefab.Length; i++) map.m_ThemePrefab[i] = ItemPrefab("Theme" + (i + 1), typeof(StageLocalInfo), new List<Component>());
                 break;
             }
@@ -793,6 +804,12 @@ static partial class Scenes
                 ((StageSign)script).m_OpenPos.AddComponent<TweenPosition>();
                 break;
         }
+    }
+
+    /// <summary>The stage tutorial's marker slot the button takes (GameTutorialSelectBTN: the button's number - 1).</summary>
+    static void TutorialButton(GameObject button, GameTutorialManager.eStageTutorialBtn number)
+    {
+        button.AddComponent<GameTutorialSelectBTN>().nStateIndex = (int)number - 1;
     }
 
     /// <summary>The sort popup's buttons, named by the order they choose (the handler reads the name).</summary>

@@ -42,6 +42,19 @@ static partial class Scenes
         headInfo.AddComponent<GUIWidgetGroup>();
         ScreenObject<GUICharacterHeadInfo>(headInfo);
 
+        // The tutorial's manager: the panel its talks, windows, descriptions and block go under, the
+        // block, and a slot for each button a stage step marks (the buttons carry GameTutorialSelectBTN).
+        GameTutorialManager tutorial = Root(roots, "GameTutorialManager").AddComponent<GameTutorialManager>();
+        GameObject tutorialPanel = Child(uiCamera, "TutorialPanel");
+        tutorial.m_LinkedDialogUI = tutorial.m_LinkedTutorialInfoUI = tutorial.m_LinkedTutorialMessageUI = tutorial.m_LinkedTutorialBlockUI = tutorialPanel;
+        tutorial.m_LinkedTutorialBlock = ScreenPrefab("GameTutorialStartBlock", typeof(GameTutorialStartBlock));
+        foreach (GameTutorialManager.eStageTutorialBtn button in Enum.GetValues(typeof(GameTutorialManager.eStageTutorialBtn)))
+            if (button != GameTutorialManager.eStageTutorialBtn.StageTutorialBtn_None)
+            {
+                tutorial.m_LinkedSelectStageBtn.Add(null);
+                tutorial.m_LinkedSelectStageBtnPos.Add(Vector3.zero);
+            }
+
         ZoneLoadingPageManager loadingPages = Root(roots, "ZoneLoadingPageManager").AddComponent<ZoneLoadingPageManager>();
         loadingPages.LinkPanel = Child(uiCamera, "ZoneLoadingPanel");
         loadingPages.UIPrefabData = ScreenPrefab("ZoneLoadingPage", typeof(ZoneLoadingPage));

@@ -74,7 +74,8 @@ INSERT INTO Stage_Reward (int_StageRewardTID, int_StageTID, int_IndexTID_01, int
   (1, 1, 1, 30002, 1, 70, 'Ogre Fang', 'item_30002', 2, 20001, 1, 30, 'HP Potion', 'item_20001');
 
 -- Zone 1001: the town (type 1). Zone 2001: the dungeon room of stage 1 (type 2), cleared by killing its
--- monsters (condition 1), its next zone the town. StartSpawnerTID is the player's spawner in z_<zone>; the portals (minimap
+-- monsters (condition 1), its next zone the town; zone 2 the same room, where the stage tutorial plays stage 1
+-- (on the minimap left of 2001: the map places a zone by a portal to one placed before it). StartSpawnerTID is the player's spawner in z_<zone>; the portals (minimap
 -- neighbours in the stage, 0 for none) are unused in a one-room stage.
 CREATE TABLE Zone_Base (
   int_ZoneTID int DEFAULT 0, int_StageTID int DEFAULT 0, text_ZonePath text DEFAULT '',
@@ -89,7 +90,8 @@ INSERT INTO Zone_Base (int_ZoneTID, int_StageTID, text_ZonePath, text_AssetBundl
   int_ReturnZoneTID, int_ZoneType, int_ZoneClearCondition, int_ZoneStart, int_StartSpawnerTID, int_ZoneSubBoss, int_ZoneBoss, int_NextZoneTID,
   int_ZonePotalLeft, int_ZonePotalRight, int_ZonePotalUP, int_ZonePotalDown, short_ZoneLevel, text_SoundName, text_SoundPath, text_SoundBundleName) VALUES
   (1001, 1000, 'Zone/Town', 'Zone_Town', 'Town', 'Town', '', 1001, 1, -1, 1, 1, 0, 0, -1, 0, 0, 0, 0, 1, 'bgm_town', 'Sound/BGM', 'Sound_Town'),
-  (2001, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 0, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon');
+  (2001, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 0, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
+  (2, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 2001, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon');
 
 -- The loading page: the default row (zone 9999, clear count -1) shows image group 1.
 CREATE TABLE ZoneLoading_Base (
@@ -203,6 +205,11 @@ CREATE TABLE z_2001 (
 INSERT INTO z_2001 VALUES
   (1, 'none', 'none', 1, 2001, 0, -1, -1, -1, 1, 0, 0, '', 0, 0, 0, 2, 0, -1, -1, -1, -1, -1, -1, -1),
   (2, 'none', 'none', 2, 2001, 20001, -1, 1, -1, 1, 0, 0, '', 6, 0, 0, 1, 0, -1, -1, -1, -1, -1, -1, -1);
+
+-- The first play's room (zone 2 of stage 1, which the stage tutorial starts instead of the stage's own
+-- first zone): the same room and ogre.
+CREATE TABLE z_2 AS SELECT * FROM z_2001;
+UPDATE z_2 SET int_ZoneTID = 2;
 
 -- Tables no job reads: empty.
 CREATE TABLE Boss_Encounter (

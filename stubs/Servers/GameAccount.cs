@@ -3,7 +3,8 @@
 // client has no request that makes a character, so a new account starts with one of each job (the lobby's
 // character slot switches between them): the first row of each job in Character_Base at level 1, with its
 // class and job, its level's stats from Character_LevelUp and its starting equipment from
-// Character_EquipBase; it plays the first. Its purse holds what the servers were started with.
+// Character_EquipBase; it plays the first. Its purse holds what the servers were started with, and its
+// tutorials are still to play only when the servers were started so.
 using System.Collections.Generic;
 
 class GameAccount
@@ -22,6 +23,8 @@ class GameAccount
         client.m_cUserType = (sbyte)platformCode;
         client.m_nGold = data.StartGold;
         client.m_nGem = data.StartGems;
+        if (data.TutorialsPlayed)
+            client.m_cTutorialDungeon = client.m_cTutorialReady = client.m_cTutorialInven = client.m_cTutorialStore = client.m_cTutorialSkill = 1;
 
         List<CharacterBaseTemplateData> templates = data.FirstCharacters();
         if (templates.Count == 0)

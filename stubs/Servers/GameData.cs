@@ -18,6 +18,8 @@ class GameData
     readonly Dictionary<int, List<Zone_SpawnerData>> m_spawners = new Dictionary<int, List<Zone_SpawnerData>>();
     /// <summary>The gold and gems a new account starts with (Servers.exe --gold, --gems; none unless given).</summary>
     public int StartGold, StartGems;
+    /// <summary>A new account's tutorials count as played (TClientData's tutorial flags set).</summary>
+    public bool TutorialsPlayed;
 
     public GameData(string dataFolder)
     {

@@ -136,6 +136,13 @@ partial class GameServer
         return true;
     }
 
+    /// <summary>A player who has not played the stage tutorial plays it in a zone of the stage that the client names.</summary>
+    bool IsTutorialZone(Player player, Stage_BaseData stage, int zoneTID)
+    {
+        Zone_BaseData zone = Zone_BaseDataManager.instance.GetTemplateData(zoneTID);
+        return zone != null && zone.int_StageTID == stage.int_StageTID && player.Account.Game.Client.m_ClientData.m_cTutorialDungeon == 0;
+    }
+
     /// <summary>A new copy of the room's dungeon, which every member of the room enters at its first zone.</summary>
     bool ReqStartDungeon(HostID remote, RmiContext ctx, int themeTID, int roomUID, int nextZoneTID)
     {
@@ -148,11 +155,12 @@ partial class GameServer
             code = (int)PK_RESULT.STAGE_NOT_OWNER;
         else if (template == null || template.int_StageType == STAGE_TYPE.STAGE_TYPE_TOWN)
             code = (int)PK_RESULT.NOT_WAITROOM_STATE;
-        else if (template.int_StartZoneTID != nextZoneTID)
+        else if (template.int_StartZoneTID != nextZoneTID && !IsTutorialZone(player, template, nextZoneTID))
             code = (int)PK_RESULT.ZONE_NOT_FOUND;
         if (code != 0)
             return m_proxy.AckStartDungeon(remote, RmiContext.ReliableSend, code, Index, 0, nextZoneTID);
         Stage stage = NewStage(template);
+        stage.StartZoneTID = nextZoneTID;
         foreach (Player member in player.Room.Members)
         {
             MoveToStage(member, stage);
@@ -162,7 +170,7 @@ partial class GameServer
         }
         Say("starts stage " + template.int_StageTID + " (uid " + stage.UID + ")", player);
         foreach (Player member in player.Room.Members)
-            m_proxy.AckStartDungeon(member.Host, RmiContext.ReliableSend, 0, Index, stage.UID, template.int_StartZoneTID);
+            m_proxy.AckStartDungeon(member.Host, RmiContext.ReliableSend, 0, Index, stage.UID, stage.StartZoneTID);
         return true;
     }
 

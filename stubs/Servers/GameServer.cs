@@ -27,6 +27,8 @@ partial class GameServer
     {
         public int UID;
         public Stage_BaseData Template;
+        /// <summary>The zone its players enter first: the stage's own first zone, or the stage tutorial's.</summary>
+        public int StartZoneTID;
         public readonly List<Player> Players = new List<Player>();
         public readonly Dictionary<int, List<TNpcDataEx>> Npcs = new Dictionary<int, List<TNpcDataEx>>();
     }
@@ -165,7 +167,7 @@ partial class GameServer
 
     Stage NewStage(Stage_BaseData template)
     {
-        Stage stage = new Stage { UID = ++m_lastStageUID, Template = template };
+        Stage stage = new Stage { UID = ++m_lastStageUID, Template = template, StartZoneTID = template.int_StartZoneTID };
         m_stages.Add(stage.UID, stage);
         return stage;
     }
@@ -201,7 +203,7 @@ partial class GameServer
         info.m_sGameServerIndex = Index;
         info.m_strDungeonMasterNickName = stage.Players[0].Nickname;
         info.m_strWaitRoomMasterNickName = stage.Players[0].Nickname;
-        info.m_sCurrZoneTID = (short)stage.Template.int_StartZoneTID;
+        info.m_sCurrZoneTID = (short)stage.StartZoneTID;
         info.m_Option.m_cMaxPlayer = (sbyte)Math.Max(stage.Players.Count, 1);
         return info;
     }
@@ -216,7 +218,7 @@ partial class GameServer
         player.Character.m_ObjectData.m_nID = ++m_lastObjectID;
         player.Character.m_nHostID = remote;
         Console.WriteLine("[game] " + player.Nickname + " enters stage " + stage.Template.int_StageTID + " (" + stage.Template.int_StageType + ", uid " + stage.UID + ")");
-        return m_proxy.AckMoveInStage(remote, RmiContext.ReliableSend, 0, stage.Template.int_StartZoneTID, m_lastObjectID,
+        return m_proxy.AckMoveInStage(remote, RmiContext.ReliableSend, 0, stage.StartZoneTID, m_lastObjectID,
             TotalMobHP(stage), (uint)(DateTime.UtcNow - m_started).TotalSeconds);
     }
 

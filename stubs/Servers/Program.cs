@@ -5,8 +5,9 @@
 // NetServer. Accounts live in memory; the game server computes its answers from the template data of
 // the data folder (by default the repository's start/patch, the folder the client patches from).
 //
-//   Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gold N] [--gems N]
-// (--gold and --gems: what a new account's purse starts with; nothing unless given)
+//   Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gold N] [--gems N] [--tutorial]
+// (--gold and --gems: what a new account's purse starts with; nothing unless given. --tutorial: a new
+// account has its tutorials still to play, as a first player; without it they count as played)
 using System;
 using System.IO;
 using System.Threading;
@@ -21,16 +22,19 @@ static class Program
         int gatePort = 31031, gamePort = 31032;
         string data = null;
         int gold = 0, gems = 0;
-        for (int i = 0; i + 1 < args.Length; i += 2)
+        bool tutorial = false;
+        for (int i = 0; i < args.Length; i++)
         {
-            if (args[i] == "--gate-port") gatePort = int.Parse(args[i + 1]);
-            else if (args[i] == "--game-port") gamePort = int.Parse(args[i + 1]);
-            else if (args[i] == "--data") data = args[i + 1];
-            else if (args[i] == "--gold") gold = int.Parse(args[i + 1]);
-            else if (args[i] == "--gems") gems = int.Parse(args[i + 1]);
+            bool more = i + 1 < args.Length;
+            if (args[i] == "--tutorial") tutorial = true;
+            else if (more && args[i] == "--gate-port") gatePort = int.Parse(args[++i]);
+            else if (more && args[i] == "--game-port") gamePort = int.Parse(args[++i]);
+            else if (more && args[i] == "--data") data = args[++i];
+            else if (more && args[i] == "--gold") gold = int.Parse(args[++i]);
+            else if (more && args[i] == "--gems") gems = int.Parse(args[++i]);
             else
             {
-                Console.Error.WriteLine("usage: Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gold N] [--gems N]");
+                Console.Error.WriteLine("usage: Servers.exe [--gate-port 31031] [--game-port 31032] [--data DIR] [--gold N] [--gems N] [--tutorial]");
                 return 2;
             }
         }
@@ -46,6 +50,7 @@ static class Program
         GameData gameData = new GameData(data);
         gameData.StartGold = gold;
         gameData.StartGems = gems;
+        gameData.TutorialsPlayed = !tutorial;
         GameServer game = new GameServer(accounts, gameData);
         GateServer gate = new GateServer(accounts, game);
         game.Start(gamePort);
