@@ -124,16 +124,20 @@ static partial class Scenes
         guiMgr.NewHUDChattingWindowPrefab = ItemPrefab("GUIHUDChatWindow", typeof(GUIHUDChatWindow), new List<Component>());
         guiMgr.m_LobbyChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MBL], "LobbyChatBtn", Zone_BaseData.ZoneType.Town);
         guiMgr.m_DungeonChatBtn = ChatButton(guiMgr.m_LinkUIPosition[(int)MTL], "DungeonChatBtn", Zone_BaseData.ZoneType.Dungeon);
-        // Where the character windows (CharInfo, Skill_Window_Ui, CharInfo_Friend) put the character's clone.
-        guiMgr.m_LinkObject = Child(guiMgr.UIMainCamera, "LinkObject");
         // The holder of the icon atlases the screens' slots and cards show: one blank atlas for each
-        // that the template rows (start/data) and the code name, with no sprites, so each icon stays blank.
+        // that the template rows (start/data) and the code name; the skill window's atlas holds the
+        // skills' icons, learned and not ("_u"), so the window shows which skill is which.
         IconPrefabManager icons = guiMgr.gameObject.AddComponent<IconPrefabManager>();
         icons.m_Shapes = new List<GameObject>();
         foreach (string atlas in new[] { "ItemAtlas", "SkillAtlas_Q", "SkillAtlas_A", "StoreAtlas", "AchieveAtlas", "BuffAtlas", "StageAtlas", "MainUI", "SlotIcon" })
         {
             GameObject shape = Template(atlas);
-            shape.AddComponent<UIAtlas>().spriteMaterial = new Material(Shader.Find("Diffuse"));
+            UIAtlas blank = shape.AddComponent<UIAtlas>();
+            blank.spriteMaterial = new Material(Shader.Find("Diffuse"));
+            foreach (Character_SkillLearnData skill in Character_SkillLearnDataManager.instance.GetTemplateContainer().Values)
+                if (skill.text_IconAtlasesBaseName + "_Q" == atlas)
+                    foreach (string sprite in new[] { skill.text_IconAtlasesName, skill.text_IconAtlasesName + "_u" })
+                        if (blank.GetSprite(sprite) == null) blank.spriteList.Add(new UIAtlas.Sprite { name = sprite });
             icons.m_Shapes.Add(shape);
         }
         for (int i = 0; i < ScreenRows.Length; i++)
@@ -465,6 +469,15 @@ static partial class Scenes
                 Achieve a = (Achieve)script;
                 a.m_AchieveContents = Same(a.m_AchieveContents, a.m_ContentsInfo);
                 a.m_AchieveList = Same(a.m_AchieveList, a.m_ListInfo);
+                // the six tabs (each with its "new" mark) on the contents page, the back button on the list
+                string[] tabs = { "Click_DailyEvent", "Click_Advanture", "Click_Monster", "Click_Item", "Click_Challenge", "Click_Social" };
+                for (int i = 0; i < tabs.Length; i++)
+                {
+                    Transform tab = go.transform.Find(tabs[i]);
+                    tab.parent = a.m_AchieveContents.transform;
+                    a.m_ContentsInfo.m_NewObj[i].transform.parent = tab;
+                }
+                go.transform.Find("Click_BackBtn").parent = a.m_AchieveList.transform;
                 break;
             }
             case "AchieveContents":
@@ -489,17 +502,35 @@ static partial class Scenes
                     slots.Add(slot);
                 }
                 store.m_SlotDataList = slots.ToArray();
+                // the four box slots of the chosen gacha type stay beside the type strip; choosing one
+                // shows its reward preview (m_GachaReward) in place of the store's slots (m_StoreSlot)
+                GameObject gachaSlots = Child(go, "GachaSlotList");
                 for (int i = 0; i < store.m_GachSlotDataList.Length; i++)
                 {
-                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(store.m_GachaReward, "GachaSlot" + (i + 1)), script);
+                    store.m_GachSlotDataList[i] = Script<GachaSlotData>(Child(gachaSlots, "GachaSlot" + (i + 1)), script);
                     Wire(store.m_GachSlotDataList[i].gameObject, go, "ClickSelectGachaItem");
                 }
+                store.m_SlotParent.transform.parent = store.m_StoreSlot.transform;
+                foreach (Component c in new Component[] { store.m_RewardItemListPanel, store.m_RewardItemPanel, store.m_GotyaAD01, store.m_GotyaAD02,
+                    store.m_GotyaAD03, store.m_GotyaAD04, store.m_GotyaAD05, store.m_Bg_Image })
+                    c.transform.parent = store.m_GachaReward.transform;
                 Under(go, store.m_Store, store.m_Popup, store.m_EffectObj, store.m_BoxCollider.gameObject);
-                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupMyGold, store.m_PopupMyGem,
-                    store.m_PopupMyHeart, store.m_PopupMyInvenCount, store.m_PopupMyFriendPoint, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
-                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel,
-                    store.m_PopupGoldSprite, store.m_PopupGemSprite, store.m_PopupHeartSprite, store.m_PopupBagSprite, store.m_PopupFriendPoint })
+                foreach (Component c in new Component[] { store.m_PopupTweenPos, store.m_PopupName, store.m_PopupPriceIcon, store.m_PopupFriendPointPrice,
+                    store.m_PopupCashPointPrice, store.m_PopupItemPrice, store.m_PopupItemDescrip, store.m_PopupNormarTypeIcon, store.m_PopupBuyLabel })
                     c.transform.parent = store.m_Popup.transform;
+                foreach (string button in new[] { "ClickPopupBuyItem", "ClickClosePopup" })
+                    store.m_Store.transform.Find(button).parent = store.m_Popup.transform;
+                // the popup's counters: each a group with its count, its sprite one level below it
+                // (SetPopupButton shows and hides a sprite's grandparent)
+                Component[][] counters = { new Component[] { store.m_PopupGoldSprite, store.m_PopupMyGold }, new Component[] { store.m_PopupGemSprite, store.m_PopupMyGem },
+                    new Component[] { store.m_PopupHeartSprite, store.m_PopupMyHeart }, new Component[] { store.m_PopupBagSprite, store.m_PopupMyInvenCount },
+                    new Component[] { store.m_PopupFriendPoint, store.m_PopupMyFriendPoint } };
+                foreach (Component[] counter in counters)
+                {
+                    GameObject group = Child(store.m_Popup, counter[1].name + "Counter");
+                    counter[0].transform.parent = Child(group, "Button").transform;
+                    counter[1].transform.parent = group.transform;
+                }
                 break;
             }
             case "CharInfo":
@@ -536,6 +567,8 @@ static partial class Scenes
                 ChulCheck check = (ChulCheck)script;
                 check.m_DayDataInfo = new List<ChulCheckInfo>();
                 for (int i = 0; i < 7; i++) check.m_DayDataInfo.Add(Script<ChulCheckInfo>(Child(go, "Day" + (i + 1)), script));
+                // the board asks for the day's reward when its slide-in ends
+                check.m_TweenPostion.callWhenFinished = "EndTweenPosition";
                 break;
             }
             case "GUIItemUpgrade":
@@ -555,6 +588,10 @@ static partial class Scenes
             }
             case "NewInvenMenu":
                 SortButtons(((NewInvenMenu)script).m_PopupTweenScale.gameObject, go);
+                // the item cards' grid in its draggable panel, that in the item panel (a card finds the
+                // panel two levels up, the menu two levels above the panel)
+                ((NewInvenMenu)script).m_InvenItemGrid.transform.parent = ((NewInvenMenu)script).m_InvenDraggablePanel.transform;
+                ((NewInvenMenu)script).m_InvenDraggablePanel.transform.parent = ((NewInvenMenu)script).m_InvenItemPanel.transform;
                 break;
             case "Skill_Window_Ui":
             {
@@ -660,7 +697,7 @@ static partial class Scenes
                 // the list, the send form and the detail (its operator and player parts), which
                 // Note_TypeState shows one at a time; the detail's left button sits in LeftBtn_Hidden
                 Note note = (Note)script;
-                foreach (Component c in new Component[] { note.m_Panel, note.m_Grid, go.transform.Find("Click_Event") })
+                foreach (Component c in new Component[] { note.m_Panel, go.transform.Find("Click_Event") })
                     c.transform.parent = note.m_NoteMain.transform;
                 note.m_NoneNoteImg.transform.parent = note.m_NoteMain.transform;
                 foreach (Component c in new Component[] { note.m_NickNameInput, note.m_SendMsgInput, go.transform.Find("Click_MsgSend") })
@@ -766,6 +803,33 @@ static partial class Scenes
             case "ResultScore":
                 Script<ResultScore_Popup>(((ResultScore)script).m_ResultScorePopup, script);
                 break;
+            case "GUILobbySettingPopup":
+            {
+                // three pages the code switches between: the settings (the buttons it shows and
+                // hides are the ones tapped), the credits (scrolled by ScreenTween) and the coupon
+                GUILobbySettingPopup set = (GUILobbySettingPopup)script;
+                string[] buttons = { "LogOutBtn", "Click_LogOut", "GameOutBtn", "Click_GameOut", "KakaoLoginBtn", "Click_KatokLogin",
+                    "KatokProfileBtn", "Click_UseProfileImage", "CouponBtn", "Click_Cupon", "LogoBtn", "Click_CyronexLogo" };
+                for (int i = 0; i < buttons.Length; i += 2)
+                {
+                    UnityEngine.Object.DestroyImmediate(go.transform.Find(buttons[i + 1]).gameObject);
+                    Wire(go.transform.Find(buttons[i]).gameObject, go, buttons[i + 1]);
+                }
+                set.m_KatokProfileLabel.transform.parent = set.m_KatokProfileBtn.transform;
+                foreach (Component c in new Component[] { set.m_BGMCheckBox, set.m_ESCheckBox, set.m_VIBCheckBox, set.m_PACheckBox, set.m_BG_Label,
+                    set.m_Effect_Label, set.m_Vibration_Label, set.m_Push_Label, set.m_VersionLabel, set.m_UserIDLabel })
+                    c.transform.parent = set.m_SettingPopup.transform;
+                foreach (GameObject b in new[] { set.m_LogOutBtn, set.m_GameOutBtn, set.m_KakaoLoginBtn, set.m_KatokProfileBtn, set.m_CouponBtn, set.m_LogoBtn,
+                    go.transform.Find("Click_CreateMans").gameObject })
+                    b.transform.parent = set.m_SettingPopup.transform;
+                set.m_ScreenTween.transform.parent = set.m_ShowNamePopup.transform;
+                foreach (UILabel l in new[] { set.m_Title_Label, set.m_Part_Label, set.m_Position_Label, set.m_Name_Label })
+                    l.transform.parent = set.m_ScreenTween.transform;
+                foreach (Component c in new Component[] { set.m_CouponLabel_1, set.m_CouponLabel_2, set.m_CouponLabel_3, set.m_CouponInput,
+                    go.transform.Find("Click_CouponOk") })
+                    c.transform.parent = set.m_CouponPopup.transform;
+                break;
+            }
             case "StageSelectMap":
             {
                 // the world map's seven themes and a prefab for each theme's local map
@@ -803,6 +867,14 @@ static partial class Scenes
             case "StageSign":
                 ((StageSign)script).m_OpenPos.AddComponent<TweenPosition>();
                 break;
+            case "PartyInviteInfo":
+            {
+                // the row's three signal bars (Set_Wifi lights one to three by the player's ping)
+                PartyInviteInfo row = (PartyInviteInfo)script;
+                row.Wifi_Img = new UISprite[3];
+                for (int i = 0; i < 3; i++) row.Wifi_Img[i] = Child(go, "Wifi" + (i + 1)).AddComponent<UISprite>();
+                break;
+            }
         }
     }
 

@@ -31,6 +31,9 @@ static partial class Scenes
         GUIMgr gui = Root(roots, "GUIMgr").AddComponent<GUIMgr>();
         gui.UIMainCamera = uiCamera;
         ScreenList(gui);
+        // The box-opening scene's manager (gacha and upgrade): its window goes to the main panel's centre.
+        Root(roots, "GotyaProcessManager").AddComponent<GotyaProcessManager>().LinkUIAnchor =
+            gui.m_LinkUIPosition[(int)GUIMgr.eUILinkPType.eUILinkPType_MP_Center];
 
         // The message box with its boxes and buttons (Screens.cs); the tooltips and the minimap come
         // with the dungeon's screens.
@@ -41,6 +44,10 @@ static partial class Scenes
         GameObject headInfo = Child(uiCamera, "GUICharacterHeadInfo");
         headInfo.AddComponent<GUIWidgetGroup>();
         ScreenObject<GUICharacterHeadInfo>(headInfo);
+        // the low-HP screen effect HUDMyState finds through NGUIMgr
+        GameObject screenEffect = Child(uiCamera, "ScreenEffect");
+        screenEffect.AddComponent<GUIWidgetGroup>();
+        ScreenObject<ScreenEffect>(screenEffect);
 
         // The tutorial's manager: the panel its talks, windows, descriptions and block go under, the
         // block, and a slot for each button a stage step marks (the buttons carry GameTutorialSelectBTN).
@@ -79,10 +86,17 @@ static partial class Scenes
         scrolling.m_FrontCamera = defaultCamera;
 
         Root(roots, "EffectProcessManager").AddComponent<EffectProcessManager>();
+        // the hits' processing and the combo and hit rates it keeps (HitProcess takes its calculator on Awake)
+        GameObject hits = Root(roots, "HitProcess");
+        hits.AddComponent<ComboHitCalculator>();
+        hits.AddComponent<HitProcess>();
         Root(roots, "EffectPrefabMgr").AddComponent<EffectPrefabMgr>().m_Shapes = new List<GameObject>();
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
         sound.m_AudioClipInfos = new AudioClipInfo[0];
         sound.pMainCamera = mainCamera.gameObject;
+        // The options the settings popups find by this name (it keeps itself); a LinkPanel lets them in.
+        OptionProcess option = Root(roots, "OptionProcess").AddComponent<OptionProcess>();
+        option.LinkPanel = Child(option.gameObject, "LinkPanel");
 
         // Every character and monster the rows name, by prefab name; the prefabs sit under an inactive
         // holder, so they get no messages and are not found, while Instantiate copies them as active trees.
@@ -211,7 +225,22 @@ static partial class Scenes
         {
             foreach (Animation_BaseData clip in Animation_BaseDataManager.instance.GetTemplateContainer().Values)
                 if (RowPath(clip.text_AnimationPath, clip.text_AnimationClip) == path) { asset = AnimationModel(file, clip); return; }
+            // the box-opening scene's clips (Animation_Gotya), each named as the part after '@'
+            foreach (Animation_GotyaData row in Animation_GotyaDataManager.instance.GetTemplateContainer().Values)
+                if (RowPath(row.text_AnimationPath, row.text_AnimationClip_01) == path || RowPath(row.text_AnimationPath, row.text_AnimationClip_02) == path)
+                {
+                    GameObject model = AssetObject(file);
+                    model.AddComponent<Animation>().AddClip(new AnimationClip { name = file.Substring(file.IndexOf('@') + 1), length = 1f }, file.Substring(file.IndexOf('@') + 1));
+                    asset = model;
+                    return;
+                }
             asset = MeshModel(file);
+        }
+        else if (ext == "")
+        {
+            // the box-opening scene's model (Animation_Gotya)
+            foreach (Animation_GotyaData row in Animation_GotyaDataManager.instance.GetTemplateContainer().Values)
+                if (RowPath(row.text_MeshPath, row.text_MeshName) == path) { asset = MeshModel(file); return; }
         }
         else if (ext == ".mat") asset = new Material(Shader.Find("Diffuse")) { name = file };
         else if (ext == ".ogg" || ext == ".wav" || ext == ".mp3") asset = AudioClip.Create(file, 44100, 1, 44100, false, false); // a second of silence

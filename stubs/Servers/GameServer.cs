@@ -42,7 +42,10 @@ partial class GameServer
     readonly GameData m_data;
     readonly DateTime m_started = DateTime.UtcNow;
     int m_lastStageUID;
+    // Object ids by the client's ranges (TObject.type): characters from 1, NPCs from 100001, zone items from 500001.
     int m_lastObjectID;
+    int m_lastNpcID = 100000;
+    int m_lastItemID = 500000;
 
     /// <summary>This game server's index in the gate's server list.</summary>
     public readonly short Index = 1;
@@ -125,6 +128,7 @@ partial class GameServer
         MenusLogin(account);
         Console.WriteLine("[game] " + userID + " logged in as " + account.Nickname + " with " + account.Game.Client.m_vecCharacter.Count + " character(s)");
         m_proxy.AckLogin(remote, RmiContext.SecureReliableSend, 0);
+        SendPushTexts(remote);
         return m_proxy.AckLoadClientInfo(remote, RmiContext.SecureReliableSend, 0, account.Game.Client);
     }
 
@@ -276,7 +280,7 @@ partial class GameServer
             }
             TNpcDataEx npc = new TNpcDataEx();
             TObjectData body = npc.m_ObjectData;
-            body.m_nID = ++m_lastObjectID;
+            body.m_nID = ++m_lastNpcID;
             body.m_nTemplateID = mob.int_MobTID;
             body.m_cTeamID = (sbyte)row.int_TeamID;
             body.m_nSpawnerTID = row.int_SpawnerTID;
@@ -319,7 +323,8 @@ partial class GameServer
 
     /// <summary>
     /// The character comes into the zone at the player spawner asked for (the zone's start spawner
-    /// when none is): its object is added, the move answered, and the zone is ready to run.
+    /// when none is): its object is added (and the other players' in the zone, each side told of the
+    /// other), the move answered, and the zone is ready to run.
     /// </summary>
     bool ReqMoveInZone(HostID remote, RmiContext ctx, int zoneTID, int spawnerTID)
     {
@@ -347,11 +352,13 @@ partial class GameServer
         body.m_cDir = move.m_cDir;
         body.m_cTeamID = move.m_cTeamID;
         foreach (Player other in player.Stage.Players)
-            if (other.ZoneTID == zoneTID)
+            if (other == player)
+                m_proxy.Add_CHAR_Object(remote, RmiContext.ReliableSend, player.Character);
+            else if (other.ZoneTID == zoneTID)
             {
-                m_proxy.Add_CHAR_Object(remote, RmiContext.ReliableSend, other.Character);
-                if (other != player)
-                    m_proxy.Add_CHAR_Object(other.Host, RmiContext.ReliableSend, player.Character);
+                // another member's character comes with its nickname, which the character data lacks
+                m_proxy.AddJoinerInfo(remote, RmiContext.ReliableSend, other.Nickname, other.Character);
+                m_proxy.AddJoinerInfo(other.Host, RmiContext.ReliableSend, player.Nickname, player.Character);
             }
         Console.WriteLine("[game] " + player.Nickname + " moves into zone " + zoneTID + " (" + zone.int_ZoneType + ") at spawner " + move.m_nSpawnerTID);
         m_proxy.AckMoveInZone(remote, RmiContext.ReliableSend, 0, move);
