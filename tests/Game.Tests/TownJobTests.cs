@@ -1,4 +1,4 @@
-// The town jobs (issue 21: 6 the town, 21 sound), from the start's own scenes: StartScene patches the
+// The town jobs (issue 21: 6 the town, 20 the tutorial, 21 sound), from the start's own scenes: StartScene patches the
 // tables from start/patch, the game server stand-in (in-process, with the same tables) logs the account
 // in where the login scene would, and the server's answers bring the client through ShowCase2 into the
 // town, where the lobby's buttons are tapped as a player taps them.
@@ -79,6 +79,28 @@ public class TownJobTests : EngineTest
         Assert.Equal((int)JOB_ID.STEAMSHOOTER, RegistrationCharacterManager.instance.m_CurSelectCharData.GetJobID());
         Assert.Equal(4, ObjectMgr.instance.m_MyCharObjectInfo.runtimeObjectData.tObject.templateID);
         Assert.Equal(4, m_me.Game.Character.m_CharacterDataEx.m_ObjectData.m_nTemplateID);
+    }
+
+    [Fact]
+    public void TheFirstPlaysTutorialTalksThenLeadsFromTheMarkedDungeonButtonToTheStageMap()
+    {
+        IntoTheTown();
+        // A new player's stage tutorial, which the manager starts once the notices and the attendance are
+        // through (the web view shows its notices once a run), begins with the guide's talk.
+        GameTutorialManager.instance.StartStageTutorial();
+        RunUntil(() => GameObject.Find("DialogData") != null);
+        Assert.Equal("Welcome to the town!", GameObject.Find("DialogData").GetComponent<UILabel>().text);
+        UICamera.Click(GameObject.Find("ClickNextBtuuon"));
+        UICamera.Click(GameObject.Find("ClickNextBtuuon"));
+
+        RunUntil(() => GameObject.Find("SelectDungeon/CheckTouchButton") != null);
+        Assert.Equal("Tap the dungeon button.", GameObject.Find("GameTutorialMessage/MessageText").GetComponent<UILabel>().text);
+        // Meanwhile the lobby's other buttons wait: the store stays shut.
+        UICamera.Click(GameObject.Find("GUIBottomMenuBar/ClickShop"));
+        Assert.False(((GUIStore)NGUIMgr.instance.FindUIComponent("GUIStore")).m_Store.activeInHierarchy);
+        UICamera.Click(GameObject.Find("GUILobbyBase/SelectDungeon"));
+        RunUntil(() => GameObject.Find("World1/CheckTouchButton") != null);
+        Assert.Equal("Choose the forest.", GameObject.Find("GameTutorialMessage/MessageText").GetComponent<UILabel>().text);
     }
 
     [Fact]
