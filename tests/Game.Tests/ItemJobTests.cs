@@ -51,7 +51,7 @@ public class ItemJobTests : EngineTest
         Application.LoadLevel(Scenes.First);
         RunUntil(() => Application.loadedLevelName == "LogInGame");
 
-        GameData data = new GameData(Patch);
+        GameData data = new GameData(Patch) { TutorialsPlayed = true };
         m_game = new GameServer(m_accounts, data);
         m_game.Start(0);
         m_me = m_accounts.SignIn("ivy");
