@@ -26,7 +26,11 @@ static partial class Scenes
         GameObject uiCamera = Child(uiRoot, "UIMainCamera");
         uiCamera.tag = "GUICamera";
         uiCamera.AddComponent<UICamera>();
-        uiCamera.AddComponent<FingerGestrueIntergration>().NGUICamera = uiCamera.AddComponent<Camera>();
+        // NGUI's camera: orthographic, a unit of the UI a pixel of the screen
+        Camera uiView = uiCamera.AddComponent<Camera>();
+        uiView.orthographic = true;
+        uiView.orthographicSize = Screen.height / 2f;
+        uiCamera.AddComponent<FingerGestrueIntergration>().NGUICamera = uiView;
 
         GUIMgr gui = Root(roots, "GUIMgr").AddComponent<GUIMgr>();
         gui.UIMainCamera = uiCamera;
@@ -48,6 +52,11 @@ static partial class Scenes
         GameObject screenEffect = Child(uiCamera, "ScreenEffect");
         screenEffect.AddComponent<GUIWidgetGroup>();
         ScreenObject<ScreenEffect>(screenEffect);
+        // the buffs' icons, eight slots at the main panel's top left (GameTutorialManager's paths), BuffManager finds them through NGUIMgr
+        GameObject buffs = Child(gui.m_LinkUIPosition[(int)GUIMgr.eUILinkPType.eUILinkPType_MP_TopLeft], "HUDBuffManager");
+        buffs.AddComponent<GUIWidgetGroup>();
+        HUDBuffManager hudBuffs = ScreenObject<HUDBuffManager>(buffs);
+        for (int i = 1; i <= 8; i++) hudBuffs.m_BuffObjectList.Add(ScreenObject<BuffObject>(Child(buffs, "Buff_" + i)));
 
         // The tutorial's manager: the panel its talks, windows, descriptions and block go under, the
         // block, and a slot for each button a stage step marks (the buttons carry GameTutorialSelectBTN).
@@ -141,7 +150,7 @@ static partial class Scenes
     }
 
     /// <summary>A player character: movement, state machine, combat and buffs on the root; CharacterBase
-    /// on a child, under which the part meshes are put; the shadow CharacterCtrl looks for.</summary>
+    /// on a child, under which the part meshes are put, shaken when hit; the shadow CharacterCtrl looks for.</summary>
     static void CharacterPrefab(GameObject prefab)
     {
         ObjectPrefab(prefab);
@@ -149,7 +158,9 @@ static partial class Scenes
         prefab.AddComponent<CharacterCtrl>();
         prefab.AddComponent<AttackProcess>();
         prefab.AddComponent<BuffManager>();
-        Child(prefab, "Character").AddComponent<CharacterBase>();
+        GameObject body = Child(prefab, "Character");
+        body.AddComponent<CharacterBase>();
+        body.AddComponent<ITweenShake>();
     }
 
     /// <summary>A monster or NPC: NPCPackage adds its controller and combat by its row and puts the mesh
