@@ -5,7 +5,8 @@
 
 -- Stage 1000: the town. Stages 1-4: theme 1 of the stage map, one stage group each (the map lists four
 -- signs a theme and looks up the theme of the stage after the top one); stage 1 is the one-room dungeon
--- (zone 2001), stages 2-4 are listed on the map and have no zones.
+-- (zone 2001); stage 2 has two rooms joined by a portal (zones 2101 and 2102); stages 3-4 are listed on the map
+-- and have no zones.
 CREATE TABLE Stage_base (
   int_ThemeTID int DEFAULT 0, text_ThemeName text DEFAULT '', int_StageTID int DEFAULT 0,
   int_StageGroupTID int DEFAULT 0, int_StartZoneTID int DEFAULT 0, int_NextStageTID int DEFAULT 0,
@@ -28,8 +29,8 @@ INSERT INTO Stage_base (int_ThemeTID, text_ThemeName, int_StageTID, int_StageGro
   (0, 'Town', 1000, 0, 1001, 0, -1, 1, 'Town', 'Town', 1, 99, 0, 0, 0, -1, -1, 0, 0, '', '', '', '', 0, 0, '', '', '', '', 0, 0, 0),
   (1, 'Green Forest', 1, 1, 2001, 2, -1, 2, 'Forest Path', 'Forest Path', 1, 99, 0, 600, 0, 1, -1, 50, 100,
    'theme_1', 'StageAtlas', 'stage_1', 'StageAtlas', 100, 100, 'info_1', 'StageAtlas', 'A ogre waits on the forest path.', 'Defeat the ogre.', 1, 0, 3),
-  (1, 'Green Forest', 2, 2, 0, 3, 1, 2, 'Old Bridge', 'Old Bridge', 2, 99, 0, 600, 0, -1, -1, 0, 0,
-   'theme_1', 'StageAtlas', 'stage_2', 'StageAtlas', 200, 100, 'info_2', 'StageAtlas', '', '', 1, 0, 3),
+  (1, 'Green Forest', 2, 2, 2101, 3, 1, 2, 'Old Bridge', 'Old Bridge', 1, 99, 0, 600, 0, 2, -1, 80, 150,
+   'theme_1', 'StageAtlas', 'stage_2', 'StageAtlas', 200, 100, 'info_2', 'StageAtlas', 'The ogre chief guards the bridge.', 'Cross the bridge.', 1, 0, 3),
   (1, 'Green Forest', 3, 3, 0, 4, 2, 2, 'Dark Grove', 'Dark Grove', 3, 99, 0, 600, 0, -1, -1, 0, 0,
    'theme_1', 'StageAtlas', 'stage_3', 'StageAtlas', 300, 100, 'info_3', 'StageAtlas', '', '', 1, 0, 3),
   (1, 'Green Forest', 4, 4, 0, 0, 3, 2, 'Ogre Camp', 'Ogre Camp', 4, 99, 0, 600, 0, -1, -1, 0, 0,
@@ -49,7 +50,7 @@ INSERT INTO Stage_Group (int_StageGroupTID, int_StageTID_01, int_OpenType_01, in
   (3, 3, 1, 2, 'Normal', -1, -1, -1, -1, -1, -1),
   (4, 4, 1, 3, 'Normal', -1, -1, -1, -1, -1, -1);
 
--- The result screen's reward cards for stage 1: the drop material and a potion.
+-- The result screen's reward cards for stages 1 and 2: the drop material and a potion.
 CREATE TABLE Stage_Reward (
   int_StageRewardTID int DEFAULT 0, int_StageTID int DEFAULT 0, int_IndexTID_01 int DEFAULT 0,
   int_ItemTID_01 int DEFAULT 0, int_ItemCount_01 int DEFAULT 0, int_ItemProbability_01 int DEFAULT 0,
@@ -71,12 +72,14 @@ CREATE TABLE Stage_Reward (
 INSERT INTO Stage_Reward (int_StageRewardTID, int_StageTID, int_IndexTID_01, int_ItemTID_01, int_ItemCount_01, int_ItemProbability_01,
   text_RewardName_01, text_RewardImgName_01, int_IndexTID_02, int_ItemTID_02, int_ItemCount_02, int_ItemProbability_02,
   text_RewardName_02, text_RewardImgName_02) VALUES
-  (1, 1, 1, 30002, 1, 70, 'Ogre Fang', 'item_30002', 2, 20001, 1, 30, 'HP Potion', 'item_20001');
+  (1, 1, 1, 30002, 1, 70, 'Ogre Fang', 'item_30002', 2, 20001, 1, 30, 'HP Potion', 'item_20001'),
+  (2, 2, 1, 30002, 1, 70, 'Ogre Fang', 'item_30002', 2, 20001, 1, 30, 'HP Potion', 'item_20001');
 
 -- Zone 1001: the town (type 1). Zone 2001: the dungeon room of stage 1 (type 2), cleared by killing its
 -- monsters (condition 1), its next zone the town; zone 2 the same room, where the stage tutorial plays stage 1
--- (on the minimap left of 2001: the map places a zone by a portal to one placed before it). StartSpawnerTID is the player's spawner in z_<zone>; the portals (minimap
--- neighbours in the stage, 0 for none) are unused in a one-room stage.
+-- (on the minimap left of 2001: the map places a zone by a portal to one placed before it). StartSpawnerTID is the player's spawner in z_<zone>; the portals are the minimap
+-- neighbours in the stage (0 for none). Stage 2's first room, 2101, is cleared by killing its named monster
+-- (condition 3, which shows no result), and its portal then leads to its next zone, 2102, cleared by killing its monsters.
 CREATE TABLE Zone_Base (
   int_ZoneTID int DEFAULT 0, int_StageTID int DEFAULT 0, text_ZonePath text DEFAULT '',
   text_AssetBundleName text DEFAULT '', text_ZonePrefabName text DEFAULT '', text_ZoneName text DEFAULT '',
@@ -91,7 +94,9 @@ INSERT INTO Zone_Base (int_ZoneTID, int_StageTID, text_ZonePath, text_AssetBundl
   int_ZonePotalLeft, int_ZonePotalRight, int_ZonePotalUP, int_ZonePotalDown, short_ZoneLevel, text_SoundName, text_SoundPath, text_SoundBundleName) VALUES
   (1001, 1000, 'Zone/Town', 'Zone_Town', 'Town', 'Town', '', 1001, 1, -1, 1, 1, 0, 0, -1, 0, 0, 0, 0, 1, 'bgm_town', 'Sound/BGM', 'Sound_Town'),
   (2001, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 0, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
-  (2, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 2001, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon');
+  (2, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 2001, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
+  (2101, 2, 'Zone/Dungeon', 'Zone_Dungeon', 'Bridge01', 'Old Bridge', '', 1001, 2, 3, 1, 1, 0, 0, 2102, 0, 2102, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
+  (2102, 2, 'Zone/Dungeon', 'Zone_Dungeon', 'Bridge02', 'Old Bridge', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 2101, 0, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon');
 
 -- The loading page: the default row (zone 9999, clear count -1) shows image group 1.
 CREATE TABLE ZoneLoading_Base (
@@ -185,6 +190,22 @@ INSERT INTO Mob_base (int_MobTID, text_MobPrefabName, text_MobFaceAtlasName, tex
    50, 0, 1, 100, -1,
    0, 1, 0.5);
 
+-- Stage 2's named ogre, MobTID 20002: the ogre of kind 3 (named), with the ogre's clips (Animation_Base) and
+-- attack (Character_Skill), which are keyed by the MobTID. The portal, MobTID 50001 (type 5, sub type 51, to
+-- the dungeon's zone on the right): ShowCase2's prefab "Portal"; no HP.
+INSERT INTO Mob_base SELECT * FROM Mob_base WHERE int_MobTID = 20001;
+UPDATE Mob_base SET int_MobTID = 20002, text_MobName = 'Ogre Chief', int_MobKind = 3 WHERE rowid = last_insert_rowid();
+CREATE TEMP TABLE chief AS SELECT * FROM Animation_Base WHERE int_KeyTID = 20001;
+UPDATE chief SET int_AnimationTID = int_AnimationTID + 100, int_KeyTID = 20002;
+INSERT INTO Animation_Base SELECT * FROM chief;
+DROP TABLE chief;
+CREATE TEMP TABLE chief AS SELECT * FROM Character_Skill WHERE int_JobID = 20001;
+UPDATE chief SET int_SequenceNum = 900002, int_SkillTID = 900002, int_JobID = 20002;
+INSERT INTO Character_Skill SELECT * FROM chief;
+DROP TABLE chief;
+INSERT INTO Mob_base (int_MobTID, text_MobPrefabName, text_MobName, int_MobLevel, int_MobType, int_MobSubType, int_MobKind, int_MaxHp, int_MaxMp)
+  VALUES (50001, 'Portal', 'Portal', 1, 5, 51, -1, 0, 0);
+
 -- The zone spawner data (src/Zone_SpawnerDataManager.cs reads table z_<zone> from z_<zone>.db): spawner 1 is
 -- the player's start (target 0, team 1). The town has no monsters.
 CREATE TABLE z_1001 (
@@ -210,6 +231,14 @@ INSERT INTO z_2001 VALUES
 -- first zone): the same room and ogre.
 CREATE TABLE z_2 AS SELECT * FROM z_2001;
 UPDATE z_2 SET int_ZoneTID = 2;
+
+-- Stage 2's rooms: in 2101 the named ogre (spawner 2) and the portal at x 10 (spawner 3); in 2102 an ogre.
+CREATE TABLE z_2101 AS SELECT * FROM z_2001;
+UPDATE z_2101 SET int_ZoneTID = 2101;
+UPDATE z_2101 SET int_TargetTID = 20002 WHERE int_SpawnerTID = 2;
+INSERT INTO z_2101 VALUES (3, 'none', 'none', 2, 2101, 50001, -1, -1, -1, 1, 0, 0, '', 10, 0, 0, 1, 0, -1, -1, -1, -1, -1, -1, -1);
+CREATE TABLE z_2102 AS SELECT * FROM z_2001;
+UPDATE z_2102 SET int_ZoneTID = 2102;
 
 -- Tables no job reads: empty.
 CREATE TABLE Boss_Encounter (

@@ -74,10 +74,16 @@ class GameAccount
         return character;
     }
 
-    /// <summary>The HP, MP and fighting stats of the character's level (Character_LevelUp).</summary>
-    static void SetLevelStats(TObjectData body, TCharacterData avatar)
+    /// <summary>The character's Character_LevelUp row of that level, null past the last.</summary>
+    public static CharacterLevelTemplateData LevelRow(TCharacterData avatar, int level)
     {
-        CharacterLevelTemplateData level = CharacterLevelTemplateManager.instance.FindCharLevelTemplate(avatar.m_cClassID * 100000 + avatar.m_cJobID * 1000 + body.m_cLevel);
+        return CharacterLevelTemplateManager.instance.FindCharLevelTemplate(avatar.m_cClassID * 100000 + avatar.m_cJobID * 1000 + level);
+    }
+
+    /// <summary>The HP, MP and fighting stats of the character's level (Character_LevelUp).</summary>
+    public static void SetLevelStats(TObjectData body, TCharacterData avatar)
+    {
+        CharacterLevelTemplateData level = LevelRow(avatar, body.m_cLevel);
         if (level == null)
             return;
         body.m_nMaxHP = body.m_nHP = level.int_MaxHp;

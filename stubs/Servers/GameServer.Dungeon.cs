@@ -3,9 +3,9 @@
 // (ReqMoveOutZone asks for the next one). The server keeps the HP of the characters and NPCs from the
 // damage the clients report (NPCs start with their Mob_base HP), drops an item when an NPC dies (drawn
 // from its Mob_base DropTID reward group, GameServer.Menus.Items.cs), clears a zone whose NPCs are all
-// dead, and when the stage's last zone is clear gives the run's score (the killed monsters' Exp, the
-// seconds left of the stage's clear time limit, and 10 for each level of the character) and one
-// Stage_Reward item, picked by its chance. Buffs, death and resurrection (as often as the stage allows,
+// dead, and when the stage's last zone is clear pays its clear gold and exp, gives the run's score (the
+// killed monsters' Exp, the seconds left of the stage's clear time limit, and 10 for each level of the
+// character) and one Stage_Reward item, picked by its chance. Buffs, death and resurrection (as often as the stage allows,
 // for its price in hearts or gems) are answered here too, and a forced move takes the character back
 // to a copy of the town. Items are used through the menus' ReqUseItem.
 using System;
@@ -243,7 +243,22 @@ partial class GameServer
                     Drop(player, objectID, dropPos, item);
             }
         }
-        return m_proxy.AckNpcDie(remote, RmiContext.ReliableSend, 0);
+        m_proxy.AckNpcDie(remote, RmiContext.ReliableSend, 0);
+        // In a zone cleared by killing its named monsters (or bosses) the server clears it when the last
+        // of them dies: the client keeps their bodies and does not ask (CState_Die).
+        Zone_BaseData zone = StageZone(player, player.ZoneTID);
+        int kind = zone == null ? 0 : zone.int_ZoneClearCondition == (int)ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_NAMED ? (int)MOB_KIND_DEF.MOB_KIND_NAMED
+            : zone.int_ZoneClearCondition == (int)ZONE_CLEAR_TYPE.ZONE_TYPE_KILL_BOSS ? (int)MOB_KIND_DEF.MOB_KIND_BOSS : 0;
+        if (kind != 0 && !player.Stage.ClearedZones.Contains(zone.int_ZoneTID)
+            && !player.Stage.Npcs[zone.int_ZoneTID].Exists(other => other.m_ObjectData.m_nHP > 0 && (int)MobKind(other) == kind))
+            ClearZone(player, zone);
+        return true;
+    }
+
+    static MOB_KIND_DEF MobKind(TNpcDataEx npc)
+    {
+        Mob_BaseData mob = Mob_BaseDataManager.instance.GetTemplateData(npc.m_ObjectData.m_nTemplateID);
+        return mob != null ? mob.int_MobKind : MOB_KIND_DEF.MOB_KIND_NONE;
     }
 
     void Drop(Player player, int npcID, TVector3 position, ItemTemplateData item)
@@ -340,10 +355,7 @@ partial class GameServer
 
     // ---------------- clearing the zone and the stage ----------------
 
-    /// <summary>
-    /// A dungeon zone whose NPCs are all dead is clear; when its next zone is not in the stage, the
-    /// stage is clear and every player of it gets the run's score.
-    /// </summary>
+    /// <summary>A dungeon zone whose NPCs are all dead is clear (the master's client asks).</summary>
     bool ReqForcedZoneClear(HostID remote, RmiContext ctx)
     {
         Player player = Find(remote);
@@ -352,20 +364,65 @@ partial class GameServer
         if (zone == null || !InDungeon(player) || player.Stage.ClearedZones.Contains(zone.int_ZoneTID)
             || !player.Stage.Npcs.TryGetValue(zone.int_ZoneTID, out npcs) || npcs.Exists(npc => npc.m_ObjectData.m_nHP > 0))
             return m_proxy.NtcError(remote, RmiContext.ReliableSend, (int)Client2Game.Common.ReqForcedZoneClear, (int)PK_RESULT.INVALID_ZONE_STATE);
+        ClearZone(player, zone);
+        return true;
+    }
+
+    /// <summary>
+    /// The zone's players hear it is clear; when its next zone is not in the stage, the stage is clear
+    /// and every player of it is paid and gets the run's score.
+    /// </summary>
+    void ClearZone(Player player, Zone_BaseData zone)
+    {
         player.Stage.ClearedZones.Add(zone.int_ZoneTID);
         Say("clears zone " + zone.int_ZoneTID, player);
         foreach (Player other in ZonePlayers(player))
             m_proxy.NtcZoneClear(other.Host, RmiContext.ReliableSend, zone.int_ZoneTID);
         if (StageZone(player, zone.int_NextZoneTID) != null)
-            return true;
+            return;
         player.Stage.Cleared = true;
         foreach (Player other in player.Stage.Players)
         {
             TResultPoint point = Score(other);
             Say("clears stage " + player.Stage.Template.int_StageTID + " with " + point.m_nTotalPoint + " points", other);
+            PayClear(other);
             m_proxy.NtcResultPoint(other.Host, RmiContext.ReliableSend, 0, point);
         }
-        return true;
+    }
+
+    /// <summary>
+    /// The stage's clear gold and exp (Stage_base): the exp fills the level's NeedExp (Character_LevelUp),
+    /// each full one a level up while there is a next level, with its stats; a stage past the character's
+    /// top stage becomes its top (the stage map opens the next). The client hears of each change.
+    /// </summary>
+    void PayClear(Player player)
+    {
+        Stage_BaseData stage = player.Stage.Template;
+        TCharacterTotalInfo character = player.Account.Game.Character;
+        TCharacterData avatar = character.m_CharacterDataEx.m_CharacterData;
+        TObjectData body = character.m_CharacterDataEx.m_ObjectData;
+        AddMoney(player.Account, ITEM_SUB_TYPE_GOLD.GOLD, stage.int_StageClearGold, true);
+        avatar.m_nExp += stage.int_StageClearExp;
+        int level = body.m_cLevel;
+        CharacterLevelTemplateData row;
+        while ((row = GameAccount.LevelRow(avatar, body.m_cLevel)) != null && row.int_NeedExp > 0 && avatar.m_nExp >= row.int_NeedExp
+            && GameAccount.LevelRow(avatar, body.m_cLevel + 1) != null)
+        {
+            avatar.m_nExp -= row.int_NeedExp;
+            body.m_cLevel++;
+        }
+        Say("gets " + stage.int_StageClearGold + " gold and " + stage.int_StageClearExp + " exp: level " + body.m_cLevel + ", exp " + avatar.m_nExp, player);
+        if (body.m_cLevel != level)
+        {
+            GameAccount.SetLevelStats(body, avatar);
+            m_proxy.NtcUpdateCharacterParam(player.Host, RmiContext.ReliableSend, character.m_nCharSN, (short)UPDATE_PARAM_ID.ID_LEVEL, body.m_cLevel);
+        }
+        m_proxy.NtcUpdateCharacterParam(player.Host, RmiContext.ReliableSend, character.m_nCharSN, (short)UPDATE_PARAM_ID.ID_EXP, avatar.m_nExp);
+        if (stage.int_StageTID > avatar.m_sTopStage)
+        {
+            avatar.m_sTopStage = (short)stage.int_StageTID;
+            m_proxy.NtcUpdateCharacterParam(player.Host, RmiContext.ReliableSend, character.m_nCharSN, (short)UPDATE_PARAM_ID.ID_TOPSTAGE, avatar.m_sTopStage);
+        }
     }
 
     TResultPoint Score(Player player)
