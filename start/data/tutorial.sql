@@ -32,3 +32,14 @@ INSERT INTO Tutorial_Talk (int_TemplateTID, text_TalkName, text_DialogString, fl
   (2, 'Guide', 'An ogre troubles the forest. Let us go there.', 0.5, -1),
   (3, 'Guide', 'The ogre is near. Attack it until it falls.', 0.5, -1),
   (4, 'Guide', 'Well done! Your first play is over.', 0.5, -1);
+
+-- The first play's skill: the stage tutorial puts skill key 16 on quick slot 1 and gives the character that key at
+-- level 1 (QuickSlotMgr, SkillDataMgr: its Character_Skill row 1601000, key * 100000 + level * 1000), which the
+-- skill window finds among job 1's weapon skills (listed after the other eight). Whirlwind's blow, without its buff.
+CREATE TEMP TABLE first_skill AS SELECT * FROM Character_Skill WHERE int_SkillTID = 10000101;
+UPDATE first_skill SET int_SequenceNum = 10000016, int_KeyTID = 16, int_SkillTID = 1601000, int_BuffTID = -1, short_BuffTarget = -1;
+INSERT INTO Character_Skill SELECT * FROM first_skill;
+DROP TABLE first_skill;
+INSERT INTO Character_SkillLearn (int_SkillLearnTID, int_KeyTID, text_SkillName, int_JobID, int_SkillWeaponCondition, int_SkillLevel,
+  int_LearnLevel, int_SkillTapTID, int_NeedGold, text_IconAtlasesBaseName, text_IconAtlasesName, int_PriorType, int_SkillIconPoz_X, int_SkillIconPoz_Y) VALUES
+  (161, 16, 'Spin Slash', 1, 1, 1, 1, 1, 0, 'SkillAtlas', 'skill_101', 1, -1, -1);

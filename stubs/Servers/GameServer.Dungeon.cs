@@ -355,14 +355,18 @@ partial class GameServer
 
     // ---------------- clearing the zone and the stage ----------------
 
-    /// <summary>A dungeon zone whose NPCs are all dead is clear (the master's client asks).</summary>
+    /// <summary>
+    /// A dungeon zone whose NPCs are all dead is clear (the master's client asks). In the stage
+    /// tutorial's zone the client reports no blows and no deaths, so there its master's word is taken.
+    /// </summary>
     bool ReqForcedZoneClear(HostID remote, RmiContext ctx)
     {
         Player player = Find(remote);
         Zone_BaseData zone = player != null ? StageZone(player, player.ZoneTID) : null;
         List<TNpcDataEx> npcs;
         if (zone == null || !InDungeon(player) || player.Stage.ClearedZones.Contains(zone.int_ZoneTID)
-            || !player.Stage.Npcs.TryGetValue(zone.int_ZoneTID, out npcs) || npcs.Exists(npc => npc.m_ObjectData.m_nHP > 0))
+            || !player.Stage.Npcs.TryGetValue(zone.int_ZoneTID, out npcs)
+            || (npcs.Exists(npc => npc.m_ObjectData.m_nHP > 0) && !IsTutorialZone(player, player.Stage.Template, zone.int_ZoneTID)))
             return m_proxy.NtcError(remote, RmiContext.ReliableSend, (int)Client2Game.Common.ReqForcedZoneClear, (int)PK_RESULT.INVALID_ZONE_STATE);
         ClearZone(player, zone);
         return true;
