@@ -3,7 +3,7 @@
 -- are read from the patched Design folder when the tutorial starts (Tutorial_Stage.gd, Tutorial_Talk.gd).
 -- A step waits for its section (int_SectionType: 1 world map, 2 stage list, 3 party window, 5 the result,
 -- 6 the lobby; the stage map reports the first three while it is open, the last it saw stays on in the
--- dungeon: the stage list's, as the party window closes first) and then for what it asks: int_ActionCommand 1 a talk
+-- dungeon: the party window's, as the lobby's reset closes the map with it) and then for what it asks: int_ActionCommand 1 a talk
 -- (count: its Tutorial_Talk row), 3 a tap on the marked button (int_SelectButtonType: 12 the lobby's
 -- dungeon button, 1 the world, 2 the stage, 3 play alone), 4 with count 1 every monster beaten.
 CREATE TABLE Tutorial_Stage (
@@ -18,7 +18,7 @@ INSERT INTO Tutorial_Stage (int_TemplateTID, int_SectionType, int_SelectButtonTy
   (10032, 2, 2, 1, 'Choose the Forest Path.', 3, -1, 10033),
   (10033, 3, 3, 1, 'Play alone.', 3, -1, 10034),
   (10034, 3, -1, -1, 'none', 1, 3, 10035),
-  (10035, 2, -1, 1, 'Beat the ogre.', 4, 1, 10036),
+  (10035, 3, -1, 1, 'Beat the ogre.', 4, 1, 10036),
   (10036, 5, -1, -1, 'none', 1, 4, -1);
 
 -- The guide's lines: each row a box, int_NextTemplateTID the next box of the same talk (-1: the talk ends).

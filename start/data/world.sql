@@ -6,7 +6,8 @@
 -- Stage 1000: the town. Stages 1-4: theme 1 of the stage map, one stage group each (the map lists four
 -- signs a theme and looks up the theme of the stage after the top one); stage 1 is the one-room dungeon
 -- (zone 2001); stage 2 has two rooms joined by a portal (zones 2101 and 2102); stages 3-4 are listed on the map
--- and have no zones.
+-- and have no zones. Stage 100 (theme 0, in no group, so never on the map): the stage tutorial's first play, in
+-- zone 2, with no reward cards (the result then goes on to the tutorial's last step).
 CREATE TABLE Stage_base (
   int_ThemeTID int DEFAULT 0, text_ThemeName text DEFAULT '', int_StageTID int DEFAULT 0,
   int_StageGroupTID int DEFAULT 0, int_StartZoneTID int DEFAULT 0, int_NextStageTID int DEFAULT 0,
@@ -34,7 +35,9 @@ INSERT INTO Stage_base (int_ThemeTID, text_ThemeName, int_StageTID, int_StageGro
   (1, 'Green Forest', 3, 3, 0, 4, 2, 2, 'Dark Grove', 'Dark Grove', 3, 99, 0, 600, 0, -1, -1, 0, 0,
    'theme_1', 'StageAtlas', 'stage_3', 'StageAtlas', 300, 100, 'info_3', 'StageAtlas', '', '', 1, 0, 3),
   (1, 'Green Forest', 4, 4, 0, 0, 3, 2, 'Ogre Camp', 'Ogre Camp', 4, 99, 0, 600, 0, -1, -1, 0, 0,
-   'theme_1', 'StageAtlas', 'stage_4', 'StageAtlas', 400, 100, 'info_4', 'StageAtlas', '', '', 1, 0, 3);
+   'theme_1', 'StageAtlas', 'stage_4', 'StageAtlas', 400, 100, 'info_4', 'StageAtlas', '', '', 1, 0, 3),
+  (0, 'First Play', 100, -1, 2, 0, -1, 2, 'Forest Path', 'Forest Path', 1, 99, 0, 600, 0, -1, -1, 50, 100,
+   '', '', '', '', 0, 0, '', '', '', '', 1, 0, 3);
 
 -- The map's stage signs: group N holds stage N (open type 1, one difficulty).
 CREATE TABLE Stage_Group (
@@ -76,8 +79,7 @@ INSERT INTO Stage_Reward (int_StageRewardTID, int_StageTID, int_IndexTID_01, int
   (2, 2, 1, 30002, 1, 70, 'Ogre Fang', 'item_30002', 2, 20001, 1, 30, 'HP Potion', 'item_20001');
 
 -- Zone 1001: the town (type 1). Zone 2001: the dungeon room of stage 1 (type 2), cleared by killing its
--- monsters (condition 1), its next zone the town; zone 2 the same room, where the stage tutorial plays stage 1
--- (on the minimap left of 2001: the map places a zone by a portal to one placed before it). StartSpawnerTID is the player's spawner in z_<zone>; the portals are the minimap
+-- monsters (condition 1), its next zone the town; zone 2 the same room, where the stage tutorial plays stage 100. StartSpawnerTID is the player's spawner in z_<zone>; the portals are the minimap
 -- neighbours in the stage (0 for none). Stage 2's first room, 2101, is cleared by killing its named monster
 -- (condition 3, which shows no result), and its portal then leads to its next zone, 2102, cleared by killing its monsters.
 CREATE TABLE Zone_Base (
@@ -94,7 +96,7 @@ INSERT INTO Zone_Base (int_ZoneTID, int_StageTID, text_ZonePath, text_AssetBundl
   int_ZonePotalLeft, int_ZonePotalRight, int_ZonePotalUP, int_ZonePotalDown, short_ZoneLevel, text_SoundName, text_SoundPath, text_SoundBundleName) VALUES
   (1001, 1000, 'Zone/Town', 'Zone_Town', 'Town', 'Town', '', 1001, 1, -1, 1, 1, 0, 0, -1, 0, 0, 0, 0, 1, 'bgm_town', 'Sound/BGM', 'Sound_Town'),
   (2001, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 0, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
-  (2, 1, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 2001, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
+  (2, 100, 'Zone/Dungeon', 'Zone_Dungeon', 'Dungeon01', 'Forest Path', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 0, 0, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
   (2101, 2, 'Zone/Dungeon', 'Zone_Dungeon', 'Bridge01', 'Old Bridge', '', 1001, 2, 3, 1, 1, 0, 0, 2102, 0, 2102, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon'),
   (2102, 2, 'Zone/Dungeon', 'Zone_Dungeon', 'Bridge02', 'Old Bridge', '', 1001, 2, 1, 1, 1, 0, 0, 1001, 2101, 0, 0, 0, 1, 'bgm_dungeon', 'Sound/BGM', 'Sound_Dungeon');
 

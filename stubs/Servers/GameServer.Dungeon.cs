@@ -31,6 +31,8 @@ partial class GameServer
         public readonly DateTime Started = DateTime.UtcNow;
         public int MobPoint;
         public bool Cleared;
+        /// <summary>The stage tutorial's copy, played in its own zone, whose fight the client keeps to itself.</summary>
+        public bool Tutorial;
         public readonly List<int> Killed = new List<int>();
         public readonly List<int> ClearedZones = new List<int>();
         public readonly List<Player> Rewarded = new List<Player>();
@@ -136,11 +138,16 @@ partial class GameServer
         return true;
     }
 
-    /// <summary>A player who has not played the stage tutorial plays it in a zone of the stage that the client names.</summary>
-    bool IsTutorialZone(Player player, Stage_BaseData stage, int zoneTID)
+    /// <summary>
+    /// A player who has not played the stage tutorial plays it in the zone that the client names, in that
+    /// zone's own stage (Zone_Base), else null.
+    /// </summary>
+    Stage_BaseData TutorialStage(Player player, int zoneTID)
     {
         Zone_BaseData zone = Zone_BaseDataManager.instance.GetTemplateData(zoneTID);
-        return zone != null && zone.int_StageTID == stage.int_StageTID && player.Account.Game.Client.m_ClientData.m_cTutorialDungeon == 0;
+        if (zone == null || player.Account.Game.Client.m_ClientData.m_cTutorialDungeon != 0)
+            return null;
+        return Stage_BaseDataManager.instance.GetTemplateData(zone.int_StageTID);
     }
 
     /// <summary>A new copy of the room's dungeon, which every member of the room enters at its first zone.</summary>
@@ -155,12 +162,13 @@ partial class GameServer
             code = (int)PK_RESULT.STAGE_NOT_OWNER;
         else if (template == null || template.int_StageType == STAGE_TYPE.STAGE_TYPE_TOWN)
             code = (int)PK_RESULT.NOT_WAITROOM_STATE;
-        else if (template.int_StartZoneTID != nextZoneTID && !IsTutorialZone(player, template, nextZoneTID))
+        else if (template.int_StartZoneTID != nextZoneTID && (template = TutorialStage(player, nextZoneTID)) == null)
             code = (int)PK_RESULT.ZONE_NOT_FOUND;
         if (code != 0)
             return m_proxy.AckStartDungeon(remote, RmiContext.ReliableSend, code, Index, 0, nextZoneTID);
         Stage stage = NewStage(template);
         stage.StartZoneTID = nextZoneTID;
+        stage.Tutorial = template.int_StageTID != player.Room.StageTID;
         foreach (Player member in player.Room.Members)
         {
             MoveToStage(member, stage);
@@ -357,7 +365,7 @@ partial class GameServer
 
     /// <summary>
     /// A dungeon zone whose NPCs are all dead is clear (the master's client asks). In the stage
-    /// tutorial's zone the client reports no blows and no deaths, so there its master's word is taken.
+    /// tutorial the client reports no blows and no deaths, so there its master's word is taken.
     /// </summary>
     bool ReqForcedZoneClear(HostID remote, RmiContext ctx)
     {
@@ -366,7 +374,7 @@ partial class GameServer
         List<TNpcDataEx> npcs;
         if (zone == null || !InDungeon(player) || player.Stage.ClearedZones.Contains(zone.int_ZoneTID)
             || !player.Stage.Npcs.TryGetValue(zone.int_ZoneTID, out npcs)
-            || (npcs.Exists(npc => npc.m_ObjectData.m_nHP > 0) && !IsTutorialZone(player, player.Stage.Template, zone.int_ZoneTID)))
+            || (npcs.Exists(npc => npc.m_ObjectData.m_nHP > 0) && !player.Stage.Tutorial))
             return m_proxy.NtcError(remote, RmiContext.ReliableSend, (int)Client2Game.Common.ReqForcedZoneClear, (int)PK_RESULT.INVALID_ZONE_STATE);
         ClearZone(player, zone);
         return true;
@@ -397,7 +405,8 @@ partial class GameServer
     /// <summary>
     /// The stage's clear gold and exp (Stage_base): the exp fills the level's NeedExp (Character_LevelUp),
     /// each full one a level up while there is a next level, with its stats; a stage past the character's
-    /// top stage becomes its top (the stage map opens the next). The client hears of each change.
+    /// top stage, other than the tutorial's, becomes its top (the stage map opens the next). The client
+    /// hears of each change.
     /// </summary>
     void PayClear(Player player)
     {
@@ -422,7 +431,7 @@ partial class GameServer
             m_proxy.NtcUpdateCharacterParam(player.Host, RmiContext.ReliableSend, character.m_nCharSN, (short)UPDATE_PARAM_ID.ID_LEVEL, body.m_cLevel);
         }
         m_proxy.NtcUpdateCharacterParam(player.Host, RmiContext.ReliableSend, character.m_nCharSN, (short)UPDATE_PARAM_ID.ID_EXP, avatar.m_nExp);
-        if (stage.int_StageTID > avatar.m_sTopStage)
+        if (stage.int_StageTID > avatar.m_sTopStage && !player.Stage.Tutorial)
         {
             avatar.m_sTopStage = (short)stage.int_StageTID;
             m_proxy.NtcUpdateCharacterParam(player.Host, RmiContext.ReliableSend, character.m_nCharSN, (short)UPDATE_PARAM_ID.ID_TOPSTAGE, avatar.m_sTopStage);
@@ -440,7 +449,10 @@ partial class GameServer
         return point;
     }
 
-    /// <summary>Once a stage is clear, each of its players gets one of its Stage_Reward items, by their chances.</summary>
+    /// <summary>
+    /// Once a stage is clear, each of its players gets one of its Stage_Reward items, by their chances; a
+    /// stage with no reward cards gives nothing (index 0).
+    /// </summary>
     bool ReqStageClearRewardItem(HostID remote, RmiContext ctx)
     {
         Player player = Find(remote);
@@ -449,7 +461,9 @@ partial class GameServer
         if (player.Stage.Rewarded.Contains(player))
             return m_proxy.AckStageClearRewardItem(remote, RmiContext.ReliableSend, (int)PK_RESULT.REWARD_ITEM_ERROR_ALREADY_ACQUIRED, 0);
         Stage_RewardData reward = Stage_RewardDataManager.instance.FindItemTemplate(player.Stage.Template.int_StageTID);
-        int index = reward != null ? Pick(Weighted(reward, "int_IndexTID_", "int_ItemProbability_", 8), 0) : 0;
+        if (reward == null)
+            return m_proxy.AckStageClearRewardItem(remote, RmiContext.ReliableSend, 0, 0);
+        int index = Pick(Weighted(reward, "int_IndexTID_", "int_ItemProbability_", 8), 0);
         ItemTemplateData item = index > 0 ? ItemTemplateManager.instance.FindItemTemplate(Card(reward, index, "int_ItemTID_")) : null;
         if (item == null)
             return m_proxy.AckStageClearRewardItem(remote, RmiContext.ReliableSend, (int)PK_RESULT.ERROR_CREATE_REWARD_ITEM, 0);
