@@ -90,9 +90,14 @@ public class DungeonServerTests : EngineTest
     /// </summary>
     void MoveIn(Stage_BaseData stage)
     {
+        MoveIn(stage.int_StartZoneTID);
+    }
+
+    void MoveIn(int zoneTID)
+    {
         Game2Client.Stub.AckLoadZoneDelegate loadZone = m_stub.AckLoadZone;
         m_npcs = null;
-        m_stub.AckLoadZone = (remote, ctx, code, zone, list) => { m_npcs = code == 0 && zone == stage.int_StartZoneTID ? list : null; return loadZone(remote, ctx, code, zone, list); };
+        m_stub.AckLoadZone = (remote, ctx, code, zone, list) => { m_npcs = code == 0 && zone == zoneTID ? list : null; return loadZone(remote, ctx, code, zone, list); };
         RunUntil(() => m_npcs != null);
         m_stub.AckLoadZone = loadZone;
         GameSceneManager.instance.enabled = false;
@@ -100,8 +105,8 @@ public class DungeonServerTests : EngineTest
         m_stub.Add_CHAR_Object = (remote, ctx, character) => true;
         m_stub.AckMoveInZone = (remote, ctx, code, move) => code == 0;
         m_stub.NtcZoneReadyToRun = (remote, ctx, zone) => { ready = zone; return true; };
-        m_net.GameCon.c2sProxy.ReqMoveInZone_s(stage.int_StartZoneTID, 0);
-        RunUntil(() => ready == stage.int_StartZoneTID);
+        m_net.GameCon.c2sProxy.ReqMoveInZone_s(zoneTID, 0);
+        RunUntil(() => ready == zoneTID);
     }
 
     /// <summary>The data's first dungeon stage.</summary>
@@ -117,21 +122,41 @@ public class DungeonServerTests : EngineTest
 
     int Me { get { return RegistrationCharacterManager.instance.m_CurSelectCharData.id; } }
 
-    /// <summary>The first dungeon stage of the data: readied and started by the player's room, and entered.</summary>
-    Stage_BaseData EnterDungeon()
+    /// <summary>
+    /// A dungeon stage (the data's first unless one is named) readied by the player's room, started with
+    /// that next zone (the stage's first unless one is named, as the client names the tutorial's), and entered.
+    /// </summary>
+    Stage_BaseData EnterDungeon(int stageTID = 0, int zoneTID = 0)
     {
         EnterTown();
         MessageGenerator.instance.ReqCreateWaitRoom();
         RunUntil(() => PartyMgr.instance.IsJoinedWaitRoom());
-        Stage_BaseData stage = Dungeon();
-        int ready = 1;
+        Stage_BaseData stage = stageTID != 0 ? Stage_BaseDataManager.instance.GetTemplateData(stageTID) : Dungeon();
+        zoneTID = zoneTID != 0 ? zoneTID : stage.int_StartZoneTID;
+        Assert.Equal(0, Start(stage.int_StageTID, zoneTID));
+        MoveIn(zoneTID);
+        return stage;
+    }
+
+    /// <summary>The room readies the stage (which must be granted) and starts it with that next zone: the start's answer.</summary>
+    int Start(int stageTID, int zoneTID)
+    {
+        int ready = 1, start = 1;
         m_stub.AckReadyDungeon = (remote, ctx, code, seconds) => { ready = code; return true; };
-        MessageGenerator.instance.ReqReadyDungeon(stage.int_StageTID);
+        MessageGenerator.instance.ReqReadyDungeon(stageTID);
         RunUntil(() => ready != 1);
         Assert.Equal(0, ready);
-        MessageGenerator.instance.ReqStartDungeon(-1, PartyMgr.instance.m_MyRoomInfo.m_nStageUID, stage.int_StartZoneTID);
-        MoveIn(stage);
-        return stage;
+        Game2Client.Stub.AckStartDungeonDelegate started = m_stub.AckStartDungeon;
+        m_stub.AckStartDungeon = (remote, ctx, code, index, uid, zone) => { start = code; return code == 0 && started(remote, ctx, code, index, uid, zone); };
+        MessageGenerator.instance.ReqStartDungeon(-1, PartyMgr.instance.m_MyRoomInfo.m_nStageUID, zoneTID);
+        RunUntil(() => start != 1);
+        m_stub.AckStartDungeon = started;
+        return start;
+    }
+
+    void Kill(TNpcDataEx npc)
+    {
+        m_net.GameCon.c2sProxy.ReqNpcDie(HostID.HostID_Server, RmiContext.ReliableSend, npc.m_ObjectData.m_nID, npc.m_ObjectData.m_vCurrPos);
     }
 
     [Fact]
@@ -204,6 +229,72 @@ public class DungeonServerTests : EngineTest
         MessageGenerator.instance.ReqForcedZoneClear();
         RunUntil(() => error != 0);
         Assert.Equal((int)PK_RESULT.INVALID_ZONE_STATE, error);
+    }
+
+    [Fact]
+    public void PortalRoomClearsWhenItsNamedDiesAndTheStageClearsPaidInTheNextRoom()
+    {
+        EnterDungeon(2);
+        TCharacterTotalInfo character = m_accounts.Find("player").Game.Character;
+        TClientData client = m_accounts.Find("player").Game.Client.m_ClientData;
+        character.m_CharacterDataEx.m_CharacterData.m_nExp = 50; // stage 1's clear exp, as in the portal run
+        int gold = client.m_nGold;
+        int clear = 0, error = 0, moved = 1;
+        TResultPoint score = null;
+        m_stub.NtcNpcItemDrop = (remote, ctx, npc, position, item) => true;
+        m_stub.NtcZoneClear = (remote, ctx, zone) => { clear = zone; return true; };
+        m_stub.NtcResultPoint = (remote, ctx, code, point) => { score = point; return true; };
+        m_stub.NtcError = (remote, ctx, protocol, code) => { error = code; return true; };
+        // the portal's death does not clear the named's room (the refused forced clear answers after any notice)
+        Kill(m_npcs.Find(npc => npc.m_ObjectData.m_nTemplateID == 50001));
+        MessageGenerator.instance.ReqForcedZoneClear();
+        RunUntil(() => error != 0);
+        Assert.Equal(0, clear);
+
+        Game2Client.Stub.AckMoveOutZoneDelegate moveOut = m_stub.AckMoveOutZone;
+        m_stub.AckMoveOutZone = (remote, ctx, code, zone) => { moved = code; return moveOut(remote, ctx, code, zone); };
+        // the named's death clears the room, not the stage, and the portal leads on
+        Kill(m_npcs.Find(npc => npc.m_ObjectData.m_nTemplateID == 20002));
+        m_net.GameCon.c2sProxy.ReqMoveOutZone_s(2102, 0);
+        MoveIn(2102);
+        Assert.Equal(2101, clear);
+        Assert.Equal(0, moved);
+        Assert.Null(score);
+
+        Kill(Assert.Single(m_npcs));
+        MessageGenerator.instance.ReqForcedZoneClear();
+        RunUntil(() => score != null);
+        Assert.Equal(2102, clear);
+        Assert.Equal(gold + 150, client.m_nGold);
+        Assert.Equal(2, character.m_CharacterDataEx.m_ObjectData.m_cLevel);
+        Assert.Equal(30, character.m_CharacterDataEx.m_CharacterData.m_nExp);
+        Assert.Equal(2, character.m_CharacterDataEx.m_CharacterData.m_sTopStage);
+    }
+
+    [Fact]
+    public void StageTutorialPlaysZoneTwosOwnStageOnTheMastersWordUntilItIsPlayed()
+    {
+        // zone 2 loads only in a copy of its own stage, 100
+        Stage_BaseData first = EnterDungeon(1, 2);
+        Assert.True(Assert.Single(m_npcs).m_ObjectData.m_nHP > 0); // the ogre lives: no blow or death is reported
+        TCharacterData avatar = m_accounts.Find("player").Game.Character.m_CharacterDataEx.m_CharacterData;
+        short top = avatar.m_sTopStage;
+        int clear = 0, reward = 1, index = 1;
+        TResultPoint score = null;
+        m_stub.NtcZoneClear = (remote, ctx, zone) => { clear = zone; return true; };
+        m_stub.NtcResultPoint = (remote, ctx, code, point) => { score = point; return true; };
+        m_stub.AckStageClearRewardItem = (remote, ctx, code, item) => { reward = code; index = item; return true; };
+        MessageGenerator.instance.ReqForcedZoneClear();
+        RunUntil(() => score != null);
+        Assert.Equal(2, clear);
+        MessageGenerator.instance.ReqRewardSelectItem();
+        RunUntil(() => reward != 1);
+        Assert.Equal(new[] { 0, 0 }, new[] { reward, index });
+        Assert.Equal(top, avatar.m_sTopStage);
+
+        // once the tutorial is played, the client's zone 2 is refused
+        m_net.GameCon.c2sProxy.ReqTutorialEnd(HostID.HostID_Server, RmiContext.ReliableSend, (int)TUTORIAL_TYPE.DUNGEON);
+        Assert.Equal((int)PK_RESULT.ZONE_NOT_FOUND, Start(first.int_StageTID, 2));
     }
 
     [Fact]
