@@ -104,6 +104,19 @@ public class TownJobTests : EngineTest
     }
 
     [Fact]
+    public void TheFirstPlaysQuickSlotSkillIsOneTheSkillWindowShows()
+    {
+        IntoTheTown();
+        // In the stage tutorial the quick slot holds skill key 16, and the lobby's reset (as the dungeon
+        // readies) opens the skill window on it.
+        GameTutorialManager.instance.StartStageTutorial();
+        RunUntil(() => GameObject.Find("DialogData") != null);
+        ((GUIBottomMenuBar)NGUIMgr.instance.FindUIComponent("GUIBottomMenuBar")).OpenDialog(OPEN_DIALOG_TYPE.RESET);
+        Skill_Window_Ui window = (Skill_Window_Ui)NGUIMgr.instance.FindUIComponent("Skill_Window_Ui");
+        Assert.Equal("skill_101", window.Slot_Data[0].m_Slot_Skill.spriteName);
+    }
+
+    [Fact]
     public void TheTownPlaysItsZoneMusicAndAMenuTapItsMenuSound()
     {
         IntoTheTown();
