@@ -3,42 +3,19 @@
 // stage 1 alone from the lobby's stage map, and touches the screen as a player does: the control
 // stick, the attack and skill buttons, the die popup, the result's cards and its score.
 using System;
-using System.IO;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
-public class DungeonJobTests : EngineTest
+public class DungeonJobTests : TownJobTest
 {
-    static readonly string Patch = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start/patch"));
     // the stick's centre on the screen (Screens.cs), and a finger a little to its left or right
     static readonly Vector2 Stick = new Vector2(160f, 160f), Left = new Vector2(120f, 160f), Right = new Vector2(200f, 160f);
 
-    readonly AccountBook m_accounts = new AccountBook();
-    GameServer m_game;
-
     public override void Dispose()
     {
-        Engine.LevelLoadRequested -= Scenes.Load;
-        Engine.AssetLoadRequested = null;
         Engine.Touches.Clear();
-        if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
-        if (m_game != null) m_game.Stop();
         base.Dispose();
-    }
-
-    void Frame()
-    {
-        Engine.RunFrame();
-        m_game.FrameMove();
-        Thread.Sleep(1);
-    }
-
-    void RunUntil(Func<bool> condition, int frames = 3000, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
-    {
-        for (int i = 0; i < frames && !condition(); i++) Frame();
-        Assert.True(condition(), "waited in vain at line " + line);
     }
 
     static void Tap(string path)
@@ -72,22 +49,8 @@ public class DungeonJobTests : EngineTest
     /// dungeon button, the first theme of the map, its first stage and "play alone".</summary>
     void IntoTheDungeon()
     {
-        Scenes.PatchServerUrl = new Uri(Patch + "/").AbsoluteUri;
-        Engine.LevelLoadRequested += Scenes.Load;
-        Engine.AssetLoadRequested = Scenes.Asset;
-        Application.LoadLevel(Scenes.First);
-        for (int i = 0; i < 3000 && Application.loadedLevelName != "LogInGame"; i++) Engine.RunFrame();
-
-        m_game = new GameServer(m_accounts, new GameData(Patch));
-        m_game.Start(0);
-        Account me = m_accounts.SignIn("dan");
-        me.Nickname = "Dan";
-        NetworkMng net = NetworkMng.instance;
-        net.m_strUserID = "dan";
-        net.m_i64LoginKey = me.LoginKey;
-        net.m_strGameServerIP = "127.0.0.1";
-        net.m_nGameServerPort = m_game.Port;
-        net.CreateGameCon();
+        ToTheLogin(new GameData(Patch));
+        LogIn("dan", SignIn("dan", "Dan"));
         RunUntil(() => Shown("GUILobbyBase/SelectDungeon") && PartyMgr.instance.IsJoinedWaitRoom());
         // what the phone's friend list starts after the sign-in (AndroidEventMgr): the ranking's list, the player in it
         MessageGenerator.instance.ReqFriendsInfoKaTok();

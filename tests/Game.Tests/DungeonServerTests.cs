@@ -54,12 +54,7 @@ public class DungeonServerTests : EngineTest
     {
         m_game = new GameServer(m_accounts, new GameData(PatchFolder()));
         m_game.Start(0);
-        ConnectProgress progress = new GameObject("ConnectProgress").AddComponent<ConnectProgress>();
-        progress.pGUILabel = Child(progress.gameObject, "Label").AddComponent<UILabel>();
-        progress.pProgressBar = Child(progress.gameObject, "Bar").AddComponent<UISlicedSprite>();
-        progress.pProgressBar_Base = Child(progress.gameObject, "Base").AddComponent<UISprite>();
-        m_net = new GameObject("NetworkMng").AddComponent<NetworkMng>();
-        m_net.UseNetworkMode = true;
+        m_net = NewNetworkMng();
         GameObject map = new GameObject("MapManager");
         map.SetActive(false);
         Child(map, "StageData").AddComponent<StageData>();

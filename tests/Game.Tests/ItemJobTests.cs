@@ -3,39 +3,13 @@
 // server stand-in in-process on the shipped tables, the account's bag and purse set before its login, and
 // each screen opened and worked through its buttons, as a player taps them.
 using System;
-using System.IO;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
-public class ItemJobTests : EngineTest
+public class ItemJobTests : TownJobTest
 {
-    static readonly string Patch = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start/patch"));
-
-    readonly AccountBook m_accounts = new AccountBook();
-    GameServer m_game;
     Account m_me;
-
-    public override void Dispose()
-    {
-        Engine.LevelLoadRequested -= Scenes.Load;
-        Engine.AssetLoadRequested = null;
-        if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
-        if (m_game != null) m_game.Stop();
-        base.Dispose();
-    }
-
-    void RunUntil(Func<bool> condition)
-    {
-        for (int i = 0; i < 3000 && !condition(); i++)
-        {
-            Engine.RunFrame();
-            if (m_game != null) m_game.FrameMove();
-            Thread.Sleep(1);
-        }
-        Assert.True(condition());
-    }
 
     void Frames(int count)
     {
@@ -45,27 +19,13 @@ public class ItemJobTests : EngineTest
     /// <summary>The start up to its login scene, then "Ivy" (her account set up first) logged in and in the town.</summary>
     void IntoTheTown(Action<GameAccount> account)
     {
-        Scenes.PatchServerUrl = new Uri(Patch + "/").AbsoluteUri;
-        Engine.LevelLoadRequested += Scenes.Load;
-        Engine.AssetLoadRequested = Scenes.Asset;
-        Application.LoadLevel(Scenes.First);
-        RunUntil(() => Application.loadedLevelName == "LogInGame");
-
         GameData data = new GameData(Patch) { TutorialsPlayed = true };
-        m_game = new GameServer(m_accounts, data);
-        m_game.Start(0);
-        m_me = m_accounts.SignIn("ivy");
-        m_me.Nickname = "Ivy";
+        ToTheLogin(data);
+        m_me = SignIn("ivy", "Ivy");
         m_me.Game = new GameAccount(m_me, 7, data);
         account(m_me.Game);
-        NetworkMng net = NetworkMng.instance;
-        net.m_strUserID = "ivy";
-        net.m_i64LoginKey = m_me.LoginKey;
-        net.m_strGameServerIP = "127.0.0.1";
-        net.m_nGameServerPort = m_game.Port;
-        net.CreateGameCon();
-        RunUntil(() => GameObject.Find("MySlot/BerserkerBtnSprite") != null
-            && GameObject.Find("MySlot/BerserkerBtnSprite").GetComponent<UISprite>().spriteName == "Lobby_Bersercer");
+        LogIn("ivy", m_me);
+        UntilTheLobby();
     }
 
     static TItem Bag(GameAccount game, int itemTID)

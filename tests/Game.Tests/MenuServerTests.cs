@@ -68,12 +68,7 @@ public class MenuServerTests : EngineTest
         map.SetActive(true);
         // The client's data lives through the scene loads, as the start's scenes keep it.
         UnityEngine.Object.DontDestroyOnLoad(DataMgr.instance.gameObject);
-        ConnectProgress progress = new GameObject("ConnectProgress").AddComponent<ConnectProgress>();
-        progress.pGUILabel = Child(progress.gameObject, "Label").AddComponent<UILabel>();
-        progress.pProgressBar = Child(progress.gameObject, "Bar").AddComponent<UISlicedSprite>();
-        progress.pProgressBar_Base = Child(progress.gameObject, "Base").AddComponent<UISprite>();
-        m_net = new GameObject("NetworkMng").AddComponent<NetworkMng>();
-        m_net.UseNetworkMode = true;
+        m_net = NewNetworkMng();
         m_net.m_strUserID = "player";
         m_net.m_i64LoginKey = m_me.LoginKey;
         m_net.m_strGameServerIP = "127.0.0.1";

@@ -3,68 +3,40 @@
 // tables, and taps the lobby's dungeon button, the stage map and the party screen; the other player,
 // "Erin", is a connection of its own that answers as the other phone would.
 using System;
-using System.IO;
 using System.Threading;
 using Nettention.Proud;
 using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
-public class PartyJobTests : EngineTest
+public class PartyJobTests : TownJobTest
 {
-    static readonly string Patch = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start/patch"));
-
-    readonly AccountBook m_accounts = new AccountBook();
     readonly Game2Client.Stub m_erin = new Game2Client.Stub();
     readonly GameProxy m_toServer = new GameProxy();
-    GameServer m_game;
     NetClient m_erinNet;
 
     public override void Dispose()
     {
-        Engine.LevelLoadRequested -= Scenes.Load;
-        Engine.AssetLoadRequested = null;
         if (m_erinNet != null) m_erinNet.Disconnect();
-        if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
-        if (m_game != null) m_game.Stop();
         base.Dispose();
     }
 
-    void RunUntil(Func<bool> condition)
+    protected override void Frame()
     {
-        for (int i = 0; i < 3000 && !condition(); i++)
-        {
-            Engine.RunFrame();
-            if (m_game != null) m_game.FrameMove();
-            if (m_erinNet != null) m_erinNet.FrameMove();
-            Thread.Sleep(1);
-        }
-        Assert.True(condition());
+        Engine.RunFrame();
+        if (m_game != null) m_game.FrameMove();
+        if (m_erinNet != null) m_erinNet.FrameMove();
+        Thread.Sleep(1);
     }
 
     /// <summary>The start up to its login scene, then "Hero" logged in and brought into the town; "Erin" logged in and in a town of her own.</summary>
     void IntoTheTown()
     {
-        Scenes.PatchServerUrl = new Uri(Patch + "/").AbsoluteUri;
-        Engine.LevelLoadRequested += Scenes.Load;
-        Engine.AssetLoadRequested = Scenes.Asset;
-        Application.LoadLevel(Scenes.First);
-        RunUntil(() => Application.loadedLevelName == "LogInGame");
+        ToTheLogin(new GameData(Patch));
+        LogIn("hero", SignIn("hero", "Hero"));
+        UntilTheLobby();
 
-        m_game = new GameServer(m_accounts, new GameData(Patch));
-        m_game.Start(0);
-        Account me = m_accounts.SignIn("hero");
-        me.Nickname = "Hero";
-        NetworkMng net = NetworkMng.instance;
-        net.m_strUserID = "hero";
-        net.m_i64LoginKey = me.LoginKey;
-        net.m_strGameServerIP = "127.0.0.1";
-        net.m_nGameServerPort = m_game.Port;
-        net.CreateGameCon();
-        RunUntil(() => Sprite("MySlot/BerserkerBtnSprite") == "Lobby_Bersercer");
-
-        Account erin = m_accounts.SignIn("erin");
-        erin.Nickname = "Erin";
+        Account erin = SignIn("erin", "Erin");
         int stage = 0;
         m_erin.AckStageInfo = (remote, ctx, code, index, uid) => { stage = uid; return true; };
         m_erinNet = new NetClient { UseNetworkerThread = false };

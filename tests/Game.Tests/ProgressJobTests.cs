@@ -36,12 +36,7 @@ public class ProgressJobTests : EngineTest
         // The game login with the gate's key.
         Account me = m_accounts.SignIn(user);
         me.Nickname = user;
-        ConnectProgress progress = new GameObject("ConnectProgress").AddComponent<ConnectProgress>();
-        progress.pGUILabel = Child(progress.gameObject, "Label").AddComponent<UILabel>();
-        progress.pProgressBar = Child(progress.gameObject, "Bar").AddComponent<UISlicedSprite>();
-        progress.pProgressBar_Base = Child(progress.gameObject, "Base").AddComponent<UISprite>();
-        NetworkMng net = new GameObject("NetworkMng").AddComponent<NetworkMng>();
-        net.UseNetworkMode = true;
+        NetworkMng net = NewNetworkMng();
         net.gameObject.AddComponent<DataMgr>();
         net.m_strUserID = user;
         net.m_i64LoginKey = me.LoginKey;

@@ -24,12 +24,7 @@ public class ServerTests : EngineTest
         m_gate = new GateServer(m_accounts, m_game);
         m_game.Start(0);
         m_gate.Start(0);
-        ConnectProgress progress = new GameObject("ConnectProgress").AddComponent<ConnectProgress>();
-        progress.pGUILabel = Child(progress.gameObject, "Label").AddComponent<UILabel>();
-        progress.pProgressBar = Child(progress.gameObject, "Bar").AddComponent<UISlicedSprite>();
-        progress.pProgressBar_Base = Child(progress.gameObject, "Base").AddComponent<UISprite>();
-        m_net = new GameObject("NetworkMng").AddComponent<NetworkMng>();
-        m_net.UseNetworkMode = true;
+        m_net = NewNetworkMng();
     }
 
     /// <summary>Frames of the client and the servers until the condition holds.</summary>

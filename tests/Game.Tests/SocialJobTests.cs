@@ -11,54 +11,34 @@ using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
-public class SocialJobTests : EngineTest
+public class SocialJobTests : TownJobTest
 {
-    static readonly string Patch = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start/patch"));
-
-    readonly AccountBook m_accounts = new AccountBook();
     readonly NetClient m_ann = new NetClient { UseNetworkerThread = false };
     readonly GameProxy m_annSends = new GameProxy();
     readonly Game2Client.Stub m_annHears = new Game2Client.Stub();
     readonly string m_usersFile = Phone.UsersFile;
-    GameServer m_game;
 
     public override void Dispose()
     {
-        Engine.LevelLoadRequested -= Scenes.Load;
-        Engine.AssetLoadRequested = null;
-        if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
         m_ann.Disconnect();
-        if (m_game != null) m_game.Stop();
         Phone.UsersFile = m_usersFile;
         Phone.Friends = new string[0];
         base.Dispose();
     }
 
-    void RunUntil(Func<bool> condition, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
+    protected override void Frame()
     {
-        for (int i = 0; i < 3000 && !condition(); i++)
-        {
-            Engine.RunFrame();
-            if (m_game != null) m_game.FrameMove();
-            m_ann.FrameMove();
-            Thread.Sleep(1);
-        }
-        Assert.True(condition(), "line " + line);
+        Engine.RunFrame();
+        if (m_game != null) m_game.FrameMove();
+        m_ann.FrameMove();
+        Thread.Sleep(1);
     }
 
     /// <summary>The start up to its login scene; Ann logged in, then Tom brought into the town.</summary>
     void IntoTheTown()
     {
-        Scenes.PatchServerUrl = new Uri(Patch + "/").AbsoluteUri;
-        Engine.LevelLoadRequested += Scenes.Load;
-        Engine.AssetLoadRequested = Scenes.Asset;
-        Application.LoadLevel(Scenes.First);
-        RunUntil(() => Application.loadedLevelName == "LogInGame");
-
-        m_game = new GameServer(m_accounts, new GameData(Patch));
-        m_game.Start(0);
-        Account ann = m_accounts.SignIn("ann");
-        ann.Nickname = "Ann";
+        ToTheLogin(new GameData(Patch));
+        Account ann = SignIn("ann", "Ann");
         m_ann.AttachProxy(m_annSends);
         m_ann.AttachStub(m_annHears);
         bool loaded = false;
@@ -68,15 +48,8 @@ public class SocialJobTests : EngineTest
         m_annSends.ReqLogin(HostID.HostID_Server, RmiContext.ReliableSend, "ann", 7, "Ann", ann.LoginKey);
         RunUntil(() => loaded);
 
-        Account tom = m_accounts.SignIn("tom");
-        tom.Nickname = "Tom";
-        NetworkMng net = NetworkMng.instance;
-        net.m_strUserID = "tom";
-        net.m_i64LoginKey = tom.LoginKey;
-        net.m_strGameServerIP = "127.0.0.1";
-        net.m_nGameServerPort = m_game.Port;
-        net.CreateGameCon();
-        RunUntil(() => GameObject.Find("MySlot/BerserkerBtnSprite") != null && GameObject.Find("MySlot/BerserkerBtnSprite").GetComponent<UISprite>().spriteName == "Lobby_Bersercer");
+        LogIn("tom", SignIn("tom", "Tom"));
+        UntilTheLobby();
     }
 
     void Tap(string path)

@@ -40,4 +40,16 @@ public abstract class EngineTest : IDisposable
         go.transform.parent = parent.transform;
         return go;
     }
+
+    /// <summary>The client's NetworkMng in network mode, with the ConnectProgress bar it shows while it connects.</summary>
+    protected static NetworkMng NewNetworkMng()
+    {
+        ConnectProgress progress = new GameObject("ConnectProgress").AddComponent<ConnectProgress>();
+        progress.pGUILabel = Child(progress.gameObject, "Label").AddComponent<UILabel>();
+        progress.pProgressBar = Child(progress.gameObject, "Bar").AddComponent<UISlicedSprite>();
+        progress.pProgressBar_Base = Child(progress.gameObject, "Base").AddComponent<UISprite>();
+        NetworkMng net = new GameObject("NetworkMng").AddComponent<NetworkMng>();
+        net.UseNetworkMode = true;
+        return net;
+    }
 }

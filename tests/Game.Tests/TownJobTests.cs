@@ -3,60 +3,21 @@
 // tables) logs the account in where the login scene would, and the server's answers bring the client
 // through ShowCase2 into the town, where the lobby's buttons are tapped as a player taps them.
 using System;
-using System.IO;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
 [Collection("engine")]
-public class TownJobTests : EngineTest
+public class TownJobTests : TownJobTest
 {
-    static readonly string Patch = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../start/patch"));
-
-    readonly AccountBook m_accounts = new AccountBook();
-    GameServer m_game;
     Account m_me;
-
-    public override void Dispose()
-    {
-        Engine.LevelLoadRequested -= Scenes.Load;
-        Engine.AssetLoadRequested = null;
-        if (NetworkMng.instance != null && NetworkMng.instance.GameCon != null) NetworkMng.instance.GameCon.netClient.Disconnect();
-        if (m_game != null) m_game.Stop();
-        base.Dispose();
-    }
-
-    void RunUntil(Func<bool> condition)
-    {
-        for (int i = 0; i < 3000 && !condition(); i++)
-        {
-            Engine.RunFrame();
-            if (m_game != null) m_game.FrameMove();
-            Thread.Sleep(1);
-        }
-        Assert.True(condition());
-    }
 
     /// <summary>The start up to its login scene, then the account "Tom" logged in and brought into the town.</summary>
     void IntoTheTown()
     {
-        Scenes.PatchServerUrl = new Uri(Patch + "/").AbsoluteUri;
-        Engine.LevelLoadRequested += Scenes.Load;
-        Engine.AssetLoadRequested = Scenes.Asset;
-        Application.LoadLevel(Scenes.First);
-        RunUntil(() => Application.loadedLevelName == "LogInGame");
-
-        m_game = new GameServer(m_accounts, new GameData(Patch));
-        m_game.Start(0);
-        m_me = m_accounts.SignIn("tom");
-        m_me.Nickname = "Tom";
-        NetworkMng net = NetworkMng.instance;
-        net.m_strUserID = "tom";
-        net.m_i64LoginKey = m_me.LoginKey;
-        net.m_strGameServerIP = "127.0.0.1";
-        net.m_nGameServerPort = m_game.Port;
-        net.CreateGameCon();
-        RunUntil(() => GameObject.Find("MySlot/BerserkerBtnSprite") != null && Sprite("MySlot/BerserkerBtnSprite") == "Lobby_Bersercer");
+        ToTheLogin(new GameData(Patch));
+        m_me = SignIn("tom", "Tom");
+        LogIn("tom", m_me);
+        UntilTheLobby();
     }
 
     static string Sprite(string path)
