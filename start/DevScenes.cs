@@ -163,18 +163,7 @@ static partial class Scenes
         Root(roots, "TestPatch").AddComponent<TestPatch>();
 
         // The loading screen the manager reports to (versions, progress), as on the game's loading prefab.
-        GameObject uiRoot = Root(roots, "UI Root (GUILoading)");
-        GUILoading loading = Child(uiRoot, "GUILoading").AddComponent<GUILoading>();
-        loading.ParentRoot = uiRoot.AddComponent<UIRoot>();
-        loading.m_MoonSprite = Child(loading.gameObject, "Moon").AddComponent<UISprite>();
-        loading.m_PatchWarning = Child(loading.gameObject, "PatchWarning").AddComponent<UILabel>();
-        loading.m_APKVer = Child(loading.gameObject, "APKVer").AddComponent<UILabel>();
-        loading.m_BundleVer = Child(loading.gameObject, "BundleVer").AddComponent<UILabel>();
-        ConnectProgress progress = Child(uiRoot, "ConnectProgress").AddComponent<ConnectProgress>();
-        progress.pConnectProgress = Child(progress.gameObject, "Progress");
-        progress.pGUILabel = Child(progress.pConnectProgress, "Label").AddComponent<UILabel>();
-        progress.pProgressBar = Child(progress.pConnectProgress, "ProgressBar").AddComponent<UISlicedSprite>();
-        progress.pProgressBar_Base = Child(progress.pConnectProgress, "ProgressBar_Base").AddComponent<UISprite>();
+        LoadingScreen(Root(roots, "UI Root (GUILoading)"));
     }
 
     // ---- TestSpanwerLoad: builds a zone and its spawners offline, with the spawner tool ----

@@ -92,25 +92,30 @@ static partial class Scenes
         typeof(Stage_GroupDataManager), typeof(CharacterBuddyEffect_DataMgr),
     };
 
-    /// <summary>The loading screen (src/GUILoading.cs) with CyronexAlarm, ConnectProgress and the patch
-    /// settings. GUILoading keeps the "UI Root (GUILoading)" that others find by that name.</summary>
-    static GameObject LoadingPrefab(GameObject holder)
+    /// <summary>The loading screen under its UI root: GUILoading (versions, the patch warning) and the
+    /// ConnectProgress bar that the patch and the connections report to.</summary>
+    static void LoadingScreen(GameObject uiRoot)
     {
-        GameObject prefab = Child(holder, "LoadingPrefab");
-        GameObject uiRoot = Child(prefab, "UI Root (GUILoading)");
-
         GUILoading loading = Child(uiRoot, "GUILoading").AddComponent<GUILoading>();
         loading.ParentRoot = uiRoot.AddComponent<UIRoot>();
         loading.m_MoonSprite = Child(loading.gameObject, "Moon").AddComponent<UISprite>();
         loading.m_PatchWarning = Child(loading.gameObject, "PatchWarning").AddComponent<UILabel>();
         loading.m_APKVer = Child(loading.gameObject, "APKVer").AddComponent<UILabel>();
         loading.m_BundleVer = Child(loading.gameObject, "BundleVer").AddComponent<UILabel>();
-
         ConnectProgress progress = Child(uiRoot, "ConnectProgress").AddComponent<ConnectProgress>();
         progress.pConnectProgress = Child(progress.gameObject, "Progress");
         progress.pGUILabel = Child(progress.pConnectProgress, "Label").AddComponent<UILabel>();
         progress.pProgressBar = Child(progress.pConnectProgress, "ProgressBar").AddComponent<UISlicedSprite>();
         progress.pProgressBar_Base = Child(progress.pConnectProgress, "ProgressBar_Base").AddComponent<UISprite>();
+    }
+
+    /// <summary>The loading screen (src/GUILoading.cs) with CyronexAlarm, ConnectProgress and the patch
+    /// settings. GUILoading keeps the "UI Root (GUILoading)" that others find by that name.</summary>
+    static GameObject LoadingPrefab(GameObject holder)
+    {
+        GameObject prefab = Child(holder, "LoadingPrefab");
+        GameObject uiRoot = Child(prefab, "UI Root (GUILoading)");
+        LoadingScreen(uiRoot);
 
         GateServicePopup(Child(uiRoot, "CyronexAlarm").AddComponent<CyronexAlarm>(), holder);
 
