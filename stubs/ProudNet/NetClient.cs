@@ -295,21 +295,8 @@ namespace Nettention.Proud
 			received.RemoteHostID = from;
 			received.IsRelayed = from != HostID.HostID_Server;
 			received.ReadOnlyMessage = msg;
-			foreach (RmiStub stub in m_stubs.ToArray())
-			{
-				try
-				{
-					if (stub.ProcessReceivedMessage(received, null))
-						return;
-				}
-				catch (Exception ex)
-				{
-					if (ExceptionHandler == null)
-						throw;
-					ExceptionHandler(from, ex);
-					return;
-				}
-			}
+			if (RmiStub.Deliver(m_stubs.ToArray(), received, ExceptionHandler))
+				return;
 			RmiID rmiID;
 			msg.ReadOffset = 0;
 			msg.Read(out rmiID);

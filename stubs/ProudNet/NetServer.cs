@@ -202,21 +202,8 @@ namespace Nettention.Proud
 			ReceivedMessage received = new ReceivedMessage();
 			received.RemoteHostID = from;
 			received.ReadOnlyMessage = msg;
-			foreach (RmiStub stub in m_stubs)
-			{
-				try
-				{
-					if (stub.ProcessReceivedMessage(received, null))
-						return;
-				}
-				catch (Exception ex)
-				{
-					if (ExceptionHandler == null)
-						throw;
-					ExceptionHandler(from, ex);
-					return;
-				}
-			}
+			if (RmiStub.Deliver(m_stubs, received, ExceptionHandler))
+				return;
 			RmiID rmiID;
 			msg.ReadOffset = 0;
 			msg.Read(out rmiID);

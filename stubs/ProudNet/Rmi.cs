@@ -3,6 +3,9 @@
 // attached to; a stub (RmiStub) is given each received message by its NetClient or NetServer and, in
 // the generated ProcessReceivedMessage, reads the RmiID and the arguments and calls the handler.
 
+using System;
+using System.Collections.Generic;
+
 namespace Nettention.Proud
 {
 	/// <summary>
@@ -101,6 +104,30 @@ namespace Nettention.Proud
 		public void ShowUnknownHostIDWarning(HostID remote)
 		{
 			core.ShowUnknownHostIDWarning(remote);
+		}
+
+		/// <summary>
+		/// Hands a received message to the first of the stubs that takes it; false when none does. A
+		/// stub's exception goes to the handler (the message counts as taken), or on up without one.
+		/// </summary>
+		internal static bool Deliver(IEnumerable<RmiStub> stubs, ReceivedMessage received, ExceptionDelegate onException)
+		{
+			foreach (RmiStub stub in stubs)
+			{
+				try
+				{
+					if (stub.ProcessReceivedMessage(received, null))
+						return true;
+				}
+				catch (Exception ex)
+				{
+					if (onException == null)
+						throw;
+					onException(received.RemoteHostID, ex);
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>Called with each call's arguments as text when enableNotifyCallFromStub is set.</summary>
