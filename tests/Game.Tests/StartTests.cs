@@ -1,8 +1,9 @@
 // The start: StartScene shows the loading screen (GUILoading with CyronexAlarm), which goes on to the
 // patch scene, or on a real server first asks the gate service and shows its maintenance popup; and
-// the loading screen's progress marker.
+// the loading screen's progress marker; the start's update popup takes its texts from the start's list.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -115,6 +116,27 @@ public class StartTests : EngineTest
             Engine.LevelLoadRequested -= onLoad;
             gate.Close();
         }
+    }
+
+    [Fact]
+    public void StartsUpdatePopupShowsTitleAndMessageFromTheTextList()
+    {
+        string patch = Path.Combine(DataDir, "patch");
+        Directory.CreateDirectory(Path.Combine(patch, "cyronex_lnc"));
+        File.WriteAllText(Path.Combine(patch, "cyronex_lnc/service.json"),
+            "{\"game_domain\":{\"urlOfGoogleStore\":\"market://details\"},\"client\":{\"clientStatus\":\"upgraderecommend\"}}");
+        Scenes.PatchServerUrl = new Uri(patch + "/").AbsoluteUri;
+        Scenes.Load("StartScene");
+        CyronexAlarm alarm = null;
+        for (int i = 0; i < 30 && (alarm == null || alarm.m_PopupTypeList.Count == 0); i++)
+        {
+            Engine.RunFrame();
+            alarm = (CyronexAlarm)UnityEngine.Object.FindObjectOfType(typeof(CyronexAlarm));
+        }
+
+        CyronexPopup shown = Assert.Single(alarm.m_PopupTypeList);
+        Assert.Equal("Notice", shown.m_Title.text);
+        Assert.Equal("A new version of the game is out. Update it from the store.", shown.m_Massege.text);
     }
 
     [Fact]
