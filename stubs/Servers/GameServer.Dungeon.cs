@@ -5,7 +5,8 @@
 // from its Mob_base DropTID reward group, GameServer.Menus.Items.cs), clears a zone whose NPCs are all
 // dead, and when the stage's last zone is clear pays its clear gold and exp, gives the run's score (the
 // killed monsters' Exp, the seconds left of the stage's clear time limit, and 10 for each level of the
-// character) and one Stage_Reward item, picked by its chance. Buffs, death and resurrection (as often as the stage allows,
+// character; a best of the stage this week or ever is kept, the week's for the ranking) and one
+// Stage_Reward item, picked by its chance. Buffs, death and resurrection (as often as the stage allows,
 // for its price in hearts or gems) are answered here too, and a forced move takes the character back
 // to a copy of the town. Items are used through the menus' ReqUseItem.
 using System;
@@ -398,8 +399,30 @@ partial class GameServer
             TResultPoint point = Score(other);
             Say("clears stage " + player.Stage.Template.int_StageTID + " with " + point.m_nTotalPoint + " points", other);
             PayClear(other);
-            m_proxy.NtcResultPoint(other.Host, RmiContext.ReliableSend, 0, point);
+            if (KeepPoint(other, point.m_nTotalPoint))
+                m_proxy.NtcBestPoint(other.Host, RmiContext.ReliableSend, point);
+            else
+                m_proxy.NtcResultPoint(other.Host, RmiContext.ReliableSend, 0, point);
         }
+    }
+
+    /// <summary>
+    /// The run's total becomes the stage's point of the week and its top point (the character's week and
+    /// top points) where it beats them. True when it beats the week's score (the ranking's, which the
+    /// client shows as its best score): the client hears it as a new best (NtcBestPoint).
+    /// </summary>
+    bool KeepPoint(Player player, int total)
+    {
+        bool best = total > WeekScore(player.Account);
+        TCharacterTotalInfo character = player.Account.Game.Character;
+        foreach (List<TPoint> points in new[] { character.m_vecWeekPoint, character.m_vecTopPoint })
+        {
+            TPoint point = points.Find(p => p.m_nStageTID == player.Stage.Template.int_StageTID);
+            if (point == null)
+                points.Add(point = new TPoint { m_nStageTID = player.Stage.Template.int_StageTID });
+            point.m_nPoint = Math.Max(point.m_nPoint, total);
+        }
+        return best;
     }
 
     /// <summary>

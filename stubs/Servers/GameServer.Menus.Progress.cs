@@ -179,15 +179,17 @@ partial class GameServer
         return time.Date.AddDays(-(((int)time.DayOfWeek + 6) % 7));
     }
 
-    /// <summary>The account's score this week: its character's week points (stage by stage).</summary>
+    /// <summary>
+    /// The account's score this week: the best of its characters' week points (stage by stage), as the
+    /// client reckons its own (RegistrationCharacterManager.GetMyRankingScore).
+    /// </summary>
     int WeekScore(Account account)
     {
         RollWeek(account);
         int score = 0;
-        TCharacterTotalInfo character = account.Game.Character;
-        if (character != null)
+        foreach (TCharacterTotalInfo character in account.Game.Client.m_vecCharacter)
             foreach (TPoint point in character.m_vecWeekPoint)
-                score += point.m_nPoint;
+                score = Math.Max(score, point.m_nPoint);
         return score;
     }
 
@@ -199,11 +201,10 @@ partial class GameServer
         if (state.Week == week)
             return;
         int score = 0;
-        TCharacterTotalInfo character = account.Game.Character;
-        if (character != null)
+        foreach (TCharacterTotalInfo character in account.Game.Client.m_vecCharacter)
         {
             foreach (TPoint point in character.m_vecWeekPoint)
-                score += point.m_nPoint;
+                score = Math.Max(score, point.m_nPoint);
             character.m_vecWeekPoint.Clear();
         }
         state.PrevWeekScore = state.Week == week.AddDays(-7) ? score : 0;

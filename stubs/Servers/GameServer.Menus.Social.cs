@@ -389,6 +389,11 @@ partial class GameServer
         Console.WriteLine("[game] " + player.Nickname + " invites Kakao friend " + userID);
         TClientData client = player.Account.Game.Client.m_ClientData;
         client.m_nInviteNum++;
+        // the day's invitations, which the client counts down from its 20 a day (FriendJoin)
+        client.m_cRemainInviteNumToday = 0;
+        foreach (DateTime time in state.Invited.Values)
+            if (time.ToLocalTime().Date == DateTime.Today)
+                client.m_cRemainInviteNumToday++;
         m_proxy.NtcUpdateParamIntValue1(remote, RmiContext.ReliableSend, (short)UPDATE_PARAM_ID.ID_INVITENUM, client.m_nInviteNum);
         QuestEvent(player.Account, QUEST_TYPE.INVITATION_KATOK, -1, 1);
         return m_replies.AckInviteFriend(remote, 0, userID, client.m_cRemainInviteNumToday);

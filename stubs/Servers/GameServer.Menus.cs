@@ -56,7 +56,7 @@ partial class GameServer
         RegisterProgress();
     }
 
-    /// <summary>At each login, before the client data goes out: the skills, the day's attendance, the week, the quests.</summary>
+    /// <summary>At each login, before the client data goes out: the skills, the day's attendance and invitations, the week, the quests.</summary>
     void MenusLogin(Account account)
     {
         MenuState state = Menus(account);
@@ -68,6 +68,7 @@ partial class GameServer
         {
             client.m_bFirstAttendance = true;
             client.m_cAttendanceDays = (sbyte)(client.m_cAttendanceDays % 7 + 1);
+            client.m_cRemainInviteNumToday = 0;
         }
         state.LastLogin = now;
         RollWeek(account);

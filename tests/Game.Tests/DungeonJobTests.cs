@@ -172,12 +172,13 @@ public class DungeonJobTests : TownJobTest
         string card = Label("Item_3/Name");
         Assert.Contains(ItemProcessManager.instance.InventoryItemContainer, item => item.pItemTemplateData.text_ItemName == card);
 
-        // The score: the ogre's Exp for the kill, the seconds left of the stage's time for the clear, 10 for level 1.
+        // The score, the first and so a new best ("Best score"): the ogre's Exp for the kill, the seconds left of the
+        // stage's time for the clear, 10 for level 1.
         Tap("NewGUIResultEffect/ClickCloseButton");
-        RunUntil(() => Shown("ResultScorePopup/CurrentPoint") && Label("ResultScorePopup/CurrentPoint") != "");
+        RunUntil(() => Shown("ResultScorePopup/BestCurrentPoint") && Label("ResultScorePopup/BestCurrentPoint") != "");
         Assert.Equal("60", Label("ResultScorePopup/KillPoint"));
         Assert.InRange(int.Parse(Label("ResultScorePopup/ClearPoint")), 580, 600);
-        Assert.Equal(int.Parse(Label("ResultScorePopup/CurrentPoint")), 60 + int.Parse(Label("ResultScorePopup/ClearPoint")) + 10);
+        Assert.Equal(int.Parse(Label("ResultScorePopup/BestCurrentPoint")), 60 + int.Parse(Label("ResultScorePopup/ClearPoint")) + 10);
 
         Tap("ResultScore/Click_ScoreClose");
         RunUntil(() => MapManager.instance.m_CurrentZoneData != null && MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneType == Zone_BaseData.ZoneType.Town

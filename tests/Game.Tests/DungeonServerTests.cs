@@ -195,7 +195,7 @@ public class DungeonServerTests : EngineTest
         int clear = 0;
         TResultPoint score = null;
         m_stub.NtcZoneClear = (remote, ctx, zone) => { clear = zone; return true; };
-        m_stub.NtcResultPoint = (remote, ctx, code, point) => { score = point; return true; };
+        m_stub.NtcBestPoint = (remote, ctx, point) => { score = point; return true; }; // a first clear is a best
         MessageGenerator.instance.ReqForcedZoneClear();
         RunUntil(() => score != null);
         Assert.Equal(stage.int_StartZoneTID, clear);
@@ -238,7 +238,7 @@ public class DungeonServerTests : EngineTest
         TResultPoint score = null;
         m_stub.NtcNpcItemDrop = (remote, ctx, npc, position, item) => true;
         m_stub.NtcZoneClear = (remote, ctx, zone) => { clear = zone; return true; };
-        m_stub.NtcResultPoint = (remote, ctx, code, point) => { score = point; return true; };
+        m_stub.NtcBestPoint = (remote, ctx, point) => { score = point; return true; }; // a first clear is a best
         m_stub.NtcError = (remote, ctx, protocol, code) => { error = code; return true; };
         // the portal's death does not clear the named's room (the refused forced clear answers after any notice)
         Kill(m_npcs.Find(npc => npc.m_ObjectData.m_nTemplateID == 50001));
@@ -277,7 +277,7 @@ public class DungeonServerTests : EngineTest
         int clear = 0, reward = 1, index = 1;
         TResultPoint score = null;
         m_stub.NtcZoneClear = (remote, ctx, zone) => { clear = zone; return true; };
-        m_stub.NtcResultPoint = (remote, ctx, code, point) => { score = point; return true; };
+        m_stub.NtcBestPoint = (remote, ctx, point) => { score = point; return true; }; // a first clear is a best
         m_stub.AckStageClearRewardItem = (remote, ctx, code, item) => { reward = code; index = item; return true; };
         MessageGenerator.instance.ReqForcedZoneClear();
         RunUntil(() => score != null);

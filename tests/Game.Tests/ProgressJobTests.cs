@@ -20,6 +20,8 @@ public class ProgressJobTests : EngineTest
     readonly AccountBook m_accounts = new AccountBook();
     GameServer m_game;
     NetClient m_friend;
+    readonly GameProxy m_friendSends = new GameProxy();
+    readonly Game2Client.Stub m_friendHears = new Game2Client.Stub();
 
     /// <summary>The player in the town with the lobby's screens loaded.</summary>
     void Town(string user)
@@ -88,12 +90,11 @@ public class ProgressJobTests : EngineTest
         Account friend = m_accounts.SignIn("1001");
         friend.Nickname = "Erin";
         m_friend = new NetClient { UseNetworkerThread = false };
-        GameProxy to = new GameProxy();
-        m_friend.AttachProxy(to);
-        m_friend.AttachStub(new Game2Client.Stub());
+        m_friend.AttachProxy(m_friendSends);
+        m_friend.AttachStub(m_friendHears);
         m_friend.Connect(new NetConnectionParam { serverIP = "127.0.0.1", serverPort = (ushort)m_game.Port });
         RunUntil(() => m_friend.LocalHostID != HostID.HostID_None);
-        to.ReqLogin(HostID.HostID_Server, RmiContext.ReliableSend, "1001", 7, "Erin", friend.LoginKey);
+        m_friendSends.ReqLogin(HostID.HostID_Server, RmiContext.ReliableSend, "1001", 7, "Erin", friend.LoginKey);
         RunUntil(() => friend.Game != null);
         return friend;
     }
@@ -229,6 +230,50 @@ public class ProgressJobTests : EngineTest
         PreRankList last = Screen<PreRankList>();
         RunUntil(() => last.gameObject.activeSelf);
         Assert.Equal("No Score", last.m_My_Score.text);
+    }
+
+    [Fact]
+    public void AFriendsClearOfAStageIsHisNewBestAndTheRankingListsItWithARank()
+    {
+        File.WriteAllText(Phone.UsersFile, "1001\terin\n");
+        Town("dana");
+        RunUntil(() => AndroidManager.instance.m_KatokAppFriendContainer.ContainsKey("1001"));
+        Friend();
+        // Erin plays stage 1 alone: its ogre dies, its only zone and so the stage are clear.
+        TStage room = null;
+        List<TNpcDataEx> npcs = null;
+        TResultPoint best = null;
+        m_friendHears.AckCreateWaitRoom = (r, c, code, info) => { room = info; return true; };
+        m_friendHears.AckLoadZone = (r, c, code, zone, list) => { npcs = list; return true; };
+        m_friendHears.NtcBestPoint = (r, c, point) => { best = point; return true; };
+        m_friendSends.ReqCreateWaitRoom(HostID.HostID_Server, RmiContext.ReliableSend);
+        RunUntil(() => room != null);
+        m_friendSends.ReqReadyDungeon(HostID.HostID_Server, RmiContext.ReliableSend, 1);
+        m_friendSends.ReqStartDungeon(HostID.HostID_Server, RmiContext.ReliableSend, -1, room.m_nStageUID, 2001);
+        m_friendSends.ReqLoadZone(HostID.HostID_Server, RmiContext.ReliableSend, 2001);
+        RunUntil(() => npcs != null);
+        m_friendSends.ReqMoveInZone(HostID.HostID_Server, RmiContext.ReliableSend, 2001, 0);
+        m_friendSends.ReqNpcDie(HostID.HostID_Server, RmiContext.ReliableSend, npcs[0].m_ObjectData.m_nID, new TVector3());
+        m_friendSends.ReqForcedZoneClear(HostID.HostID_Server, RmiContext.ReliableSend);
+        RunUntil(() => best != null);
+
+        MessageGenerator.instance.ReqFriendsInfoKaTok();
+        RunUntil(() => AndroidManager.instance.m_AppMeAndFriendContainer.Count == 2);
+        RankList ranking = Screen<RankList>();
+        ranking.Open(true);
+        Assert.Equal(new[] { "Erin", "1", best.m_nTotalPoint.ToString() },
+            new[] { ranking.m_RankInfoList[0].m_strNickName, ranking.m_RankInfoList[0].m_Rank.text, ranking.m_RankInfoList[0].m_Score.text });
+    }
+
+    // ---------------- job 16: invitations ----------------
+
+    [Fact]
+    public void AKakaoFriendsInvitationLeavesNineteenOfTheDaysTwenty()
+    {
+        Town("alice");
+        MessageGenerator.instance.ReqInviteFriend("carol");
+        RunUntil(() => OneButtonBox().gameObject.activeSelf);
+        Assert.Equal("Invitations left today:  19/20", OneButtonBox().m_MessageLabel.text);
     }
 
     // ---------------- job 19: options, coupon ----------------
