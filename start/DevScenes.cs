@@ -46,6 +46,25 @@ static partial class Scenes
         TablesLoaded loaded = Tables(roots).AddComponent<TablesLoaded>();
         loaded.Scene = scene;
         loaded.Selected = selected;
+        PatchedBundles(roots);
+    }
+
+    /// <summary>The asset bundles as the patch leaves them: AssetBundleManager (it keeps itself) holds the
+    /// version list's AssetBundle rows (as AssetBundlePatchManager.MakeAssetbundleList gives them), and the
+    /// patch manager beside it the download path its path file names ("local"), where it loads them from.</summary>
+    static void PatchedBundles(List<GameObject> roots)
+    {
+        GameObject bundles = Root(roots, "AssetBundleManager");
+        AssetBundleManager manager = bundles.AddComponent<AssetBundleManager>();
+        foreach (string line in File.ReadAllLines(Path.Combine(Path.Combine(Application.persistentDataPath, "AssetBundle"), "LatestVersionListV2.txt")))
+        {
+            string[] row = line.Split(',');
+            if (row.Length > 2 && row[2] == "AssetBundle") manager.AddPatchAssetBundleList(row[0], int.Parse(row[1]));
+        }
+        AssetBundlePatchManager patch = bundles.AddComponent<AssetBundlePatchManager>();
+        patch.ServerSelect = AssetBundlePatchManager.ePatchServerType.RealServer;
+        patch.MainServerURL = PatchServerUrl;
+        SetField(patch, "PatchServerPatchURL", "local");
     }
 
     /// <summary>The tables where the patch leaves them, and the kept TemplateDataManager object with the
@@ -97,6 +116,7 @@ static partial class Scenes
     {
         EffectViewer viewer = Root(roots, "EffectViewer").AddComponent<EffectViewer>();
         viewer.m_TemplateID = (int)JOB_ID.BERSERKER;
+        viewer.m_WeaponType = SELECT_WEAPON_TYPE.FIRST; // the berserker's skills' weapon (Character_Skill)
         viewer.EffectSystemPrefab = Prefab("EffectSystem");
         // The character and monster prefabs as the world builds them (World.cs).
         viewer.PlayerPrefab = Prefab("Berserker");
@@ -105,14 +125,11 @@ static partial class Scenes
         MonsterPrefab(viewer.NpcPrefab);
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
         sound.m_AudioClipInfos = new AudioClipInfo[0];
-        GameObject camera = Root(roots, "Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        // The floor the viewed object stands on (its controller's foot is at its position).
-        GameObject ground = Root(roots, "Ground");
-        ground.layer = LayerMask.NameToLayer("Ground");
-        ground.transform.position = new Vector3(0f, -0.5f, -8f);
-        ground.AddComponent<BoxCollider>().size = new Vector3(20f, 1f, 20f);
+        // The world's cameras, which the viewer's lists point at the character (CameraScrolling.Set).
+        Cameras(roots);
+        // The room the viewed object stands in (its controller's foot is at its position), the cameras
+        // kept within its walls: a zone's MapCollision.
+        MapCollision(Root(roots, "MapCollision"));
         AfterTables(roots);
     }
 

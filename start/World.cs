@@ -79,20 +79,10 @@ static partial class Scenes
         MapManager map = Root(roots, "MapManager").AddComponent<MapManager>();
         map.m_StageData = Child(map.gameObject, "StageData").AddComponent<StageData>();
 
-        // The cameras CameraMgr shakes, by name, and the ones the code finds by CameraCtrl name.
-        GameObject cameras = Root(roots, "CameraMgr");
-        cameras.AddComponent<CameraMgr>();
-        CameraCtrl defaultCamera = WorldCamera(cameras, "Default Camera", "Default");
-        CameraCtrl mainCamera = WorldCamera(cameras, "Main Camera", "Main");
-        mainCamera.tag = "MainCamera";
+        CameraCtrl mainCamera = Cameras(roots);
         mainCamera.gameObject.AddComponent<AudioListener>();
         // the object the menu sounds are played under (SoundMgr.UISoundPlay)
         mainCamera.m_SoundObject = Child(mainCamera.gameObject, "SoundObject");
-        CameraCtrl mapCamera = WorldCamera(cameras, "Map Camera", "MapCamera");
-        CameraScrolling scrolling = cameras.AddComponent<CameraScrolling>();
-        scrolling.m_TargetCamera = mainCamera;
-        scrolling.m_BackGroundCamera = mapCamera;
-        scrolling.m_FrontCamera = defaultCamera;
 
         Root(roots, "EffectProcessManager").AddComponent<EffectProcessManager>();
         // the hits' processing and the combo and hit rates it keeps (HitProcess takes its calculator on Awake)
@@ -124,6 +114,23 @@ static partial class Scenes
         // The drop prefabs, by ItemPrefabMgr's indexes: [0] gold, [2] any other item.
         ItemPrefabMgr items = Root(roots, "ItemPrefabMgr").AddComponent<ItemPrefabMgr>();
         items.m_DropItemTypeList = new List<GameObject> { DropPrefab(prefabs, "DropGold"), null, DropPrefab(prefabs, "DropItem") };
+    }
+
+    /// <summary>The cameras CameraMgr shakes, by name, and the ones the code finds by CameraCtrl name;
+    /// CameraScrolling follows the target with them. Gives the main camera.</summary>
+    static CameraCtrl Cameras(List<GameObject> roots)
+    {
+        GameObject cameras = Root(roots, "CameraMgr");
+        cameras.AddComponent<CameraMgr>();
+        CameraCtrl defaultCamera = WorldCamera(cameras, "Default Camera", "Default");
+        CameraCtrl mainCamera = WorldCamera(cameras, "Main Camera", "Main");
+        mainCamera.tag = "MainCamera";
+        CameraCtrl mapCamera = WorldCamera(cameras, "Map Camera", "MapCamera");
+        CameraScrolling scrolling = cameras.AddComponent<CameraScrolling>();
+        scrolling.m_TargetCamera = mainCamera;
+        scrolling.m_BackGroundCamera = mapCamera;
+        scrolling.m_FrontCamera = defaultCamera;
+        return mainCamera;
     }
 
     static CameraCtrl WorldCamera(GameObject parent, string name, string ctrlName)
@@ -284,13 +291,19 @@ static partial class Scenes
         return prefab;
     }
 
-    /// <summary>A zone: the root tagged Map; MapCollision with the walkable Ground (a box whose top is
-    /// y = 0) and the walls GroundAreaData takes its bounds from.</summary>
+    /// <summary>A zone: the root tagged Map, with its MapCollision.</summary>
     static GameObject ZonePrefab(string name)
     {
         GameObject zone = AssetObject(name);
         zone.tag = "Map";
-        GameObject collision = Child(zone, "MapCollision");
+        MapCollision(Child(zone, "MapCollision"));
+        return zone;
+    }
+
+    /// <summary>A zone's MapCollision: the walkable Ground (a box whose top is y = 0) and the walls
+    /// GroundAreaData and the cameras take their bounds from.</summary>
+    static void MapCollision(GameObject collision)
+    {
         collision.tag = "MapCollision";
         Wall(collision, "Ground", new Vector3(0f, -0.5f, 0f), new Vector3(60f, 1f, 30f)).gameObject.AddComponent<Ground>();
         Wall(collision, "Bottom", new Vector3(0f, -2f, 0f), new Vector3(60f, 1f, 30f));
@@ -299,7 +312,6 @@ static partial class Scenes
         Wall(collision, "Right", new Vector3(30.5f, 5f, 0f), new Vector3(1f, 10f, 30f));
         Wall(collision, "Back", new Vector3(0f, 5f, -15.5f), new Vector3(60f, 10f, 1f));
         Wall(collision, "front", new Vector3(0f, 5f, 15.5f), new Vector3(60f, 10f, 1f));
-        return zone;
     }
 
     static BoxCollider Wall(GameObject parent, string name, Vector3 position, Vector3 size)

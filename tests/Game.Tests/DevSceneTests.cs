@@ -139,4 +139,24 @@ public class DevSceneTests : EngineTest
         Assert.NotNull(viewed.GetComponent<SubState_SKILL>());
         Assert.Equal(new Vector3(0f, 0f, -8f), viewed.transform.position);
     }
+
+    [Fact]
+    public void EffectViewerListsTheBerserkersSkillsHitsAndAnimationsAndPlaysOne()
+    {
+        Engine.AssetLoadRequested = Scenes.Asset;
+        Scenes.Load("EffectViewer");
+        for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
+        Frames(2);
+        EffectViewer viewer = UnityEngine.Object.FindObjectOfType<EffectViewer>();
+        Button("Skill Create");
+        Button("Hit Create");
+        Button("Ani Create");
+        Button("Berserker@attack01.fbx");
+        Engine.AssetLoadRequested = null;
+
+        Assert.Contains(viewer.m_SkillList, skill => skill.int_SkillTID == 10000101);
+        Assert.Equal(2, viewer.m_HitList.Count);
+        Assert.Contains(viewer.m_AniList, clip => clip.text_AnimationClip == "Berserker@attack01.fbx");
+        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("attack01"));
+    }
 }
