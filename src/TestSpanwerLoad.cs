@@ -21,7 +21,11 @@ public class TestSpanwerLoad : MonoBehaviour {
             RegistrationCharacterManager.instance.m_CurSelectCharData.spawnerTID = zoneData.int_StartSpawnerTID;
 
             MapManager.instance.StageCreate(m_CreateStageTID, m_CreateZoneTID);
+            MapManager.instance.CreateZone(m_CreateZoneTID);
+            Zone_SpawnerDataManager.instance.LoadTemplate(m_CreateZoneTID);
             SpawnerManager.instance.CreateSpawnerGroup(m_CreateZoneTID);
+            foreach (GameObject spawner in SpawnerManager.instance.GetLoadedSpawnerList())
+                SpawnerBatch.instance.AddSpawnerPref(spawner.GetComponent<Spawner>());
         }
 	}
 

@@ -36,17 +36,19 @@ static partial class Scenes
     }
 
     /// <summary>For a scene whose objects read template rows when they wake: the start plays the part of
-    /// the scenes before it. The device holds the tables where the patch leaves them (PatchedTables), the
-    /// kept TemplateDataManager object has them loaded by the code's own TemplateControlManager, and only
-    /// then does the scene's objects wake (TablesLoaded).</summary>
+    /// the scenes before it. The device holds the tables and bundles where the patch leaves them
+    /// (PatchedTables, PatchedBundles), the kept TemplateDataManager object has the tables loaded by the
+    /// code's own TemplateControlManager, AssetBundleManager the bundles, and only then does the scene's
+    /// objects wake (TablesLoaded).</summary>
     static void AfterTables(List<GameObject> roots, bool selected = false)
     {
         List<GameObject> scene = new List<GameObject>(roots);
         roots.Clear();
+        PatchedTables();
+        PatchedBundles(roots);
         TablesLoaded loaded = Tables(roots).AddComponent<TablesLoaded>();
         loaded.Scene = scene;
         loaded.Selected = selected;
-        PatchedBundles(roots);
     }
 
     /// <summary>The asset bundles as the patch leaves them: AssetBundleManager (it keeps itself) holds the
@@ -67,11 +69,10 @@ static partial class Scenes
         SetField(patch, "PatchServerPatchURL", "local");
     }
 
-    /// <summary>The tables where the patch leaves them, and the kept TemplateDataManager object with the
-    /// managers that load them, as StartScene has it.</summary>
+    /// <summary>The kept TemplateDataManager object with the managers that load the tables, as StartScene
+    /// has it.</summary>
     static GameObject Tables(List<GameObject> roots)
     {
-        PatchedTables();
         GameObject data = Root(roots, "TemplateDataManager");
         data.AddComponent<SQLiteHandler>();
         data.AddComponent<TemplateDataManager>();
@@ -185,8 +186,10 @@ static partial class Scenes
 
     // ---- TestSpanwerLoad: builds a zone and its spawners offline, with the spawner tool ----
     // The dungeon (stage 1, zone 2001); it is entered after the character select, which chose the local
-    // berserker. Its Start makes the stage's zone list only: nothing here makes the zone itself or reads
-    // the zone's spawner table, and the tool's picking needs raycasts the engine stand-in does not hit.
+    // berserker. Its Start makes the zone from its bundle and loads the zone's spawner table, whose rows
+    // SpawnerPrefabMgr makes from the spawner prefab they name. The tool (SpawnerBatch): with LeftShift
+    // held, the left button on the ground places a spawner, the right drags one, the middle deletes it;
+    // it picks through the camera MessageGenerator names, which looks down on the zone.
     static void TestSpanwerLoadScene(List<GameObject> roots)
     {
         TestSpanwerLoad load = Root(roots, "TestSpanwerLoad").AddComponent<TestSpanwerLoad>();
@@ -194,16 +197,32 @@ static partial class Scenes
         load.m_CreateZoneTID = 2001;
         MapManager map = Root(roots, "MapManager").AddComponent<MapManager>();
         map.m_StageData = Child(map.gameObject, "StageData").AddComponent<StageData>();
+        CameraCtrl camera = Cameras(roots);
+        camera.transform.position = new Vector3(0f, 20f, 0f);
+        camera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+        Root(roots, "MessageGenerator").AddComponent<MessageGenerator>().PickingCameraName = "Main";
+
+        // The spawner prefab: the zone's rows name it (text_MotherSpawnerPrefabName), and the tool
+        // places it with its fields as they are saved.
+        GameObject spawner = Prefab("Spawner");
+        spawner.tag = "Spawner";
+        Spawner fields = spawner.AddComponent<Spawner>();
+        fields.text_MotherSpawnerPrefabName = fields.text_SpawnerPrefabName = "Spawner";
+        fields.text_AddComponent = "none";
+        Root(roots, "SpawnerManager").AddComponent<SpawnerManager>();
+        Root(roots, "SpawnerPrefabMgr").AddComponent<SpawnerPrefabMgr>().m_Shapes = new List<GameObject> { spawner };
 
         SpawnerBatch batch = Root(roots, "SpawnerBatch").AddComponent<SpawnerBatch>();
-        batch.m_Spawner = Prefab("Spawner");
-        batch.m_Spawner.AddComponent<Spawner>();
+        batch.m_Spawner = spawner;
+        // The mark a spawner shows: the right and middle buttons pick it (NPC layer).
         batch.m_SpawnerMark = Prefab("SpawnerMark");
+        batch.m_SpawnerMark.layer = LayerMask.NameToLayer("NPC");
+        batch.m_SpawnerMark.AddComponent<BoxCollider>();
         batch.m_SpawnerMark.AddComponent<SpawnerMark>();
         // The grid finds the zone's ground itself (tag MapCollision) and draws on its own mesh.
         GameObject grid = Root(roots, "DrawSpawnerBatchGrid");
         grid.AddComponent<MeshFilter>();
-        grid.AddComponent<MeshRenderer>();
+        grid.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Transparent/Diffuse")) { name = "Grid" };
         grid.AddComponent<DrawSpawnerBatchGrid>();
         AfterTables(roots, true);
     }
@@ -243,7 +262,8 @@ static partial class Scenes
     }
 }
 
-/// <summary>Loads the template tables through TemplateControlManager, then wakes the scene's objects;
+/// <summary>Loads the template tables through TemplateControlManager and the patched asset bundles through
+/// AssetBundleManager, then wakes the scene's objects;
 /// with Selected, the local play's character of the first job is chosen first, as the character select
 /// scene (CharacterSelectMgr) does before it.</summary>
 class TablesLoaded : MonoBehaviour
@@ -254,11 +274,12 @@ class TablesLoaded : MonoBehaviour
     void Start()
     {
         TemplateControlManager.instance.LoadAllTemplate();
+        AssetBundleManager.instance.LoadAllAssetBundleFromFileList();
     }
 
     void Update()
     {
-        if (!TemplateControlManager.instance.GetIsLoadTemplate()) return;
+        if (!TemplateControlManager.instance.GetIsLoadTemplate() || !AssetBundleManager.instance.GetAllowLoadiingAssetBundleList()) return;
         if (Selected)
         {
             RegistrationCharacterManager.instance.SetLocalPlayData();

@@ -209,14 +209,15 @@ INSERT INTO Mob_base (int_MobTID, text_MobPrefabName, text_MobName, int_MobLevel
   VALUES (50001, 'Portal', 'Portal', 1, 5, 51, -1, 0, 0);
 
 -- The zone spawner data (src/Zone_SpawnerDataManager.cs reads table z_<zone> from z_<zone>.db): spawner 1 is
--- the player's start (target 0, team 1). The town has no monsters.
+-- the player's start (target 0, team 1). The town has no monsters. Each row's spawner object is made from the
+-- prefab "Spawner" (SpawnerPrefabMgr, in the spawner tool's scene TestSpanwerLoad).
 CREATE TABLE z_1001 (
   int_SpawnerTID int, text_MotherSpawnerPrefabName text, text_SpawnerPrefabName text, int_TeamID int, int_ZoneTID int,
   int_TargetTID int, int_RandSPTID int, int_GroupType int, int_ZoneDirectionType int, int_ZoneSpawnCount int,
   int_RespawnType int, int_RespawnDelay int, text_AddComponent text, float_Transform_X float, float_Transform_Y float,
   float_Transform_Z float, int_Direction int, int_TargetAppearCondition int, short_Disappear_Chk int, short_ParentType int,
   int_ParentTID int, int_SummonType int, float_SummonType_X float, float_SummonType_Z float, int_SummonRatio int);
-INSERT INTO z_1001 VALUES (1, 'none', 'none', 1, 1001, 0, -1, -1, -1, 1, 0, 0, '', 0, 0, 0, 2, 0, -1, -1, -1, -1, -1, -1, -1);
+INSERT INTO z_1001 VALUES (1, 'Spawner', 'Spawner', 1, 1001, 0, -1, -1, -1, 1, 0, 0, '', 0, 0, 0, 2, 0, -1, -1, -1, -1, -1, -1, -1);
 
 -- The dungeon room: spawner 1 the player's start, spawner 2 the ogre (MobTID 20001, team 2), once.
 CREATE TABLE z_2001 (
@@ -226,8 +227,8 @@ CREATE TABLE z_2001 (
   float_Transform_Z float, int_Direction int, int_TargetAppearCondition int, short_Disappear_Chk int, short_ParentType int,
   int_ParentTID int, int_SummonType int, float_SummonType_X float, float_SummonType_Z float, int_SummonRatio int);
 INSERT INTO z_2001 VALUES
-  (1, 'none', 'none', 1, 2001, 0, -1, -1, -1, 1, 0, 0, '', 0, 0, 0, 2, 0, -1, -1, -1, -1, -1, -1, -1),
-  (2, 'none', 'none', 2, 2001, 20001, -1, 1, -1, 1, 0, 0, '', 6, 0, 0, 1, 0, -1, -1, -1, -1, -1, -1, -1);
+  (1, 'Spawner', 'Spawner', 1, 2001, 0, -1, -1, -1, 1, 0, 0, '', 0, 0, 0, 2, 0, -1, -1, -1, -1, -1, -1, -1),
+  (2, 'Spawner', 'Spawner', 2, 2001, 20001, -1, 1, -1, 1, 0, 0, '', 6, 0, 0, 1, 0, -1, -1, -1, -1, -1, -1, -1);
 
 -- The first play's room (zone 2 of stage 1, which the stage tutorial starts instead of the stage's own
 -- first zone): the same room and ogre.
@@ -238,7 +239,7 @@ UPDATE z_2 SET int_ZoneTID = 2;
 CREATE TABLE z_2101 AS SELECT * FROM z_2001;
 UPDATE z_2101 SET int_ZoneTID = 2101;
 UPDATE z_2101 SET int_TargetTID = 20002 WHERE int_SpawnerTID = 2;
-INSERT INTO z_2101 VALUES (3, 'none', 'none', 2, 2101, 50001, -1, -1, -1, 1, 0, 0, '', 10, 0, 0, 1, 0, -1, -1, -1, -1, -1, -1, -1);
+INSERT INTO z_2101 VALUES (3, 'Spawner', 'Spawner', 2, 2101, 50001, -1, -1, -1, 1, 0, 0, '', 10, 0, 0, 1, 0, -1, -1, -1, -1, -1, -1, -1);
 CREATE TABLE z_2102 AS SELECT * FROM z_2001;
 UPDATE z_2102 SET int_ZoneTID = 2102;
 
