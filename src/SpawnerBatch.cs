@@ -162,6 +162,7 @@ public class SpawnerBatch : MonoBehaviour
 			if(spawner != null)
 			{
 				spawner.int_ZoneTID	= MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneTID;
+				spawner.DBImport(Zone_SpawnerDataManager.instance.initialFileName + spawner.int_ZoneTID);
 			}
 
 			// The mark is raised by half its world height so it sits on the ground.

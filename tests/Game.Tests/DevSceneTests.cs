@@ -159,4 +159,31 @@ public class DevSceneTests : EngineTest
         Assert.Contains(viewer.m_AniList, clip => clip.text_AnimationClip == "Berserker@attack01.fbx");
         Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("attack01"));
     }
+
+    [Fact]
+    public void SpawnerToolPlacesASpawnerThatTheNextStartLoads()
+    {
+        Engine.AssetLoadRequested = Scenes.Asset;
+        for (int start = 0; start < 2; start++)
+        {
+            Engine.Reset();
+            Scenes.Load("TestSpanwerLoad");
+            for (int i = 0; i < 100 && GameObject.Find("SpawnerBatch") == null; i++) Engine.RunFrame();
+            Engine.RunFrame();
+            if (start == 1) break;
+            // Shift and the left button on the ground, as the start's input presses them.
+            DeviceInput input = new DeviceInput(new StringReader("mouse 0 704 410 LeftShift\n"), new StringWriter(), false);
+            for (int i = 0; i < 2; i++)
+            {
+                input.BeforeFrame();
+                Engine.RunFrame();
+            }
+        }
+        Engine.AssetLoadRequested = null;
+
+        Spawner[] loaded = GameObject.Find("SpawnerManager").GetComponentsInChildren<Spawner>();
+        Assert.Equal(3, loaded.Length);
+        Assert.Equal(new Vector3(0.88f, 0f, 0.69f), loaded[2].transform.position);
+        Assert.Equal(2001, loaded[2].int_ZoneTID);
+    }
 }
