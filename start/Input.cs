@@ -9,7 +9,7 @@
 //   touch X Y FRAMES         hold a finger at screen pixels (X, Y) for FRAMES frames, then lift it
 //   drag X1 Y1 X2 Y2 FRAMES  put a finger down at (X1, Y1), move it to (X2, Y2) over FRAMES frames, lift it
 //   key NAME FRAMES          hold the key (a KeyCode name) for FRAMES frames, then release it
-//   mouse BUTTON X Y [KEY]   press the mouse button (0 left, 1 right, 2 middle) at screen pixels (X, Y), with the key KEY held, for a frame, then release them
+//   mouse BUTTON X Y [KEY]   press the mouse button (0 left, 1 right, 2 middle) at pixels (X, Y), KEY held, for a frame
 //   button TEXT              the next OnGUI button drawn with that text is pressed
 //   show                     print the screen as text (ScreenText)
 //   find NAME                print each active object of that name: its path, position and playing clips and sounds
@@ -148,9 +148,9 @@ public class DeviceInput
             case "mouse":
             {
                 string[] a = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                float[] at = Numbers(string.Join(" ", a, 0, Math.Min(a.Length, 3)));
+                float[] at = a.Length == 3 || a.Length == 4 ? Numbers(string.Join(" ", a, 0, 3)) : null;
                 KeyCode key = KeyCode.None;
-                if (at == null || at.Length != 3 || a.Length > 4) break;
+                if (at == null) break;
                 if (a.Length == 4 && (!Enum.TryParse(a[3], true, out key) || !Enum.IsDefined(typeof(KeyCode), key))) { m_out.WriteLine("[input] no key " + a[3]); yield break; }
                 InputDevice.SetMouse(new Vector3(at[1], at[2], 0f));
                 m_held.Add(KeyCode.Mouse0 + (int)at[0]);
