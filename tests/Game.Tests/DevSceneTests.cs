@@ -139,4 +139,51 @@ public class DevSceneTests : EngineTest
         Assert.NotNull(viewed.GetComponent<SubState_SKILL>());
         Assert.Equal(new Vector3(0f, 0f, -8f), viewed.transform.position);
     }
+
+    [Fact]
+    public void EffectViewerListsTheBerserkersSkillsHitsAndAnimationsAndPlaysOne()
+    {
+        Engine.AssetLoadRequested = Scenes.Asset;
+        Scenes.Load("EffectViewer");
+        for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
+        Frames(2);
+        EffectViewer viewer = UnityEngine.Object.FindObjectOfType<EffectViewer>();
+        Button("Skill Create");
+        Button("Hit Create");
+        Button("Ani Create");
+        Button("Berserker@attack01.fbx");
+        Engine.AssetLoadRequested = null;
+
+        Assert.Contains(viewer.m_SkillList, skill => skill.int_SkillTID == 10000101);
+        Assert.Equal(2, viewer.m_HitList.Count);
+        Assert.Contains(viewer.m_AniList, clip => clip.text_AnimationClip == "Berserker@attack01.fbx");
+        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("attack01"));
+    }
+
+    [Fact]
+    public void SpawnerToolPlacesASpawnerThatTheNextStartLoads()
+    {
+        Engine.AssetLoadRequested = Scenes.Asset;
+        for (int start = 0; start < 2; start++)
+        {
+            Engine.Reset();
+            Scenes.Load("TestSpanwerLoad");
+            for (int i = 0; i < 100 && GameObject.Find("SpawnerBatch") == null; i++) Engine.RunFrame();
+            Engine.RunFrame();
+            if (start == 1) break;
+            // Shift and the left button on the ground, as the start's input presses them.
+            DeviceInput input = new DeviceInput(new StringReader("mouse 0 704 410 LeftShift\n"), new StringWriter(), false);
+            for (int i = 0; i < 2; i++)
+            {
+                input.BeforeFrame();
+                Engine.RunFrame();
+            }
+        }
+        Engine.AssetLoadRequested = null;
+
+        Spawner[] loaded = GameObject.Find("SpawnerManager").GetComponentsInChildren<Spawner>();
+        Assert.Equal(3, loaded.Length);
+        Assert.Equal(new Vector3(0.88f, 0f, 0.69f), loaded[2].transform.position);
+        Assert.Equal(2001, loaded[2].int_ZoneTID);
+    }
 }
