@@ -5,7 +5,7 @@
 //
 //   wait N                   run N frames
 //   click NAME               tap the active object of that name, or path A/B/C (NAME#N: the N-th of them): OnPress, OnClick
-//   type NAME TEXT           select that UIInput, set its text and press Enter
+//   type NAME TEXT           select that UIInput, set its text (and its open on-screen keyboard's) and press Enter
 //   touch X Y FRAMES         hold a finger at screen pixels (X, Y) for FRAMES frames, then lift it
 //   drag X1 Y1 X2 Y2 FRAMES  put a finger down at (X1, Y1), move it to (X2, Y2) over FRAMES frames, lift it
 //   key NAME FRAMES          hold the key (a KeyCode name) for FRAMES frames, then release it

@@ -57,8 +57,8 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return Folder(Path.Combine("Data", "StreamingAssets")); } }
         public static string temporaryCachePath { get { return Folder("Cache"); } }
 
-        // ---- what this is ----
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        // ---- what this is: the Android phone (the patch folder local/Android, the phone stand-in) ----
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
         public static bool isMobilePlatform { get { return false; } }

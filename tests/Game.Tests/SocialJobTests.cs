@@ -94,6 +94,21 @@ public class SocialJobTests : TownJobTest
     }
 
     [Fact]
+    public void AChatLineOf35CharactersIsCutTo30OnTheKeyboardAndSentAndShownSo()
+    {
+        IntoTheTown();
+        string annHeard = null;
+        m_annHears.AckChat = (r, c, code, sender, text, type) => { annHeard = sender + ": " + text; return true; };
+
+        Tap("LobbyChatBtn/ClickOpenChattingWindow");
+        RunUntil(() => Label("MainChatWindow/pChannelNumber") == "1");
+        Tap("MainChatWindow/ClickInputCollider");
+        Type("a line of 35 characters, cut to 30.");
+        RunUntil(() => Label("MainChatWindow/TextList/Label").EndsWith("[Tom]  a line of 35 characters, cut t") && annHeard != null);
+        Assert.Equal("Tom: a line of 35 characters, cut t", annHeard);
+    }
+
+    [Fact]
     public void ARequestIsAcceptedInTheFriendWindowAndTheFriendGetsAHeartAndShowsHisDetail()
     {
         IntoTheTown();
