@@ -186,6 +186,12 @@ partial class GameServer
     int WeekScore(Account account)
     {
         RollWeek(account);
+        return BestWeekPoint(account);
+    }
+
+    /// <summary>The best of the account's characters' week points, whatever the week.</summary>
+    static int BestWeekPoint(Account account)
+    {
         int score = 0;
         foreach (TCharacterTotalInfo character in account.Game.Client.m_vecCharacter)
             foreach (TPoint point in character.m_vecWeekPoint)
@@ -200,13 +206,9 @@ partial class GameServer
         DateTime week = WeekStart(DateTime.Now);
         if (state.Week == week)
             return;
-        int score = 0;
+        int score = BestWeekPoint(account);
         foreach (TCharacterTotalInfo character in account.Game.Client.m_vecCharacter)
-        {
-            foreach (TPoint point in character.m_vecWeekPoint)
-                score = Math.Max(score, point.m_nPoint);
             character.m_vecWeekPoint.Clear();
-        }
         state.PrevWeekScore = state.Week == week.AddDays(-7) ? score : 0;
         state.Week = week;
     }
