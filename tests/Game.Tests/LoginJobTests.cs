@@ -293,8 +293,8 @@ public class LoginJobTests : EngineTest
         stub.AckReLogin = (remote, ctx, code, character) => { answer = code; return relogin(remote, ctx, code, character); };
 
         m_net.GameCon.netClient.LoseLink();
-        RunUntil(() => overlay.IsActive);
-        Assert.Equal("Reconnecting to the server...", overlay.pUILabel.text);
+        // The retry opens the overlay and labels it; a quick join may close it again in the same frame.
+        RunUntil(() => overlay.pUILabel.text == "Reconnecting to the server...");
         RunUntil(() => answer != 1);
 
         Assert.Equal(0, answer);

@@ -175,7 +175,7 @@ public class SocialJobTests : TownJobTest
         UICamera.selectedObject = GameObject.Find("NoteSend/SendMsgInput");
         Type("thanks");
         Tap("NoteSend/Click_MsgSend");
-        RunUntil(() => answered);
+        RunUntil(() => answered && GameObject.Find("MessageBox_ONE_BTN/OK") != null);
         Tap("MessageBox_ONE_BTN/OK");
         RunUntil(() => GameObject.Find("NoteInfo(Clone)") != null);
         Tap("NoteInfo(Clone)");
