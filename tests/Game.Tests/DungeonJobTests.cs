@@ -12,6 +12,9 @@ public class DungeonJobTests : TownJobTest
     // the stick's centre on the screen (Screens.cs), and a finger a little to its left or right
     static readonly Vector2 Stick = new Vector2(160f, 160f), Left = new Vector2(120f, 160f), Right = new Vector2(200f, 160f);
 
+    /// <summary>When "play alone" was tapped: the server's stage starts after it.</summary>
+    DateTime m_played;
+
     public override void Dispose()
     {
         Engine.Touches.Clear();
@@ -62,10 +65,13 @@ public class DungeonJobTests : TownJobTest
         RunUntil(() => Shown("StageSign_01") && GameObject.Find("StageSign_01").GetComponent<StageSign>().m_RaidTimeText.text == "");
         Tap("StageSign_01");
         RunUntil(() => Shown("PartyInvite/ClickSingleBtn"));
+        m_played = DateTime.UtcNow;
         Tap("PartyInvite/ClickSingleBtn");
+        // The town's ready mark is still set until the dungeon's move-in answer (which shows the stick)
+        // clears it; the ready notice after that answer, maybe a frame later, sets it again.
         RunUntil(() => MapManager.instance.m_CurrentZoneData != null && MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneTID == 2001
             && GameSceneManager.instance.GetCurrentStateMode() == GameSceneManager.eGameSceneMgrState.eGameSceneMgrState_None
-            && PartyMgr.instance.IsZoneReadyToRun() && Ogre() != null && Shown("HUDHotKeySlot/AttackButton")
+            && Shown("HUDControlStick") && PartyMgr.instance.IsZoneReadyToRun() && Ogre() != null && Shown("HUDHotKeySlot/AttackButton")
             && Me.position.x == 0f); // at its spawner (z_2001)
     }
 
@@ -177,7 +183,8 @@ public class DungeonJobTests : TownJobTest
         Tap("NewGUIResultEffect/ClickCloseButton");
         RunUntil(() => Shown("ResultScorePopup/BestCurrentPoint") && Label("ResultScorePopup/BestCurrentPoint") != "");
         Assert.Equal("60", Label("ResultScorePopup/KillPoint"));
-        Assert.InRange(int.Parse(Label("ResultScorePopup/ClearPoint")), 580, 600);
+        // The seconds left are the server's clock's since the stage's start, which came after the tap.
+        Assert.InRange(int.Parse(Label("ResultScorePopup/ClearPoint")), 600 - (int)(DateTime.UtcNow - m_played).TotalSeconds, 600);
         Assert.Equal(int.Parse(Label("ResultScorePopup/BestCurrentPoint")), 60 + int.Parse(Label("ResultScorePopup/ClearPoint")) + 10);
 
         Tap("ResultScore/Click_ScoreClose");

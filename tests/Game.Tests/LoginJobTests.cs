@@ -300,6 +300,7 @@ public class LoginJobTests : EngineTest
         Assert.Equal(0, answer);
         Assert.False(m_net.GameCon.m_bReconnecting);
         Assert.False(overlay.IsActive);
-        Assert.Equal(1, m_game.ClientCount);
+        // The server hears of the old connection's drop on that connection's own thread, maybe after the new one's login.
+        RunUntil(() => m_game.ClientCount == 1);
     }
 }

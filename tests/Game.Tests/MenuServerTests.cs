@@ -443,10 +443,12 @@ public class MenuServerTests : EngineTest
         Account friend = Friend();
         int remain = -1;
         m_net.GameCon.s2cStub.AckRemainTimeInitWeekScore = (r, c, seconds) => { remain = seconds; return true; };
+        // The server counts from its own clock reading, between the request and its answer.
+        DateTime asked = DateTime.Now;
         MessageGenerator.instance.ReqRemainTimeInitWeekScore();
         RunUntil(() => remain != -1);
         DateTime monday = DateTime.Now.Date.AddDays(7 - ((int)DateTime.Now.DayOfWeek + 6) % 7);
-        Assert.InRange(remain, (int)(monday - DateTime.Now).TotalSeconds - 5, (int)(monday - DateTime.Now).TotalSeconds);
+        Assert.InRange(remain, (int)(monday - DateTime.Now).TotalSeconds - 5, (int)(monday - asked).TotalSeconds);
 
         AndroidManager.instance.m_AppFriendContainer.Add("Friend", new KakaoUser { m_strUserID = "friend", m_strNickname = "Friend" });
         MessageGenerator.instance.ReqPrevWeekScore();

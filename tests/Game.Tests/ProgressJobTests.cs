@@ -175,9 +175,9 @@ public class ProgressJobTests : EngineTest
         Assert.True(board.gameObject.activeSelf);
         Assert.Equal("500Gold", Label(board, "NormalLabel"));
 
-        RunUntil(() => OneButtonBox().gameObject.activeSelf);
+        // The board opens its box 2 s after it asks for the reward, whether or not the reward's gold has come.
+        RunUntil(() => OneButtonBox().gameObject.activeSelf && DataMgr.instance.m_MyInfo.GetGold() == 500);
         Assert.Equal("Attendance: 1 days\n[EDFF00]Gold500[-]\nwas given to you.", OneButtonBox().m_MessageLabel.text);
-        Assert.Equal(500, DataMgr.instance.m_MyInfo.GetGold());
         UICamera.Click(OneButtonBox().transform.Find("OK").gameObject);
         RunUntil(() => !board.gameObject.activeSelf);
         Assert.False(DataMgr.instance.m_MyInfo.GetFirstAttendance());

@@ -112,9 +112,13 @@ public class SocialJobTests : TownJobTest
     public void ARequestIsAcceptedInTheFriendWindowAndTheFriendGetsAHeartAndShowsHisDetail()
     {
         IntoTheTown();
-        bool accepted = false;
+        bool asked = false, accepted = false;
+        m_annHears.AckRequestBuddy = (r, c, code, buddy) => asked = code == 0;
         m_annHears.NtcAcceptBuddy = (r, c, buddy) => accepted = buddy.m_strNickname == "Tom";
         m_annSends.ReqRequestBuddy(HostID.HostID_Server, RmiContext.ReliableSend, "Tom");
+        // Ann's request comes on her own connection: a window opened before the server has it lists her
+        // among the players to ask (its first list), in a row labelled as the request's.
+        RunUntil(() => asked);
 
         Tap("GUIBottomMenuBar/FriendJoinSelect");
         Tap("FriendJoinSelect/ClickKaTokFriend");
