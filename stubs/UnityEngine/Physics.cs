@@ -147,24 +147,14 @@ namespace UnityEngine
             {
                 BoxCollider box = c as BoxCollider;
                 if (box == null || !box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
-                // In the box's own space it spans center -/+ size/2; a point of the ray keeps its
-                // distance parameter there.
+                // In the box's own space it spans center -/+ size/2 (Bounds); the hit is carried back.
                 Matrix4x4 toLocal = box.transform.worldToLocalMatrix;
-                Vector3 from = toLocal.MultiplyPoint3x4(ray.origin), along = toLocal.MultiplyVector(ray.direction);
-                Vector3 min = box.center - box.size * 0.5f, max = box.center + box.size * 0.5f;
-                float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
-                for (int axis = 0; axis < 3 && enter <= exit; axis++)
-                {
-                    if (Mathf.Abs(along[axis]) < 1e-9f)
-                    {
-                        if (from[axis] < min[axis] || from[axis] > max[axis]) exit = float.NegativeInfinity;
-                        continue;
-                    }
-                    float a = (min[axis] - from[axis]) / along[axis], b = (max[axis] - from[axis]) / along[axis];
-                    enter = Mathf.Max(enter, Mathf.Min(a, b));
-                    exit = Mathf.Min(exit, Mathf.Max(a, b));
-                }
-                if (enter > exit || enter < 0f || enter > distance) continue;
+                Ray local = new Ray(toLocal.MultiplyPoint3x4(ray.origin), toLocal.MultiplyVector(ray.direction));
+                Bounds space = new Bounds(box.center, box.size);
+                float along;
+                if (space.Contains(local.origin) || !space.IntersectRay(local, out along)) continue;
+                float enter = Vector3.Distance(ray.origin, box.transform.TransformPoint(local.GetPoint(along)));
+                if (enter > distance) continue;
                 hits.Add(new RaycastHit { point = ray.GetPoint(enter), distance = enter, collider = box });
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
