@@ -122,6 +122,10 @@ static partial class Scenes
         // The character and monster prefabs as the world builds them (World.cs).
         viewer.PlayerPrefab = Prefab("Berserker");
         CharacterPrefab(viewer.PlayerPrefab);
+        // The viewed character is "me", as the play makes it (ObjectMgr.OnCreateCharacter adds these).
+        viewer.PlayerPrefab.AddComponent<PlayerCtrl>();
+        viewer.PlayerPrefab.AddComponent<AutoAttack>();
+        viewer.m_AttackSkillID = 10000101; // a hit's skill: the berserker's Whirlwind (Character_Skill)
         viewer.NpcPrefab = Prefab("Ogre");
         MonsterPrefab(viewer.NpcPrefab);
         SoundMgr sound = Root(roots, "SoundMgr").AddComponent<SoundMgr>();
@@ -131,6 +135,8 @@ static partial class Scenes
         // The room the viewed object stands in (its controller's foot is at its position), the cameras
         // kept within its walls: a zone's MapCollision.
         MapCollision(Root(roots, "MapCollision"));
+        // The scene's settings: the effect tool, which plays skills, hits and effects here, not through a server.
+        Root(roots, "ClientGameDefine").AddComponent<ClientGameDefine>().m_UseEffectToolMode = true;
         AfterTables(roots);
     }
 
@@ -181,7 +187,9 @@ static partial class Scenes
         Root(roots, "TestPatch").AddComponent<TestPatch>();
 
         // The loading screen the manager reports to (versions, progress), as on the game's loading prefab.
-        LoadingScreen(Root(roots, "UI Root (GUILoading)"));
+        GameObject uiRoot = Root(roots, "UI Root (GUILoading)");
+        LoadingScreen(uiRoot);
+        LoadingTextList(uiRoot);
     }
 
     // ---- TestSpanwerLoad: builds a zone and its spawners offline, with the spawner tool ----
@@ -192,14 +200,15 @@ static partial class Scenes
     // it picks through the camera MessageGenerator names, which looks down on the zone.
     static void TestSpanwerLoadScene(List<GameObject> roots)
     {
+        // The cameras start (and join CameraMgr) before the scene's Start makes the character.
+        CameraCtrl camera = Cameras(roots);
+        camera.transform.position = new Vector3(0f, 20f, 0f);
+        camera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
         TestSpanwerLoad load = Root(roots, "TestSpanwerLoad").AddComponent<TestSpanwerLoad>();
         load.m_CreateStageTID = 1;
         load.m_CreateZoneTID = 2001;
         MapManager map = Root(roots, "MapManager").AddComponent<MapManager>();
         map.m_StageData = Child(map.gameObject, "StageData").AddComponent<StageData>();
-        CameraCtrl camera = Cameras(roots);
-        camera.transform.position = new Vector3(0f, 20f, 0f);
-        camera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
         Root(roots, "MessageGenerator").AddComponent<MessageGenerator>().PickingCameraName = "Main";
 
         // The spawner prefab: the zone's rows name it (text_MotherSpawnerPrefabName), and the tool
@@ -224,6 +233,12 @@ static partial class Scenes
         grid.AddComponent<MeshFilter>();
         grid.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Transparent/Diffuse")) { name = "Grid" };
         grid.AddComponent<DrawSpawnerBatchGrid>();
+        // The local berserker the start spawner makes (ObjectMgr.AddCharacter), by its prefab name.
+        GameObject berserker = Prefab("Berserker");
+        CharacterPrefab(berserker);
+        Root(roots, "CharacterPrefabMgr").AddComponent<CharacterPrefabMgr>().m_Shapes = new List<GameObject> { berserker };
+        // The scene's settings: the spawner tool, with which the spawners make the local character offline.
+        Root(roots, "ClientGameDefine").AddComponent<ClientGameDefine>().m_UseSpawnerToolMode = true;
         AfterTables(roots, true);
     }
 

@@ -24,10 +24,16 @@ static partial class Scenes
         { "21", "Requesting your friends' info" },
     };
 
+    /// <summary>The loading screen's "TextMessageStringMgr" with its list.</summary>
+    static void LoadingTextList(GameObject uiRoot)
+    {
+        TextMessageStringMgr texts = Child(uiRoot, "TextMessageStringMgr").AddComponent<TextMessageStringMgr>();
+        for (int i = 0; i < LoadingTexts.GetLength(0); i++) texts.AddContainer(LoadingTexts[i, 0], LoadingTexts[i, 1]);
+    }
+
     static void GateServicePopup(CyronexAlarm alarm, GameObject prefabs)
     {
-        TextMessageStringMgr texts = Child(alarm.transform.parent.gameObject, "TextMessageStringMgr").AddComponent<TextMessageStringMgr>();
-        for (int i = 0; i < LoadingTexts.GetLength(0); i++) texts.AddContainer(LoadingTexts[i, 0], LoadingTexts[i, 1]);
+        LoadingTextList(alarm.transform.parent.gameObject);
         alarm.m_PopupLinkParent = Child(alarm.gameObject, "Popups");
 
         CyronexPopup popup = Child(prefabs, "CyronexPopup").AddComponent<CyronexPopup>();

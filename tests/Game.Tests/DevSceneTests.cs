@@ -1,6 +1,6 @@
 // The developer scenes as the start builds them (--scene NAME, start/DevScenes.cs), each driven as its
 // run file drives it: the database test, the patch test, the prize animation tester, the drop item
-// scene, the sprite-effect buttons, the character select and the effect viewer.
+// scene, the sprite-effect buttons, the character select, the effect viewer and the spawner tool.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -161,6 +161,28 @@ public class DevSceneTests : EngineTest
     }
 
     [Fact]
+    public void EffectViewerPlaysASkillWithTheViewersEffectAndAHit()
+    {
+        Engine.AssetLoadRequested = Scenes.Asset;
+        Scenes.Load("EffectViewer");
+        for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
+        Frames(2);
+        EffectViewer viewer = UnityEngine.Object.FindObjectOfType<EffectViewer>();
+        Button("Skill Create");
+        Button("Whirlwind");
+        Frames(1);
+
+        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("skill01"));
+        Assert.NotNull(GameObject.Find("Berserker(Clone)/LinkedEffectList/EffectSystem(Clone)"));
+        Button("Hit Create");
+        Button("1");
+        Frames(1);
+        Engine.AssetLoadRequested = null;
+
+        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("hit"));
+    }
+
+    [Fact]
     public void SpawnerToolPlacesASpawnerThatTheNextStartLoads()
     {
         Engine.AssetLoadRequested = Scenes.Asset;
@@ -171,8 +193,11 @@ public class DevSceneTests : EngineTest
             for (int i = 0; i < 100 && GameObject.Find("SpawnerBatch") == null; i++) Engine.RunFrame();
             Engine.RunFrame();
             if (start == 1) break;
+            // The start spawner (1, at the origin) made the local berserker there.
+            Vector3 me = GameObject.Find("ObjectMgrContainer/Berserker_10").transform.position;
+            Assert.Equal(Vector2.zero, new Vector2(me.x, me.z));
             // Shift and the left button on the ground, as the start's input presses them.
-            DeviceInput input = new DeviceInput(new StringReader("mouse 0 704 410 LeftShift\n"), new StringWriter(), false);
+            DeviceInput input = new DeviceInput(new StringReader("mouse 0 770 462 LeftShift\n"), new StringWriter(), false);
             for (int i = 0; i < 2; i++)
             {
                 input.BeforeFrame();
