@@ -141,27 +141,7 @@ public class DevSceneTests : EngineTest
     }
 
     [Fact]
-    public void EffectViewerListsTheBerserkersSkillsHitsAndAnimationsAndPlaysOne()
-    {
-        Engine.AssetLoadRequested = Scenes.Asset;
-        Scenes.Load("EffectViewer");
-        for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
-        Frames(2);
-        EffectViewer viewer = UnityEngine.Object.FindObjectOfType<EffectViewer>();
-        Button("Skill Create");
-        Button("Hit Create");
-        Button("Ani Create");
-        Button("Berserker@attack01.fbx");
-        Engine.AssetLoadRequested = null;
-
-        Assert.Contains(viewer.m_SkillList, skill => skill.int_SkillTID == 10000101);
-        Assert.Equal(2, viewer.m_HitList.Count);
-        Assert.Contains(viewer.m_AniList, clip => clip.text_AnimationClip == "Berserker@attack01.fbx");
-        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("attack01"));
-    }
-
-    [Fact]
-    public void EffectViewerPlaysASkillWithTheViewersEffectAndAHit()
+    public void EffectViewerListsAndPlaysTheBerserkersSkillsHitsAndAnimations()
     {
         Engine.AssetLoadRequested = Scenes.Asset;
         Scenes.Load("EffectViewer");
@@ -171,15 +151,20 @@ public class DevSceneTests : EngineTest
         Button("Skill Create");
         Button("Whirlwind");
         Frames(1);
-
         Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("skill01"));
         Assert.NotNull(GameObject.Find("Berserker(Clone)/LinkedEffectList/EffectSystem(Clone)"));
         Button("Hit Create");
         Button("1");
         Frames(1);
+        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("hit"));
+        Button("Ani Create");
+        Button("Berserker@attack01.fbx");
         Engine.AssetLoadRequested = null;
 
-        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("hit"));
+        Assert.Contains(viewer.m_SkillList, skill => skill.int_SkillTID == 10000101);
+        Assert.Equal(2, viewer.m_HitList.Count);
+        Assert.Contains(viewer.m_AniList, clip => clip.text_AnimationClip == "Berserker@attack01.fbx");
+        Assert.True(viewer.m_RuntimeObjectData.GetComponentInChildren<Animation>().IsPlaying("attack01"));
     }
 
     [Fact]
