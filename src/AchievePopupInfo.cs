@@ -195,8 +195,7 @@ public class AchievePopupInfo : MonoBehaviour
 			return;
 		}
 
-		// Experience takes precedence over the item icon, but the labels below overwrite the
-		// experience text set here.
+		// Experience takes precedence over the item icon and the item labels below.
 		if (Exp > 0)
 		{
 			m_ItemNormalLabel.text = Exp.ToString();
@@ -246,7 +245,11 @@ public class AchievePopupInfo : MonoBehaviour
 			}
 		}
 
-		if (TmpTemplateData.int_ItemType == ITEM_TYPE.ITEM_TYPE_GOLD)
+		if (Exp > 0)
+		{
+			m_ItemNormalCount.text = string.Empty;
+		}
+		else if (TmpTemplateData.int_ItemType == ITEM_TYPE.ITEM_TYPE_GOLD)
 		{
 			// Subtype 1 puts the count in front of the name, for example 500 with a name suffix,
 			// and leaves the count label empty; every other reward shows the name plus "x500".
