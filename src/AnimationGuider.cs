@@ -39,7 +39,7 @@ public class AnimationGuider : MonoBehaviour
 				return m_LocalPosition;
 
 			if (0 == m_DirectionArrow) {
-				if (LookDirections.eLeft == m_ObjectInfo.runtimeObjectData.lookDirection) {
+				if (null != m_ObjectInfo && LookDirections.eLeft == m_ObjectInfo.runtimeObjectData.lookDirection) {
 					m_LocalPosition = transform.localPosition;
 					m_LocalPosition.y *= ScaleFactor.y;
 					m_LocalPosition.z *= ScaleFactor.z;
@@ -93,7 +93,7 @@ public class AnimationGuider : MonoBehaviour
 	public int m_DirectionArrow = 0;
 
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		if (DebugMessage)
 			Util.DebugLog("[Awake] AnimationGuider");
