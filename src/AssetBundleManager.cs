@@ -559,6 +559,7 @@ public class AssetBundleManager : MonoBehaviour
         else
         {
             Debug.LogError("AssetBundle Not Found--->" + ABName);
+            Data.bLoadingFailed = true;
         }
     }
 
@@ -623,8 +624,12 @@ public class AssetBundleManager : MonoBehaviour
                         }
                         else if (Element.Value.ABCache != null)
                         {
-                            // A finished download with an error is never marked complete, and
-                            // bLoadingFailed is not set here, so that entry stays pending.
+                            // A finished download with an error is never marked complete; it is
+                            // flagged as failed so it is released instead of staying pending.
+                            if (Element.Value.ABCache.isDone && Element.Value.ABCache.error != null)
+                            {
+                                Element.Value.bLoadingFailed = true;
+                            }
                             if (Element.Value.ABCache.isDone && Element.Value.ABCache.error == null && Element.Value.ABCache.assetBundle != null)
                             {
                                 Element.Value.SetIsComplete(true);
