@@ -621,6 +621,10 @@ public class AssetBundlePatchManager : MonoBehaviour
 
 			HttpDownLoadCurrentVersion();
 		}
+		else
+		{
+			HttpDownLoadCurrentVersion();
+		}
 		
 	}
 
@@ -1595,6 +1599,11 @@ public class AssetBundlePatchManager : MonoBehaviour
 			}
 			else
 			{
+				if (PatchServerPathDownloader != null)
+				{
+					SavePatchInfoLog("PatchServerPath Download Error:" + PatchServerPathDownloader.error);
+					ChangeCurrentState(eVersionManageState.eVersionManageState_Error);
+				}
 				return;
 			}
 
