@@ -19,10 +19,12 @@ public class AutoBattleButton : MonoBehaviour {
 
     void Update()
     {      
-        // Calling Open from Update means the button follows the stage tutorial flag every frame.
+        // Update keeps the button in step with the stage tutorial flag every frame; only the
+        // children are hidden, so that Update keeps running.
         if (DataMgr.instance.m_GameTutorialStartInfo.bStageTutorial == false)
 		{
-			Open(false);
+			foreach (Transform child in transform)
+				child.gameObject.SetActiveRecursively(false);
 		}
 		else
 		{	
