@@ -15,6 +15,7 @@ public class BuffManager : MonoBehaviour
 	private ItemTemplateData m_TempItemBaseData = null;
 	private CBuff m_TempCBuff = null;
 	private bool m_PauseRemovePreBuff = false;
+	private long m_LastPreBuffUUID = 0;
 
 	void OnDestroy()
 	{
@@ -868,9 +869,14 @@ public class BuffManager : MonoBehaviour
 		}
 
 		TBuff buff = new TBuff();
-		// The current clock ticks serve as the UUID, so two pre-buffs made in the same tick share
-		// one and the second overwrites the first slot.
-		buff.m_llBuffUUID = System.DateTime.Now.Ticks;
+		// The current clock ticks serve as the UUID, raised past the last one given so two
+		// pre-buffs made in the same tick still get separate slots.
+		long uuid = System.DateTime.Now.Ticks;
+		if (uuid <= m_LastPreBuffUUID) {
+			uuid = m_LastPreBuffUUID + 1;
+		}
+		m_LastPreBuffUUID = uuid;
+		buff.m_llBuffUUID = uuid;
 		buff.m_nStatusTID = statusBase.int_StatusTID;
 		buff.m_nTransposerTID = nTransposerTID;
 		buff.m_cLevel = (sbyte)level;
