@@ -234,12 +234,12 @@ public class CAvatar : TAvatar
 		if (m_vecEquipItem == null)
 			return;
 
-		// BinarySearch needs the list sorted by the item comparer; Add appends at the end, so
-		// order holds only if items arrive in ascending order.
+		// BinarySearch needs the list sorted by the item comparer; new items are inserted at
+		// their sorted position so that order holds.
 		int nIndex = m_vecEquipItem.BinarySearch(item);
 		if ( 0 > nIndex)
 		{
-			m_vecEquipItem.Add(item);
+			m_vecEquipItem.Insert(~nIndex, item);
 		}
 		else
 		{
