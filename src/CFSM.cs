@@ -97,13 +97,14 @@ public abstract class CFSM
                 CState NextState = GetState(nNextStateID);
                 // A transition to a state this machine never registered is ignored and the current
                 // state is kept.
-                if (NextState == null)
-                    continue;
-                currState = NextState;
-                currStateID = nNextStateID;
-                currState.Init();
+                if (NextState != null)
+                {
+                    currState = NextState;
+                    currStateID = nNextStateID;
+                    currState.Init();
 
-                ownerNPC.currFSMMsg = FSMMsg;
+                    ownerNPC.currFSMMsg = FSMMsg;
+                }
             }
             // Damage feeds aggro whether or not it changed the state.
             if (FSMMsg.m_nInputID == FSM_INPUT.FSM_INPUT_ID_DAMAGE)
