@@ -169,6 +169,7 @@ public class CState_Attack_6001 : CState_Attack_1002
 				if (ownerFSM.ownerNPC.skillData.GetSkillGroupID() == ownerFSM.ownerNPC.arrayMobSkillGroupTID[i])
 				{
 					GenHideChildObject(ownerFSM.ownerNPC.arrayMobSkillGroupTID[i]);
+					timer.Start(GetAttackDelayTime());
 					stateStepID = STATE_STEP.STATE_STEP_END;
 
 					return;
