@@ -303,7 +303,7 @@ public abstract class CState
 	public void EraseObject(int nObjectID)
 	{
 		MessageGenerator.instance.P2PEraseObject(nObjectID);
-		ObjectMgr.instance.EraseObject(ownerFSM.ownerNPC.id);
+		ObjectMgr.instance.EraseObject(nObjectID);
 	}
 
 	/// <summary>
