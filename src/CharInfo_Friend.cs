@@ -272,6 +272,13 @@ public class CharInfo_Friend : MonoBehaviour
 	/// </summary>
 	public void init_DetailInfo(List<TItem> vecEquipItem, int nFriendNum, bool bPresentBlock)
 	{
+		// A reply that arrives after the window was closed builds nothing; it only ends the wait.
+		if (!gameObject.active)
+		{
+			ButtonBlockFlag = false;
+			return;
+		}
+		
 		FindingProgressRun(false);
 		
 		m_EquipItemList.Clear();
