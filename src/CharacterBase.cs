@@ -1158,9 +1158,10 @@ public class CharacterBase : MonoBehaviour
                     if (tParts.GameItem.DefaultItemMesh != null)
                     {
                         // The default mesh stands in while the real item mesh is still loading;
-                        // once loading completes the placeholder render is destroyed and the real
-                        // mesh is registered in its place.
-                        if (tParts.GameItem.GameItemMeshLoadType == GameItemData.eGameItemDataLoadType.eGameItemDataLoadType_LoadComplete)
+                        // once loading completes with a real mesh the placeholder render is
+                        // destroyed and the real mesh is registered in its place.
+                        if (tParts.GameItem.GameItemMeshLoadType == GameItemData.eGameItemDataLoadType.eGameItemDataLoadType_LoadComplete
+                            && tParts.GameItem.ItemMesh != null)
                         {
                             //실제 장착하는 무기가 있을수도..?? 없을수도.. 있으면 DefaultItemMesh 삭제 해줌
                             if (tParts.ItemRender != null)
