@@ -3,6 +3,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 	
 /// <summary>
 /// Projectile attack record; -1 in every field marks "not set" until SetDBData or LoadData fills
@@ -81,33 +82,33 @@ public class Character_BulletData  {
         short_MaxAttackCount         =(short)(int)readData[FieldType[CurField++]];
         short_TargetSelectType       =(short)(int)readData[FieldType[CurField++]];
         short_AniTime                =(short)(int)readData[FieldType[CurField++]];      
-        // Going through ToString lets the column hold any numeric or text type, but float.Parse
-        // uses the current culture, so "1.5" fails where the decimal separator is a comma.
-        float_AniSpeed               =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_ImpactTime             =float.Parse(readData[FieldType[CurField++]].ToString());
+        // Going through a string lets the column hold any numeric or text type, and both the
+        // conversion and float.Parse use the invariant culture, so "1.5" reads the same on any device.
+        float_AniSpeed               =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_ImpactTime             =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         short_AttackEndType          =(short)(int)readData[FieldType[CurField++]];
         // A DB null becomes an empty string here, and no effect name is derived from it.
         text_BulletEffectPrefabName  =readData[FieldType[CurField++]].ToString();
         int_BulletNextTID            =(int)(readData[FieldType[CurField++]]);
-        float_BulletNextDelay        =float.Parse(readData[FieldType[CurField++]].ToString());  
-        float_MaxDistance            =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_MaxHeight_Start        =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_MaxHeight_End          =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_MaxRange               =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_BaseAttackBox_X        =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_BaseAttackBox_Y        =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_BaseAttackBox_Z        =float.Parse(readData[FieldType[CurField++]].ToString());
+        float_BulletNextDelay        =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);  
+        float_MaxDistance            =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_MaxHeight_Start        =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_MaxHeight_End          =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_MaxRange               =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_BaseAttackBox_X        =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_BaseAttackBox_Y        =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_BaseAttackBox_Z        =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         int_BaseAttackSkillTID       =(int)readData[FieldType[CurField++]];
-        float_SecondAttackTime       =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_SecondAttackBox_X      =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_SecondAttackBox_Y      =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_SecondAttackBox_Z      =float.Parse(readData[FieldType[CurField++]].ToString());
+        float_SecondAttackTime       =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_SecondAttackBox_X      =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_SecondAttackBox_Y      =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_SecondAttackBox_Z      =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         int_SecondAttackSkillTID     =(int)readData[FieldType[CurField++]];
         short_DownAttackAble         =(short)(int)readData[FieldType[CurField++]];
         short_PropAttackAble         =(short)(int)readData[FieldType[CurField++]];
-        float_ShadowSize_X           =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_ShadowSize_Y           =float.Parse(readData[FieldType[CurField++]].ToString());
-        float_ShadowSize_Z           =float.Parse(readData[FieldType[CurField++]].ToString());
+        float_ShadowSize_X           =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_ShadowSize_Y           =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_ShadowSize_Z           =float.Parse(Convert.ToString(readData[FieldType[CurField++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         int_SoundTID_01              =(int)(readData[FieldType[CurField++]]);
         int_SoundTID_02              =(int)(readData[FieldType[CurField++]]);
         int_SoundTID_03              =(int)(readData[FieldType[CurField++]]);
