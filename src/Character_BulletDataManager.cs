@@ -265,15 +265,21 @@ public class Character_BulletDataManager : MonoBehaviour {
 			}
 			
 			Character_BulletData _data = null;
+			m_TemplateContainer.Clear();
 			
 			while (dataReader.Read ())
 			{
 				_data = new Character_BulletData();
 				_data.SetDBData(dataReader, _list);
 				
-				// A duplicate int_BulletTID makes Dictionary.Add throw, which leaves the database
-				// open.
-				m_TemplateContainer.Add( _data.int_BulletTID, _data);
+				// A duplicate int_BulletTID keeps the first record read.
+				if(!m_TemplateContainer.ContainsKey(_data.int_BulletTID))
+				{
+					m_TemplateContainer.Add( _data.int_BulletTID, _data);
+				}
+				else {
+					Debug.LogError("Exist Same Key-->ID:" + _data.int_BulletTID);
+				}
 			}
 			
 			CloseDB();	
