@@ -455,7 +455,7 @@ public class ClientFsmManager : MonoBehaviour
 
     /// <summary>
     /// Only STOP messages are accepted; they are turned into IDLE and pushed immediately, which
-    /// re-runs Refresh from inside the current Refresh.
+    /// runs Refresh at once.
     /// </summary>
     public void ForceStopState(RuntimeObjectData data, ClientFsmMessage msg)
     {
@@ -695,7 +695,8 @@ public class ClientFsmManager : MonoBehaviour
         else
         {
             msg.m_CommandType = COMMAND_TYPE.STOP;
-            ForceStopState(data, msg);
+            MakeFsmMessage(msg, COMMAND_TYPE.STOP, 0);
+            PushFrontFsmMessage(data, msg);
         }
         return true;
     }
