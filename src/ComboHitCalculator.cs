@@ -308,7 +308,7 @@ public class ComboHitCalculator : MonoBehaviour
 		int totalDamage = 0;
 		bool isBonusUp = false;
 
-		if( tRuntimeObject.tObject.GetMobType() == MOB_TYPE_DEF.MOB_TYPE_MONSTER && tRuntimeObject.tObject.GetMobType() == MOB_TYPE_DEF.MOB_TYPE_PROP && tRuntimeObject.tObject.GetMobSubType() == MOB_SUB_TYPE_DEF.MOB_SUB_TYPE_ZONE_CLEAR )
+		if( tRuntimeObject.tObject.GetMobType() == MOB_TYPE_DEF.MOB_TYPE_MONSTER || ( tRuntimeObject.tObject.GetMobType() == MOB_TYPE_DEF.MOB_TYPE_PROP && tRuntimeObject.tObject.GetMobSubType() == MOB_SUB_TYPE_DEF.MOB_SUB_TYPE_ZONE_CLEAR ) )
 		{
 			if( m_ComboInfo.comboCountInfo.activeTime )
 			{
