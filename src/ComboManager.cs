@@ -111,8 +111,8 @@ public class ComboManager : MonoBehaviour
             return "none";
         }
 
-        // Walks the ascending thresholds; index ends one below the matching entry. Example: values
-        // {3,5,8}, count 5 gives index 0, count 6 gives index 1, count 2 gives "none".
+        // Walks the ascending thresholds; index ends at the last entry not above count. Example: values
+        // {3,5,8}, count 5 gives index 1, count 6 gives index 1, count 2 gives "none".
         int index = -1;
         foreach (int combocount in m_CurrentComboBaseData.int_ComboEffectValue)
         {
@@ -123,6 +123,7 @@ public class ComboManager : MonoBehaviour
             }
             else if (combocount == count)
             {
+                index++;
                 break;
             }
             index++;
