@@ -225,6 +225,9 @@ public class ControlStickBall : MonoBehaviour
 			return;
 		}
 		
+		if(null == UICamera.currentCamera)
+			return;
+		
 		// 화살표의 부모 좌표 * UICamera
 		Vector2 parentPoint = new Vector2(m_ParentPoint.x * UICamera.currentCamera.transform.localScale.x, m_ParentPoint.y * UICamera.currentCamera.transform.localScale.y);
 
