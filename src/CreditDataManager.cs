@@ -162,6 +162,10 @@ public class CreditDataManager : MonoBehaviour {
 
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
         //////////////////////////////////////////////////////////////////////////
         //2차 파일 저장.
