@@ -115,6 +115,7 @@ public class CustomUIGrid : MonoBehaviour
 		// there are fewer than two cards.
 		Transform t = transform;
 		float fBeforeScale = 0;
+		int nBeforeIndex = -1;
 		
 		for (int i = 0; i < t.childCount; ++i)
 		{
@@ -123,7 +124,7 @@ public class CustomUIGrid : MonoBehaviour
 			
             float fTempscale = child.localScale.x;
 			
-			if(i == 0)
+			if(nBeforeIndex < 0)
 				fBeforeScale = fTempscale;
 			else
 			{
@@ -131,7 +132,7 @@ public class CustomUIGrid : MonoBehaviour
 
 				if(fDiff > 0.001f)
 				{
-					return i - 1;
+					return nBeforeIndex;
 				}
 				else if(fDiff < -0.001f)
 				{
@@ -140,6 +141,7 @@ public class CustomUIGrid : MonoBehaviour
 
 				fBeforeScale = fTempscale;
 			}
+			nBeforeIndex = i;
         }
 
 		return (-1);
