@@ -341,6 +341,16 @@ public class CustomUILabel : MonoBehaviour
 		// and Init places them.
 		Create();
 		font = uiFont;
+		lineWidth = m_LineWidth;
+		maxLineCount = m_MaxLineCount;
+		password = m_Password;
+		symbolStyle = m_symbolStyle;
+		effectStyle = m_effectStyle;
+		effectColor = m_effectColor;
+		color = m_color;
+		depth = m_depth;
+		pivot = m_pivot;
+		supportEncoding = m_supportEncoding;
 		Init();
 	}
 	
