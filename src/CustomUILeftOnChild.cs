@@ -107,7 +107,7 @@ public class CustomUILeftOnChild : MonoBehaviour
 		// panel 의 영역 왼쪽 끝점 얻어옴
 		Transform t = mDrag.panel.cachedTransform;
 		Vector3	localCenter = t.localPosition;
-		localCenter.x += clip.x - clip.w * 0.5f;
+		localCenter.x += clip.x - clip.z * 0.5f;
 		localCenter.y += clip.y;
 
 		// 기준점을 월드 좌표로 치환
@@ -194,7 +194,7 @@ public class CustomUILeftOnChild : MonoBehaviour
 		// panel 의 영역 왼쪽 끝점 얻어옴
 		Transform t = mDrag.panel.cachedTransform;
 		Vector3	localCenter = t.localPosition;
-		localCenter.x += clip.x - clip.w * 0.5f;
+		localCenter.x += clip.x - clip.z * 0.5f;
 		localCenter.y += clip.y;
 
 		// 기준점을 월드 좌표로 치환
