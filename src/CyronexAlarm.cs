@@ -54,13 +54,17 @@ public class CyronexAlarm : MonoBehaviour
         AssetBundlePatchManager.instance.SavePatchInfoLog(CyronexDomainString);
 
         WWW www = new WWW(CyronexDomainString);
-        // If the request yields a null text, nothing runs afterwards, so no popup is shown and
-        // patching is never started.
+        // If the request fails or yields no text, no popup is shown and patching starts directly.
         yield return www;
 
-        if(www.text != null)
+        if(string.IsNullOrEmpty(www.error) && !string.IsNullOrEmpty(www.text))
         {
             JsonParsing(www.text);
+        }
+        else
+        {
+            Debug.LogError("CyronexGate request failed : " + www.error);
+            StartPatchLoad();
         }
     }
 

@@ -17,6 +17,43 @@ public class StartTests : EngineTest
     [Fact]
     public void StartSceneLoadingScreenGoesOnToPatchProcess()
     {
+        Assert.Equal(new[] { "PatchProcess" }, StartScene(AssetBundlePatchManager.ePatchServerType.TestServer, null));
+        // The loading screen outlives the scene it was made in; the start scene does not.
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(GUILoading)));
+        Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(StartScene)));
+    }
+
+    [Fact]
+    public void AGateServiceThatAnswersWithAnErrorIsPassedOverAndThePatchStarts()
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener gate = new HttpListener();
+        gate.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        gate.Start();
+        gate.BeginGetContext(ar =>
+        {
+            HttpListenerContext c = gate.EndGetContext(ar);
+            c.Response.StatusCode = 503;
+            byte[] body = Encoding.UTF8.GetBytes("Service Unavailable");
+            c.Response.OutputStream.Write(body, 0, body.Length);
+            c.Response.Close();
+        }, null);
+        try
+        {
+            Assert.Equal(new[] { "PatchProcess" }, StartScene(AssetBundlePatchManager.ePatchServerType.RealServer, "http://127.0.0.1:" + port + "/"));
+        }
+        finally
+        {
+            gate.Close();
+        }
+    }
+
+    // StartScene with its loading prefab, run until it loads a scene: the scenes it loaded.
+    private static List<string> StartScene(AssetBundlePatchManager.ePatchServerType server, string gate)
+    {
         List<string> loaded = new List<string>();
         Action<string> onLoad = loaded.Add;
         Engine.LevelLoadRequested += onLoad;
@@ -33,16 +70,16 @@ public class StartTests : EngineTest
             Child(uiRoot, "CyronexAlarm").AddComponent<CyronexAlarm>();
 
             AssetBundlePatchManager patch = new GameObject("AssetBundlePatchManager").AddComponent<AssetBundlePatchManager>();
-            patch.ServerSelect = AssetBundlePatchManager.ePatchServerType.TestServer;
+            patch.ServerSelect = server;
+            patch.RealCyronexGateDomain = gate;
             new GameObject("StartScene").AddComponent<StartScene>().LoadingPrefab = prefab;
 
-            for (int i = 0; i < 30 && loaded.Count == 0; i++)
+            for (int i = 0; i < 200 && loaded.Count == 0; i++)
+            {
                 Engine.RunFrame();
-
-            Assert.Equal(new[] { "PatchProcess" }, loaded);
-            // The loading screen outlives the scene it was made in; the start scene does not.
-            Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(GUILoading)));
-            Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(StartScene)));
+                Thread.Sleep(10);
+            }
+            return loaded;
         }
         finally
         {
