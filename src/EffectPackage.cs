@@ -396,6 +396,9 @@ public class EffectPackage : MonoBehaviour {
 			foreach( AnimationState anim in EffectObject.animation )
 				anim.speed = AniSpeed;
 
+		if( AniSpeed > 0.0f && EffectObject.particleSystem != null && EffectObject.particleSystem.isPaused )
+			EffectObject.particleSystem.Play( false );
+
 		for( int start = 0; start < EffectObject.transform.GetChildCount(); start ++ )
 		{
 			Transform child = EffectObject.transform.GetChild( start );
