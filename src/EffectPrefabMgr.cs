@@ -129,7 +129,7 @@ public class EffectPrefabMgr : PrefabMgrBase
 
         // Only the first instance claims the singleton and creates the work lists; a second
         // instance keeps null lists, and PrefabMgrBase.Update then returns early for it.
-        if (null == s_instance)
+        if (null == s_instance || s_instance == this)
         {
             s_instance = this;
             if (null == m_ObjectList)
