@@ -244,6 +244,10 @@ public class EffectProcessManager : MonoBehaviour
             NewCreateData.m_bIsLoop = bIsLoop;
             NewCreateData.m_fLoopTime = fLoopTime;
             NewCreateData.m_fLoopDelTime = fLoopDelTime;
+            if (LoopCount != -1)
+            {
+                NewCreateData.LoopCount = LoopCount;
+            }
             NewCreateData.m_AttachType = AttachType;
             NewCreateData.m_EffectSpeed = fEffectSpeed;
             NewCreateData.m_nLinkedDelete = FindEffectData.short_EffectDeleteType;
