@@ -442,7 +442,7 @@ public class EffectViewer : MonoBehaviour {
 					
 				}
 			}
-		    GUI.EndScrollView();
+		    GUILayout.EndScrollView();
 		}
 		
 	}
@@ -538,7 +538,7 @@ public class EffectViewer : MonoBehaviour {
 					}
 				}
 			}
-		    GUI.EndScrollView();
+		    GUILayout.EndScrollView();
 		}
 	}
 	
@@ -606,7 +606,7 @@ public class EffectViewer : MonoBehaviour {
 					}
 				}
 			}
-		    GUI.EndScrollView();
+		    GUILayout.EndScrollView();
 			
 		}
 		
