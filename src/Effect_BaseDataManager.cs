@@ -135,6 +135,9 @@ public class Effect_BaseDataManager : MonoBehaviour {
         name += ".db";
         if (File.Exists(name) == false) return false;
 
+        m_TemplateContainer.Clear();
+        m_SplitTemplateByLoadType.Clear();
+
         /////////스키마분석.
         string strField = string.Empty;
         List<int> pFieldList = new List<int>();
@@ -194,6 +197,10 @@ public class Effect_BaseDataManager : MonoBehaviour {
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         // 이펙트 로드타입별로 나눈다.
