@@ -68,6 +68,7 @@ public class EquipItem : MonoBehaviour {
 		if(m_CheckBox != null)
 		{
 			m_CheckBox.startsChecked = false;
+			m_CheckBox.isChecked = false;
 		}
 
 		if(DisEquipButton != null)
@@ -108,6 +109,7 @@ public class EquipItem : MonoBehaviour {
 				{
 					m_CheckBox.startsChecked = false;
 				}
+				m_CheckBox.isChecked = m_CheckBox.startsChecked;
 			}
 		}
 		else
