@@ -127,11 +127,17 @@ public class EquipItem_Friend : MonoBehaviour
 
         //등급에 따른 아이템 아이콘의 배경이미지
         if (!string.IsNullOrEmpty(backgroundImage) && m_Item_Icon_Back != null)
+        {
+            m_Item_Icon_Back.enabled = true;
             CreateIconImage(backgroundImage, "MainUI", m_Item_Icon_Back);
+        }
 
         //아이템 이름 앞에 붙는 아이콘 이미지
         if (!string.IsNullOrEmpty(starImage) && m_Class_Sprite != null)
+        {
+            m_Class_Sprite.enabled = true;
             CreatGradeStarIcon(starImage, "MainUI", m_Class_Sprite);
+        }
     }
 
     //아이템의 레벨 텍스트
@@ -139,6 +145,7 @@ public class EquipItem_Friend : MonoBehaviour
     {
         if (m_Class_Label != null)
         {
+            m_Class_Label.enabled = true;
             // For an item level of 35 the label reads "[Lv.35]".
             m_Class_Label.text = "[Lv." + m_ItemData.pItemTemplateData.int_ItemLevel + "]";
         }
