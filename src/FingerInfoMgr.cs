@@ -117,6 +117,7 @@ public class FingerInfoMgr : MonoBehaviour
 			newFingerInfo.StartInfo.Time = Time.time;
 			newFingerInfo.CurInfo.Pos = fingerPos;
 			newFingerInfo.CurInfo.Time = Time.time;
+			FingerInfos.Add( newFingerInfo );
 			return;
 		}
 		else 
