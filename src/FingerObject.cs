@@ -234,7 +234,7 @@ public class FingerObject : MonoBehaviour
             UpdateDirection(fingerIndex, fingerPos, current);
             if ((FingerType == FingerTypes.DoubleClick) || (FingerType == FingerTypes.TripleClick) )
             {
-                // Multi-click counting. A gap since the last counted message longer than
+                // Multi-click counting. A gap since the last press longer than
                 // m_DoubleClickLimitTime resets the count. The message fires on the 2nd press for
                 // DoubleClick and on the 3rd for TripleClick, then the count restarts.
                 if (m_LastTouchTime == -1f)
@@ -242,8 +242,8 @@ public class FingerObject : MonoBehaviour
                     m_LastTouchTime = Time.time;
                 }
 
-                // m_LastTouchTime is refreshed only when a message fires. A slow first tap after a
-                // long idle therefore resets the count, and the press after it starts a fresh
+                // m_LastTouchTime is refreshed on every press. A slow first tap after a
+                // long idle therefore resets the count, and the press after it continues a fresh
                 // sequence.
                 if ((Time.time - m_LastTouchTime) > m_DoubleClickLimitTime)
                 {
@@ -251,8 +251,8 @@ public class FingerObject : MonoBehaviour
                 }
 
                 m_TouchCount++;
-                // TripleClick counting is reached here, but RegisterFingerObjectFunction has no
-                // TripleClick case, so such an object gets no events.
+                m_LastTouchTime = Time.time;
+                // TripleClick counting shares this path with DoubleClick.
                 int TouchCount = (FingerType == FingerTypes.DoubleClick) ? 1 : 2;
                 if (m_TouchCount > TouchCount)
                 {
@@ -461,11 +461,15 @@ public class FingerObject : MonoBehaviour
             return;
         }
 
-        MessageGenerator.instance.OnFingerObject(this);
+        bool IsSuccess = UpdateFingerInfo(fingerIndex, fingerPos);
+        if (IsSuccess == true)
+        {
+            MessageGenerator.instance.OnFingerObject(this);
+        }
 
-        // Press, swipe and double tap are one-shot gestures, so the shared entry is dropped
-        // immediately, even if other objects observe the same finger.
-        FingerInfos.Remove(current);
+        // Press is a one-shot gesture, so the shared entry is dropped once no other object
+        // observes the same finger.
+        RemoveFingerInfo(current);
 
         if (DebugMessage == true)
         {
@@ -539,7 +543,7 @@ public class FingerObject : MonoBehaviour
             MessageGenerator.instance.OnFingerObject(this);
         }
 
-        FingerInfos.Remove(current);
+        RemoveFingerInfo(current);
 
         if (DebugMessage == true)
         {
@@ -616,7 +620,7 @@ public class FingerObject : MonoBehaviour
             MessageGenerator.instance.OnFingerObject(this);
         }
 
-        FingerInfos.Remove(current);
+        RemoveFingerInfo(current);
 
         if (DebugMessage == true)
         {
@@ -988,6 +992,10 @@ public class FingerObject : MonoBehaviour
                     FingerGestures.OnFingerDown += new FingerGestures.FingerDownEventHandler(FingerGestures_OnFingerDown);
                     FingerGestures.OnFingerDragMove += new FingerGestures.FingerDragMoveEventHandler(FingerGestures_OnFingerDragMove);
                     FingerGestures.OnFingerUp += new FingerGestures.FingerUpEventHandler(FingerGestures_OnFingerUp);
+                    if (m_IOAreaInfo.Owner != null)
+                    {
+                        GUIMgr.instance.guiAreaChecker.AddArea(m_IOAreaInfo);
+                    }
                 }
                 break;
 
@@ -1003,6 +1011,7 @@ public class FingerObject : MonoBehaviour
             }
                 break;
              case FingerTypes.DoubleClick:
+             case FingerTypes.TripleClick:
                 {
                     FingerGestures.OnFingerDown += new FingerGestures.FingerDownEventHandler(FingerGestures_OnFingerDown);                    
                 }
@@ -1079,7 +1088,7 @@ public class FingerObject : MonoBehaviour
                     FingerGestures.OnFingerUp -= new FingerGestures.FingerUpEventHandler(FingerGestures_OnFingerUp);
                     
                     // Only the IO type added a GUI area, so only it removes one; it is added again
-                    // only by Initialize in Start, not on re-enable.
+                    // on re-enable once Initialize in Start has set it up.
                     GUIMgr.instance.guiAreaChecker.DelArea(m_IOAreaInfo);
                     
                 }
@@ -1098,6 +1107,7 @@ public class FingerObject : MonoBehaviour
                 break;
 
             case FingerTypes.DoubleClick:
+            case FingerTypes.TripleClick:
                 {
                     FingerGestures.OnFingerDown -= new FingerGestures.FingerDownEventHandler(FingerGestures_OnFingerDown);
                 }
