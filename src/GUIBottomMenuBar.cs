@@ -373,7 +373,8 @@ public class GUIBottomMenuBar : MonoBehaviour
                 {
                     GameTutorialManager.instance.SetCurrentReadySection(GameTutorialManager.eReadyTutorialSection.eReadyTutorialSection_StoreScene);
                 }
-                else if (!GameTutorialManager.instance.GetTutorialProgressData(GameTutorialManager.eGameTutorialProgress.eGameTutorialProgress_Store))
+                else if (GameTutorialManager.ActiveSingleton() &&
+                    !GameTutorialManager.instance.GetTutorialProgressData(GameTutorialManager.eGameTutorialProgress.eGameTutorialProgress_Store))
                 {
                     // While in a party the tutorial cannot start, so a one-button message box is
                     // shown and the shop stays closed.
