@@ -90,7 +90,7 @@ public class GUIBuffTooltip : MonoBehaviour
 
             RuntimeObjectData ownerCharData = RegistrationCharacterManager.instance.m_CurSelectCharData.GetOwnerRuntimeObjectData();
             
-            if (ownerCharData.m_BuffManager == null)
+            if (ownerCharData == null || ownerCharData.m_BuffManager == null)
             {
                 UITooltip.ShowText(null);
                 return;
@@ -141,10 +141,10 @@ public class GUIBuffTooltip : MonoBehaviour
                 {
                     case BUFF_TYPE.SKILL :
                         {
-                            // A heading gets two leading newlines only when one to three entries
+                            // A heading gets two leading newlines when fewer than four entries
                             // come before it. This puts a blank line between its group and the
-                            // groups above it.
-                            if (nBuffCount > 0 && nBuffCount < 4)
+                            // groups above it; newlines left at the very start are removed later.
+                            if (nBuffCount < 4)
                             {
                                 // The separated heading is added only once per group. Later buffs
                                 // of the same type add just their description line.
@@ -153,7 +153,7 @@ public class GUIBuffTooltip : MonoBehaviour
                                     strSkillTitle = strSkillTitle + "\n\n" + "[" + NGUITools.EncodeColor(GetBuffTitleColor(oneStatus.short_StatusType)) + "]" + GetBuffTitle(oneStatus.short_StatusType) + "[-]\n";
                                 }
                             }
-                            else
+                            else if (string.IsNullOrEmpty(strSkillTitle))
                             {
                                 strSkillTitle = strSkillTitle + "[" + NGUITools.EncodeColor(GetBuffTitleColor(oneStatus.short_StatusType)) + "]" + GetBuffTitle(oneStatus.short_StatusType) + "[-]\n";
                             }
@@ -175,14 +175,14 @@ public class GUIBuffTooltip : MonoBehaviour
 
                     case BUFF_TYPE.ITEM:
                         {
-                            if (nBuffCount > 0 && nBuffCount < 4)
+                            if (nBuffCount < 4)
                             {
                                 if (string.IsNullOrEmpty(strItemTitle))
                                 {
                                     strItemTitle = strItemTitle + "\n\n" + "[" + NGUITools.EncodeColor(GetBuffTitleColor(oneStatus.short_StatusType)) + "]" + GetBuffTitle(oneStatus.short_StatusType) + "[-]\n";
                                 }
                             }
-                            else
+                            else if (string.IsNullOrEmpty(strItemTitle))
                             {
                                 strItemTitle = strItemTitle + "[" + NGUITools.EncodeColor(GetBuffTitleColor(oneStatus.short_StatusType)) + "]" + GetBuffTitle(oneStatus.short_StatusType) + "[-]\n";
                             }
@@ -202,14 +202,14 @@ public class GUIBuffTooltip : MonoBehaviour
 
                     case BUFF_TYPE.STATUS:
                         {
-                            if (nBuffCount > 0 && nBuffCount < 4)
+                            if (nBuffCount < 4)
                             {
                                 if (string.IsNullOrEmpty(strStatusTitle))
                                 {
                                     strStatusTitle = strStatusTitle + "\n\n" + "[" + NGUITools.EncodeColor(GetBuffTitleColor(oneStatus.short_StatusType)) + "]" + GetBuffTitle(oneStatus.short_StatusType) + "[-]\n";
                                 }
                             }
-                            else
+                            else if (string.IsNullOrEmpty(strStatusTitle))
                             {
                                 strStatusTitle = strStatusTitle + "[" + NGUITools.EncodeColor(GetBuffTitleColor(oneStatus.short_StatusType)) + "]" + GetBuffTitle(oneStatus.short_StatusType) + "[-]\n";
                             }
@@ -235,6 +235,10 @@ public class GUIBuffTooltip : MonoBehaviour
             buff.Append(strItemTitle + strItemBuffDesc);
             buff.Append(strSkillTitle + strSkillBuffDesc);
             buff.Append(strStatusTitle + strStatusBuffDesc);
+            if (buff.Length >= 2 && buff[0] == '\n' && buff[1] == '\n')
+            {
+                buff.Remove(0, 2);
+            }
             
             // An empty result hides the tooltip rather than showing an empty box.
             if (buff.Length != 0)
