@@ -99,8 +99,10 @@ public class GUIHUDChatWindow : MonoBehaviour
     /// <param name="color"></param>
     private void SetChatViewText(string text, Color color)
     {
-        // This has no zone null check, unlike its siblings, so callers must already have a loaded
-        // zone.
+        // Like its siblings, this does nothing until a zone is loaded.
+        if (MapManager.instance.m_CurrentZoneData == null)
+            return;
+
         foreach (GUIChatBtn ChatBtn in m_ChatBtnList)
         {
             if (ChatBtn.eZoneType == MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneType)
@@ -326,7 +328,10 @@ public class GUIHUDChatWindow : MonoBehaviour
         else if (KeySetting.CompareTo("#KS.KING.WELRETEC") == 0)
         {
             // 무적 모드
-            ObjectMgr.instance.bInvincibilityMode = !ObjectMgr.instance.bInvincibilityMode;
+            if ((byte)DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == (byte)USER_TYPE.GM)
+            {
+                ObjectMgr.instance.bInvincibilityMode = !ObjectMgr.instance.bInvincibilityMode;
+            }
             return;
         }
         else if (KeySetting.CompareTo("#KS.FPS") == 0)
