@@ -543,7 +543,8 @@ public class GUIMessageBox : MonoBehaviour
 		{
 			Debug.LogError("ResultScore == null");
 		}
-		ImgMenu.Set_Collider(true);
+		if (ImgMenu != null)
+			ImgMenu.Set_Collider(true);
 		Close(type);
 	}
 
@@ -567,6 +568,7 @@ public class GUIMessageBox : MonoBehaviour
 		if (StageLocalInfo == null)
 		{
 			Debug.LogError("StageLocalInfo == null");
+			return;
 		}
 		MessageGenerator.instance.ReqUseRaidTicket(StageLocalInfo.m_Stage_BaseData.int_StageTID);
 		Close(type);
@@ -1102,6 +1104,7 @@ public class GUIMessageBox : MonoBehaviour
 		if( alarminfo == null )
 		{
 			Debug.LogError("Error OnAcceptWaitFriend()");
+			return;
 		}
 		// The request takes its nickname from the friend alarm that opened this box.
 		MessageGenerator.instance.ReqAcceptBuddy(alarminfo.m_ReqNickName);
