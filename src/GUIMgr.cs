@@ -361,7 +361,7 @@ public class GUIMgr : MonoBehaviour
 									else
 									{
 										int iEUItype = (int)temp.pLoadingUIInfo.eLinkType;
-										if (0 <= iEUItype && iEUItype < m_LinkUIPosition.Count)
+										if (0 <= iEUItype && iEUItype < m_LinkUIPosition.Count && !m_LoadUIContainer.ContainsKey(temp.pLoadingUIInfo.eLoadType))
 										{
 											GameObject pLinkedObject = m_LinkUIPosition[iEUItype];
 											temp.pUIObject = (GameObject)Object.Instantiate(newObject);
