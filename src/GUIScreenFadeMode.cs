@@ -119,8 +119,7 @@ public class GUIScreenFadeMode : MonoBehaviour
 	{
 		m_iNextZoneTID = nextZoneTID;
         PauseInput();
-		SetFadeMode(FadeMode.FadeOut);
-        TweenColor tween = m_ScreenFadeInOut.GetComponent<TweenColor>();
+        TweenColor tween = (m_ConnectWidget && m_ScreenFadeInOut != null) ? m_ScreenFadeInOut.GetComponent<TweenColor>() : null;
         // With no tween, the zone move is acknowledged at once; otherwise it waits for the fade to
         // finish.
         if (tween == null)
@@ -129,6 +128,7 @@ public class GUIScreenFadeMode : MonoBehaviour
         }
         else
         {
+            SetFadeMode(FadeMode.FadeOut);
             tween.callWhenFinished = "OnFadeMoveOutZone";
         }
     }
