@@ -1542,6 +1542,9 @@ public class GUIStore : MonoBehaviour
 	//rewardTIDList에서 1개씩 순차적으로 리스트에 추가
 	private void AddRewardItemData()
 	{
+		if( m_RewardItemIDList.Count < 1 )
+			return;
+
 		m_nRewardItemIDListIndex++;
 
 		//rewardTIDList에서 추가될 아이템이 처음 목록인지 체크.
@@ -2172,7 +2175,7 @@ public class GUIStore : MonoBehaviour
 
 			// 버그 업데이트 날짜가 세일을 한다고 할 때 현재 날짜가 세일 시작 날짜 이전이라면 원본으로 출력.
 			if ( IsCheckSale( m_BuySelectItem.text_SaleStartSellingDay, 
-			                 m_BuySelectItem.text_EndSellingDay, 
+			                 m_BuySelectItem.text_SaleEndSellingDay, 
 			                 m_BuySelectItem.text_SaleStartSellingTime, 
 			                 m_BuySelectItem.text_EndSellingTime ) == true )
 			{
