@@ -339,6 +339,7 @@ public class GUIWebView : MonoBehaviour
         m_WebCountSpriteList.Clear();
         // The text list is not cleared, so text notices persist for the next SetData.
         m_UrlLGongGiist.Clear();
+        m_UrlIndex = 0;
     }
 
     private void Update()
