@@ -271,15 +271,19 @@ public class GameItemManager : MonoBehaviour
 	//-------------------------------------------------------------------------------
 	public bool DeleteGameItem(int nItemID , int nJobID){
 		
-		// Looks the item up with the costume key, but removes it from the dictionary by the plain
-		// template ID.
+		// Looks the item up with the costume key, and removes it from the dictionary by the key it
+		// is stored under.
 		GameObject rOldData = FindGameItem(nItemID,nJobID);
 		if(null != rOldData){
 			if(DebugMessage){
 				Util.DebugLog("Delete Item ID not Found! ----> " + nItemID);	
 			}
 			Destroy(rOldData);
-			GameItemContainer.Remove(nItemID);
+			long nKey = GetCostumeFromItemTemplateID(nItemID , nJobID);
+			if(!(GameItemContainer.ContainsKey(nKey) && GameItemContainer[nKey] == rOldData)){
+				nKey = nItemID;
+			}
+			GameItemContainer.Remove(nKey);
 			return false;
 		}
 		return true;
