@@ -659,12 +659,8 @@ public class GameItemResourceManager : MonoBehaviour
     //캐릭터 이펙트 Perfeb리로드에 필요한 해당 이펙트 prefab 삭제 명령.
     public void ClearEffectPrefabData()
     {
-        // Each prefab in m_Shapes is unloaded before the list is cleared, so no entry is left
-        // pointing at a freed asset.
-        foreach (GameObject obj in EffectPrefabMgr.instance.m_Shapes)
-        {
-            Resources.UnloadAsset(obj);
-        }
+        // The prefabs are not unloaded one by one (UnloadAsset takes no GameObject); once out of
+        // the list they go with the scene change's UnloadUnusedAssets.
         // clear
         EffectPrefabMgr.instance.m_Shapes.Clear();
         EffectPrefabMgr.instance.ClearExchangePrefabList();
