@@ -14,6 +14,7 @@ public class GameProxy : Client2Game.Proxy
         public int m_nDoneRmiID;
 
         public int m_nStageUID;
+        public int m_nStageTID;
         public int m_nThemeTID;
 
         public int m_nNextZoneTID;
@@ -82,7 +83,7 @@ public class GameProxy : Client2Game.Proxy
             {
                 //ReqReadyDungeon		    	    11058
                 case 11058:
-                    NetworkMng.instance.GameCon.c2sProxy.ReqReadyDungeon(HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, 0);
+                    NetworkMng.instance.GameCon.c2sProxy.ReqReadyDungeon(HostID.HostID_Server, Nettention.Proud.RmiContext.ReliableSend, stProxyInfo.m_nStageTID);
                     break;
                 //ReqStartDungeon		        11013	
                 case 11013:
@@ -160,13 +161,14 @@ public class GameProxy : Client2Game.Proxy
     }
 	
     /// <summary>
-    /// StageTID is sent but not stored, so a replay sends 0 in its place (see the 11058 case).
+    /// StageTID is stored with the entry, so a replay sends the same stage (see the 11058 case).
     /// </summary>
     public void ReqReadyDungeon_s(int StageTID)
     {
         Debug.Log("ReqReadyDungeon_s :: " + StageTID);
         GameProxy.ProxyInfo stProxyInfo = new GameProxy.ProxyInfo();
         stProxyInfo.m_nDoneRmiID = 11058;
+        stProxyInfo.m_nStageTID = StageTID;
 
         // The request is recorded before it is sent, so a disconnect during the send still leaves
         // it available for replay.
