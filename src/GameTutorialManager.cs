@@ -1019,7 +1019,7 @@ public class GameTutorialManager : MonoBehaviour
 
         // The two lists are parallel: the same index gives the parent object and the marker's
         // local position under it. The index must be within both lists, or no marker is drawn.
-        if (m_StageTutorialData != null && m_LinkedSelectButton != null && m_LinkedSelectStageBtn.Count > nIndex && m_LinkedSelectStageBtnPos.Count > nIndex)
+        if (m_StageTutorialData != null && m_LinkedSelectButton != null && m_LinkedSelectStageBtn.Count > nIndex && m_LinkedSelectStageBtnPos.Count > nIndex && m_LinkedSelectStageBtn[nIndex] != null)
         {
             GameObject ParentObj = m_LinkedSelectStageBtn[nIndex];
             Vector3    Pos       = m_LinkedSelectStageBtnPos[nIndex];
@@ -2379,7 +2379,7 @@ public class GameTutorialManager : MonoBehaviour
         }
 
 
-        if (m_ReadyTutorialData != null && m_LinkedSelectButton != null && m_LinkedSelectReadyBtn.Count > nIndex && m_LinkedSelectReadyBtnPos.Count > nIndex)
+        if (m_ReadyTutorialData != null && m_LinkedSelectButton != null && m_LinkedSelectReadyBtn.Count > nIndex && m_LinkedSelectReadyBtnPos.Count > nIndex && m_LinkedSelectReadyBtn[nIndex] != null)
         {
             GameObject ParentObj = m_LinkedSelectReadyBtn[nIndex];
             Vector3 Pos = m_LinkedSelectReadyBtnPos[nIndex];
