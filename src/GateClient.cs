@@ -424,6 +424,9 @@ public class GateClient
 				if( Message_String == null )
 				{
 					NGUIMgr.OpenMessageBox(((PK_RESULT)nErrorCode).ToString());
+				}else
+				{
+					NGUIMgr.OpenMessageBox(Message_String.text_String);
 				}
 			}
 			return false;
