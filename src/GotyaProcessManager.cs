@@ -373,7 +373,7 @@ public class GotyaProcessManager : MonoBehaviour
 		
 		// Moves the chat window by +1000 while the presentation runs; SceneClose moves it back by
 		// the same amount, so the two calls must stay paired.
-		if(GUIMgr.instance.pNewHUDChatWindow != null)
+		if(m_pGotyaSceneDataContainer.Count == 1 && GUIMgr.instance.pNewHUDChatWindow != null)
 		{
 			GUIMgr.instance.pNewHUDChatWindow.SetRePosition(1000f);
 		}
@@ -559,7 +559,6 @@ public class GotyaProcessManager : MonoBehaviour
 
 // Animation Loading Done
 		
-		pGotyaSceneData.Init();
 		pGotyaSceneData.MeshData = pGameObject;
 		pGotyaSceneData.AnimationData1 = pAnimationClip;
 		pGotyaSceneData.AnimationName1 = pAnimationClip.name;
