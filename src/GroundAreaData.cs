@@ -57,8 +57,8 @@ public class GroundAreaData
         }
         // Inner bounds come from each wall's centre and size; this throws if Left, Right, Back or
         // Front was not found.
-        minX = Left.transform.position.x - (Left.size.x * 0.5f);
-        maxX = Right.transform.position.x + (Right.size.x * 0.5f);
+        minX = Left.transform.position.x + (Left.size.x * 0.5f);
+        maxX = Right.transform.position.x - (Right.size.x * 0.5f);
         minZ = Back.transform.position.z + (Back.size.z * 0.5f);
         maxZ = Front.transform.position.z - (Front.size.z * 0.5f);
     }

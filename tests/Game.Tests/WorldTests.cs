@@ -77,6 +77,9 @@ public class WorldTests : EngineTest
             GameObject map = MapManager.instance.m_CurrentZoneData.m_CreateObject;
             Assert.Same(map, GameObject.FindGameObjectWithTag("Map"));
             Assert.NotNull(MapManager.instance.m_GroundAreaData);
+            // The walkable area ends at the side walls' inner faces, as it does at the front and back.
+            Assert.Equal(-30f, MapManager.instance.m_GroundAreaData.minX);
+            Assert.Equal(30f, MapManager.instance.m_GroundAreaData.maxX);
         }
         finally
         {
