@@ -214,7 +214,7 @@ public class HUDChatWindow : MonoBehaviour
 
         data = MessageStringManager.instance.FindMessageTemplate(199107);
         if (data != null)
-            SetLabel("FriendLabel", data.text_String , 254, 225, 255);
+            SetLabel("PartyLabel", data.text_String , 254, 225, 255);
 
         SoundMgr.instance.UISoundPlay(2001);
     }
