@@ -255,7 +255,7 @@ public class HitProcess : MonoBehaviour
 
 
 		Data.phydamage = data.m_NormalDamage;
-		Data.prtdamage = data.m_PrtDamage - 1;
+		Data.prtdamage = data.m_PrtDamage;
 
  
 		Data.propertytype = data.m_PropertyType;	
