@@ -202,8 +202,8 @@ public class InvenItemData : MonoBehaviour
 	}
 	/// <summary>
 	/// Marks a consumable as registered when its UUID sits in quick-slot index 14 or 15 of the
-	/// selected character. The icon state ends up set by the last slot visited, so a later slot
-	/// with another index hides an earlier match.
+	/// selected character. A slot with another index hides the mark, but the walk ends at a
+	/// match, so a later slot cannot hide it again.
 	/// </summary>
 	private void SetEquipStateIcon()
 	{
@@ -217,7 +217,7 @@ public class InvenItemData : MonoBehaviour
 		foreach (TQuickSlot current in list)
 		{
 			// Only indexes 14 and 15 are checked against the item. A matching slot turns the mark
-			// on; every other index turns it off.
+			// on and ends the walk; every other index turns it off.
 			if (current.m_cIndex == 14 || current.m_cIndex == 15)
 			{
 				if (this.m_SelectData.llItemUUID == current.m_llValue)
@@ -235,6 +235,7 @@ public class InvenItemData : MonoBehaviour
 						this.m_Equip_StateLabel.text = MessageStringManager.instance.FindMessageText(199047);
 						this.m_Equip_StateLabel.transform.localPosition = new Vector3(-85f, 145f, -30f);
 					}
+					break;
 				}
 			}
 			else
@@ -1132,14 +1133,13 @@ public class InvenItemData : MonoBehaviour
 					// is not added either.
 					break;
 				}
-				// The inner walk starts from the base-attack skill TID, which is looked up as a
-				// bullet TID. So the first bullet's own base-attack skill is looked up here but
-				// only added inside the loop if that TID also resolves to a bullet.
-				bulletTID = bulletData.int_BaseAttackSkillTID;
+				// The inner walk starts from the skill's first bullet, so the first bullet's own
+				// base-attack skill is added inside the loop like every later one.
+				bulletTID = skillData.int_BulletTID;
 				while (bulletTID != -1)
 				{
 					bulletData = Character_BulletDataManager.instance.GetTemplateData(bulletTID);
-					baseAttackSkill = Character_SkillDataManager.instance.GetTemplateData(bulletData.int_BaseAttackSkillTID);
+					baseAttackSkill = (bulletData == null) ? null : Character_SkillDataManager.instance.GetTemplateData(bulletData.int_BaseAttackSkillTID);
 					if (baseAttackSkill == null)
 					{
 						// This break leaves only the bullet loop, so the current skill's own
