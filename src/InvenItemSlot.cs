@@ -310,8 +310,8 @@ public class InvenItemSlot : MonoBehaviour
 		
 		List<TQuickSlot> QuickSlotData = QuickSlotMgr.instance.FindQuickSlotContainer(RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN);
 		
-		// Every entry is visited and none breaks out. An entry at any other index clears the mark,
-		// so the result depends on the order of the container.
+		// An entry at any other index clears the mark; a match at index 14 or 15 sets it and ends
+		// the walk, so a later entry cannot clear it again.
 		foreach(TQuickSlot tempQuickSlotData in QuickSlotData)
 		{
 			if(tempQuickSlotData.m_cIndex == 14)
@@ -329,6 +329,7 @@ public class InvenItemSlot : MonoBehaviour
 						m_UIEquipStateLabel.gameObject.transform.localPosition = new Vector3(-62.0f,48.6f,-30.0f);
 						m_UIEquipState.gameObject.transform.localPosition = new Vector3(-109.4f,66.2f,-25.0f);
 					}
+					break;
 				}
 			}else if(tempQuickSlotData.m_cIndex == 15)
 			{
@@ -345,6 +346,7 @@ public class InvenItemSlot : MonoBehaviour
 						m_UIEquipStateLabel.gameObject.transform.localPosition = new Vector3(-62.0f,48.6f,-30.0f);
 						m_UIEquipState.gameObject.transform.localPosition = new Vector3(-109.4f,66.2f,-25.0f);
 					}
+					break;
 				}
 			}else
 			{
@@ -640,10 +642,9 @@ public class InvenItemSlot : MonoBehaviour
 			Transform tempTransform = m_DragPanel.panel.cachedTransform;
 			
 			Vector3 DragPanelPos = tempTransform.localPosition;
-			// clipRange is (centre x, centre y, width, height), so x minus half of w is the left
-			// edge. For example, a centre of 0 and a width of 400 gives -200. This subtracts half
-			// of w, the height.
-			DragPanelPos.x += DragPanelClip.x - (DragPanelClip.w * 0.5f);
+			// clipRange is (centre x, centre y, width, height), so x minus half of z is the left
+			// edge. For example, a centre of 0 and a width of 400 gives -200.
+			DragPanelPos.x += DragPanelClip.x - (DragPanelClip.z * 0.5f);
 			DragPanelPos.y += DragPanelClip.y;
 			
 			DragPanelPos = tempTransform.parent.TransformPoint(DragPanelPos);
@@ -690,7 +691,7 @@ public class InvenItemSlot : MonoBehaviour
 		Transform tempTransform1 = m_DragPanel.panel.cachedTransform;
 		
 		Vector3 DragPanelPos = tempTransform1.localPosition;
-		DragPanelPos.x += DragPanelClip.x - (DragPanelClip.w * 0.5f);
+		DragPanelPos.x += DragPanelClip.x - (DragPanelClip.z * 0.5f);
 		DragPanelPos.y += DragPanelClip.y;
 		
 		DragPanelPos = tempTransform1.parent.TransformPoint(DragPanelPos);
