@@ -696,9 +696,9 @@ public class MapEventManager : MonoBehaviour {
 				if(pMSD == null) {
 					Debug.LogError("Message String Data is null : ID ==> "+123003);
 				}
-				// If the message template is not found, only an error is logged before pMSD is
-				// used.
-				m_MapEventCondition.RewardDescription = Gold.ToString() + " " + pMSD.text_String;
+				// If the message template is not found, an error is logged and the amount is
+				// shown without its label.
+				m_MapEventCondition.RewardDescription = Gold.ToString() + " " + (pMSD != null ? pMSD.text_String : string.Empty);
 				m_MapEventCondition.RewardColor.r = 252.0f/255.0f;
 				m_MapEventCondition.RewardColor.g = 191.0f/255.0f;
 				m_MapEventCondition.RewardColor.b = 16.0f/255.0f;
