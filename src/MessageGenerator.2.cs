@@ -371,7 +371,7 @@ public partial class MessageGenerator : MonoBehaviour
 			}
 		}
 
-		SetUpdateParamIntValue1(null, findObject.runtimeObjectData.tObject, sParamIndex, nValue1);
+		SetUpdateParamIntValue1(DataMgr.instance.m_MyInfo, findObject.runtimeObjectData.tObject, sParamIndex, nValue1);
 	}	
 
 	public void SetUpdateParamIntValue1(MyInfo myMyInfo, TObject tObject, short sParamIndex, int nValue1)
