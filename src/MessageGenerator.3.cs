@@ -513,8 +513,9 @@ public partial class MessageGenerator : MonoBehaviour
             Debug.LogError("m_RankList == null");
             return;
         }
-        // The nickname is read from the container here without the ContainsKey check used above.
-        rankList.SetRankInfo(AndroidManager.instance.m_AppMeAndFriendContainer[strNickName]);
+        // The rank entry is refreshed only when the nickname is known locally.
+        if (AndroidManager.instance.m_AppMeAndFriendContainer.ContainsKey(strNickName) == true)
+            rankList.SetRankInfo(AndroidManager.instance.m_AppMeAndFriendContainer[strNickName]);
 
         Post post = NGUIMgr.instance.FindUIComponent("Post") as Post;
         if (post == null)
@@ -621,27 +622,28 @@ public partial class MessageGenerator : MonoBehaviour
         GameResultScore.iBonusPoint = ResultPoint.m_nLevelBounsPoint;
         GameResultScore.iTotalPoint = ResultPoint.m_nTotalPoint;
 
-        // A missing UI component is only logged, and execution continues to use it.
+        // A missing UI component is logged and skipped.
         ResultScore resultscore = NGUIMgr.instance.FindUIComponent("ResultScore") as ResultScore;
         if (resultscore == null)
             Debug.LogError("ResultScore == null");
-
-
-        resultscore.SetResultScoreData(type, GameResultScore);
-        // The result popup opens here only when my character died. The die flag is cleared so the
-        // popup opens only once.
-        if (resultscore.GetMyCharacterDie())
+        else
         {
-            resultscore.Open(RESULT_POPUP_TYPE.RESULTSCORE);
-            resultscore.SetMyCharacterDie(false);
+            resultscore.SetResultScoreData(type, GameResultScore);
+            // The result popup opens here only when my character died. The die flag is cleared so the
+            // popup opens only once.
+            if (resultscore.GetMyCharacterDie())
+            {
+                resultscore.Open(RESULT_POPUP_TYPE.RESULTSCORE);
+                resultscore.SetMyCharacterDie(false);
+            }
         }
 
         NewGUIResultEffect newGuiResultEffect = NGUIMgr.instance.FindUIComponent("NewGUIResultEffect") as NewGUIResultEffect;
         if (newGuiResultEffect == null)
             Debug.LogError("NewGUIResultEffect == null");
-
-        // This flag tells the result effect that the score notice has arrived.
-        newGuiResultEffect.m_ReceiveCheck_NtcResultPoint = true;
+        else
+            // This flag tells the result effect that the score notice has arrived.
+            newGuiResultEffect.m_ReceiveCheck_NtcResultPoint = true;
     }
 
     #endregion
