@@ -441,12 +441,16 @@ public partial class MessageGenerator : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only param ID 37 is applied, and it writes hp. Other IDs are ignored. GetObject's result is
-	/// dereferenced without a null check.
+	/// Only param ID 37 is applied, and it writes hp. Other IDs are ignored. Updates for an object
+	/// that GetObject cannot find are ignored.
 	/// </summary>
 	public void AckParamUpdate(int nObjectID, int nParamID, int nValue)
 	{
 		ObjectInfo @object = ObjectMgr.instance.GetObject(nObjectID);
+		if (@object == null)
+		{
+			return;
+		}
 		RuntimeObjectData runtimeObjectData = @object.runtimeObjectData;
 		if (null == runtimeObjectData)
 		{
