@@ -180,6 +180,8 @@ public class MessageStringManager : MonoBehaviour {
 
 			CloseDB();
 		}
+		else
+			return false;
 
 
 		// 바이너리 파일로 Custom AssetBundle 폴더에 하나로 만들어 낸다 
