@@ -298,7 +298,7 @@ public class MiniMapMgr : MonoBehaviour
         else if (zoneState.m_State == ZoneState.Clear )
         {
             //ZoneState.Clear 주변 상태 검색코드
-            if (TempData.m_TemplateData.int_ZonePotalLeft != 0)
+            if (TempData.m_TemplateData.int_ZonePotalLeft != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalLeft))
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalLeft].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
@@ -308,7 +308,7 @@ public class MiniMapMgr : MonoBehaviour
                 }
             }
 
-            if (TempData.m_TemplateData.int_ZonePotalRight != 0)
+            if (TempData.m_TemplateData.int_ZonePotalRight != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalRight))
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalRight].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
@@ -318,7 +318,7 @@ public class MiniMapMgr : MonoBehaviour
                 }
             }
             
-            if (TempData.m_TemplateData.int_ZonePotalUP != 0)
+            if (TempData.m_TemplateData.int_ZonePotalUP != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalUP))
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalUP].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
@@ -328,7 +328,7 @@ public class MiniMapMgr : MonoBehaviour
                 }
             }
 
-            if (TempData.m_TemplateData.int_ZonePotalDown != 0)
+            if (TempData.m_TemplateData.int_ZonePotalDown != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalDown))
             {
                 TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalDown].GetComponent<ZoneButtonState>() as ZoneButtonState;
 
@@ -380,9 +380,10 @@ public class MiniMapMgr : MonoBehaviour
         // Placement walks the portal graph outward from the first button: each pass places every
         // unplaced zone whose Left, Right, Up or Down neighbour is already placed, and the loop
         // repeats until all are placed. A zone with no portal chain back to the first button is
-        // never placed, so this loop never ends.
+        // never placed, so the loop stops once a pass places nothing.
         while (SortObject.Count != m_ZoneButtonList.Count)
         {
+            int PrevCount = SortObject.Count;
             foreach (KeyValuePair<int, GameObject> Info in m_ZoneButtonList)
             {
                 TempData = MapManager.instance.GetZoneData(Info.Key);
@@ -486,6 +487,11 @@ public class MiniMapMgr : MonoBehaviour
             }
 
             Count++;
+
+            if (SortObject.Count == PrevCount)
+            {
+                break;
+            }
         }
 
         //콤팩트 하기 위한 코드
