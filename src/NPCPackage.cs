@@ -129,6 +129,7 @@ public class NPCPackage : MonoBehaviour
 					}
 					else
 					{
+						pNPCBaseData.LoadingComplete = eNPCBaseLoadType.eNPCBaseLoadType_LoadWait;
 						SetCreateMeshObject(pNPCResourceData);
 					}
 				}
