@@ -1,6 +1,6 @@
 /// <summary>
-/// The outcome of one attack on one target. Damages start at -1 (not computed), as in
-/// HitTimeLineEventMessage, until AttackProcess.BattleFormula fills them.
+/// The outcome of one attack on one target. Damages start at -1 (not computed) until
+/// AttackProcess.BattleFormula fills them.
 /// </summary>
 public class AttackResultInfo
 {

@@ -69,8 +69,8 @@ public class HitTimeLineEventMessage
 	public float					m_StatePlayTime				= -1.0f;
 	public int						m_SkillTID					= -1;
 	public int						m_HitTID					= -1;
-	public int						m_NormalDamage				= -1;
-	public int						m_PrtDamage					= -1;
+	public int						m_NormalDamage				= 0;
+	public int						m_PrtDamage					= 0;
 	public bool						m_ComboSuccess				= false;
 	public PropertiesType			m_PropertyType;
 	public sbyte					m_DirectionArrow;
