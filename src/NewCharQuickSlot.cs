@@ -23,12 +23,20 @@ public class NewCharQuickSlot : MonoBehaviour {
     public void Open(QUICKSLOTPAGE eState, CHAR_MENU_MAINTAB MainTap) {
         m_CurState = eState;
         // Equip flags are set on the character view from the equipped items' slot IDs.
-        m_CharInfo.BaseSetCharData();
+        m_CharInfo.m_isEquip_H = false;
+        m_CharInfo.m_isEquip_A = false;
+        m_CharInfo.m_isEquip_P = false;
+        m_CharInfo.m_isEquip_B = false;
+        m_CharInfo.m_isEquip_N = false;
+        m_CharInfo.m_isEquip_R = false;
+        m_CharInfo.m_isEquip_W = false;
+        m_CharInfo.m_isEquip_C = false;
 
         List<CItem> equipContainer = m_InfoMenu.GetEquipItemContainer();
         foreach (CItem item in equipContainer) {
             SetItemParts(item.pItemTemplateData.int_EquipSlotID);
         }
+        m_CharInfo.BaseSetCharData();
         RefereshQuickSlot();
 
         this.gameObject.active = true;
