@@ -256,7 +256,8 @@ public class NewHUDChatWindow : MonoBehaviour {
 	{
 		// Commands are matched after upper-casing, so any case works. Each one returns before
 		// anything is sent, and without resetting the scroll.
-		string CompareText = text.ToUpper();
+		// 운영자(m_cUserType 2)만 디버그 명령 사용 가능
+		string CompareText = (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == 2) ? text.ToUpper() : string.Empty;
 		if (CompareText.CompareTo("#KS.KING") == 0) {
 			ObjectMgr.instance.bInvincibilityMode = !ObjectMgr.instance.bInvincibilityMode;
 			return;
