@@ -624,7 +624,7 @@ public class NewInvenMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Destroys the slot components and clears the pool. The next rebuild will create new slots.
+	/// Destroys the slot objects and clears the pool. The next rebuild will create new slots.
 	/// </summary>
 	public void AllDeleteItemList()
 	{
@@ -634,7 +634,7 @@ public class NewInvenMenu : MonoBehaviour
 		}
 		foreach (InvenItemSlot item in this.m_ListItem)
 		{
-			UnityEngine.Object.Destroy(item);
+			NGUITools.Destroy(item.gameObject);
 		}
 		this.m_ListItem.Clear();
 	}
@@ -864,7 +864,7 @@ public class NewInvenMenu : MonoBehaviour
 		// Keeps the scroll position for the rebuild that follows this equip request. See
 		// CreateTabItem.
 		ItemProcessManager.instance.SlotReposition = false;
-		if (this.m_ItemData != null)
+		if (this.m_ItemData != null && this.m_ItemData.GetSelectItem() != null)
 		{
 			foreach (CItem current in ItemProcessManager.instance.EquipItemContainer[RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN])
 			{
@@ -915,6 +915,10 @@ public class NewInvenMenu : MonoBehaviour
 		}
 		// Registers the inventory entry with the same UUID as the selected item. Only the first
 		// match is used.
+		if (this.m_ItemData.GetSelectItem() == null)
+		{
+			return;
+		}
 		foreach (CItem current in ItemProcessManager.instance.InventoryItemContainer)
 		{
 			if (this.m_ItemData.GetSelectItem().m_llItemUUID == current.m_llItemUUID)
