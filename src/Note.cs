@@ -761,10 +761,12 @@ public class Note : MonoBehaviour {
 			return;
 		}
 
-		// Unlike SetData, notes of sender type 0 are added here too; RefreshInfo then leaves their
-		// rows unbound.
+		// As in SetData, notes of sender type 0 are never listed.
 		foreach(var Item in NoteList)
 		{
+			if(Item.m_cSendUserType == 0)
+				continue;
+
 			m_NoteTotalList.Add(Item);
 		}
 
