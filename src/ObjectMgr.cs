@@ -871,6 +871,8 @@ public class ObjectMgr : MonoBehaviour {
 		}
 
 		// Character Appearance Data에 Default Equip 설정에 따른 Appearance Data 재 설정
+		if(tCharData.vecAppearance == null)
+			return;
 		tCharData.vecAppearance.Clear();
 		for(int i = 0; i < (int)CharacterBase.eCHARSLOTTYPE.eCHARSLOTTYPE_PARTCOUNT; ++i)
 		{
