@@ -180,9 +180,9 @@ public class Option_BaseDataManager : MonoBehaviour
         filed_phase += ", int_StatusParamID02 ";
         readField.Add((int)eDBFIELD.eDBFIELD_int_StatusParame02);
         filed_phase += ", int_StatusID01 ";
-        readField.Add((int)eDBFIELD.eDBFIELD_int_StatusParnam01);
+        readField.Add((int)eDBFIELD.eDBFIELD_int_statusID1);
         filed_phase += ", int_StatusID02 ";
-        readField.Add((int)eDBFIELD.eDBFIELD_int_StatusParame02);
+        readField.Add((int)eDBFIELD.eDBFIELD_int_statusID2);
         filed_phase += ", text_OptionIconAtlasesBaseName ";
         readField.Add((int)eDBFIELD.eDBFIELD_text_OptionIconAtlasesBaseName);
         filed_phase += ", text_OptionIconAtlasesName ";
