@@ -171,7 +171,7 @@ public class PackedSpriteAdd : AutoSpriteBase
 							looCycles = curAnim.loopCycles;
 						}
 
-                        for(int i = 0 ;i < FramesColorLayer.Length;i++)
+                        for(int i = 0 ;FramesColorLayer != null && i < FramesColorLayer.Length;i++)
                           FramesColorLayer[i].stepper = 0.0f;
 					}
 				}
@@ -187,7 +187,7 @@ public class PackedSpriteAdd : AutoSpriteBase
     {
         if (!PauseEffect)
         {
-            for (int i = 0; i < FramesColorLayer.Length; i++)
+            for (int i = 0; FramesColorLayer != null && i < FramesColorLayer.Length; i++)
             {
                 FramesColorLayer[i].IsLoop = false;
                 // A layer is active while the stepper lies between its start and end frame times.
@@ -214,7 +214,7 @@ public class PackedSpriteAdd : AutoSpriteBase
 
     public void UpdateColor()
     {
-        for(int i = 0 ;i < FramesColorLayer.Length ;i++)
+        for(int i = 0 ;FramesColorLayer != null && i < FramesColorLayer.Length ;i++)
         {
         
             if(FramesColorLayer[i].IsLoop)
