@@ -150,9 +150,9 @@ public class PartyInvite : MonoBehaviour
 			Boss_RaidImage.enabled	= true;
 		}
 		
-		// This counts the letter "n" in the description, not newline characters. Each match lowers
+		// This counts newline characters in the description. Each match lowers
 		// the tween target by 17 units: 3 matches give addPosY = 51.
-		Regex		pattern			= new Regex("n");
+		Regex		pattern			= new Regex("\n");
 		// Count is already an int, so the string round trip changes nothing.
 		int			nCount 			= int.Parse(pattern.Matches(m_StageData.text_StageExplain).Count.ToString());
 		float		addPosY 		= (int)nCount * 17.0f;
