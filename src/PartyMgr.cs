@@ -31,10 +31,10 @@ public class PartyMgr : MonoBehaviour
     public bool IsZoneReadyToRun() { return m_ZoneReadyToRun; }
 
     /// <summary>
-    /// Field initializers run when the component is constructed, so this holds whatever Time.time
-    /// reads then, not the time the party or zone starts.
+    /// Awake sets this to whatever Time.time reads when the component wakes, not the time the
+    /// party or zone starts.
     /// </summary>
-    private float m_fDelayForFirstAutoAttackTime = Time.time;
+    private float m_fDelayForFirstAutoAttackTime;
     public void SetDelayForFirstAutoAttackTime(float fDelayForFirstAutoAttackTime) { m_fDelayForFirstAutoAttackTime = fDelayForFirstAutoAttackTime; }
     public float GetDelayForFirstAutoAttackTime() { return m_fDelayForFirstAutoAttackTime; }
 
@@ -102,6 +102,8 @@ public class PartyMgr : MonoBehaviour
 	{
 		if(DebugMessage)
 			Util.DebugLog("[Awake] PartyMgr");
+
+		m_fDelayForFirstAutoAttackTime = Time.time;
 
 		// Only the first instance registers and survives scene loads; a later instance keeps
 		// running but the static reference still points to the first.
