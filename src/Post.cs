@@ -149,6 +149,7 @@ public class Post : MonoBehaviour
 
 		// If no row holds the UUID the index is -1, and that overload logs and does nothing.
 		DeleteElement( GetPostInfoOfListIndex(heartUUID) );
+		m_HeartPostInfoList.Remove( heartUUID );
 	}
 	
 	int GetPostInfoOfListIndex( long heartUUID )
@@ -206,8 +207,8 @@ public class Post : MonoBehaviour
 
 	public void AckGetHeartToPost( long llHeartUUID )
 	{
-		// m_CurPostInfo must be set here; a reply with no selection pending would throw.
-		if( m_CurPostInfo.m_PostInfo.m_llHeartUUID == llHeartUUID )
+		// A reply with no selection pending only refreshes the state labels.
+		if( m_CurPostInfo != null && m_CurPostInfo.m_PostInfo.m_llHeartUUID == llHeartUUID )
 		{
 			// For a heart that can be answered, this asks whether to send one back. The Left
 			// button calls OnPostHeartSend on this object.
