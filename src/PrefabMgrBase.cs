@@ -204,7 +204,7 @@ public class PrefabMgrBase : MonoBehaviour
     #region protected int GetObjectFileIndexFromName(string name)
     /// <summary>
     /// Returns -1 for a null list or when no name matches. A null entry is logged and skipped
-    /// without advancing the counter.
+    /// but still counted, so the index matches m_Shapes.
     /// </summary>
     protected int GetObjectFileIndexFromName(string name)
     {
@@ -218,6 +218,7 @@ public class PrefabMgrBase : MonoBehaviour
             if (shape == null)
             {
                 Debug.LogError(this.name + " Prefab Missing Index : " + nIndex);
+                ++nIndex;
                 continue;
             }
             else if (shape.name.Equals(name))
