@@ -400,10 +400,15 @@ public enum eDBFIELD {
 			if( _UserQuestData.m_cQuestState == 2)
 			{
 				Util.DebugLog("[Quest Complete] :: " + _UserQuestData.m_nQuestTID);
-				Check = true;
-				// Indexes the template table directly, so a completed TID missing from it throws.
+				// A completed TID missing from the template table is logged and skipped.
 				// Set_QuestComplete also throws if the same TID is already in m_CompleteContainer.
-				Set_QuestComplete( m_TemplateContainer[_UserQuestData.m_nQuestTID] );				
+				if (m_TemplateContainer.ContainsKey(_UserQuestData.m_nQuestTID))
+				{
+					Check = true;
+					Set_QuestComplete( m_TemplateContainer[_UserQuestData.m_nQuestTID] );
+				}
+				else
+					Util.DebugLog("Not Found Key :: " + _UserQuestData.m_nQuestTID);
 			}
 		}
 		return Check;
