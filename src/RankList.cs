@@ -475,9 +475,9 @@ public class RankList : MonoBehaviour
 	
 	public void SetRankInfo( KakaoUser data )
 	{
-		// GetRankInfo returns null for an unknown nickname, and the next line does not check for
-		// it.
+		// GetRankInfo returns null for an unknown nickname, in which case nothing is set.
 		RankInfo info = GetRankInfo( data.m_strNickname );
+		if( info == null ) return;
 		info.SetData( gameObject, data );
 	}
 
