@@ -310,6 +310,7 @@ public class RegistrationCharacterManager : MonoBehaviour
                 if( pItemData == null )
                 { 
                     Debug.LogError( iItemTID ) ;
+                    continue ;
                 }
 
                 // Item slot ids are 1-based, so slot 1 maps to array index 0; out-of-range results
