@@ -308,6 +308,8 @@ public class RuntimeObjectData : MonoBehaviour
 
     public void SetTObject( TObject obj )
     {
+        if( obj != null )
+            m_TObject = obj ;
         Initialize() ;
 
         if( obj == null )
