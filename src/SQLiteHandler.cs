@@ -344,13 +344,13 @@ public class SQLiteHandler : MonoBehaviour
         ArrayList returnlist = new ArrayList();
         if (columName.IndexOf("int_") > -1)
         {
-            // These are direct casts, so the stored value must already have the exact CLR type, or
-            // an InvalidCastException is thrown.
+            // The int and text values are direct casts, so the stored value must already have the
+            // exact CLR type, or an InvalidCastException is thrown.
             returnlist.Add((int)data[columName]);
         }
         else if (columName.IndexOf("float_") > -1)
         {
-            returnlist.Add((float)data[columName]);
+            returnlist.Add(Convert.ToSingle(data[columName]));
         }
         else if (columName.IndexOf("text_") > -1)
         {
