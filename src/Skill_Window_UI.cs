@@ -502,7 +502,7 @@ public class Skill_Window_Ui : MonoBehaviour
                 // request then sends the KeyTID of that group's first row.
                 foreach(Character_SkillLearnData i in m_SkillList) {
                     if(this.m_CharSkillList[this.m_View_Skill].int_KeyTID == i.int_KeyTID) {
-                        TempView = Get_Skill_KeyTID(this.m_View_Skill,0);
+                        TempView = m_SkillList.IndexOf(i);
                         break;
                     }
                 }
@@ -525,16 +525,9 @@ public class Skill_Window_Ui : MonoBehaviour
             // slot is empty, this returns with all slot markers cleared.
             SkillDataSlot tempSkill = go.GetComponent<SkillDataSlot>();
             this.m_Select_Slot = tempSkill.My_Num;
-            int KeyNum = 0;
-            int TKeyTID = this.m_SkillList[0].int_KeyTID;
             foreach(Character_SkillLearnData i in m_SkillList) {
                 bool Chk_Sw = false;
                 TQuickSlot tempCheck = null;
-                // KeyNum counts distinct KeyTID groups, the same way as Get_Skill_KeyTID.
-                if(TKeyTID != i.int_KeyTID) {
-                    KeyNum++;
-                    TKeyTID = i.int_KeyTID;
-                }
                 foreach(TQuickSlot k in tempQuickSlot) {
                     if(k.m_cIndex == m_Select_Slot) {
                         tempCheck = k;
@@ -551,7 +544,6 @@ public class Skill_Window_Ui : MonoBehaviour
                         CheckNum++;
                     }
                     if(i.int_KeyTID == tempQuickSlot[CheckNum].m_llValue) {                        
-                        m_View_Skill = KeyNum;
                         for(int j = 0;j < 8;j++) {
                             this.m_Slot_Skill_Select[j].enabled = false;
                         }                        
@@ -561,6 +553,7 @@ public class Skill_Window_Ui : MonoBehaviour
                             CSkill tempSkill01 = SkillDataMgr.instance.FindLearnSkillByKeyID( RegistrationCharacterManager.instance.m_CurSelectCharData.CharSN, m_CharSkillList[j].int_KeyTID );
                             if(tempSkill01 != null) {
                                 if(m_CharSkillList[j].int_KeyTID == tempQuickSlot[CheckNum].m_llValue) {
+                                    m_View_Skill = j;
                                     this.m_Slot_Skill_Select[j].enabled = true;
                                     break;
                                 }                            
@@ -794,7 +787,7 @@ public class Skill_Window_Ui : MonoBehaviour
                     MaxLevel = 0;
                 }
                 else {
-                    if(m_SkillList[AI_Num].int_SkillTapTID == (int)SKILL_TAP_TYPE.WEAPON)
+                    if(i.int_SkillTapTID == (int)SKILL_TAP_TYPE.WEAPON)
                     {
                         m_CharSkillList.Add(i);
                     }
@@ -835,6 +828,9 @@ public class Skill_Window_Ui : MonoBehaviour
                 }
                 
                 // temp stays null when the quick slot's skill is not in the filtered list.
+                if(temp == null) {
+                    continue;
+                }
                 this.Slot_Data[Index].CreateDataSlot( temp.text_SkillName, temp.int_SkillLevel );
                 
                 if(tempSkill.m_SkillTemplate.int_SkillLevel > 0) {
@@ -1021,7 +1017,7 @@ public class Skill_Window_Ui : MonoBehaviour
                     if(t_HitSkill == null) {
                         break;
                     }
-                    t_HitLimit = t_Bullet.int_BaseAttackSkillTID;
+                    t_HitLimit = t_SkillData.int_BulletTID;
                     // Follows int_BulletNextTID from one bullet to the next, adding each bullet's
                     // base attack skill, until -1 or a missing hit skill.
                     while(t_HitLimit != -1) {
