@@ -46,9 +46,9 @@ public class SoundDelayObject : MonoBehaviour
                 SoundMgr.instance.StopBGM();
             }
 
-            // An element fires on the first frame its delay drops below zero, and is removed below
+            // An element fires on the first frame its delay reaches zero or below, and is removed below
             // in the same frame. A delay of 0.5 s at 0.2 s per frame fires on the third frame.
-            if (element.m_DelayTime >= 0.0f)
+            if (element.m_DelayTime > 0.0f)
             {
                 continue;
             }
