@@ -201,8 +201,9 @@ public class Sound_BaseDataManager : MonoBehaviour
 			this.CloseDB ();
 		}
 
-        // Existing buckets are not cleared here, so a second full load adds the same ids again and
-        // Dictionary.Add throws.
+        // Existing buckets are cleared here so MakeSplitTemplateByLoadType can add the rows again
+        // without duplicate keys.
+        m_SplitTemplateByLoadType.Clear();
         MakeSplitTemplateByLoadType();
 
         string strPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
