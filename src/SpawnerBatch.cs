@@ -67,6 +67,10 @@ public class SpawnerBatch : MonoBehaviour
 
 			s_instance = this;
 		}
+		else if(s_instance != this)
+		{
+			Destroy(this);
+		}
 	}
 	private void Start()
 	{
