@@ -119,9 +119,10 @@ public class SpawnerManager : MonoBehaviour
 
 		foreach (KeyValuePair<int, Zone_SpawnerData> pair in m_ZoneSpawnerDataList) 
 		{
-			// Every data key needs a loaded object here; a spawner whose object never reached
-			// OnCreateObject makes the indexer throw.
-			SpawnerPrefabMgr.instance.DestroySpawner(m_LoadedSpawnerList[pair.Key]);
+			// A spawner whose object never reached OnCreateObject has no loaded object to destroy.
+			GameObject loadedObj;
+			if (m_LoadedSpawnerList.TryGetValue(pair.Key, out loadedObj))
+				SpawnerPrefabMgr.instance.DestroySpawner(loadedObj);
 			remove_List.Add(pair.Key);
 		}
 
@@ -174,9 +175,10 @@ public class SpawnerManager : MonoBehaviour
 			}
 
 			// Keyed by the server instance id rather than the template id, so the same template
-			// can appear more than once.
-			SpawnerPrefabMgr.instance.CreateSpawner(data.m_nID, tempData);
+			// can appear more than once. The data is tracked before the spawner is made, so
+			// OnCreateObject finds it by that id.
 			m_ZoneSpawnerDataList.Add(data.m_nID, tempData);
+			SpawnerPrefabMgr.instance.CreateSpawner(data.m_nID, tempData);
 		}
 		
 		bResult = true;
@@ -232,9 +234,11 @@ public class SpawnerManager : MonoBehaviour
 		if (tempObj != null)
 		{
 			int nCurrentZoneTID = MapManager.instance.m_CurrentZoneData.m_TemplateData.int_ZoneTID;
-			// addData[0] must hold the boxed int spawner id; the template is looked up in the
-			// current zone.
-			Zone_SpawnerData data = Zone_SpawnerDataManager.instance.GetTemplateData(nCurrentZoneTID, (int)addData [0]);
+			// addData[0] must hold the boxed int spawner id; the tracked data is used first, then
+			// the template is looked up in the current zone.
+			Zone_SpawnerData data;
+			if (!m_ZoneSpawnerDataList.TryGetValue((int)addData [0], out data))
+				data = Zone_SpawnerDataManager.instance.GetTemplateData(nCurrentZoneTID, (int)addData [0]);
 			tempObj.SetData(data, true);
 			// Throws if an object with the same id was already registered.
 			m_LoadedSpawnerList.Add((int)addData [0], obj);
