@@ -142,11 +142,13 @@ public class StageLocalInfo : MonoBehaviour {
 
     /// <summary> 버튼 설정 </summary>
     public void Set_MoveButton() {
-        // Hides left on the first theme and right on the top theme. Neither branch turns the other
-        // button on, so it keeps its previous state.
+        // Hides left on the first theme and right on the top theme. Each branch turns the other
+        // button on.
         if(this.m_CurrentThemeTID == 1) {// First
             this.m_LeftButton.SetActiveRecursively(false);
+            this.m_RightButton.SetActiveRecursively(true);
         } else if(this.m_CurrentThemeTID == this.m_TopThemeTID) {//Current
+            this.m_LeftButton.SetActiveRecursively(true);
             this.m_RightButton.SetActiveRecursively(false);        
         } else {             
             this.m_LeftButton.SetActiveRecursively(true);
