@@ -31,6 +31,7 @@ public class StageSign : MonoBehaviour
 	
 	private string		m_BossTempName		= string.Empty;	
 	private int		  	m_RaidTime			=  0;
+	private float		m_RaidTimeFraction	=  0.0f;
 	private int		  	m_TopStageTID		=  0;
 	private int		  	m_CurrentStageTID	=  0;
 	
@@ -349,8 +350,11 @@ public class StageSign : MonoBehaviour
 	{
 		if(m_RaidTime > 0.0f)
 		{
-			// Each frame's time is truncated to whole milliseconds.
-			m_RaidTime -= (int)(Time.deltaTime * 1000);
+			// Whole milliseconds are subtracted; the leftover fraction carries into later frames.
+			m_RaidTimeFraction += Time.deltaTime * 1000;
+			int elapsedMs = (int)m_RaidTimeFraction;
+			m_RaidTimeFraction -= elapsedMs;
+			m_RaidTime -= elapsedMs;
 			m_RaidTimeText.text = Util.TimeToSec((int)(m_RaidTime*0.001f));
 		}
 		else if(m_BossImg != null)
