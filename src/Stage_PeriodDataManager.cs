@@ -172,6 +172,10 @@ public class Stage_PeriodDataManager : MonoBehaviour
 			
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 
 		return true;
 	}
