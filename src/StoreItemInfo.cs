@@ -299,15 +299,33 @@ public class StoreItemInfo : MonoBehaviour
         }
 
         // 세일이면 가격 변경
-        Store_BaseData data = Store_BaseDataManager.instance.GetTemplateData(m_nStoreBaseTID);
-        if(data == null)
+        // Gem and gem-present slots read the cash table, as SetData does.
+        int SalePriceGold;
+        int SalePriceGem;
+        if (m_eSlotType == STORE_SLOT_TYPE.GEM || m_eSlotType == STORE_SLOT_TYPE.GEMPRESENT)
         {
-            Debug.LogError("Error!");
-            return false;
-        }
+            Store_AosCashData data = Store_AosCashDataManager.instance.GetTemplateData(m_nStoreBaseTID);
+            if(data == null)
+            {
+                Debug.LogError("Error!");
+                return false;
+            }
 
-        int SalePriceGold = data.int_SalePriceGold;
-        int SalePriceGem = data.int_SalePriceGem;
+            SalePriceGold = data.int_SalePriceGold;
+            SalePriceGem = data.int_SalePriceGem;
+        }
+        else
+        {
+            Store_BaseData data = Store_BaseDataManager.instance.GetTemplateData(m_nStoreBaseTID);
+            if(data == null)
+            {
+                Debug.LogError("Error!");
+                return false;
+            }
+
+            SalePriceGold = data.int_SalePriceGold;
+            SalePriceGem = data.int_SalePriceGem;
+        }
 
         // Only the price is replaced; m_eBuyType and the price icon are kept. If neither sale
         // price is positive, the sale badge still shows at the normal price.
