@@ -244,13 +244,13 @@ public class Store_AosCashDataManager : MonoBehaviour
 
 		//날짜만 세팅되어 있을 경우에는 오직 날짜만 체크.
 		//판매시간이 세팅 되어 있지 않으면 24시간 내내 판매 하는 것으로 설정.
-		if(!data.text_SaleStartSellingDay.Equals("none"))
+		if(!data.text_StartSellingDay.Equals("none"))
 		{
-			// The start date comes from text_SaleStartSellingDay, while the end date below comes
+			// The start date comes from text_StartSellingDay, and the end date below comes
 			// from text_EndSellingDay. "2024-05-01" becomes 20240501, which compares in order with
 			// the yyyyMMdd value built from DateTime.Now. A value that is neither "none" nor all
 			// digits after the dashes makes int.Parse throw, and GetSlotLinkList fails with it.
-			int dayStart = int.Parse(data.text_SaleStartSellingDay.Replace("-", string.Empty));
+			int dayStart = int.Parse(data.text_StartSellingDay.Replace("-", string.Empty));
 			if( NowDay < dayStart ) return false; //판매 시작일 보다 이전이면 판매하지 않는 것.
 		}
 
@@ -302,15 +302,15 @@ public class Store_AosCashDataManager : MonoBehaviour
 			int timeStart = int.Parse(data.text_StartSellingTime.Replace(":", string.Empty));
 			// Times become HHmmss integers once colons are stripped, so "09:30:00" gives 93000,
 			// and NowTime from DateTime.Now uses the same layout. With both start and end set,
-			// this check and the next one reject every instant except those at or after the end
-			// time and at or before the start time.
-			if( NowTime > timeStart ) return false;	//시작하는 시간 보다 아예 지났으면 return false!!
+			// this check and the next one list the row only from the start time through the end
+			// time, both inclusive.
+			if( NowTime < timeStart ) return false;	//시작하는 시간 보다 이전이면 return false!!
 		}
 
 		if(!data.text_EndSellingTime.Equals("none"))
 		{
 			int timeEnd = int.Parse(data.text_EndSellingTime.Replace(":", string.Empty));
-			if( NowTime < timeEnd ) return false;	//종료 시간보다 덜 됬으면 판매하지 않는다.!!
+			if( NowTime > timeEnd ) return false;	//종료 시간이 지났으면 판매하지 않는다.!!
 		}
 
 		return true;
