@@ -275,9 +275,9 @@ public class Store_BaseDataManager : MonoBehaviour
     /// 
     public bool IsSellingItem(Store_BaseData data, int NowDay, string DayOfWeek, int NowTime)
     {
-        if (false == data.text_SaleStartSellingDay.Equals("none"))
+        if (false == data.text_StartSellingDay.Equals("none"))
         {
-            int     intStartDay = int.Parse(data.text_SaleStartSellingDay.Replace("-", string.Empty) );
+            int     intStartDay = int.Parse(data.text_StartSellingDay.Replace("-", string.Empty) );
 
             if( NowDay < intStartDay )
             {
