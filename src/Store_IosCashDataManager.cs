@@ -252,9 +252,9 @@ public class Store_IosCashDataManager : MonoBehaviour
     /// </summary>
     public bool IsSellingItem(Store_IosCashData data, int NowDay, string DayOfWeek, int NowTime)
     {
-        if (data.text_SaleStartSellingDay.Equals("none") == false)
+        if (data.text_StartSellingDay.Equals("none") == false)
         {
-            int dayValue = Int32.Parse(data.text_SaleStartSellingDay.Replace("-", string.Empty));
+            int dayValue = Int32.Parse(data.text_StartSellingDay.Replace("-", string.Empty));
             if (NowDay < dayValue) return false;
         }
         if (data.text_EndSellingDay.Equals("none") == false)
