@@ -217,7 +217,7 @@ public class SubState_DIE : SubState_BASE
         PlayHitEffect( data );
 
         // Advancing after the step is what lets ProcessTimeLineEvent stop counting down once the
-        // count is reached.
+        // last of several steps has started.
         ++m_CurrentAniIndex;
 
         return true;
@@ -274,9 +274,10 @@ public class SubState_DIE : SubState_BASE
 
     public override void ProcessTimeLineEvent( RuntimeObjectData data, float deltaTime, ClientFsmManager manager )
     {
-        // Once the last step has run, time stops counting, so the transition below fires only
-        // while the index is still below the count.
-        if( m_CurrentAniIndex >= m_MaxAniCount )
+        // Outside the state the index is -1 and time does not count. Time counts while a step
+        // before the last runs, and during the only step of a one-step death, whose transition
+        // below then moves the index past the count so that it fires once.
+        if( m_CurrentAniIndex < 0 || m_CurrentAniIndex > m_MaxAniCount || ( m_CurrentAniIndex == m_MaxAniCount && m_MaxAniCount > 1 ) )
         {
             return;
         }
@@ -286,7 +287,7 @@ public class SubState_DIE : SubState_BASE
         m_AnimationPlayRemainTime -= deltaTime;
 
         // A flyer waits for ground contact, not for its timer, before the standing death message
-        // is pushed. It then repeats every frame while grounded, until the state changes.
+        // is pushed. It then repeats every frame while grounded, until the next step starts.
         if( data.Posture == POSTURE_TYPE.Fly )
         {
             // 지면에 닿았다면 Stand로 바꾼다.
@@ -301,6 +302,10 @@ public class SubState_DIE : SubState_BASE
             nextMsg.m_CollisionflagType = COLLISIONFLAG_TYPE.Above;
 
             manager.PushLateFsmMessage( data, nextMsg );
+            if( m_CurrentAniIndex == m_MaxAniCount )
+            {
+                ++m_CurrentAniIndex;
+            }
 
 
             if( data.tObject.IsMe() )
@@ -327,6 +332,10 @@ public class SubState_DIE : SubState_BASE
                 nextMsg.m_CollisionflagType = COLLISIONFLAG_TYPE.Above;
 
                 manager.PushLateFsmMessage( data, nextMsg );
+                if( m_CurrentAniIndex == m_MaxAniCount )
+                {
+                    ++m_CurrentAniIndex;
+                }
 
                 if( data.tObject.IsMe() )
                 {
