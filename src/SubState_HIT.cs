@@ -382,7 +382,10 @@ public class SubState_HIT : SubState_BASE
 
         // This uses the idle animation found above, or the hit animation if no template data was
         // available.
-        data.m_AnimationCtrl.PlayAnimation(m_CurrentAnimationData.int_AniGroupTID, m_CurrentAnimationData.float_Speed);
+        if (m_CurrentAnimationData != null)
+        {
+            data.m_AnimationCtrl.PlayAnimation(m_CurrentAnimationData.int_AniGroupTID, m_CurrentAnimationData.float_Speed);
+        }
 
         m_bPlayIdle = true;
     }
