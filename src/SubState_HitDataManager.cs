@@ -315,10 +315,11 @@ public class SubState_HitDataManager : MonoBehaviour
                 }
 
                 addSeqDic = m_TemplateContainerOfSequenceTID[ templateData.int_KeyTID ];
-                // A repeated sequence id within one key is logged before Add is called.
+                // A repeated sequence id within one key is logged and skipped; the first row wins.
                 if ( addSeqDic.ContainsKey( templateData.int_SequenceTID ) )
                 {
                     Debug.LogError("addSeqDic.ContainsKey(templateData.int_SequenceTID) : " + templateData.int_SequenceTID);
+                    continue;
                 }
                 addSeqDic.Add( templateData.int_SequenceTID , templateData );
             }
@@ -403,6 +404,7 @@ public class SubState_HitDataManager : MonoBehaviour
                         if ( addSeqDic.ContainsKey( templateData.int_SequenceTID ) )
                         {
                             Debug.LogError("addSeqDic.ContainsKey(pTemplate.int_SequenceTID) : " + templateData.int_SequenceTID);
+                            continue;
                         }
                         addSeqDic.Add( templateData.int_SequenceTID , templateData );
                     }
