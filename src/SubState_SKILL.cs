@@ -403,7 +403,7 @@ public class SubState_SKILL : SubState_BASE
             // attack.
             if (Attack_Type == true && m_CurrentSkillData.int_NextLinkType != SKILL_NEXT_LINK_TYPE.Sky_Attack && Attack_Type == true)
             {
-                this.transform.position = new Vector3(ObjectMgr.instance.m_MyCharObjectInfo.position.x, 5.4f, ObjectMgr.instance.m_MyCharObjectInfo.position.z);
+                this.transform.position = new Vector3(this.transform.position.x, 5.4f, this.transform.position.z);
                 Attack_Type = false;
             }
             if (m_CurrentSkillData.int_NextLinkType == SKILL_NEXT_LINK_TYPE.Sky_Attack)
