@@ -665,6 +665,8 @@ public class TObject
 	{
 		TObject tObject = new TObject();
 		tObject.SetObjectData(this.m_ObjectData);
+		tObject.m_ObjectData.m_nHP = this.hp;
+		tObject.m_ObjectData.m_nMP = this.mp;
 		return tObject.m_ObjectData;
 	}
 
