@@ -57,7 +57,7 @@ private TimeScaleInfo m_TimeScaleInfo = new TimeScaleInfo();
 		m_TimeScaleInfo.m_AutoDestruct = m_AutoDestruct;
 		
 		// delay 체크 
-		if( m_TimeScaleInfo.m_Delay > 0.0f )
+		if( m_TimeScaleInfo.m_Delay >= 0.0f )
 		{
 			Invoke("Run", m_Delay);	
 		}
@@ -100,7 +100,7 @@ private TimeScaleInfo m_TimeScaleInfo = new TimeScaleInfo();
 		m_TimeScaleInfo = info;
 		
 		// delay 체크 
-		if( m_TimeScaleInfo.m_Delay > 0.0f )
+		if( m_TimeScaleInfo.m_Delay >= 0.0f )
 		{
 			Invoke("Run", m_TimeScaleInfo.m_Delay);	
 		}
