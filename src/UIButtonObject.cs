@@ -81,7 +81,7 @@ public class UIButtonObject : MonoBehaviour
 				//Tween이 끝난후에 정확한 투명도를 대입
 				if( null != SpriteClass )
 				{
-					SpriteClass.material.color	= MouseInColor;
+					SpriteClass.color	= MouseInColor;
 				}
 			}
 		}
