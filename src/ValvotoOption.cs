@@ -71,6 +71,9 @@ public class ValvotoOption : MonoBehaviour
 
 		string outText = text.ToUpper();
 
+		if (Debug.isDebugBuild == false)
+			return;
+
 		if (outText.CompareTo("KILL") == 0)
 		{
 			Util.DebugLog("All Die~~~ ");
