@@ -249,7 +249,7 @@ public class ZoneLoadingPage : MonoBehaviour
 	void LoadZLPAssetBundle()
 	{
 		// Queues the bundle as a dynamic load with 300 as its last argument, then looks up its
-		// handle; the handle may be null, and then Load never leaves its state.
+		// handle; the handle may be null, and then Load goes on to Draw without the image.
 		AssetBundleManager.instance.AddLoadingAssetBundleList(ZLPAssetBundleName, AssetBundleManager.eABLoadType.eABLoadType_Dynamic, 300.0f);
 		AssetBundleManager.instance.LoadDynamicAssetBundleFromFileList();
 		
@@ -379,6 +379,10 @@ public class ZoneLoadingPage : MonoBehaviour
 						SetCurrentZLPState(eZLPStateType.eZLPStateType_Error);
 					}
 				}
+			}
+			else
+			{
+				SetCurrentZLPState(eZLPStateType.eZLPStateType_Draw);
 			}
 			
 			if (bResult == true)
