@@ -168,6 +168,9 @@ public class ZoneLoading_TipDataManager : MonoBehaviour
 				return false;
 			}
 
+			m_SortTemplateContainer.Clear();
+			m_TemplateContainer.Clear();
+
 			ZoneLoading_TipData ZoneLoading_TipInfo	= null;
 			while(DR.Read()) {
 				ZoneLoading_TipInfo = new ZoneLoading_TipData();
