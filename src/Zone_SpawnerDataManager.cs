@@ -7,6 +7,7 @@ using System.Security;
 using System.Security.Cryptography;
 using Mono.Data.Sqlite;
 using System.Data;
+using System.Globalization;
 
 public class Zone_SpawnerDataManager : MonoBehaviour 
 {
@@ -486,7 +487,7 @@ public class Zone_SpawnerDataManager : MonoBehaviour
 		cols.Add( eDBFIELD.int_SummonRatio.ToString() );
 
 		// Values are joined into SQL as literals: text is single-quoted with embedded quotes
-		// doubled, and numbers use ToString, which follows the current culture for floats.
+		// doubled, and numbers use ToString, with the invariant culture for floats.
 		args.Add( data.int_SpawnerTID.ToString() );
 		args.Add( "'" + data.text_MotherSpawnerPrefabName.ToString().Replace( "'", "''" ) + "'" );
 		args.Add( "'" + data.text_SpawnerPrefabName.ToString().Replace( "'", "''" ) + "'" );
@@ -501,17 +502,17 @@ public class Zone_SpawnerDataManager : MonoBehaviour
 		args.Add( data.int_RespawnType.ToString() );
 		args.Add( data.int_RespawnDelay.ToString() );
 		args.Add( "'" + data.text_AddComponent.ToString().Replace( "'", "''" ) + "'" );
-		args.Add( data.float_Transform_X.ToString() );
-		args.Add( data.float_Transform_Y.ToString() );
-		args.Add( data.float_Transform_Z.ToString() );
+		args.Add( data.float_Transform_X.ToString( CultureInfo.InvariantCulture ) );
+		args.Add( data.float_Transform_Y.ToString( CultureInfo.InvariantCulture ) );
+		args.Add( data.float_Transform_Z.ToString( CultureInfo.InvariantCulture ) );
 		args.Add( data.int_Direction.ToString() );
 		args.Add( data.int_TargetAppearCondition.ToString() );
 		args.Add( data.short_DisappearChk.ToString() );
 		args.Add( data.short_ParentType.ToString() );
 		args.Add( data.int_ParentTID.ToString() );
 		args.Add( data.int_SummonType.ToString() );
-		args.Add( data.float_SummonType_X.ToString() );
-		args.Add( data.float_SummonType_Z.ToString() );
+		args.Add( data.float_SummonType_X.ToString( CultureInfo.InvariantCulture ) );
+		args.Add( data.float_SummonType_Z.ToString( CultureInfo.InvariantCulture ) );
 		args.Add( data.int_SummonRatio.ToString() );
 
 
