@@ -3,6 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Data;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// One animation row; SetDBData, SaveData and LoadData must all keep the same field order, or
@@ -63,32 +64,32 @@ public class Animation_BaseData
 		int_AnimationTID 		= (int)readData[FieldType[nCount++]];
 		int_KeyTID 				= (int)readData[FieldType[nCount++]];
 		int_AniGroupTID 		= (int)readData[FieldType[nCount++]];
-		// Floats go through ToString and Parse so any numeric column type is accepted; this
-		// depends on the current culture's decimal separator.
-		float_Speed 			= float.Parse(readData[FieldType[nCount++]].ToString());
-		vec_ScaleFactor.x 		= float.Parse(readData[FieldType[nCount++]].ToString());
-		vec_ScaleFactor.y 		= float.Parse(readData[FieldType[nCount++]].ToString());
-		vec_ScaleFactor.z 		= float.Parse(readData[FieldType[nCount++]].ToString());
-		float_AnimationWeight 	= float.Parse(readData[FieldType[nCount++]].ToString());
+		// Floats go through a string and Parse so any numeric column type is accepted; both use
+		// the invariant culture, so the device's decimal separator does not matter.
+		float_Speed 			= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_ScaleFactor.x 		= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_ScaleFactor.y 		= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_ScaleFactor.z 		= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AnimationWeight 	= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_AniPlayType 		= (WrapMode)(int)readData[FieldType[nCount++]];
 		int_AnimationLayer 		= (int)readData[FieldType[nCount++]];
 		int_BlendingMode 		= (BLEDING_MODE)(int)readData[FieldType[nCount++]];
-		float_TotalTime 		= float.Parse(readData[FieldType[nCount++]].ToString());
+		float_TotalTime 		= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		text_AnimationClip 		= readData[FieldType[nCount++]].ToString();
 		text_AnimationPath 		= readData[FieldType[nCount++]].ToString();
 		text_AssetBundleName 	= readData[FieldType[nCount++]].ToString();
 		int_SoundTID_01 		= (int)readData[FieldType[nCount++]];
-		float_SoundPlayTime_01 	= float.Parse(readData[FieldType[nCount++]].ToString());
+		float_SoundPlayTime_01 	= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_SoundTID_02 		= (int)readData[FieldType[nCount++]];
-		float_SoundPlayTime_02 	= float.Parse(readData[FieldType[nCount++]].ToString());
+		float_SoundPlayTime_02 	= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_SoundTID_03 		= (int)readData[FieldType[nCount++]];
-		float_SoundPlayTime_03 	= float.Parse(readData[FieldType[nCount++]].ToString());
+		float_SoundPlayTime_03 	= float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_EffectTID_01 		= (int)readData[FieldType[nCount++]];
-		float_EffectPlayTime_01 = float.Parse(readData[FieldType[nCount++]].ToString());
+		float_EffectPlayTime_01 = float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_EffectTID_02 		= (int)readData[FieldType[nCount++]];
-		float_EffectPlayTime_02 = float.Parse(readData[FieldType[nCount++]].ToString());
+		float_EffectPlayTime_02 = float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_EffectTID_03 		= (int)readData[FieldType[nCount++]];
-		float_EffectPlayTime_03 = float.Parse(readData[FieldType[nCount++]].ToString());
+		float_EffectPlayTime_03 = float.Parse(Convert.ToString(readData[FieldType[nCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		// The column is unboxed as int and then narrowed, so values outside the short range wrap
 		// silently.
 		short_AnimationLoad 	= (short)(int)readData[FieldType[nCount++]];

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Data;
 using UnityEngine;
+using System;
+using System.Globalization;
 
 /// <summary>
 /// One skill's tuning record. Fields start at -1, NOT_USE or zero, so a field that is never filled
@@ -155,45 +157,44 @@ public class Character_SkillData
 		int_PlayEvent_ChangeMoveType = (MOVE_TYPE)(int)readData[FieldType[int_Cnt++]];
 		int_PlayEvent_UseGravity = (USE_GRAVITY)(int)readData[FieldType[int_Cnt++]];
 		int_PlayEvent_ChangeCollisionFlags = (COLLISIONFLAG_TYPE)(int)readData[FieldType[int_Cnt++]];
-		// Floats go through text parsing with float.Parse, which uses the current culture. Under a
-		// culture that uses a comma as the decimal mark, "1.5" either fails to parse or gives a
-		// different number. A null column gives an empty string, and parsing it throws
+		// Floats go through text parsing with float.Parse, both in the invariant culture, so "1.5"
+		// reads the same on any device. A null column gives an empty string, and parsing it throws
 		// FormatException.
-		float_NextDelayStart = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_NextDelayEnd = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		float_NextDelayStart = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_NextDelayEnd = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_NextLinkType = (SKILL_NEXT_LINK_TYPE)(int)readData[FieldType[int_Cnt++]];
 		int_NextSkillTID = (int)readData[FieldType[int_Cnt++]];
 		int_InputNextSkillTID = (int)readData[FieldType[int_Cnt++]];
-		float_AnimationSpeed = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		float_AnimationSpeed = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_AttackDirection = (ATTACK_DIRECTION)(int)readData[FieldType[int_Cnt++]];
-		float_InputAbleTime_Start = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_InputAbleTime_End = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		float_InputAbleTime_Start = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_InputAbleTime_End = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		short_ImpactBoxType = (IMPACT_BOX_TYPE)(int)readData[FieldType[int_Cnt++]];
-		float_ImpactTimeStart = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_PauseTime = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_PauseTimeValue = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		float_ImpactTimeStart = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_PauseTime = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_PauseTimeValue = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_AttackAngle = (int)readData[FieldType[int_Cnt++]];
-		float_AttackAngleDistance = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_AttackDistance = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_AttackHeight_S = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_AttackHeight_E = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_AttackRange = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_TargetAniSpeedFactor = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		float_AttackAngleDistance = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AttackDistance = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AttackHeight_S = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AttackHeight_E = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AttackRange = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_TargetAniSpeedFactor = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		// The three components fill the vector one at a time, in x, y, z order, from three
 		// consecutive columns.
-		vec_TargetScaleFactor.x = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		vec_TargetScaleFactor.y = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		vec_TargetScaleFactor.z = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		vec_TargetScaleFactor.x = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_TargetScaleFactor.y = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_TargetScaleFactor.z = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_UseShake = (USE_SHAKE)(int)readData[FieldType[int_Cnt++]];
-		vec_Shake.x = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		vec_Shake.y = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		vec_Shake.z = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_ShakeTime = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		vec_Shake.x = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_Shake.y = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_Shake.z = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_ShakeTime = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_UseShakeCamera = (USE_SHAKE_CAMERA)(int)readData[FieldType[int_Cnt++]];
-		vec_ShakeCamera.x = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		vec_ShakeCamera.y = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		vec_ShakeCamera.z = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-		float_ShakeTimeCamera = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		vec_ShakeCamera.x = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_ShakeCamera.y = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_ShakeCamera.z = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_ShakeTimeCamera = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_UseVibration = (int)readData[FieldType[int_Cnt++]];
         int_HitEffectTID = (int)readData[FieldType[int_Cnt++]];
         int_EffectTID_01 = (int)readData[FieldType[int_Cnt++]];
@@ -214,15 +215,15 @@ public class Character_SkillData
 		text_IconAtlasesName = readData[FieldType[int_Cnt++]].ToString();
 		int_DamageForces = (DAMAGEFORCE_TYPE)(int)readData[FieldType[int_Cnt++]];
         int_SkillPhyAtk = (int)readData[FieldType[int_Cnt++]];
-        float_AttRate = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+        float_AttRate = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_BuffTID = (int)readData[FieldType[int_Cnt++]];
 		short_BuffTarget = (BUFF_TARGET)(int)readData[FieldType[int_Cnt++]];
-		float_BuffRange = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+		float_BuffRange = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		short_SkillGroupTID = (short)(int)readData[FieldType[int_Cnt++]];
 		short_UseProbability = (short)(int)readData[FieldType[int_Cnt++]];
-        vec_AnimationScaleFactor.x = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-        vec_AnimationScaleFactor.y = float.Parse(readData[FieldType[int_Cnt++]].ToString());
-        vec_AnimationScaleFactor.z = float.Parse(readData[FieldType[int_Cnt++]].ToString());
+        vec_AnimationScaleFactor.x = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        vec_AnimationScaleFactor.y = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        vec_AnimationScaleFactor.z = float.Parse(Convert.ToString(readData[FieldType[int_Cnt++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Data;
+using System;
+using System.Globalization;
 
 /// <summary>
 /// Combo row with five effect values and five effect strings. Init and Release are private and
@@ -31,9 +33,9 @@ public class Combo_BaseData
 	{
 		int index = 0;
 		int_JobTID = (int)readData[FieldType[index++]];
-		// Parses the text form, so the column can be any numeric type, but the parse depends on
-		// the current culture's decimal separator.
-		float_ComboTime = float.Parse(readData[FieldType[index++]].ToString());
+		// Parses the text form, so the column can be any numeric type; both steps use the
+		// invariant culture, so the device's decimal separator does not matter.
+		float_ComboTime = float.Parse(Convert.ToString(readData[FieldType[index++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         // Loop bounds follow the array lengths, so the query must give 1 + 1 + 5 + 5 = 12 columns
         // in this order.
         for (int i = 0; i < int_ComboEffectValue.Length; i++)

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Data;
+using System;
+using System.Globalization;
 
 /// <summary>
 /// Effect row. PlayEffectName is derived from text_EffectName at DB load time and then saved and
@@ -31,11 +33,11 @@ public class Effect_BaseData
 		text_BundlePathName = readData[FieldType[index++]].ToString();
 		text_BundleName = readData[FieldType[index++]].ToString();
 		text_EffectName = readData[FieldType[index++]].ToString();
-		float_EffectStartTime = float.Parse(readData[FieldType[index++]].ToString());
-		float_EffectScaleFactor_X = float.Parse(readData[FieldType[index++]].ToString());
-		float_EffectScaleFactor_Y = float.Parse(readData[FieldType[index++]].ToString());
-		float_EffectScaleFactor_Z = float.Parse(readData[FieldType[index++]].ToString());
-		float_EffectPlaySpeed = float.Parse(readData[FieldType[index++]].ToString());
+		float_EffectStartTime = float.Parse(Convert.ToString(readData[FieldType[index++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_EffectScaleFactor_X = float.Parse(Convert.ToString(readData[FieldType[index++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_EffectScaleFactor_Y = float.Parse(Convert.ToString(readData[FieldType[index++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_EffectScaleFactor_Z = float.Parse(Convert.ToString(readData[FieldType[index++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_EffectPlaySpeed = float.Parse(Convert.ToString(readData[FieldType[index++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		// A short takes 2 bytes in the file; LoadData must use ReadInt16 to keep the offsets that
 		// follow correct.
 		short_EffectLoad = (short)(int)readData[FieldType[index++]];

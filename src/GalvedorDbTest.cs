@@ -6,6 +6,7 @@ using Galvedor;
 using Mono.Data.Sqlite;
 
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Test screen with one button per database action. Each action opens the database, does its work,
@@ -96,7 +97,7 @@ public class GalvedorDbTest : MonoBehaviour {
         string textfield = reader["textfield"].ToString();
         // The blob is kept as a raw object; ToString on it shows the type name, not the bytes.
         object blobfield = reader["blobfield"] as object;
-        float numericfield = float.Parse(reader["numericfield"].ToString());
+        float numericfield = float.Parse(Convert.ToString(reader["numericfield"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
         return new TestDataContainer(integerprimarykeyfield, textfield, blobfield, numericfield);
     }

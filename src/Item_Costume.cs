@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using Nettention.Proud;
+using System.Globalization;
 
 /// <summary>
 /// Experience thresholds for one upgrade level, keyed by its TID, with one column per item grade
@@ -131,13 +132,13 @@ public class Item_UpgradeTypeEffectData
 	{   
 		int    Idx = 0;		
 		int_UpgradeLevelTID          = (int)readData[FieldType[Idx++]];		
-		// Going through ToString and float.Parse accepts REAL or TEXT columns alike. Parsing uses
-		// the current culture, so a comma decimal separator changes the result.
-		float_UpgradeType1           = float.Parse(readData[FieldType[Idx++]].ToString());		
-		float_UpgradeType2           = float.Parse(readData[FieldType[Idx++]].ToString());		
-		float_UpgradeType3           = float.Parse(readData[FieldType[Idx++]].ToString());		
-		float_UpgradeType4           = float.Parse(readData[FieldType[Idx++]].ToString());		
-		float_UpgradeType5           = float.Parse(readData[FieldType[Idx++]].ToString());		
+		// Going through a string and float.Parse accepts REAL or TEXT columns alike. Both use the
+		// invariant culture, so "1.5" reads the same on any device.
+		float_UpgradeType1           = float.Parse(Convert.ToString(readData[FieldType[Idx++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);		
+		float_UpgradeType2           = float.Parse(Convert.ToString(readData[FieldType[Idx++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);		
+		float_UpgradeType3           = float.Parse(Convert.ToString(readData[FieldType[Idx++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);		
+		float_UpgradeType4           = float.Parse(Convert.ToString(readData[FieldType[Idx++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);		
+		float_UpgradeType5           = float.Parse(Convert.ToString(readData[FieldType[Idx++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);		
 	}
 	
 	public void SaveData(System.IO.BinaryWriter BW)

@@ -3,6 +3,8 @@ using UnityEngine;
 using System.IO;
 using System.Data;
 using Mono.Data.Sqlite;
+using System;
+using System.Globalization;
 
 
 /// <summary>
@@ -351,29 +353,28 @@ public class Mob_BaseData
 		int_MobKind                         = (MOB_KIND_DEF)((int)readData[FieldType[i++]]);
 		text_MobName                        = readData[FieldType[i++]].ToString();
 		// Float columns go through text and float.Parse, so any value the reader returns is
-		// accepted as long as its text parses. Parsing uses the current culture. Under a culture
-		// whose decimal separator is a comma, text such as "1.5" does not read as 1.5. An empty or
-		// null column throws FormatException.
-		float_MobScale                      = float.Parse(readData[FieldType[i++]].ToString());
+		// accepted as long as its text parses. Both use the invariant culture, so "1.5" reads as
+		// 1.5 on any device. An empty or null column throws FormatException.
+		float_MobScale                      = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         int_Exp                             = (int)readData[FieldType[i++]];		
 		int_Gold                            = (int)readData[FieldType[i++]];
         int_DropTID                         = (int)readData[FieldType[i++]];
-		float_AtkDistance                   = float.Parse(readData[FieldType[i++]].ToString());
-        float_Atkheight_S                   = float.Parse(readData[FieldType[i++]].ToString());
-		float_Atkheight_E                   = float.Parse(readData[FieldType[i++]].ToString());
-		float_AtkRange                      = float.Parse(readData[FieldType[i++]].ToString());		
+		float_AtkDistance                   = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_Atkheight_S                   = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Atkheight_E                   = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AtkRange                      = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);		
 		int_PhyAtk                          = (int)readData[FieldType[i++]];
 		int_PhyDef                          = (int)readData[FieldType[i++]];
 		int_PhyCri                          = (int)readData[FieldType[i++]];
 		int_Eva                             = (int)readData[FieldType[i++]];
 		int_MaxHp                           = (int)readData[FieldType[i++]];
 		int_MaxMp                           = (int)readData[FieldType[i++]];
-		float_MoveSpd                       = float.Parse(readData[FieldType[i++]].ToString());
-		float_AtkSpd                        = float.Parse(readData[FieldType[i++]].ToString());
-		float_CastSpd                       = float.Parse(readData[FieldType[i++]].ToString());
+		float_MoveSpd                       = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AtkSpd                        = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_CastSpd                       = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_PhyHit                          = (int)readData[FieldType[i++]];
-		float_CriRate                       = float.Parse(readData[FieldType[i++]].ToString());
-		float_CounterAddDmgRate             = float.Parse(readData[FieldType[i++]].ToString());
+		float_CriRate                       = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_CounterAddDmgRate             = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_BackAtkAddCri                   = (int)readData[FieldType[i++]];
 		int_Fire                            = (int)readData[FieldType[i++]];
 		int_Water                           = (int)readData[FieldType[i++]];
@@ -396,22 +397,22 @@ public class Mob_BaseData
 		int_Gesture                         = (int)readData[FieldType[i++]];
 		int_Jump                            = (int)readData[FieldType[i++]];
 		int_Hit                             = (int)readData[FieldType[i++]];
-		float_SlopeLimit                    = float.Parse(readData[FieldType[i++]].ToString());
-		float_StepOffset                    = float.Parse(readData[FieldType[i++]].ToString());
-		float_SkinWidth                     = float.Parse(readData[FieldType[i++]].ToString());//최적화를 위해 Vector3.zero는 생략
+		float_SlopeLimit                    = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_StepOffset                    = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_SkinWidth                     = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);//최적화를 위해 Vector3.zero는 생략
 		// The three collider values are read separately into the x, y and z of the Vector3 field.
 		// Vector3 is a struct, and setting the components of the field directly changes the stored
 		// value.
-		vec_Collider.x                      = float.Parse(readData[FieldType[i++]].ToString());
-		vec_Collider.y                      = float.Parse(readData[FieldType[i++]].ToString());
-		vec_Collider.z                      = float.Parse(readData[FieldType[i++]].ToString());//최적화를 위해 Vector3.one은 생략
-		float_Collider_Down                 = float.Parse(readData[FieldType[i++]].ToString());
-		float_ColliderRadius                = float.Parse(readData[FieldType[i++]].ToString());
-		float_ColliderHeight                = float.Parse(readData[FieldType[i++]].ToString());
-		float_ColliderRadius_Z              = float.Parse(readData[FieldType[i++]].ToString());
-		float_CharCtrlScaleFactor_X         = float.Parse(readData[FieldType[i++]].ToString());
-		float_CharCtrlScaleFactor_Y         = float.Parse(readData[FieldType[i++]].ToString());
-		float_CharCtrlScaleFactor_Z         = float.Parse(readData[FieldType[i++]].ToString());
+		vec_Collider.x                      = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_Collider.y                      = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		vec_Collider.z                      = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);//최적화를 위해 Vector3.one은 생략
+		float_Collider_Down                 = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_ColliderRadius                = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_ColliderHeight                = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_ColliderRadius_Z              = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_CharCtrlScaleFactor_X         = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_CharCtrlScaleFactor_Y         = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_CharCtrlScaleFactor_Z         = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_MagAtk                          = (int)readData[FieldType[i++]];
 		int_MagDef                          = (int)readData[FieldType[i++]];
 		int_MagCri                          = (int)readData[FieldType[i++]];
@@ -426,13 +427,13 @@ public class Mob_BaseData
 		short_MobTendency                    = (short)(int)readData[FieldType[i++]];
         // Only x and z are taken for each range vector. y keeps its value from the field
         // initializer, which is zero, and it is never read from the row or the stream.
-        PatrolRange.x                       = float.Parse(readData[FieldType[i++]].ToString());
-        PatrolRange.z                       = float.Parse(readData[FieldType[i++]].ToString());
-        MobSightRange.x                     = float.Parse(readData[FieldType[i++]].ToString());
-        MobSightRange.z                     = float.Parse(readData[FieldType[i++]].ToString());
-        MobAggroRange.x                     = float.Parse(readData[FieldType[i++]].ToString());
-        MobAggroRange.z                     = float.Parse(readData[FieldType[i++]].ToString());
-		float_MobMaxChaseDistance	        = float.Parse(readData[FieldType[i++]].ToString());
+        PatrolRange.x                       = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        PatrolRange.z                       = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        MobSightRange.x                     = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        MobSightRange.z                     = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        MobAggroRange.x                     = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        MobAggroRange.z                     = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_MobMaxChaseDistance	        = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		// The behaviour, probability and skill group columns all follow the same int-to-short
 		// narrowing rule as short_MobTendency.
 		short_Behavior_01                   = (short)(int)readData[FieldType[i++]];
@@ -444,8 +445,8 @@ public class Mob_BaseData
 		short_GroupProbability_01           = (short)(int)readData[FieldType[i++]];
 		short_SkillGroupTID_02              = (short)(int)readData[FieldType[i++]];
 		short_GroupProbability_02           = (short)(int)readData[FieldType[i++]];
-		float_DelayTime                     = float.Parse(readData[FieldType[i++]].ToString());
-		float_StandDelayTime                = float.Parse(readData[FieldType[i++]].ToString());
+		float_DelayTime                     = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_StandDelayTime                = float.Parse(Convert.ToString(readData[FieldType[i++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		// The bone mapping columns are the final eleven reads. FieldType needs entries for all of
 		// them.
 		int_Root                            = (int)readData[FieldType[i++]];

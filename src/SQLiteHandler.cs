@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Data;
+using System.Globalization;
 
 using UnityEngine;
 using System.Collections;
@@ -361,9 +362,9 @@ public class SQLiteHandler : MonoBehaviour
             // A vector is stored as "x,y,z" text and returned as three floats. Fewer than three
             // parts throws; extra parts are ignored.
             string[] split = data[columName].ToString().Split(',');
-            returnlist.Add(float.Parse(split[0]));
-            returnlist.Add(float.Parse(split[1]));
-            returnlist.Add(float.Parse(split[2]));
+            returnlist.Add(float.Parse(split[0], CultureInfo.InvariantCulture));
+            returnlist.Add(float.Parse(split[1], CultureInfo.InvariantCulture));
+            returnlist.Add(float.Parse(split[2], CultureInfo.InvariantCulture));
         }
         else
             Util.DebugLog("ParseDataType = none");

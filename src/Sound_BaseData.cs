@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
+using System;
+using System.Globalization;
 
 /// <summary>
 /// Content-table record for one sound entry, filled from a database row or read back from a binary
@@ -34,10 +36,10 @@ public class Sound_BaseData
         text_BundlePathName		= readData[FieldType[count++]].ToString();
         text_BundleName			= readData[FieldType[count++]].ToString();
         text_SoundName			= readData[FieldType[count++]].ToString();
-        // float.Parse uses the current culture, so a locale with a comma decimal separator can
-        // fail on "0.5".
-        float_SoundStartTime	= float.Parse(readData[FieldType[count++]].ToString());
-        float_SoundVolume		= float.Parse(readData[FieldType[count++]].ToString());
+        // Both the conversion and float.Parse use the invariant culture, so "0.5" reads the same
+        // under a locale with a comma decimal separator.
+        float_SoundStartTime	= float.Parse(Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+        float_SoundVolume		= float.Parse(Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         // The column is unboxed as int first and then narrowed; unboxing the stored value straight
         // to short would throw.
         short_SoundLoad			= (short)(int)readData[FieldType[count++]];

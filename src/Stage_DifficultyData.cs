@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System;
+using System.Globalization;
 
 /// <summary>
 /// Per-difficulty scaling values for stage monsters and rewards; every multiplier defaults to 1.0.
@@ -128,47 +130,47 @@ public class Stage_DifficultyData
 		// wraps, e.g. 40000 becomes −25536.
 		int_MobLevel = (short)			(int)readData[FieldType[count++]];
 		// Each float column goes through its string form so both integer and real SQLite values
-		// parse; parsing uses the current culture.
-		float_MobScale = float.Parse(	readData[FieldType[count++]].ToString());
+		// parse; both steps use the invariant culture.
+		float_MobScale = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 			
-		float_Exp = float.Parse(		readData[FieldType[count++]].ToString());
-		float_Gold = float.Parse(		readData[FieldType[count++]].ToString());
+		float_Exp = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Gold = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
-		float_PhyAtk = float.Parse(		readData[FieldType[count++]].ToString());
-		float_PhyDef = float.Parse(		readData[FieldType[count++]].ToString());
-		float_PhyCri = float.Parse(		readData[FieldType[count++]].ToString());
-		float_PhyEva = float.Parse(		readData[FieldType[count++]].ToString());
+		float_PhyAtk = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_PhyDef = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_PhyCri = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_PhyEva = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
-		float_MaxHP = float.Parse(		readData[FieldType[count++]].ToString());
-		float_MaxMP = float.Parse(		readData[FieldType[count++]].ToString());
+		float_MaxHP = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_MaxMP = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
-		float_MoveSpd = float.Parse(	readData[FieldType[count++]].ToString());
-		float_AtkSpd = float.Parse(		readData[FieldType[count++]].ToString());
-		float_CastSpd = float.Parse(	readData[FieldType[count++]].ToString());
+		float_MoveSpd = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_AtkSpd = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_CastSpd = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
-		float_PhyHit = float.Parse(		readData[FieldType[count++]].ToString());
-		float_CriRate = float.Parse(	readData[FieldType[count++]].ToString());
+		float_PhyHit = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_CriRate = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
-		float_CounterAddDmgRate = float.Parse( readData[FieldType[count++]].ToString());
-		float_BackAtkAddCri = float.Parse( readData[FieldType[count++]].ToString());
+		float_CounterAddDmgRate = float.Parse( Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_BackAtkAddCri = float.Parse( Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
-		float_Fire = float.Parse(		readData[FieldType[count++]].ToString());
-		float_Water = float.Parse(		readData[FieldType[count++]].ToString());
-		float_Light = float.Parse(		readData[FieldType[count++]].ToString());
-		float_Nature = float.Parse(		readData[FieldType[count++]].ToString());
-		float_Dark = float.Parse(		readData[FieldType[count++]].ToString());
+		float_Fire = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Water = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Light = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Nature = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Dark = float.Parse(		Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
-		float_FireRes = float.Parse(	readData[FieldType[count++]].ToString());
-		float_WaterRes = float.Parse(	readData[FieldType[count++]].ToString());
-		float_LightRes = float.Parse(	readData[FieldType[count++]].ToString());
-		float_NatureRes = float.Parse(	readData[FieldType[count++]].ToString());
-		float_DarkRes = float.Parse(	readData[FieldType[count++]].ToString());
+		float_FireRes = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_WaterRes = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_LightRes = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_NatureRes = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_DarkRes = float.Parse(	Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
 		// The value is truncated to short like short_Difficulty.
 		short_MobAggroLink = (short)	(int)readData[FieldType[count++]];
-		float_MobSightRange = float.Parse(readData[FieldType[count++]].ToString());
-		float_MobAggroRange = float.Parse(readData[FieldType[count++]].ToString());
-		float_MobMaxChaseDistance = float.Parse(readData[FieldType[count++]].ToString());
+		float_MobSightRange = float.Parse(Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_MobAggroRange = float.Parse(Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_MobMaxChaseDistance = float.Parse(Convert.ToString(readData[FieldType[count++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
 		if( DebugMessage )
 		{

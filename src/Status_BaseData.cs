@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System;
+using System.Globalization;
 
 /// <summary>
 /// Buff/status definition with up to five parameter references and three effect/sound cues. The DB
@@ -87,20 +89,19 @@ public class Status_BaseData
 		//------------------------------------------
 		short_EffectSoundType		= (STATUS_EFFECT_SOUND_TYPE)(int)readData[FieldType[iCount++]];
 		int_EffectTID_01			= (int)readData[FieldType[iCount++]];
-		// Float columns are parsed from their text form. float.Parse follows the current culture,
-		// so a decimal comma locale reads "0.5" differently. A NULL column becomes "" and throws
-		// FormatException.
-		float_EffectStartTime_01	= float.Parse(readData[FieldType[iCount++]].ToString());
+		// Float columns are parsed from their text form, both in the invariant culture, so "0.5"
+		// reads the same on any device. A NULL column becomes "" and throws FormatException.
+		float_EffectStartTime_01	= float.Parse(Convert.ToString(readData[FieldType[iCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_SoundTID_01				= (int)readData[FieldType[iCount++]];
-		float_SoundStartTime_01		= float.Parse(readData[FieldType[iCount++]].ToString());
+		float_SoundStartTime_01		= float.Parse(Convert.ToString(readData[FieldType[iCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_EffectTID_02			= (int)readData[FieldType[iCount++]];
-		float_EffectStartTime_02	= float.Parse(readData[FieldType[iCount++]].ToString());
+		float_EffectStartTime_02	= float.Parse(Convert.ToString(readData[FieldType[iCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_SoundTID_02				= (int)readData[FieldType[iCount++]];
-		float_SoundStartTime_02		= float.Parse(readData[FieldType[iCount++]].ToString());
+		float_SoundStartTime_02		= float.Parse(Convert.ToString(readData[FieldType[iCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_EffectTID_03			= (int)readData[FieldType[iCount++]];
-		float_EffectStartTime_03	= float.Parse(readData[FieldType[iCount++]].ToString());
+		float_EffectStartTime_03	= float.Parse(Convert.ToString(readData[FieldType[iCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		int_SoundTID_03				= (int)readData[FieldType[iCount++]];
-		float_SoundStartTime_03		= float.Parse(readData[FieldType[iCount++]].ToString());
+		float_SoundStartTime_03		= float.Parse(Convert.ToString(readData[FieldType[iCount++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 	}
 	
 	/// <summary>

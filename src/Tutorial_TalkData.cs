@@ -4,6 +4,8 @@ using System.Data;
 using System.Collections.Generic;
 
 using System.IO;
+using System;
+using System.Globalization;
 
 
 
@@ -40,8 +42,8 @@ public class Tutorial_TalkData
 		text_DialogString = readData[FieldType[s32FieldIndex++]].ToString();
 		
 		// The time is parsed from the column's text form, so it accepts any numeric column type.
-		// float.Parse uses the current culture, so a decimal comma can fail or change the value.
-		float_TalkTime = float.Parse(readData[FieldType[s32FieldIndex++]].ToString());
+		// Both steps use the invariant culture, so a device with a decimal comma reads the same value.
+		float_TalkTime = float.Parse(Convert.ToString(readData[FieldType[s32FieldIndex++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
 		int_NextTemplateTID = (int)readData[FieldType[s32FieldIndex++]];
 	}

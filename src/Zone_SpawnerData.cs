@@ -2,6 +2,8 @@ using UnityEngine;
 
 using System.Data;
 using System.Collections.Generic;
+using System;
+using System.Globalization;
 
 
 
@@ -180,10 +182,10 @@ public class Zone_SpawnerData
 		// A direct string cast, unlike the ToString used elsewhere. A DBNull or non-string column
 		// throws here.
 		text_AddComponent = (string)readData[FieldType[s32FieldIndex++]];
-		// The same culture-dependent float.Parse applies to all five float columns.
-		float_Transform_X = float.Parse(readData[FieldType[s32FieldIndex++]].ToString());
-		float_Transform_Y = float.Parse(readData[FieldType[s32FieldIndex++]].ToString());
-		float_Transform_Z = float.Parse(readData[FieldType[s32FieldIndex++]].ToString());
+		// All five float columns are parsed in the invariant culture, whatever the device's locale.
+		float_Transform_X = float.Parse(Convert.ToString(readData[FieldType[s32FieldIndex++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Transform_Y = float.Parse(Convert.ToString(readData[FieldType[s32FieldIndex++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_Transform_Z = float.Parse(Convert.ToString(readData[FieldType[s32FieldIndex++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
 		int_Direction = (int)readData[FieldType[s32FieldIndex++]];
 	
@@ -194,8 +196,8 @@ public class Zone_SpawnerData
 		int_ParentTID = (int)readData[FieldType[s32FieldIndex++]];
 		int_SummonType = (int)readData[FieldType[s32FieldIndex++]];
 		
-		float_SummonType_X = float.Parse(readData[FieldType[s32FieldIndex++]].ToString());
-		float_SummonType_Z = float.Parse(readData[FieldType[s32FieldIndex++]].ToString());
+		float_SummonType_X = float.Parse(Convert.ToString(readData[FieldType[s32FieldIndex++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		float_SummonType_Z = float.Parse(Convert.ToString(readData[FieldType[s32FieldIndex++]], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		
 		int_SummonRatio = (int)readData[FieldType[s32FieldIndex++]];
 	}
