@@ -199,7 +199,7 @@ public class AchieveInfo : MonoBehaviour
 			UnityEngine.Debug.LogError("Not Found ItemTemplateData");
 			return;
 		}
-		// EXP takes the icon, but the labels below always overwrite the text set here.
+		// EXP takes precedence over the item icon and the item labels below.
 		if (Exp > 0)
 		{
 			this.m_ItemNormalLabel.text = Exp.ToString();
@@ -250,9 +250,13 @@ public class AchieveInfo : MonoBehaviour
 				break;
 			}
 		}
-		// Gold subtype 1 joins the count to the name in one label; every other reward shows the
-		// name and a separate "x" count.
-		if (itemTemplateData.int_ItemType == ITEM_TYPE.ITEM_TYPE_GOLD)
+		// Experience keeps its number with an empty count. Otherwise gold subtype 1 joins the count
+		// to the name in one label, and every other reward shows the name and a separate "x" count.
+		if (Exp > 0)
+		{
+			this.m_ItemNormalCount.text = string.Empty;
+		}
+		else if (itemTemplateData.int_ItemType == ITEM_TYPE.ITEM_TYPE_GOLD)
 		{
 			if (itemTemplateData.int_ItemSubType == 1)
 			{

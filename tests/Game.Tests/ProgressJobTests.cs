@@ -194,12 +194,15 @@ public class ProgressJobTests : EngineTest
         Assert.Equal("Send a heart to a friend", Label(achieve, "QuestText"));
         Assert.Equal("0/1", Label(achieve, "QuestTask"));
         Assert.False(achieve.m_ListInfo.GetComponentInChildren<AchieveInfo>().m_CompleteStamp.enabled);
+        // Its reward is 10 exp: the row shows the number, not the item labels.
+        Assert.Equal("10", achieve.m_ListInfo.GetComponentInChildren<AchieveInfo>().m_ItemNormalLabel.text);
 
         // A heart sent to another player finishes the quest.
         Friend();
         MessageGenerator.instance.ReqSendHeart("Erin", PRESENT_TYPE.HEART);
         // The achievement popup tells of it.
         RunUntil(() => Screen<AchievePopup>().m_PopupPos.GetComponentInChildren<AchievePopupInfo>() != null);
+        Assert.Equal("10", Screen<AchievePopup>().m_PopupPos.GetComponentInChildren<AchievePopupInfo>().m_ItemNormalLabel.text);
 
         Tap(achieve, "Click_BackBtn");
         Tap(achieve, "Click_Social");
