@@ -450,7 +450,8 @@ public class GUILobbySettingPopup : MonoBehaviour {
 			MessageGenerator.instance.ReqCheat(text);
 		}
 		
-		string TmpText = text.ToUpper();
+		// Only an operator (m_cUserType 2) may use the # commands.
+		string TmpText = (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == 2) ? text.ToUpper() : string.Empty;
 		// Each # command must match the whole text; commands that repeat a toggle flip its state
 		// back.
 		if(TmpText.CompareTo("#KS.KILL") == 0) {
