@@ -187,15 +187,21 @@ public class Character_AttendBaseManager : MonoBehaviour {
 			}
 			
 			Character_AttendBase _data = null;
+			m_TemplateContainer.Clear();
 			
 			while (dataReader.Read ())
 			{
 				_data = new Character_AttendBase();
 				_data.SetDBData(dataReader, _list);
 				
-				// Dictionary.Add throws on a duplicate int_RewardTID, which stops the load with
-				// the database still open.
-				m_TemplateContainer.Add( _data.int_RewardTID, _data);
+				// A duplicate int_RewardTID keeps the first record read.
+				if(!m_TemplateContainer.ContainsKey(_data.int_RewardTID))
+				{
+					m_TemplateContainer.Add( _data.int_RewardTID, _data);
+				}
+				else {
+					Debug.LogError("Exist Same Key-->ID:" + _data.int_RewardTID);
+				}
 			}
 
 			CloseDB();	
