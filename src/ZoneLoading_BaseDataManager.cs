@@ -183,12 +183,14 @@ public class ZoneLoading_BaseDataManager : MonoBehaviour
 				return false;
 			}
 
+			m_SortTemplateContainer.Clear();
+			m_TemplateContainer.Clear();
+
 			ZoneLoading_BaseData ZoneLoading_BaseInfo	= null;
 			while(DR.Read()) {
 				ZoneLoading_BaseInfo = new ZoneLoading_BaseData();
 				ZoneLoading_BaseInfo.SetDBData(DR,DataOrder);
-				// Add throws on a repeated ZoneLoadingTId. Containers are not cleared first, so
-				// calling this twice throws on the first row.
+				// Add throws on a repeated ZoneLoadingTId.
 				m_TemplateContainer.Add(ZoneLoading_BaseInfo.int_ZoneLoadingTId,ZoneLoading_BaseInfo);
 			}
 

@@ -184,11 +184,14 @@ public class ZoneLoading_ImageDataManager : MonoBehaviour
 				return false;
 			}
 
+			m_SortTemplateContainer.Clear();
+			m_TemplateContainer.Clear();
+
 			ZoneLoading_ImageData ZoneLoading_ImageInfo	= null;
 			while(DR.Read()) {
 				ZoneLoading_ImageInfo = new ZoneLoading_ImageData();
 				ZoneLoading_ImageInfo.SetDBData(DR,DataOrder);
-				// Add throws on a repeated LoadingImageTId or on a second call without clearing.
+				// Add throws on a repeated LoadingImageTId.
 				m_TemplateContainer.Add(ZoneLoading_ImageInfo.int_LoadingImageTId,ZoneLoading_ImageInfo);
 			}
 
