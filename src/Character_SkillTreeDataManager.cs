@@ -275,6 +275,10 @@ public class Character_SkillTreeDataManager : MonoBehaviour
             }
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
         return true;
     }

@@ -143,7 +143,7 @@ public class MapEvent_ForeshadowDataManager : MonoBehaviour
 		strSQL = strSQL + ", " + eDBFIELD.short_ForeshadowRate.ToString() + " ";
 		FieldList.Add((int)eDBFIELD.short_ForeshadowRate);
 
-		// When OpenDB fails, the method still returns true with the container unchanged.
+		// When OpenDB fails, false is returned with the container unchanged.
 		if (OpenDB())
 		{
 			IDataReader reader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("MapEvent_Foreshadow", strSQL);
@@ -171,6 +171,10 @@ public class MapEvent_ForeshadowDataManager : MonoBehaviour
 			}
 
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 
 		return true;

@@ -129,7 +129,7 @@ public class MapEvent_TrapDataManager : MonoBehaviour
 		strField += ", " + eDBFIELD.short_SpawnRate.ToString() + " ";
 		li.Add((int)eDBFIELD.short_SpawnRate);
 		
-		// If OpenDB fails, the method still returns true with nothing added.
+		// If OpenDB fails, false is returned with nothing added.
 		if(OpenDB() == true)
 		{
 			IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("MapEvent_Trap", strField);
@@ -157,6 +157,10 @@ public class MapEvent_TrapDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		// This table writes no .gd snapshot after loading.
 		return true;

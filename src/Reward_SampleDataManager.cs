@@ -114,8 +114,7 @@ public class Reward_SampleDataManager : MonoBehaviour
 	
 	/// <summary>
 	/// Unlike the item manager, this method does not check for an exported .db file and writes no
-	/// .gd file. It returns true even when OpenDB fails, so only a null or empty reader reports
-	/// failure.
+	/// .gd file. It returns false when OpenDB fails or the reader is null or empty.
 	/// </summary>
 	public bool LoadTemplateFullLoad()
 	{
@@ -162,6 +161,10 @@ public class Reward_SampleDataManager : MonoBehaviour
 			
 			CloseDB();
 			
+		}
+		else
+		{
+			return false;
 		}
 		
 		return true;

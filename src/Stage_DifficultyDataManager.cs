@@ -143,8 +143,8 @@ public class Stage_DifficultyDataManager : MonoBehaviour
 	}
 	
     /// <summary>
-    /// Unlike the other managers, this checks for no .db file and writes no cache. It also returns
-    /// true when OpenDB fails, leaving the container as it was.
+    /// Unlike the other managers, this checks for no .db file and writes no cache. It returns
+    /// false when OpenDB fails, leaving the container as it was.
     /// </summary>
     private bool LoadTemplateFullLoad()
     {
@@ -291,6 +291,10 @@ public class Stage_DifficultyDataManager : MonoBehaviour
             }
 
             this.CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         return true;
