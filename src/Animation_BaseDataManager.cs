@@ -326,6 +326,10 @@ public class Animation_BaseDataManager : MonoBehaviour
             
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
         // 데이터 저장
         foreach (KeyValuePair<int, Animation_BaseData> pOrg in m_TemplateContainer)

@@ -241,6 +241,10 @@ public class Animation_GotyaDataManager : MonoBehaviour
 
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
         // 데이터 저장
         foreach (KeyValuePair<int, Animation_GotyaData> pOrg in m_TemplateContainer)

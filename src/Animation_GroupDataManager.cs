@@ -138,8 +138,8 @@ public class Animation_GroupDataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds the table from the SQLite export and then always writes a .gd copy into a per-date
-    /// folder under the project's data path, even when the database could not be opened.
+    /// Builds the table from the SQLite export and then writes a .gd copy into a per-date folder
+    /// under the project's data path. Nothing is written when the database could not be opened.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -198,6 +198,10 @@ public class Animation_GroupDataManager : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         string path1 = Application.dataPath + "/" + "CustomAssetBundle/" + Util.GetCurrentDate();

@@ -91,8 +91,8 @@ public class BadChat_DataMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads the single text_BadChat column from the export, then always writes BadChat.gd under a
-    /// dated folder in the data path.
+    /// Loads the single text_BadChat column from the export, then writes BadChat.gd under a dated
+    /// folder in the data path.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -138,6 +138,10 @@ public class BadChat_DataMgr : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         string path1 = Application.dataPath + "/" + "CustomAssetBundle/" + Util.GetCurrentDate();

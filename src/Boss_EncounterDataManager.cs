@@ -106,7 +106,7 @@ public class Boss_EncounterDataManager : MonoBehaviour
 
     /// <summary>
     /// Reads all five columns from the Boss_Encounter export, keeps the first row per zone, then
-    /// always writes Boss_Encounter.gd to a dated folder under the data path.
+    /// writes Boss_Encounter.gd to a dated folder under the data path.
     /// </summary>
     public bool LoadItemTemplateFullLoad()
     {
@@ -157,6 +157,10 @@ public class Boss_EncounterDataManager : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         string path1 = Application.dataPath + "/" + "CustomAssetBundle/" + Util.GetCurrentDate();

@@ -163,7 +163,7 @@ public class CharacterBaseTemplateManager : MonoBehaviour
 
     /// <summary>
     /// Reads Character_Base from the exported database, then writes a dated snapshot. Returns false
-    /// only when the file is missing or the reader yields no fields.
+    /// when the file is missing, OpenDB fails or the reader yields no fields.
     /// </summary>
     public bool LoadCharBaseTemplateFullLoad()
     {
@@ -357,8 +357,10 @@ public class CharacterBaseTemplateManager : MonoBehaviour
             }
             CloseDB();
         }
-        // Runs even when OpenDB fails, so an empty or stale container can still be written out as
-        // a snapshot.
+        else
+        {
+            return false;
+        }
         string strPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
         string strFileName = Util.MakeDiectory(strPath) + "Character_Base.gd";
         Debug.LogError(strFileName);

@@ -99,7 +99,7 @@ public class CharacterBuddyEffect_DataMgr : MonoBehaviour {
 
     /// <summary>
     /// Builds the column list before opening the database. Returns false if the export file is
-    /// missing or the query returns no fields. Saves a dated snapshot even when OpenDB fails.
+    /// missing, OpenDB fails or the query returns no fields; otherwise saves a dated snapshot.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -157,6 +157,10 @@ public class CharacterBuddyEffect_DataMgr : MonoBehaviour {
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         string strPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

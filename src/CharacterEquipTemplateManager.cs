@@ -67,8 +67,8 @@ public class CharacterEquipTemplateManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Returns false when the export file is missing or the query has no fields. Even when OpenDB
-    /// fails, it still writes a dated snapshot of whatever the container holds.
+    /// Returns false when the export file is missing, OpenDB fails or the query has no fields;
+    /// otherwise it writes a dated snapshot of the container.
     /// </summary>
     public bool LoadCharEquipTemplateFullLoad()
     {
@@ -140,6 +140,10 @@ public class CharacterEquipTemplateManager : MonoBehaviour
                 }
             }
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
         string strPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
         string strFileName = Util.MakeDiectory(strPath) + "Character_EquipBase.gd";

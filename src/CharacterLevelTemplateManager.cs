@@ -179,8 +179,6 @@ public class CharacterLevelTemplateManager : MonoBehaviour {
 		_list.Add( (int)eCHARLEVELDBFIELD.int_Weight);
 
 
-		// When OpenDB fails, the select is skipped but the method still saves an empty or stale
-		// table and returns true.
 		if (OpenDB())
 		{
 			IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader(TABLE_NAME, strQuary);
@@ -218,6 +216,10 @@ public class CharacterLevelTemplateManager : MonoBehaviour {
 			}
 
 			CloseDB();	
+		}
+		else
+		{
+			return false;
 		}
 
 		// The output folder is named after the current date under Application.dataPath, so loads

@@ -206,6 +206,10 @@ public class Character_AttendBaseManager : MonoBehaviour {
 
 			CloseDB();	
 		}
+		else
+		{
+			return false;
+		}
 
 		string textureDirPath = Application.dataPath +"/CustomAssetBundle" + "/" + Util.GetCurrentDate();
 		string savePath = Util.MakeDiectory(textureDirPath) + TABLE_NAME+ ".gd";

@@ -244,8 +244,6 @@ public class Character_BulletDataManager : MonoBehaviour {
 		strQuary += ", " + eDBFIELD.short_Range + " ";
 		_list.Add( (int)eDBFIELD.short_Range);
 		
-		// If OpenDB fails, no rows are read, yet the empty or previous table is still saved and
-		// true is returned.
 		if (OpenDB())
 		{
 			IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader(TABLE_NAME, strQuary);
@@ -283,6 +281,10 @@ public class Character_BulletDataManager : MonoBehaviour {
 			}
 			
 			CloseDB();	
+		}
+		else
+		{
+			return false;
 		}
 
 		string textureDirPath = Application.dataPath +"/CustomAssetBundle" + "/" + Util.GetCurrentDate();

@@ -249,8 +249,6 @@ public class Character_SkillBaseManager : MonoBehaviour
         listOrder.Add((int)eDBFIELD.int_KeyTIDValue_10);
 
 
-        // If OpenDB fails, nothing is read and the method still returns true. On that path the
-        // container stays empty.
         if (OpenDB())
         {
             IDataReader idr = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Character_SkillBase", strSelect);
@@ -281,6 +279,10 @@ public class Character_SkillBaseManager : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         // Also returned when the table has zero rows.

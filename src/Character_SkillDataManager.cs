@@ -783,10 +783,13 @@ float_AnimationScaleFactor_Z,
        
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
 		// After a database load, the table is also written as Character_Skill.gd into a folder
-		// named by Util.GetCurrentDate under dataPath/CustomAssetBundle. This happens on every
-		// successful file check, including when OpenDB returned false.
+		// named by Util.GetCurrentDate under dataPath/CustomAssetBundle.
 		string lastFullPath_temp = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string lastFullPath = Util.MakeDiectory(lastFullPath_temp) + "Character_Skill.gd";
 		Debug.LogError(lastFullPath);

@@ -264,8 +264,7 @@ public class Character_SkillLearnDataManager : MonoBehaviour
     }
     /// <summary>
     /// Reads the whole table from the exported .db file and then writes the dated binary cache.
-    /// Returns false only when the file is missing or the query fails. If OpenDB fails, it still
-    /// saves a cache of whatever is already loaded and returns true.
+    /// Returns false when the file is missing, OpenDB fails or the query fails.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -401,6 +400,10 @@ public class Character_SkillLearnDataManager : MonoBehaviour
 
             }
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         // The cache is written under the application's data folder, in a subfolder named by the

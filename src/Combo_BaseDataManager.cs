@@ -145,8 +145,8 @@ public class Combo_BaseDataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The table and file name here are "Combo_base", the name OpenDB opens. If OpenDB fails, the
-    /// cache is still written and true is returned.
+    /// The table and file name here are "Combo_base", the name OpenDB opens. If OpenDB fails,
+    /// nothing is written and false is returned.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -227,6 +227,10 @@ public class Combo_BaseDataManager : MonoBehaviour
                 }
             }
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         // The cache goes into a folder named by the current date, and a same-day run overwrites

@@ -168,6 +168,10 @@ public class EffectSound_HitDataManager : MonoBehaviour {
 
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
         //////////////////////////////////////////////////////////////////////////
         //2차 파일 저장.

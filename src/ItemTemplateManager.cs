@@ -436,8 +436,6 @@ public class ItemTemplateManager : MonoBehaviour
 		strSQL += ", " + eDBFIELD.int_RewardGroupTID.ToString() + " ";
 		FieldList.Add((int)eDBFIELD.int_RewardGroupTID);
 
-		// If OpenDB fails, nothing is read, but the .gd file below is still written from whatever
-		// the container already holds.
 		if (OpenDB())
 		{
 			IDataReader reader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Item_Base", strSQL);
@@ -463,6 +461,10 @@ public class ItemTemplateManager : MonoBehaviour
 				}
 			}
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 
 		// Output goes under a folder named for the current date in the project's CustomAssetBundle

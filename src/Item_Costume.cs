@@ -381,6 +381,10 @@ public class Item_NeedUpgradeExpDataMgr : MonoBehaviour
 			
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 		
 		string path1 = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string purePath = Util.MakeDiectory(path1);
@@ -624,6 +628,10 @@ public class Item_UpgradeCostDataMgr : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		
 		string path1 = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

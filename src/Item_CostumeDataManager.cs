@@ -50,9 +50,8 @@ public class Item_CostumeDataManager : MonoBehaviour
 
 	
 	/// <summary>
-	/// Reads the whole SQLite table into memory and then always writes a binary export into a
-	/// folder named by the current date. The export runs even when the .db exists but OpenDB fails,
-	/// and then it holds only what was already loaded.
+	/// Reads the whole SQLite table into memory and then writes a binary export into a folder
+	/// named by the current date. Nothing is exported when OpenDB fails.
 	/// </summary>
 	public bool LoadTemplateFullLoad()
 	{
@@ -97,6 +96,10 @@ public class Item_CostumeDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		
 		string path1 = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

@@ -100,8 +100,6 @@ public class Item_UpgradeTypeEffectDataMgr : MonoBehaviour
         ParamString += ", float_UpgradeType5 ";
         ParamList.Add((int)eDBFIELD.float_UpgradeType5);
 
-        // If the handler is missing, nothing is read, yet the method still writes a .gd file from
-        // whatever the container already holds and returns true.
         if (OpenDB())
         {
             IDataReader IDR = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Item_UpgradeTypeEffect", ParamString);
@@ -129,6 +127,10 @@ public class Item_UpgradeTypeEffectDataMgr : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
 

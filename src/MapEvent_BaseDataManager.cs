@@ -130,7 +130,6 @@ public class MapEvent_BaseDataManager : MonoBehaviour
 		strSQL = strSQL + ", " + eDBFIELD.int_TrapGroupTID.ToString() + " ";
 		FieldList.Add((int)eDBFIELD.int_TrapGroupTID);
 
-		// If OpenDB fails, no rows are read but the .gd export below still runs and returns true.
 		if (OpenDB())
 		{
 			IDataReader reader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("MapEvent_Base", strSQL);
@@ -157,6 +156,10 @@ public class MapEvent_BaseDataManager : MonoBehaviour
 			}
 
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		
 		string strPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

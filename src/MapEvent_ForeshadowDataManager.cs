@@ -112,8 +112,8 @@ public class MapEvent_ForeshadowDataManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Returns false only when the Export .db is missing or the reader has no fields. Unlike the
-	/// base manager, no .gd file is written here.
+	/// Returns false when the Export .db is missing, OpenDB fails or the reader has no fields.
+	/// Unlike the base manager, no .gd file is written here.
 	/// </summary>
 	public bool LoadTemplateFullLoad()
 	{

@@ -160,8 +160,6 @@ public class MapEvent_MissionDataManager : MonoBehaviour
 		strField += ", " + eDBFIELD.int_MapEventRewardGroupTID.ToString() + " ";
 		li.Add((int)eDBFIELD.int_MapEventRewardGroupTID);
 		
-		// If OpenDB fails, no rows are loaded, but a snapshot of the current contents is still
-		// written and true is returned.
 		if(OpenDB() == true)
 		{
 			IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("MapEvent_Mission", strField);
@@ -189,6 +187,10 @@ public class MapEvent_MissionDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		// The snapshot goes into a dated folder under the project's CustomAssetBundle directory,
 		// as MapEvent_Mission.gd.

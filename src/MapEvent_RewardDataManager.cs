@@ -175,7 +175,6 @@ public class MapEvent_RewardDataManager : MonoBehaviour
 		strField += ", " + eDBFIELD.short_RewardCount_05.ToString() + " ";
 		li.Add((int)eDBFIELD.short_RewardCount_05);
 		
-		// A failed OpenDB still falls through to writing a snapshot and returning true.
 		if(OpenDB() == true)
 		{
 			IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("MapEvent_Reward", strField);
@@ -206,6 +205,10 @@ public class MapEvent_RewardDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		// Writes MapEvent_Reward.gd into a dated directory under CustomAssetBundle.
 		string CurrentTime = Application.dataPath + @"/CustomAssetBundle/" + Util.GetCurrentDate();

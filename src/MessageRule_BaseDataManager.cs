@@ -112,7 +112,6 @@ public class MessageRule_BaseDataManager : MonoBehaviour
 		strField += "int_ViewChattingMessage ";
 		li.Add((int)eMESSAGERULEDBFIELD.eMESSAGERULEDBFIELD_int_ViewChattingMessage);
 		
-		// A failed OpenDB skips loading but still writes a snapshot and returns true.
 		if(true == OpenDB())
 		{
 			IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Message_Rule", strField);
@@ -140,6 +139,10 @@ public class MessageRule_BaseDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		// The snapshot is written as Message_Rule.gd inside a dated CustomAssetBundle folder.
 		string CurrentTime = Application.dataPath + @"/CustomAssetBundle/" + Util.GetCurrentDate();

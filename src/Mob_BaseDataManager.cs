@@ -494,6 +494,10 @@ public class Mob_BaseDataManager : MonoBehaviour{
 
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 
 		// 바이너리 파일로 Custom AssetBundle 폴더에 하나로 만들어 낸다 
 		string	SavePath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

@@ -149,8 +149,8 @@ public class Option_BaseDataManager : MonoBehaviour
 
     /// <summary>
     /// Reads every row from Persistent/Export/Option_Base.db, keeps the first row per id, then
-    /// writes the result as a dated .gd file under Assets/CustomAssetBundle. Returns false only
-    /// when the .db file is missing or the query yields no reader or no columns.
+    /// writes the result as a dated .gd file under Assets/CustomAssetBundle. Returns false when
+    /// the .db file is missing, OpenDB fails or the query yields no reader or no columns.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -215,8 +215,10 @@ public class Option_BaseDataManager : MonoBehaviour
             }
             CloseDB();
         }
-        // The save below also runs when OpenDB failed, in which case the container's current
-        // contents are what get written.
+        else
+        {
+            return false;
+        }
         string newFilePath = Application.dataPath + "/" + "CustomAssetBundle/" + Util.GetCurrentDate();
         newFilePath = Util.MakeDiectory(newFilePath) + "Option_Base" + ".gd";
         Debug.LogError(newFilePath);

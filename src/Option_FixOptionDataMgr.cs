@@ -225,8 +225,10 @@ public class Option_FixOptionDataMgr : MonoBehaviour
             }
             CloseDB();
         }
-        // Saving happens even if OpenDB returned false, writing whatever is in memory at that
-        // time.
+        else
+        {
+            return false;
+        }
         string newFilePath = Application.dataPath + "/" + "CustomAssetBundle/" + Util.GetCurrentDate();
         newFilePath = Util.MakeDiectory(newFilePath) + "Option_FixOption" + ".gd";
         Debug.LogError(newFilePath);

@@ -278,7 +278,10 @@ public class Option_OptionValueDataMgr : MonoBehaviour
 
             CloseDB();
         }
-        // The save runs even when OpenDB failed, writing the container as it stands.
+        else
+        {
+            return false;
+        }
         string newFilePath = Application.dataPath + "/" + "CustomAssetBundle/" + Util.GetCurrentDate();
         newFilePath = Util.MakeDiectory(newFilePath) + "Option_OptionValue" + ".gd";
         Debug.LogError(newFilePath);

@@ -225,6 +225,10 @@ public enum eDBFIELD {
 			}
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 		
 		
 		// Every full load from the SQLite export also writes a binary copy under a folder named by

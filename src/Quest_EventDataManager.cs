@@ -161,6 +161,10 @@ public enum eDBFIELD {
 			}
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 		
 		
 		string file = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

@@ -167,6 +167,10 @@ public enum eDBFIELD {
 			}
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 		
 		
 		// A full load also writes a binary copy into a folder named by the current date.

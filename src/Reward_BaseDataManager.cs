@@ -245,8 +245,8 @@ public class Reward_BaseDataManager : MonoBehaviour
 	
 	/// <summary>
 	/// Builds the table from the exported database, then writes it as a binary file under a folder
-	/// named by the current date. Returns false only when the database file is missing; if OpenDB
-	/// fails, whatever the container already holds is still saved and true is returned.
+	/// named by the current date. Returns false, saving nothing, when the database file is missing
+	/// or OpenDB fails.
 	/// </summary>
 	public bool LoadTemplateFullLoad()
 	{
@@ -388,6 +388,10 @@ public class Reward_BaseDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 		
 		string strPath = Application.dataPath + @"/CustomAssetBundle" + @"/" + Util.GetCurrentDate();

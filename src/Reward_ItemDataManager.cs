@@ -472,11 +472,14 @@ public class Reward_ItemDataManager : MonoBehaviour
 			CloseDB();
 			
 		}
+		else
+		{
+			return false;
+		}
 		
 		
 		// The export is written to a folder named by the current date under the project's
-		// CustomAssetBundle folder. This happens even when OpenDB failed, in which case whatever
-		// the container holds is saved.
+		// CustomAssetBundle folder.
 		string strFilePath1 = Application.dataPath+"/CustomAssetBundle/"+ 
 					 		Util.GetCurrentDate();
 		string FilePath1 = Util.MakeDiectory(strFilePath1);

@@ -166,8 +166,6 @@ public class Sound_BaseDataManager : MonoBehaviour
         strQry += ", " + eDBFIELD.short_SoundLoad.ToString() + " ";
         Arr_Column.Add(6);
 
-		// When OpenDB fails, the rows are skipped but the grouping and the cache write still
-		// happen, and true is returned.
 		if( true == this.OpenDB () )
 		{
 			System.Data.IDataReader pReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader( "Sound_Base", strQry );
@@ -199,6 +197,10 @@ public class Sound_BaseDataManager : MonoBehaviour
 			}
              
 			this.CloseDB ();
+		}
+		else
+		{
+			return false;
 		}
 
         // Existing buckets are cleared here so MakeSplitTemplateByLoadType can add the rows again

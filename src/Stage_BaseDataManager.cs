@@ -253,7 +253,6 @@ public class Stage_BaseDataManager : MonoBehaviour
         strQry += ", int_RevivalCount ";
         Arr_Column.Add(34);
 
-        // A failed OpenDB still saves whatever the container already holds and returns true.
         if (true == this.OpenDB())
         {
             System.Data.IDataReader pReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Stage_base", strQry);
@@ -284,6 +283,10 @@ public class Stage_BaseDataManager : MonoBehaviour
             }
 
             this.CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         string strPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

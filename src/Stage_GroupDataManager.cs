@@ -178,8 +178,6 @@ public class Stage_GroupDataManager : MonoBehaviour
 		SQLSTRING += (", " + "text_DifficultyIconName_03" + " ");
 		nColumns.Add(12);		
 
-		// If OpenDB fails the load is skipped, but the current container is still exported and
-		// true is returned.
 		if (OpenDB())
 		{
             IDataReader result = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Stage_Group", SQLSTRING);
@@ -209,6 +207,10 @@ public class Stage_GroupDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 
 		// Every full load also writes a .gd file under a folder for the current date, which is the

@@ -317,8 +317,6 @@ public class Stage_RewardDataManager : MonoBehaviour
 		SQLSTRING += (", " + "text_RewardImgName_08" + " ");
 		nColumns.Add(49);		
 
-		// If OpenDB fails the load is skipped, but the current container is still exported and
-		// true is returned.
 		if (OpenDB())
 		{
             IDataReader result = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Stage_Reward", SQLSTRING);
@@ -349,6 +347,10 @@ public class Stage_RewardDataManager : MonoBehaviour
 			}
 			
 			CloseDB();
+		}
+		else
+		{
+			return false;
 		}
 
 		// Every full load also writes a .gd file under a folder for the current date, which

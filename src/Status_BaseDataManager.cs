@@ -289,10 +289,13 @@ public class Status_BaseDataManager : MonoBehaviour
 			
 			CloseDB();			
 		}
+		else
+		{
+			return false;
+		}
 		
 		
-		// Writes the cache to a dated folder under the project data path even when OpenDB returned
-		// false, in which case the file holds whatever the cache already contained.
+		// Writes the cache to a dated folder under the project data path.
 		string basedir = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string DestSaveData = Util.MakeDiectory(basedir) + "Status_Base.gd";
 		Debug.LogError(DestSaveData);

@@ -197,9 +197,12 @@ public class Status_ParamDataManager : MonoBehaviour
 			
 			CloseDB();			
 		}
+		else
+		{
+			return false;
+		}
 		
 		
-		// Saving happens even if OpenDB failed, exporting the existing cache contents.
 		string basedir = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string DestSaveData = Util.MakeDiectory(basedir) + "Status_Param.gd";
 		Debug.LogError(DestSaveData);

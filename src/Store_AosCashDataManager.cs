@@ -324,7 +324,7 @@ public class Store_AosCashDataManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Builds the catalogue from the exported .db file and then always writes a .gd copy into a
+	/// Builds the catalogue from the exported .db file and then writes a .gd copy into a
 	/// dated folder under Application.dataPath. Rows are appended to whatever is already loaded,
 	/// because nothing is cleared first.
 	/// </summary>
@@ -486,9 +486,11 @@ public class Store_AosCashDataManager : MonoBehaviour
 			CloseDB();	
 			
 		}
+		else
+		{
+			return false;
+		}
 
-		// The save happens even when OpenDB failed, and in that case it writes whatever is
-		// currently in memory.
 		string strPath = Application.dataPath+"/CustomAssetBundle"+"/"+Util.GetCurrentDate();
 		string strFileName = Util.MakeDiectory(strPath)+"Store_AosCash.gd";
 		Debug.LogError(strFileName);

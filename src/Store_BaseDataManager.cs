@@ -395,7 +395,7 @@ public class Store_BaseDataManager : MonoBehaviour
     /// <summary>
     /// Reads every Store_Base row from the exported SQLite file. It then writes the binary cache
     /// under Application.dataPath/CustomAssetBundle/&lt;current date&gt;/Store_Base.gd. It returns
-    /// false only when the .db file is missing or the reader is null or has no fields.
+    /// false when the .db file is missing, OpenDB fails or the reader is null or has no fields.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -550,8 +550,6 @@ public class Store_BaseDataManager : MonoBehaviour
         columnName = columnName + ", " + eDBFIELD.text_ImgURL.ToString() + " ";
         temp.Add((int)eDBFIELD.text_ImgURL);
 
-        // If OpenDB fails, the method still falls through and saves whatever is already in the
-        // containers, then returns true.
         if (OpenDB() == true )
         {
             IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Store_Base", columnName);
@@ -601,6 +599,10 @@ public class Store_BaseDataManager : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         // The output folder is named by Util.GetCurrentDate(), so runs on different dates write to

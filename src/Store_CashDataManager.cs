@@ -179,7 +179,8 @@ public class Store_CashDataManager : MonoBehaviour
 
     /// <summary>
     /// Reads all Store_Cash rows and writes Store_Cash.gd under a dated CustomAssetBundle folder.
-    /// Returns false only when the .db file is missing or the reader is null or has no fields.
+    /// Returns false when the .db file is missing, OpenDB fails or the reader is null or has no
+    /// fields.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -283,8 +284,6 @@ public class Store_CashDataManager : MonoBehaviour
         columnName = columnName + ", " + eDBFIELD.text_PatchDay.ToString() + " ";       	  
         temp.Add((int)eDBFIELD.text_PatchDay);
 
-        // If OpenDB fails, nothing is read but the current container is still saved, and the
-        // method returns true.
         if (OpenDB() == true)
         {
             IDataReader dataReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Store_Cash", columnName);
@@ -314,6 +313,10 @@ public class Store_CashDataManager : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         String Export_Binary_CustomAssetBundle = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

@@ -133,8 +133,8 @@ public class Store_FunctionDataManager : MonoBehaviour
 
     /// <summary>
     /// Reads every row of Store_Function.db from persistentDataPath/Export and then writes the
-    /// binary cache. Returns false only when the .db file is missing or the reader yields no
-    /// columns.
+    /// binary cache. Returns false when the .db file is missing, OpenDB fails or the reader yields
+    /// no columns.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -165,8 +165,6 @@ public class Store_FunctionDataManager : MonoBehaviour
         strList += ", " + eDBFIELD.int_CashTID + " ";           _clomnTypeList.Add((int)eDBFIELD.int_CashTID);
         strList += ", " + eDBFIELD.int_OpenSoundTID + " ";      _clomnTypeList.Add((int)eDBFIELD.int_OpenSoundTID);
         
-        // If OpenDB fails, nothing is read, yet an empty cache is still written below and true is
-        // returned.
         if (OpenDB())
         {
             System.Data.IDataReader pReader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("Store_Function", strList);
@@ -188,6 +186,10 @@ public class Store_FunctionDataManager : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         // The cache goes under Application.dataPath/CustomAssetBundle/<current date>, which is a

@@ -300,9 +300,8 @@ public class Store_IosCashDataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads Store_IosCash.db into both indexes and then writes the .gd cache. Returns false only
-    /// when the file is missing or the reader has no columns. If OpenDB fails, an empty cache is
-    /// still written and true is returned.
+    /// Loads Store_IosCash.db into both indexes and then writes the .gd cache. Returns false when
+    /// the file is missing, OpenDB fails or the reader has no columns.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -424,6 +423,10 @@ public class Store_IosCashDataManager : MonoBehaviour
             }
 
             CloseDB();
+        }
+        else
+        {
+            return false;
         }
 
         string tempPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

@@ -234,6 +234,10 @@ public class Store_SlotDataManager : MonoBehaviour
             // Success
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
         // Output goes to a folder named by Util.GetCurrentDate, so each run writes into its own
         // dated directory.
@@ -241,8 +245,6 @@ public class Store_SlotDataManager : MonoBehaviour
         string SAVE_FILENAME = Util.MakeDiectory(_DirectoryPath) + "Store_Slot" + ".gd";
         // This is logged as an error so the path shows up even in builds that filter normal logs.
         Debug.LogError(SAVE_FILENAME);
-        // The export runs after the DB branch whether or not OpenDB succeeded, writing whatever
-        // the container holds at that point.
         SaveTemplate(SAVE_FILENAME);
         return true;
     }

@@ -327,9 +327,12 @@ public class SubState_HitDataManager : MonoBehaviour
             // Success
             CloseDB();
         }
+        else
+        {
+            return false;
+        }
 
-        // The export goes to a dated folder and runs even when OpenDB fails, saving whatever the
-        // container holds.
+        // The export goes to a dated folder.
         string _DirectoryPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
         string SAVE_FILENAME = Util.MakeDiectory(_DirectoryPath) + "SubState_Hit" + ".gd";
         Debug.LogError(SAVE_FILENAME);

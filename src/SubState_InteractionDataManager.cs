@@ -319,8 +319,6 @@ public class SubState_InteractionDataManager : MonoBehaviour
 		strSelect += ", " + eDBFIELD.short_ChangeSubState_15.ToString() + " ";
 		list.Add((int)eDBFIELD.short_ChangeSubState_15 + 0);
 
-		// If OpenDB fails the container is left as it was, but the save below still runs and
-		// writes whatever it holds, possibly an empty table with a count of 0.
 		if(OpenDB())
 		{
 			IDataReader reader = TemplateDataManager.instance.ReadFullSelectTableToDataReader("SubState_Interaction", strSelect);
@@ -353,6 +351,10 @@ public class SubState_InteractionDataManager : MonoBehaviour
 			}
 			
 			CloseDB();		
+		}
+		else
+		{
+			return false;
 		}
 
 		//-------------------------------------------

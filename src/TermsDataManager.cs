@@ -153,8 +153,11 @@ public class TermsDataManager : MonoBehaviour
 			
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 
-		// The save still runs when OpenDB fails, writing whatever m_TemplateData already holds.
 		string strCustumPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string strSavePath = Util.MakeDiectory( strCustumPath ) + "TermsData.gd";
 		

@@ -197,8 +197,11 @@ public class Tutorial_ReadyDataManager : MonoBehaviour
 			
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 
-		// Runs even when OpenDB fails, saving the current container contents.
 		string strCustumPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string strSavePath = Util.MakeDiectory( strCustumPath ) + "Tutorial_Ready.gd";
 		

@@ -190,8 +190,11 @@ public class Tutorial_StageDataManager : MonoBehaviour
 			
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 
-		// The bundle is written even when OpenDB fails, using whatever the container holds.
 		string strCustumPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string strSavePath = Util.MakeDiectory( strCustumPath ) + "Tutorial_Stage.gd";
 		

@@ -183,8 +183,11 @@ public class Tutorial_TalkDataManager : MonoBehaviour
 			
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 
-		// Saving proceeds even if OpenDB returned false.
 		string strCustumPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();
 		string strSavePath = Util.MakeDiectory( strCustumPath ) + "Tutorial_Talk.gd";
 		

@@ -156,8 +156,8 @@ public class ZoneLoading_BaseDataManager : MonoBehaviour
 
 	/// <summary>
 	/// Reads the SQLite table, builds the lookups, then writes a .gd file under a folder named for
-	/// the current date. Returns false only when the .db file is missing or the reader has no
-	/// fields.
+	/// the current date. Returns false when the .db file is missing, OpenDB fails or the reader
+	/// has no fields.
 	/// </summary>
 	public bool LoadTemplateFullLoad() 
 	{
@@ -173,8 +173,6 @@ public class ZoneLoading_BaseDataManager : MonoBehaviour
 		QueryString += ", " + eDBFIELD.int_StageClearCount.ToString() + " ";	DataOrder.Add((int)eDBFIELD.int_StageClearCount);
 		QueryString += ", " + eDBFIELD.int_LoadingImageGroupId.ToString() + " ";	DataOrder.Add((int)eDBFIELD.int_LoadingImageGroupId);
 
-		// If OpenDB fails, the method still goes on to build empty groups and write a file with a
-		// count of 0.
 		if( OpenDB() ) {
 			IDataReader DR = TemplateDataManager.instance.ReadFullSelectTableToDataReader("ZoneLoading_Base",QueryString);
 
@@ -196,6 +194,10 @@ public class ZoneLoading_BaseDataManager : MonoBehaviour
 
 			CloseDB();
 		}	
+		else
+		{
+			return false;
+		}
 		
 		foreach (KeyValuePair<int, ZoneLoading_BaseData> pitem in m_TemplateContainer)
 		{	

@@ -151,7 +151,7 @@ public class ZoneLoading_ImageDataManager : MonoBehaviour
 	
 	/// <summary>
 	/// Reads the image table, groups rows by LoadingImageGroupId, and exports ZoneLoading_Image.gd.
-	/// If OpenDB fails, an empty file is still written.
+	/// If OpenDB fails, nothing is written.
 	/// </summary>
 	public bool LoadTemplateFullLoad() 
 	{
@@ -197,6 +197,10 @@ public class ZoneLoading_ImageDataManager : MonoBehaviour
 
 			CloseDB();
 		}	
+		else
+		{
+			return false;
+		}
 		
 		foreach (KeyValuePair<int, ZoneLoading_ImageData> pitem in m_TemplateContainer)
 		{	

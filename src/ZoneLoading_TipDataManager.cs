@@ -181,6 +181,10 @@ public class ZoneLoading_TipDataManager : MonoBehaviour
 
 			CloseDB();
 		}	
+		else
+		{
+			return false;
+		}
 		
 		foreach (KeyValuePair<int, ZoneLoading_TipData> pitem in m_TemplateContainer)
 		{	

@@ -277,6 +277,10 @@ public class Zone_BaseDataManager : MonoBehaviour
 			
 			CloseDB();
 		}
+		else
+		{
+			return false;
+		}
 
 		// save a data file
 		string strPath = Application.dataPath + "/CustomAssetBundle/" + Util.GetCurrentDate();

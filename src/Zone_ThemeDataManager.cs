@@ -170,7 +170,10 @@ public class Zone_ThemeDataManager : MonoBehaviour
 			
 			CloseDB();
 		}
-		// Returns true even when OpenDB fails and nothing was loaded.
+		else
+		{
+			return false;
+		}
 		return true;
 	}
 }
