@@ -51,7 +51,7 @@ public class CharacterPrefabMgr : PrefabMgrBase
 		// three object lists exist.
 		base.Awake ();
 		
-		if(null == s_instance)
+		if(null == s_instance || s_instance == this)
 		{
 			s_instance = this;
 			

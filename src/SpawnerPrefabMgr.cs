@@ -42,7 +42,7 @@ public class SpawnerPrefabMgr : PrefabMgrBase
         if (DebugMessage == true) { Util.DebugLog(this.gameObject.name + "Awake"); }
         base.Awake();
 
-        if (null == s_instance)
+        if (null == s_instance || s_instance == this)
         {
             s_instance = this;
             if (null == m_ObjectList)

@@ -40,7 +40,7 @@ public class ZonePrefabMgr : PrefabMgrBase
         if (DebugMessage == true) {Util.DebugLog(this.gameObject.name + "Awake");}
         base.Awake();
         
-        if( null == s_instance )
+        if( null == s_instance || s_instance == this )
         {
 			s_instance = this;
 			if(null == m_ObjectList)
