@@ -168,8 +168,7 @@ public class Character_SkillTreeDataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike the other two managers, this one writes no binary cache. Repeated calls append rows
-    /// again, because nothing is cleared first.
+    /// Unlike the other two managers, this one writes no binary cache.
     /// </summary>
     public bool LoadTemplateFullLoad()
     {
@@ -255,6 +254,8 @@ public class Character_SkillTreeDataManager : MonoBehaviour
             }
 
             Character_SkillTreeData _Data = null;
+            m_TemplateContainer.Clear();
+            m_TemplateContainerOfJobID.Clear();
 
             while (DataReader.Read())
             {

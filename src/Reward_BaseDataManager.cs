@@ -364,8 +364,7 @@ public class Reward_BaseDataManager : MonoBehaviour
 			
 			Reward_BaseData TempData = null;
 			
-			// The container is not cleared here, so calling this twice appends every row to its
-			// group a second time.
+			m_TemplateContainer.Clear();
 			while (FullReader.Read() == true)
 			{
 				TempData = new Reward_BaseData();

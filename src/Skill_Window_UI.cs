@@ -525,9 +525,16 @@ public class Skill_Window_Ui : MonoBehaviour
             // slot is empty, this returns with all slot markers cleared.
             SkillDataSlot tempSkill = go.GetComponent<SkillDataSlot>();
             this.m_Select_Slot = tempSkill.My_Num;
+            int KeyNum = 0;
+            int TKeyTID = this.m_SkillList[0].int_KeyTID;
             foreach(Character_SkillLearnData i in m_SkillList) {
                 bool Chk_Sw = false;
                 TQuickSlot tempCheck = null;
+                // KeyNum counts distinct KeyTID groups, the same way as Get_Skill_KeyTID.
+                if(TKeyTID != i.int_KeyTID) {
+                    KeyNum++;
+                    TKeyTID = i.int_KeyTID;
+                }
                 foreach(TQuickSlot k in tempQuickSlot) {
                     if(k.m_cIndex == m_Select_Slot) {
                         tempCheck = k;
@@ -544,6 +551,7 @@ public class Skill_Window_Ui : MonoBehaviour
                         CheckNum++;
                     }
                     if(i.int_KeyTID == tempQuickSlot[CheckNum].m_llValue) {                        
+
                         for(int j = 0;j < 8;j++) {
                             this.m_Slot_Skill_Select[j].enabled = false;
                         }                        

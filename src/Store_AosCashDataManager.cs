@@ -325,8 +325,7 @@ public class Store_AosCashDataManager : MonoBehaviour
 
 	/// <summary>
 	/// Builds the catalogue from the exported .db file and then writes a .gd copy into a
-	/// dated folder under Application.dataPath. Rows are appended to whatever is already loaded,
-	/// because nothing is cleared first.
+	/// dated folder under Application.dataPath.
 	/// </summary>
 	public bool	LoadTemplateFullLoad()
 	{
@@ -444,6 +443,8 @@ public class Store_AosCashDataManager : MonoBehaviour
 			}
 
 			Store_AosCashData tempdata = null;
+			m_TemplateContainer.Clear();
+			m_TemplateContainerOfBaseTID.Clear();
 
 			while (reader.Read())
 			{

@@ -560,6 +560,8 @@ public class Store_BaseDataManager : MonoBehaviour
             }
 
             Store_BaseData baseData = null;
+            m_TemplateContainer.Clear();
+            m_TemplateContainerOfBaseTID.Clear();
             while (dataReader.Read())
             {
                 baseData = new Store_BaseData();

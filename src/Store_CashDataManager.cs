@@ -294,6 +294,7 @@ public class Store_CashDataManager : MonoBehaviour
             }
 
             Store_CashData cashData = null;
+            m_TemplateContainer.Clear();
             while (dataReader.Read())
             {
                 cashData = new Store_CashData();

@@ -175,8 +175,7 @@ public class Store_FunctionDataManager : MonoBehaviour
             }
 
             Store_FunctionData pTempData = null;
-            // Rows are appended to the existing list without clearing it first, so calling this
-            // twice keeps the earlier rows.
+            m_TemplateList.Clear();
             while (pReader.Read())
             {
                 pTempData = new Store_FunctionData();

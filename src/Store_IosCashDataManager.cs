@@ -380,7 +380,8 @@ public class Store_IosCashDataManager : MonoBehaviour
             }
 
             Store_IosCashData pTempData = null;
-            // Rows are added without clearing earlier contents, so a second call adds them again.
+            m_TemplateContainer.Clear();
+            m_TemplateContainerOfBaseTID.Clear();
             while (pReader.Read())
             {
                 pTempData = new Store_IosCashData();
