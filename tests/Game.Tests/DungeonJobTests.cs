@@ -1,4 +1,4 @@
-// The dungeon and result jobs (issue 21: 8 and 9), from the start's own scenes: "Dan" is brought into
+// The dungeon and result jobs (8 and 9), from the start's own scenes: "Dan" is brought into
 // the town as in TownJobTests, with the game server stand-in in-process on the shipped tables, plays
 // stage 1 alone from the lobby's stage map, and touches the screen as a player does: the control
 // stick, the attack and skill buttons, the die popup, the result's cards and its score.

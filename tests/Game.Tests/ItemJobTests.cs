@@ -1,4 +1,4 @@
-// The item jobs (issue 21: 10 the inventory, 11 the item upgrade, 12 the store, 13 the gacha, 14 the
+// The item jobs (10 the inventory, 11 the item upgrade, 12 the store, 13 the gacha, 14 the
 // skill window), from the start's own scenes as TownJobTests brings the player into the town: the game
 // server stand-in in-process on the shipped tables, the account's bag and purse set before its login, and
 // each screen opened and worked through its buttons, as a player taps them.

@@ -1,4 +1,4 @@
-// The jobs from the start to the game server (issue 21, jobs 1 to 5), each where the other tests leave
+// The jobs from the start to the game server (jobs 1 to 5), each where the other tests leave
 // a part of it: the gate service's notice on the loading screen, the patch from the version list to
 // the loaded tables, the next start past the agreed terms, the nickname and referral rules of the
 // sign-in, and the game connection coming back after a drop.

@@ -1,4 +1,4 @@
-// The stage select and party job (issue 21: 7), from the start's own scenes: the player "Hero" is
+// The stage select and party job (7), from the start's own scenes: the player "Hero" is
 // brought into the town as in TownJobTests, with the game server stand-in in-process on the shipped
 // tables, and taps the lobby's dungeon button, the stage map and the party screen; the other player,
 // "Erin", is a connection of its own that answers as the other phone would.

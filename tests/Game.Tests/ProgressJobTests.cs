@@ -1,4 +1,4 @@
-// The jobs of the player's progress (issue 21): the day's attendance, the achievements' tabs and the
+// The jobs of the player's progress: the day's attendance, the achievements' tabs and the
 // ranking (job 18), the options, the coupon and the logout (job 19), on the lobby's screens as GUIMgr
 // loads them from the start's bundles, with the game server stand-in in-process on the shipped tables
 // and the player logged in with the gate's key. Each screen is opened through its button.

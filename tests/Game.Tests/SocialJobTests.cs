@@ -1,4 +1,4 @@
-// The social jobs (issue 21: 15 chat, 16 friends, 17 notes and heart posts), from the start's own
+// The social jobs (15 chat, 16 friends, 17 notes and heart posts), from the start's own
 // scenes: the player "Tom" is logged in where the login scene would and brought into the town by the
 // game server stand-in (in-process), and taps the lobby's screens as a player does; the second player,
 // "Ann", is a plain connection with the project's own RMI classes on the same server.

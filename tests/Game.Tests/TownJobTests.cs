@@ -1,4 +1,4 @@
-// The town jobs (issue 21: 6 the town, 20 the tutorial, 21 sound), from the start's own scenes:
+// The town jobs (6 the town, 20 the tutorial, 21 sound), from the start's own scenes:
 // StartScene patches the tables from start/patch, the game server stand-in (in-process, with the same
 // tables) logs the account in where the login scene would, and the server's answers bring the client
 // through ShowCase2 into the town, where the lobby's buttons are tapped as a player taps them.

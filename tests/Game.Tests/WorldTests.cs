@@ -14,7 +14,7 @@ public class WorldTests : EngineTest
     [Fact]
     public void TownLoadRunsFromPreprocessToResetManagerOnShowCase2()
     {
-        // The screens are the next issue's: here each is a blank object from a bundle of the test's own.
+        // The screens are not this test's: here each is a blank object from a bundle of the test's own.
         GameObject screens = new GameObject("(screens)");
         screens.SetActive(false);
         Engine.AssetLoadRequested = (bundle, name, type) =>
