@@ -29,9 +29,9 @@ namespace Game2Client
 	public partial class Proxy
 	{
 		/// <summary>
-		/// The message ids that Proxy.5.cs (Proxy.RmiID.X) and Proxy_S2C.cs (RmiID.RmiID_X) read by
-		/// name. A field rather than a nested type, so that RmiID as a type still means
-		/// Nettention.Proud.RmiID in every piece of this class.
+		/// The message ids that Proxy.FeverMissionsAndBuddies.cs (Proxy.RmiID.X) and Proxy_S2C.cs
+		/// (RmiID.RmiID_X) read by name. A field rather than a nested type, so that RmiID as a type
+		/// still means Nettention.Proud.RmiID in every piece of this class.
 		/// </summary>
 		static readonly RmiIDTable RmiID = new RmiIDTable();
 
