@@ -2,7 +2,7 @@ namespace Client2Game
 {
 	public partial class Stub
 	{
-		/// <summary>The ids that ProcessReceivedMessage (Stub.3.cs) dispatches on, from Common.</summary>
+		/// <summary>The ids that ProcessReceivedMessage (Stub.Receive.cs) dispatches on, from Common.</summary>
 		private const Nettention.Proud.RmiID RmiID_ReqLogin = Common.ReqLogin;
 		private const Nettention.Proud.RmiID RmiID_ReqReLogin = Common.ReqReLogin;
 		private const Nettention.Proud.RmiID RmiID_ReqLoadClientInfo = Common.ReqLoadClientInfo;

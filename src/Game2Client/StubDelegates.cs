@@ -6,9 +6,9 @@ namespace Game2Client
 	public partial class Stub : Nettention.Proud.RmiStub
 	{
 		/// <summary>
-		/// Handler signatures for the server-to-client messages whose fields Stub.2.cs declares and
-		/// Stub.3.cs does not: each takes the sending host and the RMI context, then the arguments in
-		/// the order Game2Client's Proxy writes them.
+		/// Handler signatures for the server-to-client messages whose fields Stub.Handlers.cs declares
+		/// and Stub.Delegates.cs does not: each takes the sending host and the RMI context, then the
+		/// arguments in the order Game2Client's Proxy writes them.
 		/// </summary>
 		public delegate bool AckLoginDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int eErrorCode);
 		public delegate bool AckLogoutDelegate(Nettention.Proud.HostID remote, Nettention.Proud.RmiContext rmiContext, int nErrorCode);
