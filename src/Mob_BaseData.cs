@@ -230,7 +230,7 @@ public class Mob_BaseData
 		int_MobLevel                    = -1              ;
 		text_MobRaceName             = "none"          ;
 		int_MobRaceTID                  = -1              ;
-		// The NONE members (CMacroDefine.2.cs) are -1, the same sentinel as the plain numeric fields.
+		// The NONE members (CMacroDefine.Objects.cs) are -1, the same sentinel as the plain numeric fields.
 		int_MobType                     = MOB_TYPE_DEF.MOB_TYPE_NONE   ;
         int_MobSubType                  = MOB_SUB_TYPE_DEF.MOB_SUB_TYPE_NONE;
 		int_MobKind                     = MOB_KIND_DEF.MOB_KIND_NONE   ;
@@ -721,7 +721,7 @@ public class Mob_BaseData
 }	
 
 // Another numbering of the mob enums, used by no caller; the code uses the global MOB_TYPE_DEF,
-// MOB_SUB_TYPE_DEF and MOB_KIND_DEF in CMacroDefine.2.cs, so these keep their own namespace.
+// MOB_SUB_TYPE_DEF and MOB_KIND_DEF in CMacroDefine.Objects.cs, so these keep their own namespace.
 namespace MobBaseDataTypes
 {
 /// <summary>
