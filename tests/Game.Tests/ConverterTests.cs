@@ -70,7 +70,7 @@ public class ConverterTests : EngineTest
     [Fact]
     public void ShippedTablesHoldTheRowsTheJobsLookUp()
     {
-        GameObject data = Managers(typeof(TemplateControlManager), typeof(MessageStringManager), typeof(CharacterBaseTemplateManager),
+        Managers(typeof(TemplateControlManager), typeof(MessageStringManager), typeof(CharacterBaseTemplateManager),
             typeof(CharacterLevelTemplateManager), typeof(CharacterEquipTemplateManager), typeof(ItemTemplateManager),
             typeof(Animation_GroupDataManager), typeof(Animation_BaseDataManager), typeof(Character_SkillDataManager),
             typeof(Zone_BaseDataManager), typeof(Mob_BaseDataManager), typeof(SubState_HitDataManager), typeof(Combo_BaseDataManager));

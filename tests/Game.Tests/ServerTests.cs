@@ -215,7 +215,7 @@ public class ServerTests : EngineTest
             {
                 SqliteCommand insert = new SqliteCommand("INSERT INTO z_" + zoneTID + " VALUES (" + string.Join(", ", Array.ConvertAll(columns, c => "@" + c)) + ")", db);
                 foreach (string c in columns)
-                    insert.Parameters.AddWithValue("@" + c, c.StartsWith("text_") ? (object)"none" : c.StartsWith("float_") ? (object)0f : 0);
+                    insert.Parameters.AddWithValue("@" + c, c.StartsWith("text_") ? "none" : c.StartsWith("float_") ? (object)0f : 0);
                 insert.Parameters["@int_SpawnerTID"].Value = row[0];
                 insert.Parameters["@int_TargetTID"].Value = row[1];
                 insert.Parameters["@float_Transform_X"].Value = row[2];
