@@ -69,7 +69,7 @@ partial class GameServer
     bool ReqChat(HostID remote, RmiContext ctx, string text, byte chatType)
     {
         Player player = Menu(remote);
-        if (player == null || (chatType == (byte)CHAT_TYPE.GM && player.Account.Game.Client.m_ClientData.m_cUserType != 2)
+        if (player == null || (chatType == (byte)CHAT_TYPE.GM && player.Account.Game.Client.m_ClientData.m_cUserType != (sbyte)USER_TYPE.GM)
             || chatType < (byte)CHAT_TYPE.CHANNEL || chatType > (byte)CHAT_TYPE.GM)
             return m_proxy.AckChat(remote, RmiContext.ReliableSend, (int)PK_RESULT.CHAT_ERROR_CANNOT_FIND_CHANNEL, player != null ? player.Nickname : "", text, chatType);
         MenuState state = Menus(player.Account);

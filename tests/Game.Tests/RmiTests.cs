@@ -27,7 +27,7 @@ public class RmiTests
         item.m_vecLinkSkillLearnTID.Add(501);
         item.m_vecLinkSkillLearnTID.Add(502);
         SentToClient proxy = new SentToClient();
-        proxy.AckBuyItem(HostID.HostID_None, RmiContext.ReliableSend, 0, item, (sbyte)2, 77000);
+        proxy.AckBuyItem(HostID.HostID_None, RmiContext.ReliableSend, 0, item, (sbyte)ITEM_BUY_TYPE.GEM, 77000);
 
         GameStub stub = new GameStub();
         TItem got = null;
@@ -37,7 +37,7 @@ public class RmiTests
 
         Assert.True(stub.ProcessReceivedMessage(Wire(proxy.Last.ToArray(), HostID.HostID_Server), null));
         Assert.Equal(0, code);
-        Assert.Equal((sbyte)2, buyType);
+        Assert.Equal((sbyte)ITEM_BUY_TYPE.GEM, buyType);
         Assert.Equal(77000, money);
         Assert.Equal(new object[] { 9000000001L, 31005, (short)3, (sbyte)-2, 7, 1234.5, 60.25f, (sbyte)1, 450, (sbyte)5 },
             new object[] { got.m_llItemUUID, got.m_nItemTemplateID, got.m_sItemCount, got.m_cItemGrade, got.m_nPreFixID,
