@@ -451,7 +451,7 @@ public class GUILobbySettingPopup : MonoBehaviour {
 		}
 		
 		// Only an operator (m_cUserType 2) may use the # commands.
-		string TmpText = (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == 2) ? text.ToUpper() : string.Empty;
+		string TmpText = (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == (sbyte)USER_TYPE.GM) ? text.ToUpper() : string.Empty;
 		// Each # command must match the whole text; commands that repeat a toggle flip its state
 		// back.
 		if(TmpText.CompareTo("#KS.KILL") == 0) {

@@ -257,7 +257,7 @@ public class NewHUDChatWindow : MonoBehaviour {
 		// Commands are matched after upper-casing, so any case works. Each one returns before
 		// anything is sent, and without resetting the scroll.
 		// 운영자(m_cUserType 2)만 디버그 명령 사용 가능
-		string CompareText = (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == 2) ? text.ToUpper() : string.Empty;
+		string CompareText = (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == (sbyte)USER_TYPE.GM) ? text.ToUpper() : string.Empty;
 		if (CompareText.CompareTo("#KS.KING") == 0) {
 			ObjectMgr.instance.bInvincibilityMode = !ObjectMgr.instance.bInvincibilityMode;
 			return;
@@ -287,7 +287,7 @@ public class NewHUDChatWindow : MonoBehaviour {
 			else 
 			{
 				// 운영자인지 체크, m_cUserType 2는 운영자
-				if (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == 2)					
+				if (DataMgr.instance.m_MyInfo.GetTClientData().m_cUserType == (sbyte)USER_TYPE.GM)					
 					MessageGenerator.instance.ReqChat(text, 6);			
 				else
 				{
