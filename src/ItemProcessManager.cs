@@ -88,8 +88,8 @@ public class ItemProcessManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Empties both containers and the selections but keeps the per-character keys. The start
-	/// number goes back to 101.
+	/// Empties both containers, the per-character keys too, and the selections; SetTClientData
+	/// registers the keys again. The start number goes back to 101.
 	/// </summary>
 	public void ReleaseAllItem()
 	{
