@@ -329,7 +329,7 @@ public class EffectViewer : MonoBehaviour {
 		if (m_Animations == null || m_Owner == null)
         {
 			if (!m_bSkillCreate)	return;
-        	m_Animations = (Animation)m_Owner.GetComponentInChildren<Animation>();
+        	m_Animations = m_Owner.GetComponentInChildren<Animation>();
 			if (m_Animations == null)
         	{
 				Util.DebugLog("Loading Wait-----------------------------------");
@@ -452,7 +452,7 @@ public class EffectViewer : MonoBehaviour {
 		if (m_Animations == null || m_Owner == null)
         {
 			if (!m_bHitCreate)	return;
-        	m_Animations = (Animation)m_Owner.GetComponentInChildren<Animation>();
+        	m_Animations = m_Owner.GetComponentInChildren<Animation>();
 			if (m_Animations == null)
         	{
 				Util.DebugLog("Loadint Wait-----------------------------------");
@@ -547,7 +547,7 @@ public class EffectViewer : MonoBehaviour {
 		if (m_Animations == null || m_Owner == null)
         {
 			if (!m_bAniCreate)	return;
-        	m_Animations = (Animation)m_Owner.GetComponentInChildren<Animation>();
+        	m_Animations = m_Owner.GetComponentInChildren<Animation>();
 			if (m_Animations == null)
         	{
 				Util.DebugLog("Loadint Wait-----------------------------------");

@@ -253,7 +253,7 @@ public class GUILobbyBase : MonoBehaviour {
 			return;
 		}
 		
-		UIAtlas CreateAtlas = IconPrefab.GetComponent<UIAtlas>() as UIAtlas;
+		UIAtlas CreateAtlas = IconPrefab.GetComponent<UIAtlas>();
 		TmpSprite.atlas = CreateAtlas;
 		if(TmpSprite.atlas != null) {
 			UIAtlas.Sprite SprData = TmpSprite.atlas.GetSprite(ImageName);

@@ -96,7 +96,7 @@ public class GalvedorDbTest : MonoBehaviour {
         int integerprimarykeyfield = int.Parse(reader["integerprimarykeyfield"].ToString());
         string textfield = reader["textfield"].ToString();
         // The blob is kept as a raw object; ToString on it shows the type name, not the bytes.
-        object blobfield = reader["blobfield"] as object;
+        object blobfield = reader["blobfield"];
         float numericfield = float.Parse(Convert.ToString(reader["numericfield"], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
         return new TestDataContainer(integerprimarykeyfield, textfield, blobfield, numericfield);

@@ -272,7 +272,7 @@ public class ItemProcessManager : MonoBehaviour {
 			GameObject pInstObj = GameItemManager.instance.FindGameItem(pItem.m_nItemTemplateID, curjobId);
 			
 			if(pInstObj != null) {
-				GameItemData pItemInst = pInstObj.GetComponent<GameItemData>() as GameItemData;
+				GameItemData pItemInst = pInstObj.GetComponent<GameItemData>();
 				pNewItem.gameItemIcon = pItemInst.ItemIcon;
 				pNewItem.pItemTemplateData = ItemTemplateManager.instance
 					.FindItemTemplate(pNewItem.itemTemplateID);

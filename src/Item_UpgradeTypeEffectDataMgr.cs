@@ -153,7 +153,7 @@ public class Item_UpgradeTypeEffectDataMgr : MonoBehaviour
         // previous one.
         m_TemplateContainer.Clear();
 
-        FileStream fs = File.OpenRead(FileName) as FileStream;
+        FileStream fs = File.OpenRead(FileName);
         if (fs != null)
         {
             BinaryReader br = new BinaryReader(fs);
@@ -195,7 +195,7 @@ public class Item_UpgradeTypeEffectDataMgr : MonoBehaviour
     //-------------------------------------------------------------------------------
     public void SaveTemplate(string FileName)
     {
-        FileStream fs = File.Open(FileName, FileMode.Create) as FileStream;
+        FileStream fs = File.Open(FileName, FileMode.Create);
         if (fs != null)
         {
             BinaryWriter bw = new BinaryWriter(fs);

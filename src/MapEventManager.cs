@@ -585,8 +585,8 @@ public class MapEventManager : MonoBehaviour {
 			// int_MissionValue_01 is the HP threshold in percent; KeepHPProcess compares it using
 			// the comparison chosen by int_MissionValue_02.
 			m_MapEventCondition.fMaxHPPercent 			= (float) m_MapEventCondition.Template.int_MissionValue_01;
-			m_MapEventCondition.nCurHP					= (int)0;
-			m_MapEventCondition.nMaxHP					= (int)0;
+			m_MapEventCondition.nCurHP					= 0;
+			m_MapEventCondition.nMaxHP					= 0;
 			m_MapEventCondition.fCurHPPercent			= 0.0f;
 		} else if (m_MapEventCondition.Type == MAP_EVENT_MISSION.NO_SKILL) {
 			m_MapEventCondition.bUseSkill				= false;
@@ -618,7 +618,7 @@ public class MapEventManager : MonoBehaviour {
 		}
 
 		// -1 means no zone move is pending, matching NextZoneID's default.
-		return (int)(-1);
+		return -1;
 	}
 
 	public void SetIsResultView(bool bIsResultView) {
@@ -631,9 +631,9 @@ public class MapEventManager : MonoBehaviour {
 		if (m_MapEventCondition != null) {
 			// The zone clear notice is sent only once: NextZoneID is reset to -1 right after it is
 			// sent.
-			if (m_MapEventCondition.NextZoneID != (int)(-1)) {
+			if (m_MapEventCondition.NextZoneID != -1) {
 				MessageGenerator.instance.NtcZoneClear(m_MapEventCondition.NextZoneID);
-				m_MapEventCondition.NextZoneID = (int)(-1);
+				m_MapEventCondition.NextZoneID = -1;
 				m_CurMoveZoneTime = 0.0f;
 			}
 			m_MapEventCondition.m_MissionClearResult = eMissionClearResult.None;

@@ -791,7 +791,7 @@ public class MapManager : MonoBehaviour
         zoneData.m_CreateObject = obj;
         m_CurrentZoneData = zoneData;
         
-        MapEffectSystem mapEffect = obj.GetComponent<MapEffectSystem>() as MapEffectSystem;
+        MapEffectSystem mapEffect = obj.GetComponent<MapEffectSystem>();
         if (mapEffect != null)
         {
             mapEffect.Init(obj);

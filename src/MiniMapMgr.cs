@@ -300,7 +300,7 @@ public class MiniMapMgr : MonoBehaviour
             //ZoneState.Clear 주변 상태 검색코드
             if (TempData.m_TemplateData.int_ZonePotalLeft != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalLeft))
             {
-                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalLeft].GetComponent<ZoneButtonState>() as ZoneButtonState;
+                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalLeft].GetComponent<ZoneButtonState>();
 
                 if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
@@ -310,7 +310,7 @@ public class MiniMapMgr : MonoBehaviour
 
             if (TempData.m_TemplateData.int_ZonePotalRight != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalRight))
             {
-                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalRight].GetComponent<ZoneButtonState>() as ZoneButtonState;
+                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalRight].GetComponent<ZoneButtonState>();
 
                 if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
@@ -320,7 +320,7 @@ public class MiniMapMgr : MonoBehaviour
             
             if (TempData.m_TemplateData.int_ZonePotalUP != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalUP))
             {
-                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalUP].GetComponent<ZoneButtonState>() as ZoneButtonState;
+                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalUP].GetComponent<ZoneButtonState>();
 
                 if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
@@ -330,7 +330,7 @@ public class MiniMapMgr : MonoBehaviour
 
             if (TempData.m_TemplateData.int_ZonePotalDown != 0 && m_ZoneButtonList.ContainsKey(TempData.m_TemplateData.int_ZonePotalDown))
             {
-                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalDown].GetComponent<ZoneButtonState>() as ZoneButtonState;
+                TempZoneState = m_ZoneButtonList[TempData.m_TemplateData.int_ZonePotalDown].GetComponent<ZoneButtonState>();
 
                 if (TempZoneState.m_State == ZoneState.NoneClear)
                 {
@@ -346,11 +346,11 @@ public class MiniMapMgr : MonoBehaviour
         if (m_PrevZoneTID > 0 && m_PrevZoneTID != m_CurrentZoneTID)
         {
             //이전 현재 zone 상태를 다시 Open로 바꾼다
-            NewZoneState = m_ZoneButtonList[m_PrevZoneTID].GetComponent<ZoneButtonState>() as ZoneButtonState;
+            NewZoneState = m_ZoneButtonList[m_PrevZoneTID].GetComponent<ZoneButtonState>();
             NewZoneState.SetZoneButtonState(ZoneState.Open);
         }
 
-        NewZoneState = zoneButton.GetComponent<ZoneButtonState>() as ZoneButtonState;
+        NewZoneState = zoneButton.GetComponent<ZoneButtonState>();
         NewZoneState.SetZoneButtonState(zoneState.m_State);
     }
 

@@ -43,7 +43,7 @@ public class NetworkMng : MonoBehaviour
 	public P2PClientGameNetworkProcess m_P2PGNProcess = new P2PClientGameNetworkProcess();
 
 	public SERVER_MOVE_STATE ServerMoveState = SERVER_MOVE_STATE.NONE;
-	public short m_sMoveGameServerIndex = (short)0;
+	public short m_sMoveGameServerIndex = 0;
 	public int m_nMoveGameServerStageUID = 0;
 
 	private static NetworkMng s_instance = null;

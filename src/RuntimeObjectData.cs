@@ -238,8 +238,8 @@ public class RuntimeObjectData : MonoBehaviour
     /// </summary>
     void Initialize()
     {
-        m_CharacterController = gameObject.GetComponent<CharacterController>() as CharacterController;
-        m_BoxCollider = gameObject.GetComponent<BoxCollider>() as BoxCollider ;
+        m_CharacterController = gameObject.GetComponent<CharacterController>();
+        m_BoxCollider = gameObject.GetComponent<BoxCollider>();
         
         if( m_TObject != null )
         {
