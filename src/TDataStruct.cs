@@ -1089,7 +1089,7 @@ public class TClientAuth
     public TClientAuth()
     {
         m_i64LoginKey = 0;
-        m_HostID = (HostID)0;
+        m_HostID = HostID.HostID_None;
     }
 
     public void Init()
@@ -1097,7 +1097,7 @@ public class TClientAuth
         m_strUserID = string.Empty;
         m_strUserPW = string.Empty;
         m_i64LoginKey = 0;
-        m_HostID = (HostID)0;
+        m_HostID = HostID.HostID_None;
         m_strIP = string.Empty;
     }
 };
@@ -1117,7 +1117,7 @@ public class TAuthRequest : TClientAuth
     public TAuthRequest()
     {
         m_i64LoginKey = 0;
-        m_HostID = (HostID)0;
+        m_HostID = HostID.HostID_None;
         m_nOsCode = 0;
         m_nTopVersion = 0;        
     }
@@ -1132,7 +1132,7 @@ public class TAuthRequest : TClientAuth
         m_strUserID = string.Empty;
         m_strUserPW = string.Empty;
         m_i64LoginKey = 0;
-        m_HostID = (HostID)0;
+        m_HostID = HostID.HostID_None;
         m_strIP = string.Empty;        
         m_strDeviceID = string.Empty;
         m_nOsCode = 0;
@@ -1159,7 +1159,7 @@ public class TAuthResult : TClientAuth
     public TAuthResult()
     {
         m_i64LoginKey = 0;
-        m_HostID = (HostID)0;
+        m_HostID = HostID.HostID_None;
         m_nResult = 0;
         m_llGUID = 0;
         m_nAuthToken = 0;
@@ -1176,7 +1176,7 @@ public class TAuthResult : TClientAuth
         m_strUserID = string.Empty;
         m_strUserPW = string.Empty;
         m_i64LoginKey = 0;
-        m_HostID = (HostID)0;
+        m_HostID = HostID.HostID_None;
         m_strIP = string.Empty;
         m_nResult = 0;
         m_llGUID = 0;
@@ -1479,7 +1479,7 @@ public class TCharacterDataEx
     {
         m_CharacterData = new TCharacterData();
         m_ObjectData = new TObjectData();
-        m_nHostID = (HostID)0;
+        m_nHostID = HostID.HostID_None;
     }
 
     /// <summary>
@@ -1490,7 +1490,7 @@ public class TCharacterDataEx
     {
         m_CharacterData.Init();
         m_ObjectData.Init();
-        m_nHostID = (HostID)0;
+        m_nHostID = HostID.HostID_None;
     }
 };
 
@@ -1594,7 +1594,7 @@ public class TClientData
         m_sFriendPoint = 0;
         m_sRemainFriendPointToday = 0;
         // The byte cast widens to Int32, so the stored value is 0.
-        m_nFriendNum = (byte)0;
+        m_nFriendNum = 0;
         m_cUserType = 0;
         m_cTutorialDungeon = 0;
         m_cTutorialReady = 0;
@@ -1627,7 +1627,7 @@ public class TClientData
         m_nInviteNum = 0;
         m_sFriendPoint = 0;
         m_sRemainFriendPointToday = 0;
-        m_nFriendNum = (byte)0;
+        m_nFriendNum = 0;
         m_cUserType = 0;
         m_cTutorialDungeon = 0;
         m_cTutorialReady = 0;
