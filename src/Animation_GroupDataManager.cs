@@ -275,12 +275,12 @@ public class Animation_GroupDataManager : MonoBehaviour
 				int version = 100000;
 				writeFileBinary.Write( version );
 				
-				int nSize = ( int )m_TemplateContainer.Count;
+				int nSize = m_TemplateContainer.Count;
 				writeFileBinary.Write( nSize );
 				
 				foreach( KeyValuePair<int, Animation_GroupData> tempPair in m_TemplateContainer )
 				{
-					Animation_GroupData tempContainer = ( Animation_GroupData )tempPair.Value;
+					Animation_GroupData tempContainer = tempPair.Value;
 					tempContainer.SaveData( writeFileBinary );
 				}
 				

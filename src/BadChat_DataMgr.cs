@@ -208,7 +208,7 @@ public class BadChat_DataMgr : MonoBehaviour
 				int version = 100000;
 				writeFileBinary.Write( version );
 				
-				int nSize = ( int )m_TemplateContainer.Count;
+				int nSize = m_TemplateContainer.Count;
 				writeFileBinary.Write( nSize );
 				
 				foreach( KeyValuePair<string, BadChat> tempPair in m_TemplateContainer )

@@ -231,7 +231,7 @@ public class Boss_EncounterDataManager : MonoBehaviour
                 int version = 100000;
                 writeFileBinary.Write(version);
 
-                int nSize = (int)m_Boss_EncounterContainer.Count;
+                int nSize = m_Boss_EncounterContainer.Count;
                 writeFileBinary.Write(nSize);
 
                 foreach (KeyValuePair<int, Boss_Encounter> tempPair in m_Boss_EncounterContainer)

@@ -38,7 +38,7 @@ public class MapEvent_MissionDataManager : MonoBehaviour
 				// Uses a component already in the scene if there is one. Otherwise it logs an
 				// error and creates a host GameObject, so this getter does not hand back null at
 				// run time.
-				s_instance = GameObject.FindObjectOfType(typeof(MapEvent_MissionDataManager)) as MapEvent_MissionDataManager as MapEvent_MissionDataManager;
+				s_instance = GameObject.FindObjectOfType(typeof(MapEvent_MissionDataManager)) as MapEvent_MissionDataManager;
 				if (null == s_instance)
 				{
 					Debug.LogError("MapEvent_MissionDataManager");

@@ -43,7 +43,7 @@ public class MapEvent_RewardDataManager : MonoBehaviour
 			{
 				// Finds an existing component, or else logs and creates one on a new GameObject,
 				// so callers always get an object.
-				s_instance = GameObject.FindObjectOfType(typeof(MapEvent_RewardDataManager)) as MapEvent_RewardDataManager as MapEvent_RewardDataManager;
+				s_instance = GameObject.FindObjectOfType(typeof(MapEvent_RewardDataManager)) as MapEvent_RewardDataManager;
 				if (null == s_instance)
 				{
 					Debug.LogError("MapEvent_RewardDataManager");

@@ -27,7 +27,7 @@ public class MapEvent_TrapDataManager : MonoBehaviour
 			if (null == s_instance)
 			{
 				// Creates a host object with this component when none exists in the scene.
-				s_instance = GameObject.FindObjectOfType(typeof(MapEvent_TrapDataManager)) as MapEvent_TrapDataManager as MapEvent_TrapDataManager;
+				s_instance = GameObject.FindObjectOfType(typeof(MapEvent_TrapDataManager)) as MapEvent_TrapDataManager;
 				if (null == s_instance)
 				{
 					Debug.LogError("MapEvent_TrapDataManager");

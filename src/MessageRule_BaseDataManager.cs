@@ -40,7 +40,7 @@ public class MessageRule_BaseDataManager : MonoBehaviour
 			if (null == s_instance)
 			{
 				// Finds the scene component, or else logs and creates one on a new GameObject.
-				s_instance = GameObject.FindObjectOfType(typeof(MessageRule_BaseDataManager)) as MessageRule_BaseDataManager as MessageRule_BaseDataManager;
+				s_instance = GameObject.FindObjectOfType(typeof(MessageRule_BaseDataManager)) as MessageRule_BaseDataManager;
 				if (null == s_instance)
 				{
 					Debug.LogError("MessageRule_BaseDataManager");

@@ -248,7 +248,7 @@ public class MessageStringManager : MonoBehaviour {
 			{
 				// Layout is an int header, an int record count, then each record in dictionary
 				// order; LoadTemplate reads back the same layout.
-				int nHeader = (int)(100000);
+				int nHeader = 100000;
 				bw.Write( nHeader );
 
 				int nCnt = MessageTemplateContainer.Count;

@@ -563,7 +563,7 @@ public class Mob_BaseDataManager : MonoBehaviour{
 			{
 				// Layout is an int header, an int record count, then each record as written by
 				// Mob_BaseData.SaveData; LoadTemplate expects exactly this order.
-				int nHeader = (int)(100000);
+				int nHeader = 100000;
 				bw.Write( nHeader );
 
 				int nCnt = m_TemplateContainer.Count;

@@ -374,7 +374,7 @@ public class Zone_BaseDataManager : MonoBehaviour
 			{
 				// This header value is written before the count and skipped on read; LoadTemplate
 				// expects exactly one Int32 here.
-				int nTemp = ( int )100000;
+				int nTemp = 100000;
 				bw.Write(nTemp);
 		
 				int count = m_TemplateContainer.Count;
