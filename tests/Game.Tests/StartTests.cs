@@ -17,7 +17,7 @@ public class StartTests : EngineTest
     [Fact]
     public void StartSceneLoadingScreenGoesOnToPatchProcess()
     {
-        Assert.Equal(new[] { "PatchProcess" }, StartScene(AssetBundlePatchManager.ePatchServerType.TestServer, null));
+        Assert.Equal(new[] { "PatchProcess" }, ScenesTheStartLoads(AssetBundlePatchManager.ePatchServerType.TestServer, null));
         // The loading screen outlives the scene it was made in; the start scene does not.
         Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(GUILoading)));
         Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(StartScene)));
@@ -43,7 +43,7 @@ public class StartTests : EngineTest
         }, null);
         try
         {
-            Assert.Equal(new[] { "PatchProcess" }, StartScene(AssetBundlePatchManager.ePatchServerType.RealServer, "http://127.0.0.1:" + port + "/"));
+            Assert.Equal(new[] { "PatchProcess" }, ScenesTheStartLoads(AssetBundlePatchManager.ePatchServerType.RealServer, "http://127.0.0.1:" + port + "/"));
         }
         finally
         {
@@ -52,7 +52,7 @@ public class StartTests : EngineTest
     }
 
     // StartScene with its loading prefab, run until it loads a scene: the scenes it loaded.
-    private static List<string> StartScene(AssetBundlePatchManager.ePatchServerType server, string gate)
+    private static List<string> ScenesTheStartLoads(AssetBundlePatchManager.ePatchServerType server, string gate)
     {
         List<string> loaded = new List<string>();
         Action<string> onLoad = loaded.Add;
