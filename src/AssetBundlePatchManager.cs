@@ -618,13 +618,9 @@ public class AssetBundlePatchManager : MonoBehaviour
 			AssetBundlePatchManager.MakeVersionList(Data, pAssetBundleLatestVersionList);
 
 			AnalysisLoadLatestVersionList();
+		}
 
-			HttpDownLoadCurrentVersion();
-		}
-		else
-		{
-			HttpDownLoadCurrentVersion();
-		}
+		HttpDownLoadCurrentVersion();
 		
 	}
 
