@@ -235,6 +235,7 @@ public class SubState_MOVE : SubState_BASE
             Debug.LogError("data.m_AnimationCtrl.PlayAnimation() : " + msg.m_MoveType);
         }
 
+        m_CurrentMoveType = msg.m_MoveType;
         return true;
     }
 

@@ -149,6 +149,26 @@ public class DungeonJobTests : TownJobTest
         Assert.True(ogre.tObject.hp < ogre.tObject.maxHP);
     }
 
+    /// <summary>A dash attack with the skill, forced into the move state as a party member's comes over the network.</summary>
+    static ClientFsmMessage DashAttack(int skillTID)
+    {
+        return new ClientFsmMessage { m_ForceState = SUB_STATE_TYPE.SubState_MOVE, m_CommandType = COMMAND_TYPE.MOVE,
+            m_MoveType = MOVE_TYPE.DashUp, m_PostureType = POSTURE_TYPE.Stand, m_SkillTID = skillTID };
+    }
+
+    [Fact]
+    public void ADashAttackIsNotStoppedByTheStickLetGoAndRunsToItsEnd()
+    {
+        IntoTheDungeon();
+        RuntimeObjectData me = Me.runtimeObjectData;
+        me.m_ClientFsmManager.PushImmediateFsmMessage(me, DashAttack(101));
+        Assert.Equal(SUB_STATE_TYPE.SubState_MOVE, me.m_ClientFsmManager.m_CurrentStateType);
+
+        Me.GetComponent<PlayerCtrl>().OnMoveDirection(Vector3.zero);
+        Assert.Equal(SUB_STATE_TYPE.SubState_MOVE, me.m_ClientFsmManager.m_CurrentStateType);
+        RunUntil(() => me.m_ClientFsmManager.m_CurrentStateType == SUB_STATE_TYPE.SubState_IDLE, 60);
+    }
+
     [Fact]
     public void KilledByTheOgreTheCharacterRevivesFromTheDiePopupWhole()
     {
