@@ -402,7 +402,11 @@ public class SubState_ATTACK : SubState_BASE
 		if (msg.m_ForceState > SUB_STATE_TYPE.Not_Use)
 		{
 			// Forced states use the given TID directly and bypass first-attack and combo rules.
-			SetCurrentSkillData(data, msg, msg.m_SkillTID);
+			if (false == SetCurrentSkillData(data, msg, msg.m_SkillTID))
+			{
+				Debug.LogError("SetCurrentSkillData(data, msg, msg.m_SkillTID) == false");
+				return false;
+			}
 		}
 		else
 		{

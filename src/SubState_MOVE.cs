@@ -283,7 +283,11 @@ public class SubState_MOVE : SubState_BASE
     {
         if (msg.m_ForceState > SUB_STATE_TYPE.None)
         {
-            SetCurrentSkillData(data, msg, msg.m_SkillTID);
+            if (SetCurrentSkillData(data, msg, msg.m_SkillTID) == false)
+            {
+                Debug.LogError("SetCurrentSkillData(data, msg, msg.m_SkillTID) == false");
+                return false;
+            }
         }
         else
         {

@@ -170,6 +170,18 @@ public class DungeonJobTests : TownJobTest
     }
 
     [Fact]
+    public void AForcedDashAttackOrAttackWithASkillThatIsNoneIsRefusedAndTheCharacterStaysIdle()
+    {
+        IntoTheDungeon();
+        RuntimeObjectData me = Me.runtimeObjectData;
+        me.m_ClientFsmManager.PushImmediateFsmMessage(me, DashAttack(999));
+        Assert.Equal(SUB_STATE_TYPE.SubState_IDLE, me.m_ClientFsmManager.m_CurrentStateType);
+        me.m_ClientFsmManager.PushImmediateFsmMessage(me, new ClientFsmMessage { m_ForceState = SUB_STATE_TYPE.SubState_ATTACK,
+            m_CommandType = COMMAND_TYPE.ATTACK, m_PostureType = POSTURE_TYPE.Stand, m_SkillTID = 999 });
+        Assert.Equal(SUB_STATE_TYPE.SubState_IDLE, me.m_ClientFsmManager.m_CurrentStateType);
+    }
+
+    [Fact]
     public void KilledByTheOgreTheCharacterRevivesFromTheDiePopupWhole()
     {
         IntoTheDungeon();
