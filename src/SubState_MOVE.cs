@@ -192,14 +192,17 @@ public class SubState_MOVE : SubState_BASE
         if (msg.m_MoveType == MOVE_TYPE.Walk)
         {
             m_CurrentAnimationData = data.m_AnimationCtrl.GetAnimationTemplateData().FindAnimationTemplate(m_AniGroup.int_AniGroupTID_01);
+            m_CurrentSkillData = null;
         }
         else if (msg.m_MoveType == MOVE_TYPE.WalkBR)
         {
             m_CurrentAnimationData = data.m_AnimationCtrl.GetAnimationTemplateData().FindAnimationTemplate(m_AniGroup.int_AniGroupTID_02);
+            m_CurrentSkillData = null;
         }
         else if (msg.m_MoveType == MOVE_TYPE.Dash)
         {
             m_CurrentAnimationData = data.m_AnimationCtrl.GetAnimationTemplateData().FindAnimationTemplate(m_AniGroup.int_AniGroupTID_03);
+            m_CurrentSkillData = null;
         }
         else if (msg.m_MoveType == MOVE_TYPE.DashUp)
         {

@@ -170,6 +170,24 @@ public class DungeonJobTests : TownJobTest
     }
 
     [Fact]
+    public void TheStickDuringADashAttackPlaysTheRunNotTheAttackAgain()
+    {
+        IntoTheDungeon();
+        RuntimeObjectData me = Me.runtimeObjectData;
+        me.m_ClientFsmManager.PushImmediateFsmMessage(me, DashAttack(101));
+        Frame();
+        Assert.True(Playing(Me, "attack01"));
+
+        // the stick pushed to the left, as PlayerCtrl sends it
+        me.m_ClientFsmManager.PushImmediateFsmMessage(me, new ClientFsmMessage { m_IsUserInput = true, m_Direction = AngleType.eLeft,
+            m_LookDirection = LookDirections.eLeft, m_PostureType = POSTURE_TYPE.Stand, m_MoveMethod = MOVE_METHOD.eDirection,
+            m_MoveType = MOVE_TYPE.Dash, m_CommandType = COMMAND_TYPE.MOVE, m_CollisionflagType = COLLISIONFLAG_TYPE.Above });
+        Frame();
+        Assert.Equal(SUB_STATE_TYPE.SubState_MOVE, me.m_ClientFsmManager.m_CurrentStateType);
+        Assert.True(Playing(Me, "run") && !Playing(Me, "attack01"));
+    }
+
+    [Fact]
     public void AForcedDashAttackOrAttackWithASkillThatIsNoneIsRefusedAndTheCharacterStaysIdle()
     {
         IntoTheDungeon();
