@@ -201,7 +201,6 @@ public abstract class CState
 			{
 				inputID = ownerFSM.GetFSMInputID_By_Behavior((NPC_BEHAVIOR_DECIDE_TYPE)ownerFSM.ownerNPC.mobTemplate.short_Behavior_02);
 			}
-			inputID = FSM_INPUT.FSM_INPUT_ID_DECIDE_CHASE;
 			CFSMMsg msg = new CFSMMsg();
 			msg.m_nInputID = inputID;
 			msg.m_nTargetID = nTargetID;

@@ -64,6 +64,21 @@ public class PartsTests : EngineTest
     }
 
     [Fact]
+    public void MonsterWithATargetTakesTheBehaviourItsTemplateGives()
+    {
+        ObjectMgr.instance.AddObject(5, new GameObject("Hero_5").AddComponent<ObjectInfo>().gameObject);
+        CNPC monster = new CNPC();
+        monster.mobTemplate = new Mob_BaseData { int_AIScriptID = (int)AI_TYPE.AI_TYPE_1001,
+            short_Behavior_01 = (short)NPC_BEHAVIOR_DECIDE_TYPE.NPC_BEHAVIOR_DECIDE_TYPE_ALERT,
+            short_Behavior_02 = (short)NPC_BEHAVIOR_DECIDE_TYPE.NPC_BEHAVIOR_DECIDE_TYPE_ALERT, short_Behavior_Probability = 100 };
+        monster.CreateAI();
+        monster.fsm.currState.DecideBehavior(5);
+
+        for (int i = 0; i < 2; i++) { Engine.RunFrame(); monster.fsm.Update(); }
+        Assert.Equal(FSM_STATE.FSM_STATE_ID_ALERT, monster.fsm.currStateID);
+    }
+
+    [Fact]
     public void CharacterKeptFromTheTownTakesInputInTheDungeon()
     {
         // The player's character as ObjectMgr builds it, first in the town.
