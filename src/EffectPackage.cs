@@ -270,7 +270,6 @@ public class EffectPackage : MonoBehaviour {
 				{
 					parent = grandFather.transform.parent.gameObject;
 					ParentPos += parent.transform.position;
-					ParentRotation += parent.transform.eulerAngles;
 				}
 			}
 		}

@@ -168,6 +168,26 @@ public class DevSceneTests : EngineTest
     }
 
     [Fact]
+    public void EffectViewersEffectTurnsOnceWithTheTurnedBerserker()
+    {
+        Engine.AssetLoadRequested = Scenes.Asset;
+        Scenes.Load("EffectViewer");
+        for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
+        Frames(2);
+        // the viewer's effect object as a package of one layer (the start's has none): a spark shown at once
+        EffectViewer viewer = UnityEngine.Object.FindObjectOfType<EffectViewer>();
+        viewer.EffectSystemPrefab.AddComponent<EffectPackage>().EffectLayer.Add(new EffectElementData { EffectPrefab = new GameObject("Spark"), StartTime = 0f, EndTime = 10f });
+        Button("Skill Create");
+        // Skill Create makes the berserker anew; it is turned before its skill plays
+        GameObject.Find("Berserker(Clone)").transform.eulerAngles = new Vector3(0f, 30f, 0f);
+        Button("Whirlwind");
+        Frames(3);
+        Engine.AssetLoadRequested = null;
+
+        Assert.Equal(30f, GameObject.Find("Spark(Clone)").transform.eulerAngles.y, 3);
+    }
+
+    [Fact]
     public void SpawnerToolPlacesASpawnerThatTheNextStartLoads()
     {
         Engine.AssetLoadRequested = Scenes.Asset;
