@@ -66,15 +66,15 @@ public class ItemCardManager : MonoBehaviour
 			break;
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_WEAPON:
 		case ITEM_TYPE.ITEM_TYPE_COSTUME_ARMOR:
-			// Costume items compare their sub type against the costume attack value, as
-			// GetItemPhyData compares against the attack and defence values.
+			// Costume items show physical attack for the attack sub type and physical defence
+			// otherwise, the stats GetItemPhyData shows.
 			if( Item.pItemTemplateData.int_ItemSubType == (int)ITEM_SUB_TYPE_COSTUME_ARMOR.ATTACK )
 			{
 				Temp = Item.pItemTemplateData.int_PhyAtk;
 			}
 			else
 			{
-				Temp = Item.pItemTemplateData.int_MagDef;
+				Temp = Item.pItemTemplateData.int_PhyDef;
 			}			
 			
 			break;

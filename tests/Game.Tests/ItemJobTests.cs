@@ -82,6 +82,15 @@ public class ItemJobTests : TownJobTest
     }
 
     [Fact]
+    public void ARareDefenceCostumesGradeBonusIsThirtyPercentOfThePhysicalDefenceItsCardShows()
+    {
+        CItem costume = new CItem { ItemGrade = (sbyte)ITEM_GRADE.ITEM_GRADE_RARE };
+        costume.pItemTemplateData = new ItemTemplateData { int_ItemType = ITEM_TYPE.ITEM_TYPE_COSTUME_ARMOR,
+            int_ItemSubType = (int)ITEM_SUB_TYPE_COSTUME_ARMOR.DEFENCE, int_ItemGrade = 2, int_PhyDef = 100, int_MagDef = 40 };
+        Assert.Equal(30, ItemCardManager.instance.GetGradeBonus(costume));
+    }
+
+    [Fact]
     public void AnUpgradeUsesItsMaterialAndGoldAndLevelsTheItemUpButTheNextIsRefusedForWantOfGold()
     {
         IntoTheTown(game => { Bag(game, 10213); Bag(game, 10213); game.Client.m_ClientData.m_nGold = 300; });
