@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Draws the loading message and a full-screen background with immediate-mode GUI while the loading
-/// scene runs.
+/// Draws a full-screen background and, over it, the loading message with immediate-mode GUI while the
+/// loading scene runs.
 /// </summary>
 public class Loading : MonoBehaviour {
 
@@ -36,11 +36,6 @@ public class Loading : MonoBehaviour {
 	
 	void OnGUI()
 	{
-        if (0 != m_LoadingMessage.Length)
-        {
-            GUILayout.Label(m_LoadingMessage);
-        }
-
         if (null != BackTaxture)
         {
             // The background is drawn only when no object named "UI Root (GUILoading)" exists, so
@@ -50,6 +45,11 @@ public class Loading : MonoBehaviour {
             {
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BackTaxture);
             }
+        }
+
+        if (0 != m_LoadingMessage.Length)
+        {
+            GUILayout.Label(m_LoadingMessage);
         }
 	}
 }
