@@ -1482,11 +1482,10 @@ public class FingerObject : MonoBehaviour
                     Degree.z = -Degree.z;
                     Direction = Degree;
                     
-                    // AvoidDirection snaps the already snapped angle again to a multiple of 90,
-                    // but the round-up threshold here is half of FixedAngleUnit, not 45. With unit
-                    // 45 and Theta 135, 135 % 90 = 45 > 22.5, so it rounds up to 180.
-                    // UpdateDirection uses 45 for the same step, so the two paths can disagree.
-                    Remainder = (Theta % 90) > (FixedAngleUnit / 2) ? 90 : 0;
+                    // AvoidDirection snaps the already snapped angle again to the nearest
+                    // multiple of 90, rounding up past 45 as UpdateDirection does. With unit 30
+                    // and Theta 30, 30 % 90 = 30 is not above 45, so it stays at 0.
+                    Remainder = (Theta % 90) > (45) ? 90 : 0;
                     Theta = ((int)(Theta / 90) * 90) + Remainder;
                     Degree = Quaternion.Euler(0, Theta, 0) * new Vector3(1, 0, 0);
                     Degree.x = -Degree.x;
@@ -1634,8 +1633,7 @@ public class FingerObject : MonoBehaviour
                 Degree.z = -Degree.z;
                 Direction = Degree;
                 
-                // Here the 90-degree snap rounds up past 45, unlike the drag path, which uses half
-                // of FixedAngleUnit.
+                // The 90-degree snap rounds up past 45, as in the drag path.
                 Remainder = (Theta % 90) > (45) ? 90 : 0;
                 Theta = ((int)(Theta / 90) * 90) + Remainder;
                 Degree = Quaternion.Euler(0, Theta, 0) * new Vector3(1, 0, 0);

@@ -63,6 +63,26 @@ public class InputTests : EngineTest
         Assert.Equal(new Vector3(0f, 5f, 0f), ball.transform.localPosition);
     }
 
+    [Fact]
+    public void ADragSnapsItsAvoidDirectionToTheNearestRightAngleAsAPressDoes()
+    {
+        new GameObject("MessageGenerator").AddComponent<MessageGenerator>();
+        GameObject drag = new GameObject("Drag");
+        drag.SetActive(false);
+        FingerObject finger = drag.AddComponent<FingerObject>();
+        finger.FingerType = FingerTypes.Drag;
+        finger.InputMessage = InputMessages.MoveDirection;
+        finger.FingerConditions = new FingerCondition[0];
+        finger.FixedAngleUnit = 30f;
+        drag.SetActive(true);
+
+        // Steps of (10, -5) on the screen lie at about 27 degrees, which snaps to 30; 30 is nearer 0
+        // than 90, so the avoid direction is the one of 0 degrees.
+        Frames(new DeviceInput(new StringReader("wait 1\ndrag 100 100 130 85 3\n"), new StringWriter(), false), 5);
+        Assert.True(Vector3.Distance(new Vector3(-0.866f, 0f, 0.5f), finger.Direction) < 0.01f, finger.Direction.ToString());
+        Assert.True(Vector3.Distance(new Vector3(-1f, 0f, 0f), finger.AvoidDirection) < 0.01f, finger.AvoidDirection.ToString());
+    }
+
     static StringWriter Play(string commands, int frames)
     {
         StringWriter output = new StringWriter { NewLine = "\n" };
