@@ -92,8 +92,9 @@ public class ChulCheck : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Runs when the slide-in ends. The reward is requested only then, and the popup follows 2
-	/// seconds later with m_State set to 2.
+	/// Runs when the slide-in ends. The reward is requested then (or by Click_Close, which stops
+	/// the slide-in when the board is closed before it ends), and the popup follows 2 seconds later
+	/// with m_State set to 2.
 	/// </summary>
 	void EndTweenPosition(UITweener tweener)
 	{
@@ -182,6 +183,13 @@ public class ChulCheck : MonoBehaviour
 		switch(m_State)
 		{
 		case 1:
+			// Closed during the slide-in, before its end asked for the reward: stop it and ask now,
+			// since the popup tells that the reward was given.
+			if(m_TweenPostion.enabled == true)
+			{
+				m_TweenPostion.enabled = false;
+				MessageGenerator.instance.ReqAttendanceReward();
+			}
 			PopupStart();
 			break;
 		case 2:

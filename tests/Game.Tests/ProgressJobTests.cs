@@ -184,6 +184,22 @@ public class ProgressJobTests : EngineTest
     }
 
     [Fact]
+    public void TheAttendanceBoardClosedWhileItSlidesInStillAsksForTheRewardItsBoxTellsOf()
+    {
+        Town("dana");
+        Screen<GUIWebView>().Set_Open_Init();
+        WebViewManager.instance.OpenWebView();
+        ChulCheck board = Screen<ChulCheck>();
+        // Closed at once, before the slide-in has ended: the box says the reward was given, and it is.
+        Tap(board, "Click_Close");
+        RunUntil(() => OneButtonBox().gameObject.activeSelf);
+        Assert.Equal("Attendance: 1 days\n[EDFF00]Gold500[-]\nwas given to you.", OneButtonBox().m_MessageLabel.text);
+        UICamera.Click(OneButtonBox().transform.Find("OK").gameObject);
+        RunUntil(() => !board.gameObject.activeSelf);
+        RunUntil(() => DataMgr.instance.m_MyInfo.GetGold() == 500);
+    }
+
+    [Fact]
     public void AnAchievementTabListsTheServersQuestAndShowsItDoneWhenOpenedAgain()
     {
         Town("dana");
