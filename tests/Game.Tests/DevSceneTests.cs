@@ -140,14 +140,20 @@ public class DevSceneTests : EngineTest
         Assert.Equal(new Vector3(0f, 0f, -8f), viewed.transform.position);
     }
 
-    [Fact]
-    public void EffectViewerListsAndPlaysTheBerserkersSkillsHitsAndAnimations()
+    /// <summary>The EffectViewer scene, loaded with the start's assets, once its local Berserker stands.</summary>
+    EffectViewer EffectViewerWithItsBerserker()
     {
         Engine.AssetLoadRequested = Scenes.Asset;
         Scenes.Load("EffectViewer");
         for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
         Frames(2);
-        EffectViewer viewer = UnityEngine.Object.FindObjectOfType<EffectViewer>();
+        return UnityEngine.Object.FindObjectOfType<EffectViewer>();
+    }
+
+    [Fact]
+    public void EffectViewerListsAndPlaysTheBerserkersSkillsHitsAndAnimations()
+    {
+        EffectViewer viewer = EffectViewerWithItsBerserker();
         Button("Skill Create");
         Button("Whirlwind");
         Frames(1);
@@ -170,12 +176,8 @@ public class DevSceneTests : EngineTest
     [Fact]
     public void EffectViewersEffectTurnsOnceWithTheTurnedBerserker()
     {
-        Engine.AssetLoadRequested = Scenes.Asset;
-        Scenes.Load("EffectViewer");
-        for (int i = 0; i < 100 && GameObject.Find("Berserker(Clone)") == null; i++) Engine.RunFrame();
-        Frames(2);
         // the viewer's effect object as a package of one layer (the start's has none): a spark shown at once
-        EffectViewer viewer = UnityEngine.Object.FindObjectOfType<EffectViewer>();
+        EffectViewer viewer = EffectViewerWithItsBerserker();
         viewer.EffectSystemPrefab.AddComponent<EffectPackage>().EffectLayer.Add(new EffectElementData { EffectPrefab = new GameObject("Spark"), StartTime = 0f, EndTime = 10f });
         Button("Skill Create");
         // Skill Create makes the berserker anew; it is turned before its skill plays
